@@ -5,7 +5,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml;
-using Spire.Pdf;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections;

@@ -11,8 +11,6 @@ using Newtonsoft.Json.Linq;
 using System.Linq;
 using Path = System.IO.Path;
 using Hyperlink = DocumentFormat.OpenXml.Drawing.Hyperlink;
-using Notes = DocumentFormat.OpenXml.Presentation.Notes;
-using Table = DocumentFormat.OpenXml.Presentation.Table;
 using Shape = DocumentFormat.OpenXml.Presentation.Shape;
 using Paragraph = DocumentFormat.OpenXml.Drawing.Paragraph;
 using Run = DocumentFormat.OpenXml.Drawing.Run;

@@ -7,8 +7,6 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Drawing;
-using CheckPrs = Ppt.Utils.CheckProperties;
-using GetPrs = Ppt.Utils.GetProperties;
 
 namespace Ppt.Questions
 {

@@ -14,10 +14,6 @@ using DocumentFormat.OpenXml.Drawing.Diagrams;
 using D = DocumentFormat.OpenXml.Drawing;
 using P = DocumentFormat.OpenXml.Presentation;
 using Ppt;
-using Ppt.Statistics;
-using Ppt.Templet;
-using Ppt.GetProperties;
-using Ppt.CheckProperties;
 
 
 namespace Ppt.Questions

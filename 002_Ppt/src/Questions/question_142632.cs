@@ -13,8 +13,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using D = DocumentFormat.OpenXml.Drawing;
 using P = DocumentFormat.OpenXml.Presentation;
-using RadioButton = DocumentFormat.OpenXml.Drawing.RadioButton;
-using Connection = DocumentFormat.OpenXml.Drawing.Connection;
 using Paragraph = DocumentFormat.OpenXml.Drawing.Paragraph;
 using Text = DocumentFormat.OpenXml.Drawing.Text;
 using System.IO.Packaging;

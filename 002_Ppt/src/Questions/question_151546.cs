@@ -8,7 +8,6 @@ using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Drawing.ChartDrawing;
 using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using PPT_150800_corr;
 
 namespace Ppt.Questions {
     /// <summary>

@@ -3,7 +3,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Drawing;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static Ppt.Program;
 using static Ppt.GetPrs;
 using DocumentFormat.OpenXml.Presentation;
 using System;

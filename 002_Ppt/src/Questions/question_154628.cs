@@ -10,7 +10,6 @@ using DocumentFormat.OpenXml.Drawing;
 
 namespace Ppt.Questions
 {
-    using Ppt.Library;
     using Newtonsoft.Json.Linq;
 
     /// <summary>

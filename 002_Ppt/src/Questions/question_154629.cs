@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
-using Spire.Pdf;
 using A = DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml;
 

@@ -3,7 +3,6 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
-using Spire.Pdf.Texts;
 using System.Security.Policy;
 using System.Drawing.Imaging;
 using System.Collections;

@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Presentation;
-using Spire.Pdf;
 
 
 namespace Ppt.Questions

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Presentation;
 using A = DocumentFormat.OpenXml.Drawing;
-using Spire.Pdf;
 using Drawing = DocumentFormat.OpenXml.Drawing;
 
 namespace Ppt.Questions

@@ -12,7 +12,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Spire.Pdf;
 using System.Drawing.Imaging;
 
 namespace Ppt.Questions

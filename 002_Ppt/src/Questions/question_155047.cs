@@ -9,9 +9,6 @@ using DocumentFormat.OpenXml.Presentation;
 using A = DocumentFormat.OpenXml.Drawing;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Spire.Pdf;
-using Spire.Pdf.Widget;
-using Spire.Pdf.Fields;
 
 namespace Ppt.Questions
 {

@@ -10,7 +10,6 @@ using DocumentFormat.OpenXml.Drawing;
 using D = DocumentFormat.OpenXml.Drawing;
 using P = DocumentFormat.OpenXml.Presentation;
 using A = DocumentFormat.OpenXml.Drawing;
-using Spire.Pdf;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 

@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Spire.Pdf;
 using System.Drawing.Imaging;
 using V = DocumentFormat.OpenXml.Vml;
 namespace Ppt.Questions

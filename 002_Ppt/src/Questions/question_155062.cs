@@ -11,7 +11,6 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Vml;
 using DocumentFormat.OpenXml.Packaging;
-using Spire.Pdf;
 using A = DocumentFormat.OpenXml.Drawing;
 using D = DocumentFormat.OpenXml.Drawing.Diagrams;
 using C = DocumentFormat.OpenXml.Drawing.Charts;

@@ -7,7 +7,6 @@ using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml;
 using Newtonsoft.Json.Linq;
-using Spire.Pdf.Security;
 
 namespace Ppt.Questions
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Spire.Pdf;
-using Spire.Pdf.Graphics;
-using Spire.Pdf.General.Find;
 
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;

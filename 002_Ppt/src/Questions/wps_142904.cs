@@ -4,7 +4,6 @@ using DocumentFormat.OpenXml.Presentation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Ppt;
-using Spire.Pdf;
 using System;
 using System.Collections.Generic;
 using System.Linq;

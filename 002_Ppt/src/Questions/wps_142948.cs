@@ -8,14 +8,12 @@ using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using Paragraph = DocumentFormat.OpenXml.Drawing.Paragraph;
 using DocumentFormat.OpenXml.Drawing;
-using Spire.Pdf;
 using Ppt;
 using Shape = DocumentFormat.OpenXml.Presentation.Shape;
 using Picture = DocumentFormat.OpenXml.Presentation.Picture;
 using SlideLayout = DocumentFormat.OpenXml.Presentation.SlideLayout;
 using TableRow = DocumentFormat.OpenXml.Drawing.TableRow;
 using TableCell = DocumentFormat.OpenXml.Drawing.TableCell;
-using PresetShapeValues = DocumentFormat.OpenXml.Drawing.PresetShapeValues;
 using FillRectangle = DocumentFormat.OpenXml.Drawing.FillRectangle;
 using RunProperties = DocumentFormat.OpenXml.Drawing.RunProperties;
 
