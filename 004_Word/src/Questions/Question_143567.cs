@@ -4,7 +4,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Xml.Linq;
-using Spire.Pdf;
 
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Drawing;
@@ -17,8 +16,6 @@ using DocumentFormat.OpenXml.CustomXmlSchemaReferences;
 using DocumentFormat.OpenXml.VariantTypes;
 using DocumentFormat.OpenXml.ExtendedProperties;
 using DocumentFormat.OpenXml.CustomProperties;
-using DocumentFormat.OpenXml.DocProps.VariantTypes;
-using DocumentFormat.OpenXml.DocProps.CustomVT;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Vml;
 using DocumentFormat.OpenXml.Vml.Office;

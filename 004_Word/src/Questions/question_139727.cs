@@ -9,10 +9,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;
 
 //自定义命名空间
-using CheckPrs = CheckKit.CheckProperties;
-using CheckExt = CheckKit.CheckProperties;
-using Common = CheckKit.CommonMethod;
-using QuestionCommon = CheckKit.QuestionCommon;
 
 namespace Word.Questions
 {

@@ -8,8 +8,6 @@ using System.Data;
 
 
 using Newtonsoft.Json.Linq;
-using Spire.Pdf;
-using ProcessTask;
 
 
 

@@ -13,7 +13,6 @@ using v = DocumentFormat.OpenXml.Vml;
 using wps = DocumentFormat.OpenXml.Office2010.Word.DrawingShape;
 using u = DocumentFormat.OpenXml.Vml.Wordprocessing;
 using w15 = DocumentFormat.OpenXml.Office2013.Word;
-using w16se = DocumentFormat.OpenXml.Office2016.Word2015;
 
 namespace Word.Questions
 {

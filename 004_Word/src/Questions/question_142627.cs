@@ -1,5 +1,3 @@
-using EduPaperReader.Common;
-using EduPaperReader;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -9,7 +9,6 @@ using HorizontalPosition = DocumentFormat.OpenXml.Drawing.Wordprocessing.Horizon
 using Newtonsoft.Json.Linq;
 
 using Word.Questions;
-using Common = Word.Questions.Common;
 
 namespace Word.Questions
 {

@@ -9,8 +9,6 @@ using Word.Utils;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
 using System.Text.RegularExpressions;
-using Spire.Pdf;
-using QuestionSupport;
 
 namespace Word.Questions
 {

@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 using DocumentFormat.OpenXml.ExtendedProperties;
 using DocumentFormat.OpenXml.Drawing.Wordprocessing;
 
-using Spire.Pdf;
 namespace Word.Questions
 {
     /// <summary>

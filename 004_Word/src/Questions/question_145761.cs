@@ -23,7 +23,6 @@ using W14 = DocumentFormat.OpenXml.Office2010.Word;
 using W15 = DocumentFormat.OpenXml.Office2013.Word;
 using W16 = DocumentFormat.OpenXml.Office2016.Word;
 using a14 = DocumentFormat.OpenXml.Office2010.Drawing;
-using ThreeDM = DocumentFormat.OpenXml.Office2010.Drawing.Model3D;
 
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;

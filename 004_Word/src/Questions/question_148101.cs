@@ -9,8 +9,6 @@ using DocumentFormat.OpenXml.Vml;
 using DocumentFormat.OpenXml.Vml.Wordprocessing;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Drawing;
-using Spire.Pdf;
-using Spire.Pdf.Graphics;
 using Newtonsoft.Json.Linq;
 
 namespace Word.Questions

@@ -7,7 +7,6 @@ using Word.Utils;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml;
 using Rectangle = Word.Utils.MyDrawing;
-using Spire.Pdf;
 
 namespace Word.Questions
 {

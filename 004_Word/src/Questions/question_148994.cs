@@ -13,8 +13,6 @@ using A = DocumentFormat.OpenXml.Drawing;
 using X = DocumentFormat.OpenXml.Presentation;
 using O = DocumentFormat.OpenXml.Office2010.CustomUI;
 using W = DocumentFormat.OpenXml.Wordprocessing;
-using Spire.Pdf;
-using Spire.Pdf.Graphics;
 
 namespace Word.Questions
 {

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
-using vanGuardTest.Office;
 using Newtonsoft.Json.Linq;
-using vanGuardLibraries.Office;
 
 namespace Word.Questions
 {

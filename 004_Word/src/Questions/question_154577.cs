@@ -7,7 +7,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using Newtonsoft.Json.Linq;
 using Path = System.IO.Path;
 using File = System.IO.File;
-using shared;
 
 namespace Word.Questions
 {

@@ -11,7 +11,6 @@ using DocumentFormat.OpenXml.Vml;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Math;
-using Spire.Pdf;
 using System.Drawing.Imaging;
 using DW = DocumentFormat.OpenXml.Wordprocessing;
 using V = DocumentFormat.OpenXml.Vml;

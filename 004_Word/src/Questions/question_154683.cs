@@ -7,7 +7,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using System;
 using System.Xml.XPath;
 using System.Collections;
-using Word.Questions.Utils;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using DocumentFormat.OpenXml.Office2013.Word;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Spire.Pdf;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml;

@@ -18,7 +18,6 @@ namespace Word.Questions
     using D = DocumentFormat.OpenXml.Drawing;
     using V = DocumentFormat.OpenXml.Vml;
     using Color = System.Drawing.Color;
-    using Spire.Pdf;
     using System.Drawing;
 
     class question_154992

@@ -1,5 +1,4 @@
 using System;
-using Spire.Pdf;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Office2010.Drawing;

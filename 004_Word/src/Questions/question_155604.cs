@@ -16,10 +16,7 @@ using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using DocumentFormat.OpenXml.Office2010.Word.DrawingShape;
 
 using DocumentFormat.OpenXml.Office2013.Excel;
-using Spire.Pdf.General.Find;
-using Spire.Pdf.Texts;
 using System.Text.RegularExpressions;
-using Spire.Pdf;
 
 
 namespace Word.Questions
