@@ -85,7 +85,7 @@ namespace Excel
             public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
             {
                 //打开题目相关文档
-                foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+                foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 {
                     // Open errors are kept and returned under "OpenDocErrors". They also make
                     // CheckFileOpened record false for point 1.1.
@@ -95,7 +95,7 @@ namespace Excel
                 {
                     // The answer workbook is opened only after the user workbook opened. A missing
                     // answer workbook therefore adds errors but scores nothing.
-                    foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                    foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     {
                         openDocErrors.Add(error);
                     }

@@ -60,7 +60,7 @@ namespace Excel.Questions
                             string source_file_path,
                             string answer_file_path)
         {
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
@@ -68,7 +68,7 @@ namespace Excel.Questions
             // key and the score is 0.
             if(user_doc != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }
@@ -1022,7 +1022,7 @@ namespace Excel.Questions
 
                 // The source material is opened even if the answer failed to open. Its errors go
                 // into the same list.
-                foreach(string error in Common.OpenDoc(source_file_path, source_file, out source_doc))
+                foreach(string error in Common.OpenDoc(source_file_path, source_file, ref source_doc))
                 {
                     openDocErrors.Add(error);
                 }

@@ -37,12 +37,12 @@ namespace Excel.Questions
             SharedStrings shared_strings = new SharedStrings();
             // OpenDoc returns its errors as a sequence and hands back the document through out. A
             // null document means it could not be opened.
-            foreach (var e in Common.OpenDoc(user_file_path, user_file, out user_doc)) openDocErrors.Add(e);
+            foreach (var e in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(e);
             // The answer workbook is opened only when the candidate workbook opened. If the
             // candidate file fails, the output holds only the open errors and a Score of 0.
             if (user_doc != null)
             {
-                foreach (var e in Common.OpenDoc(answer_file_path, answer_file, out answer_doc)) openDocErrors.Add(e);
+                foreach (var e in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc)) openDocErrors.Add(e);
                 if (answer_doc != null)
                 {
                     // Every scoring item sits in its own try block. An exception in one item only

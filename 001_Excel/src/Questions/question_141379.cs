@@ -57,13 +57,13 @@ namespace Excel.Questions
         {
 
             // 判断操作文档是否正常，是否可打开
-            foreach (string strError in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string strError in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(strError);
             }
             if (user_doc != null)
             {
-                foreach (string strError in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string strError in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(strError);
                 }

@@ -47,7 +47,7 @@ namespace Excel.Questions
         {
             // OpenDoc yields its error messages and sets user_doc through the out parameter. The
             // null check that follows, not the message count, decides whether grading goes on.
-            foreach (var errorMsg in Common.OpenDoc(user_file_path, this.user_file, out this.user_doc))
+            foreach (var errorMsg in Common.OpenDoc(user_file_path, this.user_file, ref this.user_doc))
             {
                 openDocErrors.Add(errorMsg);
             }
@@ -56,7 +56,7 @@ namespace Excel.Questions
             // open errors and a zero score are reported.
             if (user_doc != null)
             {
-                    foreach (var errorMsg in Common.OpenDoc(answer_file_path, this.answer_file, out this.answer_doc))
+                    foreach (var errorMsg in Common.OpenDoc(answer_file_path, this.answer_file, ref this.answer_doc))
                     {
                         openDocErrors.Add(errorMsg);
                     }

@@ -75,7 +75,7 @@ namespace Excel.Questions
         public JObject Check(String user_file_path, String source_file_path, String answer_file_path)
         {
             //打开考生文件与标准答案文件
-            foreach (string s in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string s in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(s);
             }
@@ -83,7 +83,7 @@ namespace Excel.Questions
             // candidate file yields just the open errors.
             if (user_doc != null)                                       
             {
-                foreach (string s in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string s in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(s);
                 }

@@ -11,7 +11,6 @@ using DocumentFormat.OpenXml.Drawing.Charts;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DocumentFormat.OpenXml.Office.Drawing.Diagram;
 using System.Collections;
 using System.Text.RegularExpressions; 
 

@@ -46,7 +46,7 @@ namespace Excel.Questions
             // OpenDoc returns its error messages and sets user_doc through the out parameter. A
             // null user_doc skips all scoring, and the result then holds only OpenDocErrors, Score
             // 0 and Style.
-            foreach (string docErr in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string docErr in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(docErr);
             }
@@ -55,7 +55,7 @@ namespace Excel.Questions
             {
                 // The answer file is opened only once the user file is available, so the answer
                 // file's errors never appear without the user file's outcome.
-                foreach (string docErr in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string docErr in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(docErr);
                 }

@@ -74,13 +74,13 @@ namespace Excel.Questions
             // OpenDoc returns an enumeration of messages and sets user_doc through the out
             // parameter. The null test below is the only thing that gates whether any checking
             // happens.
-            foreach (string i in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string i in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(i);
             }
             if (user_doc != null)
             {
-                foreach (string i in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string i in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(i);
                 }
@@ -554,7 +554,7 @@ namespace Excel.Questions
                     // widths against the untouched starting file and not against the answer. Its
                     // open errors are added after jm has already run, so they do not affect point
                     // 1.1.
-                    foreach (string i in Common.OpenDoc(source_file_path, source_file, out source_doc))
+                    foreach (string i in Common.OpenDoc(source_file_path, source_file, ref source_doc))
                     {
                         openDocErrors.Add(i);
                     }

@@ -1,7 +1,5 @@
 using DocumentFormat.OpenXml.Packaging;
 using Newtonsoft.Json.Linq;
-using OOMain;
-using Spreadsheet;
 using System;
 using System.Collections;
 using System.Collections.Generic;

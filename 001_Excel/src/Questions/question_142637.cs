@@ -49,7 +49,7 @@ namespace Excel.Questions
 
             // OpenDoc reports failures as messages and hands the document back through the out
             // parameter. A null document means that file could not be used.
-            foreach (var e in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var e in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(e);
             }
@@ -57,7 +57,7 @@ namespace Excel.Questions
             // both workbooks, so when the user file fails, no points run and Score stays 0.
             if (user_doc != null)
             {
-                foreach (var e in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var e in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(e);
                 }

@@ -61,7 +61,7 @@ namespace Excel.Questions
 
             // Any open errors are collected rather than thrown, so the JSON result still reports
             // them to the caller.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
@@ -69,7 +69,7 @@ namespace Excel.Questions
             // The answer document is opened only when the user document opened.
             if (user_doc != null)
             {
-                    foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                    foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     {
                         openDocErrors.Add(error);
                     }

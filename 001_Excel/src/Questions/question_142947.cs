@@ -65,13 +65,13 @@ namespace Excel.Questions
         {
             // The user workbook is opened first. If it cannot be opened, no point is scored and
             // the result holds only the open errors, a Score of 0 and the Style.
-            foreach (string msg in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string msg in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 this.openDocErrors.Add(msg);
             if (user_doc != null)
             {
                 // Only the user and answer workbooks are opened. The source path parameter is not
                 // read anywhere in this method.
-                foreach (string msg in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string msg in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     this.openDocErrors.Add(msg);
                 if (answer_doc != null)
                 {

@@ -47,7 +47,7 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //打开答题文件
-            foreach (var item in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(item);
             }
@@ -57,7 +57,7 @@ namespace Excel.Questions
             if (user_doc != null)
             {
                 //打开参考文件
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(item);
                 }
@@ -843,7 +843,7 @@ namespace Excel.Questions
                     // The material file is opened only here, for the row-height check alone. Any
                     // errors it reports are added to OpenDocErrors but cannot change score point
                     // 1.1, which has already been scored.
-                    foreach (var item in Common.OpenDoc(source_file_path, source_file, out source_doc))
+                    foreach (var item in Common.OpenDoc(source_file_path, source_file, ref source_doc))
                     {
                         openDocErrors.Add(item);
                     }

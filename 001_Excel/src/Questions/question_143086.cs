@@ -67,7 +67,7 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //判断用户文档是否能正常打开
-			foreach (string errors in Common.OpenDoc(user_file_path, user_file, out user_doc))
+			foreach (string errors in Common.OpenDoc(user_file_path, user_file, ref user_doc))
 				openDocErrors.Add(errors);
 			
 			// Everything below needs a readable user workbook. Without one, no point is scored and
@@ -75,7 +75,7 @@ namespace Excel.Questions
 			if(user_doc != null)
             {
                 //判断答案文档是否能正常打开
-                foreach (string errors in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string errors in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
 					openDocErrors.Add(errors);
 				
                 // Each lambda below is run once on the user workbook and once on the answer

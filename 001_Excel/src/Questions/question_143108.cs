@@ -72,7 +72,7 @@ namespace Excel.Questions
 			SharedStrings totalWords = new SharedStrings();
 			// Each opening error goes into openDocErrors. jx reads that list later, so a failed
 			// open also affects point 1.1.
-			foreach (var err in Common.OpenDoc(user_file_path, user_file, out user_doc))
+			foreach (var err in Common.OpenDoc(user_file_path, user_file, ref user_doc))
 			{
 				openDocErrors.Add(err);
 			}
@@ -80,7 +80,7 @@ namespace Excel.Questions
             // user_doc and answer_doc by ref.
             if (user_doc != null)
             {
-                foreach (var err in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var err in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(err);
                 }

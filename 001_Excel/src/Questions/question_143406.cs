@@ -55,10 +55,10 @@ namespace Excel.Questions
             #endregion
 
             // 校验并打开用户提交的答题文件.
-            if (Common.Open(user_file_path, user_file, out user_doc, out openDocErrors))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors))
             {
                 // 校验并打开参考答案文件.
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, out openDocErrors,false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors,false))
                 {
                     #region 评分点
 

@@ -14,7 +14,7 @@ using System.Linq;
 
 namespace Excel.Questions
 {
-    class question_143452 
+    partial class question_143452 
     { 
         /// <summary>
         /// These fields are never read by the methods shown; every result is written to the

@@ -12,9 +12,6 @@ using DocumentFormat.OpenXml.Drawing.Charts;
 using Drawing = DocumentFormat.OpenXml.Drawing;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices;
-using Excel.Entry;
-using Excel.Trees;
-using Excel.Rules;
 using C = DocumentFormat.OpenXml.Drawing.Charts;
 using Newtonsoft.Json.Linq;
 

@@ -61,7 +61,7 @@ namespace Excel.Questions
             // The user document is opened first. Any open errors are collected rather than thrown.
             // If user_doc stays null, every check is skipped and the result carries only
             // OpenDocErrors, Style and a Score of 0.
-            foreach (string error in Common.OpenDoc(user_file_path, "Excel.xlsx", out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, "Excel.xlsx", ref user_doc))
             {
                 openDocErrors.Add(error);
             }
@@ -69,7 +69,7 @@ namespace Excel.Questions
             {
                 // The answer document is only opened once the user document has loaded. Every
                 // check compares the two, so neither is graded alone.
-                foreach (string error in Common.OpenDoc(answer_file_path, "Excel.xlsx", out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, "Excel.xlsx", ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }

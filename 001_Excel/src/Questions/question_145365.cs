@@ -6,7 +6,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using Excel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Excel.OpenXmlHelper;
 using System.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
 
@@ -44,14 +43,14 @@ namespace Excel.Questions
         {
             // Open errors are collected instead of thrown. When the open fails and user_doc stays
             // null, the whole grading block is skipped.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc)) openDocErrors.Add(error);
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(error);
 
             if (user_doc != null)
             {
                 // The reference copy is opened only once the student copy has opened. If the
                 // reference fails to open, no score point runs, but the student document is still
                 // closed below.
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc)) openDocErrors.Add(error);
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc)) openDocErrors.Add(error);
 
                 if (answer_doc != null)
                 {

@@ -5,15 +5,9 @@ using System.Reflection.Emit;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
-using Excel.OpenXml.OpenXmlPractice.Chapter2.CellContents;
-using Excel.OpenXml.OpenXmlPractice.Chapter7.Formatting;
-using Excel.OpenXml.OpenXmlPractice.Chapter5.FilterAndSortData;
 using DocumentFormat.OpenXml.Drawing;
-using Excel.Properties;
-using Formulator.WinUI.Core.ExpressionGenerator;
 
 using Newtonsoft.Json.Linq;
-using Excel.App;
 
 namespace Excel.Questions
 {
@@ -70,7 +64,7 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string s in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (string s in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(s);
             }
@@ -79,7 +73,7 @@ namespace Excel.Questions
             // zero.
             if (user_doc1 != null)
             {
-                foreach (string s in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (string s in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(s);
                 }
@@ -360,13 +354,13 @@ namespace Excel.Questions
 
             // Excel2 is graded independently of Excel1. A failure to open Excel1 does not stop
             // these points.
-            foreach (string s in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (string s in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(s);
             }
             if (user_doc2 != null)
             {
-                foreach (string s in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (string s in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(s);
                 }

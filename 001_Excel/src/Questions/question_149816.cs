@@ -47,12 +47,12 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             #region 打开文档OpenDoc
-            foreach (string error in Common.OpenDoc(user_file_path, user_file1, out user_doc1)) openDocErrors.Add(error);
+            foreach (string error in Common.OpenDoc(user_file_path, user_file1, ref user_doc1)) openDocErrors.Add(error);
             // Without the student workbook there is nothing to grade, so the answer workbook is
             // not opened at all and points 1.1 and 1.2 add nothing to result or the score.
             if (user_doc1 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1)) openDocErrors.Add(error);
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1)) openDocErrors.Add(error);
                 if (answer_doc1 != null)
                 {
                     // Each point has its own try, so an exception in 1.1 still lets 1.2 run and be
@@ -356,10 +356,10 @@ namespace Excel.Questions
             }
 
             // The second workbook is handled independently of whether the first one opened.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file2, out user_doc2)) openDocErrors.Add(error);
+            foreach (string error in Common.OpenDoc(user_file_path, user_file2, ref user_doc2)) openDocErrors.Add(error);
             if (user_doc2 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2)) openDocErrors.Add(error);
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2)) openDocErrors.Add(error);
                 if (answer_doc2 != null)
                 {
                     try

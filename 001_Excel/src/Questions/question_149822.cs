@@ -61,11 +61,11 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (String error in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (String error in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
                 openDocErrors.Add(error);
             if (user_doc1 != null)
             {
-                foreach (String error in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (String error in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                     openDocErrors.Add(error);
                 if (answer_doc1 != null)
                 {
@@ -222,11 +222,11 @@ namespace Excel.Questions
                 user_doc1 = null;
 
             }
-            foreach (String error in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (String error in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
                 openDocErrors.Add(error);
             if (user_doc2 != null)
             {
-                foreach (String error in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (String error in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                     openDocErrors.Add(error);
                 if (answer_doc2 != null)
                 {
@@ -499,11 +499,11 @@ namespace Excel.Questions
 
             }
 
-            foreach (String error in Common.OpenDoc(user_file_path, user_file3, out user_doc3))
+            foreach (String error in Common.OpenDoc(user_file_path, user_file3, ref user_doc3))
                 openDocErrors.Add(error);
             if (user_doc3 != null)
             {
-                foreach (String error in Common.OpenDoc(answer_file_path, answer_file3, out answer_doc3))
+                foreach (String error in Common.OpenDoc(answer_file_path, answer_file3, ref answer_doc3))
                     openDocErrors.Add(error);
                 if (answer_doc3 != null)
                 {

@@ -62,7 +62,7 @@ namespace Excel.Questions
         {
             #region 第一个文档
             //打开用户文档
-            foreach (string errInfo in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (string errInfo in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(errInfo);
             }
@@ -71,7 +71,7 @@ namespace Excel.Questions
             if (user_doc1 != null)
             {
                 //打开解答文档
-                foreach (string errInfo in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (string errInfo in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(errInfo);
                 }

@@ -34,10 +34,10 @@ namespace Excel.Questions
             // The answer workbook is opened only when the user workbook opened. Open errors are
             // collected rather than thrown, so the JSON still carries a Score (0) when a file is
             // missing.
-            foreach (String item in Common.OpenDoc(user_file_path, user_file, out user_doc)) openDocErrors.Add(item);
+            foreach (String item in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(item);
             if (user_doc != null)
             {
-                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file, out answer_doc)) openDocErrors.Add(item);
+                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file, ref answer_doc)) openDocErrors.Add(item);
                 if (answer_doc != null)
                 {
                     try //评分点1

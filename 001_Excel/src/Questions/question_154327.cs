@@ -33,10 +33,10 @@ namespace Excel.Questions
         {
             // The answer workbook is opened only after the user workbook opened. An open failure
             // is reported under OpenDocErrors and yields Score 0.
-            foreach (String item in Common.OpenDoc(user_file_path, user_file, out user_doc)) openDocErrors.Add(item);
+            foreach (String item in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(item);
             if (user_doc != null)
             {
-                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file, out answer_doc)) openDocErrors.Add(item);
+                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file, ref answer_doc)) openDocErrors.Add(item);
                 if (answer_doc != null)
                 {
                     try //评分点1

@@ -46,10 +46,10 @@ namespace Excel.Questions
         {
             // The student grades workbook is checked first, even though its constants are numbered
             // 3. Its scoring point is still labelled 1.1.
-            foreach (String item in Common.OpenDoc(user_file_path, user_file_3, out user_doc_3)) openDocErrors.Add(item);
+            foreach (String item in Common.OpenDoc(user_file_path, user_file_3, ref user_doc_3)) openDocErrors.Add(item);
             if (user_doc_3 != null)
             {
-                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file_3, out answer_doc_3)) openDocErrors.Add(item);
+                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file_3, ref answer_doc_3)) openDocErrors.Add(item);
                 if (answer_doc_3 != null)
                 {
                     try //评分点1
@@ -76,10 +76,10 @@ namespace Excel.Questions
             }
 
 
-            foreach (String item in Common.OpenDoc(user_file_path, user_file_1, out user_doc_1)) openDocErrors.Add(item);
+            foreach (String item in Common.OpenDoc(user_file_path, user_file_1, ref user_doc_1)) openDocErrors.Add(item);
             if (user_doc_1 != null)
             {
-                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file_1, out answer_doc_1)) openDocErrors.Add(item);
+                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file_1, ref answer_doc_1)) openDocErrors.Add(item);
                 if (answer_doc_1 != null)
                 {
                     try //评分点2
@@ -145,10 +145,10 @@ namespace Excel.Questions
                 user_doc_1 = null;
             }
 
-            foreach (String item in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2)) openDocErrors.Add(item);
+            foreach (String item in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2)) openDocErrors.Add(item);
             if (user_doc_2 != null)
             {
-                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file_2, out answer_doc_2)) openDocErrors.Add(item);
+                foreach (String item in Common.OpenDoc(anwser_file_path, answer_file_2, ref answer_doc_2)) openDocErrors.Add(item);
                 if (answer_doc_2 != null)
                 {
                     try //评分点3.1

@@ -49,13 +49,13 @@ namespace Excel.Questions
         {
             // A user workbook that fails to open leaves user_doc1 null, and the answer workbook is
             // then never opened, so the result carries only open errors and a score of 0.
-            foreach (var item in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(item);
             }
             if (user_doc1 != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(item);
                 }

@@ -37,13 +37,13 @@ namespace Excel.Questions
         }
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (var item in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(item);
             }
             if (user_doc1 != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(item);
                 }

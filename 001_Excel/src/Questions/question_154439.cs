@@ -45,7 +45,7 @@ namespace Excel.Questions
         {
             // Errors from opening go into wrongInfo, not openDocErrors, so the "openDocErrors" key
             // is only added if something else fills that array.
-            var openDocErrors1 = Common.OpenDoc(user_file_path, Excel.Questions.question_154439.user_file, out user_doc);
+            var openDocErrors1 = Common.OpenDoc(user_file_path, Excel.Questions.question_154439.user_file, ref user_doc);
             foreach (var i in openDocErrors1)
                 wrongInfo.Add(i);
             // If the user workbook fails to open, no score point runs and the report still carries
@@ -54,7 +54,7 @@ namespace Excel.Questions
             {
                 // The answer workbook is opened only after the user workbook has opened; if it
                 // fails, the user workbook is still closed below.
-                var openDocErrors3 = Common.OpenDoc(answer_file_path, Excel.Questions.question_154439.answer_file, out answer_doc);
+                var openDocErrors3 = Common.OpenDoc(answer_file_path, Excel.Questions.question_154439.answer_file, ref answer_doc);
                 foreach (var i in openDocErrors3)
                     wrongInfo.Add(i);
                 if (answer_doc != null)

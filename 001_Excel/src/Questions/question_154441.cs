@@ -39,12 +39,12 @@ namespace Excel.Questions
 
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            var openDocErrors1 = Common.OpenDoc(user_file_path, Excel.Questions.question_154441.user_file, out user_doc);
+            var openDocErrors1 = Common.OpenDoc(user_file_path, Excel.Questions.question_154441.user_file, ref user_doc);
             foreach (var i in openDocErrors1)
                 wrongInfo.Add(i);
             if (user_doc != null)
             {
-                var openDocErrors3 = Common.OpenDoc(answer_file_path, Excel.Questions.question_154441.answer_file, out answer_doc);
+                var openDocErrors3 = Common.OpenDoc(answer_file_path, Excel.Questions.question_154441.answer_file, ref answer_doc);
                 foreach (var i in openDocErrors3)
                     wrongInfo.Add(i);
                 if (answer_doc != null)

@@ -43,14 +43,14 @@ namespace Excel.Questions
         {
             // Open failures go into wrongInfo, not openDocErrors, so the openDocErrors key is
             // never added by this method.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 wrongInfo.Add(error);
 
             // If the learner's file fails to open, no score point runs and the result holds only
             // the error messages with a score of 0.
             if (user_doc != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     wrongInfo.Add(error);
                 if (answer_doc != null)
                 {

@@ -45,13 +45,13 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             // Open errors are routed into wrongInfo; openDocErrors is never filled.
-            foreach (string strError in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string strError in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 wrongInfo.Add(strError);
             }
             if (user_doc != null)
             {
-                foreach (string strError in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string strError in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     wrongInfo.Add(strError);
                 }
@@ -95,13 +95,13 @@ namespace Excel.Questions
 
 
 
-            foreach (string strError in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (string strError in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
             {
                 wrongInfo.Add(strError);
             }
             if (user_doc_2 != null)
             {
-                foreach (string strError in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (string strError in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                 {
                     wrongInfo.Add(strError);
                 }

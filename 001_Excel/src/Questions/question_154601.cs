@@ -1,4 +1,3 @@
-using com.wps.offexam.Client.Common;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -7,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static com.wps.offexam.Client.Common.Common;
 
 namespace Excel.Questions
 {
@@ -44,14 +42,14 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string errorInfo in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string errorInfo in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 wrongInfo.Add(errorInfo);
             }
 
             if (user_doc != null)
             {
-                foreach (string errorInfo in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string errorInfo in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     wrongInfo.Add(errorInfo);
                 }
@@ -450,7 +448,7 @@ namespace Excel.Questions
                                                             // collected as the copied filter result. For
                                                             // example, with a used range of A1:S508, cells in
                                                             // K1:S508 are collected.
-                                                            if (!isInRange(isokayreference.ToString(), cellreference))
+                                                            if (!Common.isInRange(isokayreference.ToString(), cellreference))
                                                             {
                                                                 values.Add("text" + count.ToString(), (JToken)text.ToString());
                                                                 count++;

@@ -1,4 +1,3 @@
-using com.wps.offexam.Client.Common;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -6,7 +5,6 @@ using System;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static com.wps.offexam.Client.Common.Common;
 
 namespace Excel.Questions
 {

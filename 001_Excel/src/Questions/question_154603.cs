@@ -89,7 +89,7 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path) {
 
             // 打开用户文档
-            foreach (var item in Common.OpenDoc(user_file_path, user_file_1, out user_doc_1)) {
+            foreach (var item in Common.OpenDoc(user_file_path, user_file_1, ref user_doc_1)) {
                 wrongInfo.Add(item);
             }
 
@@ -98,7 +98,7 @@ namespace Excel.Questions
             if (user_doc_1 != null) {
 
                 // 打开参考文档
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file_1, out answer_doc_1)) {
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file_1, ref answer_doc_1)) {
                     wrongInfo.Add(item);
                 }
 
@@ -167,14 +167,14 @@ namespace Excel.Questions
             }
 
             // 打开用户文档
-            foreach (var item in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2)) {
+            foreach (var item in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2)) {
                 wrongInfo.Add(item);
             }
 
             if (user_doc_2 != null) {
 
                 // 打开参考文档
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2)) {
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2)) {
                     wrongInfo.Add(item);
                 }
 

@@ -64,7 +64,7 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path) {
 
             // 打开用户文档
-            foreach (var item in Common.OpenDoc(user_file_path, user_file, out user_doc)) {
+            foreach (var item in Common.OpenDoc(user_file_path, user_file, ref user_doc)) {
                 wrongInfo.Add(item);
             }
 
@@ -72,7 +72,7 @@ namespace Excel.Questions
             if (user_doc != null) {
 
                 // 打开参考文档
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, out answer_doc)) {
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc)) {
                     wrongInfo.Add(item);
                 }
 

@@ -54,7 +54,7 @@ namespace Excel.Questions
         {
             //<-----------------------------------------------锻炼任务一--------------------------------------------------------->
             //测评点一
-            foreach (string str in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string str in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 // Messages from opening a workbook go into wrongInfo, not openDocErrors, so the
                 // "openDocErrors" key only appears if something else fills that array.
@@ -63,7 +63,7 @@ namespace Excel.Questions
             if (user_doc != null)
             {
                 //再打开参考答案excel
-                foreach (string str in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string str in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     wrongInfo.Add(str);
                 }
@@ -149,14 +149,14 @@ namespace Excel.Questions
 
             //<-----------------------------------------------锻炼任务二 --------------------------------------------------------->
 
-            foreach (string str in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (string str in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
             {
                 wrongInfo.Add(str);
             }
             if (user_doc_2 != null)
             {
                 //再打开参考答案excel
-                foreach (string str in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (string str in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                 {
                     wrongInfo.Add(str);
                 }

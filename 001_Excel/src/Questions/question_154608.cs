@@ -54,14 +54,14 @@ namespace Excel.Questions
 
 			//<-----------------------------------------------锻炼任务一--------------------------------------------------------->
 			//测评点一
-			foreach (string str in Common.OpenDoc(user_file_path, user_file, out user_doc))
+			foreach (string str in Common.OpenDoc(user_file_path, user_file, ref user_doc))
 			{
 				wrongInfo.Add(str);
 			}
 			if (user_doc != null)
 			{
 				//再打开参考答案excel
-				foreach (string str in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+				foreach (string str in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
 				{
 					wrongInfo.Add(str);
 				}
@@ -100,14 +100,14 @@ namespace Excel.Questions
 				user_doc.Close();
 				user_doc = null;
 			}
-			foreach (string str in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+			foreach (string str in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
 			{
 				wrongInfo.Add(str);
 			}
 			if (user_doc_2 != null)
 			{
 				//再打开参考答案excel
-				foreach (string str in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+				foreach (string str in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
 				{
 					wrongInfo.Add(str);
 				}

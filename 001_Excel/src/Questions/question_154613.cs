@@ -44,7 +44,7 @@ namespace Excel.Questions
 
 
             // user_doc
-            foreach (string msg in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string msg in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 // In this class open failures go to openDocErrors, which is written under the key
                 // "OpenDocErrors", while scoring errors go to "WrongInfo".
@@ -52,7 +52,7 @@ namespace Excel.Questions
             }
             if (user_doc != null)
             {
-                foreach (string msg in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string msg in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(msg);
                 }

@@ -6,7 +6,6 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using System.Web;
-using Microsoft.Office.DocumentFormat.OpenXml.Drawing.Charts;
 using System.Runtime.Remoting.Messaging;
 
 
@@ -67,13 +66,13 @@ namespace Excel.Questions
         {
             // Open failures go to OpenDocErrors, not WrongInfo, so callers can tell a missing file
             // apart from wrong answers.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
             if (user_doc != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }

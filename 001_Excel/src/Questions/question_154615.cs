@@ -6,7 +6,6 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using System.Web;
-using Microsoft.Office.DocumentFormat.OpenXml.Drawing.Charts;
 
 
 namespace Excel.Questions
@@ -61,13 +60,13 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
             if (user_doc != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }
@@ -150,13 +149,13 @@ namespace Excel.Questions
             }
             // Open errors for the second workbook go to WrongInfo rather than OpenDocErrors,
             // unlike the first pair.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
             {
                 wrongInfo.Add(error);
             }
             if (user_doc_2 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                 {
                     wrongInfo.Add(error);
                 }

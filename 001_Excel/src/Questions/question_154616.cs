@@ -6,7 +6,6 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using System.Web;
-using Microsoft.Office.DocumentFormat.OpenXml.Drawing.Charts;
 
 
 namespace Excel.Questions
@@ -60,13 +59,13 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
             if (user_doc != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }

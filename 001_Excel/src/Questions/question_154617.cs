@@ -5,7 +5,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using System.Web;
-using Microsoft.Office.DocumentFormat.OpenXml.Drawing.Charts;
 using System.Linq;
 
 namespace Excel.Questions

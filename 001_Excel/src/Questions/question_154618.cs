@@ -40,13 +40,13 @@ namespace Excel.Questions
             // The answer workbook is opened only when the student's workbook opened. A failed open
             // leaves the document null, and the JSON then carries only the open errors and a score
             // of 0.
-            foreach (var item in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(item);
             }
             if (user_doc != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(item);
                 }

@@ -40,13 +40,13 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             
-            foreach (var item in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(item);
             }
             if (user_doc != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(item);
                 }
@@ -145,13 +145,13 @@ namespace Excel.Questions
 
             // Unlike the first workbook, open errors for WPS表格2.xlsx go into WrongInfo, not
             // OpenDocErrors. It is opened even when the first workbook could not be.
-            foreach (var item in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
             {
                 wrongInfo.Add(item);
             }
             if (user_doc_2 != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                 {
                     wrongInfo.Add(item);
                 }

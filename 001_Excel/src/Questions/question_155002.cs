@@ -51,11 +51,11 @@ namespace Excel.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //Same as transaction, must be opened successively
-            foreach (string e in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string e in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 openDocErrors.Add(e);
             if (user_doc != null)
             {
-                foreach (string e in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string e in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     openDocErrors.Add(e);
                 if (answer_doc != null)
                 {

@@ -1,4 +1,3 @@
-using Paths;
 using System;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -66,13 +65,13 @@ namespace Excel.Questions
            
             // OpenDoc reports problems as strings rather than throwing, and leaves the out
             // document null on failure. That null is what gates the checks below.
-            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(openDocError);
             }
             if (user_doc != null)
             {
-                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(openDocError);
                 }

@@ -18,7 +18,6 @@ using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using System.Security.Cryptography;
 using DocumentFormat.OpenXml.Office.CustomUI;
-using Excel.Common;
 
 namespace Excel.Questions
 {

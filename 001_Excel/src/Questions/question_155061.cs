@@ -52,7 +52,7 @@ namespace Excel.Questions
             SharedStrings share = new SharedStrings();
 
             //打开用户文件
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
@@ -60,7 +60,7 @@ namespace Excel.Questions
             // that case the report carries only the open errors, Score 0 and Style.
             if (user_doc != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }

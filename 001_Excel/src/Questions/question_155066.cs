@@ -8,7 +8,6 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using lib = DocumentFormat.OpenXml.ExtendedProperties;
 using variant = DocumentFormat.OpenXml.VariantTypes;
-using DUCSS;
 
 namespace Excel.Questions
 {

@@ -65,7 +65,7 @@ namespace Excel.Questions
 
             //Open and read file
 
-            foreach (String error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (String error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
@@ -75,7 +75,7 @@ namespace Excel.Questions
             // missing, no points run and Score stays 0, with only OpenDocErrors reported.
             if (user_doc != null)
             {
-                foreach (String error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (String error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }

@@ -46,7 +46,7 @@ namespace Excel.Questions
         {
             #region 评分1
 
-            foreach (string error in Common.OpenDoc(user_file_path, user_file_1, out user_doc_1))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file_1, ref user_doc_1))
             {
                 openDocErrors.Add(error);
             }
@@ -54,7 +54,7 @@ namespace Excel.Questions
             // result row, and the error appears only in OpenDocErrors.
             if (user_doc_1 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file_1, out answer_doc_1))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file_1, ref answer_doc_1))
                 {
                     openDocErrors.Add(error);
 
@@ -99,13 +99,13 @@ namespace Excel.Questions
 
             #region 评分2
             // Part 2 opens its own pair of workbooks whatever happened in part 1.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
             {
                 openDocErrors.Add(error);
             }
             if (user_doc_2 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                 {
                     openDocErrors.Add(error);
 

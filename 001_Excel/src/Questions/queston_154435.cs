@@ -5,7 +5,6 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Ch = DocumentFormat.OpenXml.Drawing.Charts;
-using Excel.Common_Xlsx;
 
 namespace Excel.Questions
 {
