@@ -10,7 +10,7 @@ namespace Excel
     /// identical arguments, compares them, and returns a report with the keys "property", "user",
     /// "reference" and "result".
     /// </summary>
-    public class CheckPrs
+    public partial class CheckPrs
     {
         /// <summary>
         /// Smaller is -1, so Equal starts at 0 and Greater is 1, matching the sign convention of a

@@ -17,10 +17,8 @@ using TwoCellAnchor = DocumentFormat.OpenXml.Drawing.Spreadsheet.TwoCellAnchor;
 using FromMarker = DocumentFormat.OpenXml.Drawing.Spreadsheet.FromMarker;
 using NonVisualShapeProperties = DocumentFormat.OpenXml.Drawing.NonVisualShapeProperties;
 using NonVisualShapeDrawingProperties = DocumentFormat.OpenXml.Drawing.NonVisualShapeDrawingProperties;
-using NonVisualConnectorProperties = DocumentFormat.OpenXml.Drawing.NonVisualConnectorProperties;
 using ShapeProperties = DocumentFormat.OpenXml.Drawing.ShapeProperties;
 using ShapeStyle = DocumentFormat.OpenXml.Drawing.ShapeStyle;
-using Connector = DocumentFormat.OpenXml.Drawing.Connector;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using DocumentFormat.OpenXml.Drawing.Charts;
 

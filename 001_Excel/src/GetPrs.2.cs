@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Drawing;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -10,7 +9,7 @@ namespace Excel
     /// <summary>
     /// 取得屬性
     /// </summary>
-    public class GetPrs
+    public partial class GetPrs
     {
 
         #region 儲存格屬性

@@ -16,7 +16,7 @@ using X14 = DocumentFormat.OpenXml.Office2010.Excel;
 
 namespace Excel
 {
-    public class GetPrs
+    public partial class GetPrs
     {
         /// <summary>
         /// Lets a caller supply its own reader; it fills the result object in place through the ref

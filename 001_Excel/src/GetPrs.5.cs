@@ -14,7 +14,7 @@ namespace Excel
     /// reports its lowest-priority-number rule, with that rule's linked differential style, as a
     /// flat JSON object.
     /// </summary>
-    public class GetPrs
+    public partial class GetPrs
     {
         /// <summary>
         /// 获取单元格指定条件属性
