@@ -2407,7 +2407,7 @@ namespace Ppt
         /// <param name="text"></param>
         /// <param name="slideOrder"></param>
         /// <returns></returns>
-        public static Slide GetSlide(ref PresentationDocument doc, string text, int slideOrder)
+        public static Slide GetSlide(ref PresentationDocument doc, string text, int slideOrder = 1)
         {
             IEnumerable<SlideId> slideIds = new List<SlideId>();
             Slide slide = null;

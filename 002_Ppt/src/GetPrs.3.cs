@@ -707,13 +707,13 @@ namespace Ppt
         public static Newtonsoft.Json.Linq.JObject GetChartAnimations(
             ref DocumentFormat.OpenXml.Packaging.PresentationDocument doc,
             int slideOrder,
-            int tlx,
-            int tly,
-            int brx,
-            int bry,
-            int elementOrder,
-            int sequenceTimeNodeOrder,
-            List<int> parallelTimeNodeOrders
+            int tlx = 0,
+            int tly = 0,
+            int brx = 12192000,
+            int bry = 6858000,
+            int elementOrder = 1,
+            int sequenceTimeNodeOrder = 1,
+            List<int> parallelTimeNodeOrders = null
             )
         {
             Newtonsoft.Json.Linq.JObject jObject = new Newtonsoft.Json.Linq.JObject();

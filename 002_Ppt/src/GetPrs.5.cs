@@ -15,7 +15,7 @@ namespace Ppt
 {
     public partial class GetPrs
     {
-        public static JObject GetHyperlink(ref PresentationDocument doc, int slideOrder, string text, string phType, List<string> elementNames, int elementOrder, string linkType = "")
+        public static JObject GetHyperlink(ref PresentationDocument doc, int slideOrder, string text, string phType = "", List<string> elementNames = null, int elementOrder = 1, string linkType = "")
         {
             JObject pj = new JObject();
             SlidePart sp = Common.GetSlidePart(ref doc, slideOrder);
@@ -168,7 +168,7 @@ namespace Ppt
         }
 
         public static JObject GetShapePropertiesInSlideLayout(ref PresentationDocument doc, List<string> themeNames, string formatName, string text, string ph_type, List<string> elementNames,
-            int shapeOrder, List<string> ele_list)
+            int shapeOrder = 1, List<string> ele_list = null)
         {
             JObject sl_layout_Phob_jOjb = new JObject();
             Shape sl_layout_Phob_shape = Common.GetShapeInSlideLayout(ref doc, themeNames, formatName, text, ph_type, elementNames, shapeOrder);
@@ -233,7 +233,7 @@ namespace Ppt
             }
             return sl_master_Phob_jOjb;
         }
-        public static JObject GetChartSeriesLayout(ref PresentationDocument doc, int slideOrder, int tlx, int tly, int brx, int bry, int graphicFrameOrder, string seriesText, int seriesIndex)
+        public static JObject GetChartSeriesLayout(ref PresentationDocument doc, int slideOrder, int tlx = 0, int tly = 0, int brx = 12192000, int bry = 6858000, int graphicFrameOrder = 1, string seriesText = "", int seriesIndex = 0)
         {
             JObject chartJObj = new JObject();
             OpenXmlElement chartSer = Common.GetChartSeries(Common.GetChartPart(ref doc, slideOrder, tlx, tly, brx, bry, graphicFrameOrder), seriesText, seriesIndex);
@@ -295,7 +295,7 @@ namespace Ppt
             }
             return chartJObj;
         }
-        public static JObject GetChartData(ref PresentationDocument doc, int slideOrder, int tlx, int tly, int brx, int bry, int chartOrder, string seriesText, int seriesIndex)
+        public static JObject GetChartData(ref PresentationDocument doc, int slideOrder, int tlx = 0, int tly = 0, int brx = 12192000, int bry = 6858000, int chartOrder = 1, string seriesText = "", int seriesIndex = 0)
         {
             JObject retJObj = new JObject();
             OpenXmlElement chartSer = Common.GetChartSeries(Common.GetChartPart(ref doc, slideOrder, tlx, tly, brx, bry, chartOrder), seriesText, seriesIndex);

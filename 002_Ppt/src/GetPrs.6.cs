@@ -159,8 +159,8 @@ namespace Ppt
 		/// 获取SmartArt图形的样式
 		/// </summary>
 		public static Newtonsoft.Json.Linq.JObject GetSmartArtLayoutPart(ref PresentationDocument doc, int slideOrder,
-														  int tlx, int tly, int brx, int bry,
-														  int graphicFrameOrder)
+														  int tlx = 0, int tly = 0, int brx = 12192000, int bry = 6858000,
+														  int graphicFrameOrder = 1)
 		{
 			Newtonsoft.Json.Linq.JObject result = new Newtonsoft.Json.Linq.JObject();
 

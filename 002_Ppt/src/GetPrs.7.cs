@@ -27,7 +27,7 @@ namespace Ppt
         *      ea_typeface : 指定文本字体类型
         *      latin_typeface : 指定文本西文字体类型
         ********************************************************************/
-        public static JObject GetFont(ref PresentationDocument doc, List<int> slideOrders, string text, string shapeType, List<string> shapeNames, int shapeOrder)
+        public static JObject GetFont(ref PresentationDocument doc, List<int> slideOrders, string text, string shapeType, List<string> shapeNames, int shapeOrder = 1)
         {
             // Builds a JSON object keyed "<slide>_ea_typeface" and "<slide>_latin_typeface", one
             // pair for each slide that resolves. A null slideOrders list gives an empty object.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WHartTool;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;
 using P=DocumentFormat.OpenXml.Presentation;
@@ -122,7 +121,7 @@ namespace Ppt
         /// resolved and embedded images hashed. The master is chosen by theme name, and an
         /// unmatched theme yields an empty object.
         /// </summary>
-        public static JObject GetTitleStyle(ref PresentationDocument doc, List<string> themeNames, List<string> attrs = null)
+        public static JObject GetTitleStyle(ref PresentationDocument doc, List<string> themeNames = null, List<string> attrs = null)
         {
             JObject jObject = new JObject();
             JObject allAttrs = new JObject();

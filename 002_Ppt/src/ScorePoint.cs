@@ -70,9 +70,10 @@ namespace Ppt
             wrongInfoTemplets_ = null;
         }
 
-        public void setDescription(string description)
+        public ScorePoint setDescription(string description)
         {
             description_ = description;
+            return this;
         }
 
         public string Description
@@ -105,14 +106,16 @@ namespace Ppt
         }
 
 
-        public void setSolution(string solution)
+        public ScorePoint setSolution(string solution)
         {
             solution_ = solution;
+            return this;
         }
 
-        public void setTotalScore(double totalScore)
+        public ScorePoint setTotalScore(double totalScore)
         {
             totalScore_ = totalScore;
+            return this;
         }
 
         public void setSingleStepScore(double singleStepScore)
@@ -120,9 +123,10 @@ namespace Ppt
             singleStepScore_ = singleStepScore;
         }
 
-        public void setWrongInfoTemplet(string wrongInfoTemplet)
+        public ScorePoint setWrongInfoTemplet(string wrongInfoTemplet)
         {
             wrongInfoTemplet_ = wrongInfoTemplet;
+            return this;
         }
 
         /// <summary>
