@@ -196,7 +196,7 @@ namespace Excel
             {
                 // The range is expanded into single cell references, and the loop stops at the
                 // first cell whose value equals the text.
-                string[] refList = Common.GetCellReferences(sqref);
+                string[] refList = Common.GetCellReferences(sqref).ToArray();
                 foreach (string item in refList)
                 {
                     Cell cell = Common.GetCell(ref worksheet, item);

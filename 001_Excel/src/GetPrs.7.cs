@@ -368,7 +368,7 @@ namespace Excel
             Worksheet Worksheet = Common.GetWorksheet(ref doc, sheetName);
             if (Worksheet != null)
             {
-                string[] references = Common.GetCellReferences(reference);
+                string[] references = Common.GetCellReferences(reference).ToArray();
 
                 foreach (var m in references)
                 {
@@ -429,7 +429,7 @@ namespace Excel
             JObject valueResults = GetCellValue(ref doc, sheetName, reference);
             JObject formulaResults = GetCellFormula(ref doc, sheetName, reference);
 
-            string[] references = Common.GetCellReferences(reference);
+            string[] references = Common.GetCellReferences(reference).ToArray();
             foreach (var m in references)
             {
                 json.Add(m, new JObject() {
@@ -459,7 +459,7 @@ namespace Excel
 
             JObject valueResults = GetCellValue(ref doc, sheetName, reference);
             JObject formulaResults = GetCellFormula(ref doc, sheetName, reference);
-            string[] references = Common.GetCellReferences(reference);
+            string[] references = Common.GetCellReferences(reference).ToArray();
             foreach (var m in references)
             {
                 json.Add(m, new JObject() {
@@ -482,7 +482,7 @@ namespace Excel
         {
             JObject json = new JObject();
             JObject formulaResults = GetCellFormula(ref doc, sheetName, reference);
-            string[] references = Common.GetCellReferences(reference);
+            string[] references = Common.GetCellReferences(reference).ToArray();
             foreach (var m in references)
             {
                 // Same rule as the value-and-formula check: an empty pattern tests only for the
@@ -521,7 +521,7 @@ namespace Excel
             if (Worksheet != null)
             {
 
-                string[] references = Common.GetCellReferences(reference);
+                string[] references = Common.GetCellReferences(reference).ToArray();
 
                 foreach (var m in references)
                 {
@@ -580,7 +580,7 @@ namespace Excel
             {
                 // References are expanded with GetLongReferences here rather than
                 // GetCellReferences.
-                string[] references = Common.GetLongReferences(reference);
+                string[] references = Common.GetLongReferences(reference).ToArray();
 
                 foreach (var m in references)
                 {
