@@ -236,14 +236,13 @@ namespace Excel.Questions
                                 "IF(\"错误\"=$W3,TRUE,FALSE)"
                             };
                             // Mode Has means the submission must contain a matching rule for
-                            // B3:W122. Other rules may also be present. With ignoreOrder true,
-                            // rule priority order is not compared. With checkRuleStopIfTrue and
-                            // checkRuleRangeAppliedTo false, the stop-if-true flag and the exact
-                            // applied-to range are not compared.
+                            // B3:W122. Other rules may also be present. With isPriority false,
+                            // rule priority order is not compared. The stop-if-true flag and the
+                            // exact applied-to range are not compared.
                             ScorePoint scorePoint_2_5B3W122_pink = new ScorePoint(
                                 "2.5.1",
                                 CheckPrs.CheckCellConditionalFormattingRuleExtralv2(ref this.user_doc, ref this.answer_doc, "身份证校对", "B3:W122", CheckPrs.CheckMode.Has
-                                    , condition:condition, checkRuleStopIfTrue: false, checkRuleRangeAppliedTo:false, ignoreOrder:true));
+                                    , refFormulas:condition, isPriority:false));
                             scorePoint_2_5B3W122_pink.setDescription(@"“身份证校对”工作表中，应通过条件格式将错误证号所在的数据行以“红色”文字、浅绿类型的颜色填充");
                             scorePoint_2_5B3W122_pink.setSolution(@"步骤1：在“身份证校对”工作表中，选中W3单元格，切换到“开始”选项卡，单击“样式”组中的“条件格式”下拉按钮，在下拉列表中，点击“新建规则”选项。弹出“新建格式规则”对话框，选择规则类型为“使用公式确定要设置格式的单元格”，在下面的文本框中输入“=IF($W3=""错误"",TRUE,FALSE)”。点击“格式”按钮，弹出“设置单元格格式”对话框，字体颜色为“红色”，填充色为“浅绿”，点击“确定”。步骤2：切换到“开始”选项卡，单击“样式”组中的“条件格式”下拉按钮，在下拉列表中，点击“管理规则”选项。弹出“条件格式规则管理”对话框，在“应用于”文本框中输入“=$B$3:$W$122”，点击“确定”。");
                             scorePoint_2_5B3W122_pink.setTotalScore(1);

@@ -845,7 +845,7 @@ namespace Excel.Questions
                             values.Add("type", cT);
                             // The title text and its position object are both compared against the
                             // answer as whole objects.
-                            JObject r = GetPrs.GetChartTitle(ref doc, "销售情况统计");
+                            JObject r = GetPrs.GetChartTitle(ref doc, "销售情况统计", 1);
                             values.Add("Title", r);
                         }));
                         t.setDescription("“销售情况统计”工作表中图表标题应为“销售收入/毛利率对比”，且位于上方");

@@ -220,7 +220,7 @@ namespace Excel.Questions
                              // A cell passes when its format code contains "0" but neither "¥" nor
                              // ".". For example "0" passes, while "0.00", "¥#,##0" and "General"
                              // fail.
-                             foreach (JProperty j in cellFormatCode)
+                             foreach (var j in cellFormatCode)
                              {
                                  if (j.Value.ToString().Contains("0") && !j.Value.ToString().Contains("¥") && !j.Value.ToString().Contains("."))
                                      values.Add(j.Key, true);
@@ -281,7 +281,7 @@ namespace Excel.Questions
                             // code with exactly two decimals and no "¥". For example "_ *
                             // #,##0.00_ ;..." passes, and "_ * #,##0.000_ " is rejected by the
                             // "0.000" test. Cells that don't match add no key at all.
-                            foreach (JProperty j in cellFormatCode)
+                            foreach (var j in cellFormatCode)
                                 if (cellValue[j.Key] != null && j.Value.ToString().Contains("_ * #,") && !j.Value.ToString().Contains("¥") && j.Value.ToString().Contains("0.00") && !j.Value.ToString().Contains("0.000"))
                                     values.Add(j.Key, true);
                         }));
@@ -352,7 +352,7 @@ namespace Excel.Questions
                         {
                             // One cell in A3:F83 with any alignment other than "none|none" is
                             // enough. If every cell is unaligned, no property is added.
-                            foreach (JProperty j in GetPrs.GetCellAlignment(ref doc, "2014年3月", "A3:F83", true, true))
+                            foreach (var j in GetPrs.GetCellAlignment(ref doc, "2014年3月", "A3:F83", true, true))
                                 if (j.Value.ToString() != "none|none")
                                 {
                                     values.Add("Alignment", true);
@@ -479,7 +479,7 @@ namespace Excel.Questions
                             // Only cells whose formula text contains "IF" contribute their
                             // computed value. A plain value or a formula without IF leaves that
                             // cell out of the set.
-                            foreach (JProperty j in cellFormula)
+                            foreach (var j in cellFormula)
                                 if (j.Value.ToString().Contains("IF"))
                                     values.Add(j.Key, cellValue[j.Key]);
                         }));
@@ -511,7 +511,7 @@ namespace Excel.Questions
                             JObject cellValue = GetPrs.GetCellValue(ref doc, "2014年3月", "M3:M17", true);
                             // Every cell in M3:M17 that has a formula contributes its computed
                             // value, whatever the formula is.
-                            foreach (JProperty j in cellFormula)
+                            foreach (var j in cellFormula)
                                 values.Add(j.Key, cellValue[j.Key]);
                         }));
                         score_point.setDescription("Excel.xlsx中，M3:M17应计算实发工资");
@@ -571,7 +571,7 @@ namespace Excel.Questions
                              // = "B".
                              ArrayList temp = new ArrayList();
                              int index = 0;
-                             foreach (JProperty j in depts)
+                             foreach (var j in depts)
                                  temp.Add(j.Value.ToString());
                              // ArrayList.Sort uses the default comparer, which compares these
                              // strings culture-sensitively, not numerically. So "100" sorts before
@@ -580,21 +580,21 @@ namespace Excel.Questions
                              index = 0;
                              // The keys are walked in the same order as before, so the index stays
                              // in step with the sorted list and never runs past it.
-                             foreach (JProperty j in depts)
+                             foreach (var j in depts)
                                  values.Add(j.Key, temp[index++].ToString());
                              temp.Clear();
-                             foreach (JProperty j in summary1)
+                             foreach (var j in summary1)
                                  temp.Add(j.Value.ToString());
                              temp.Sort();
                              index = 0;
-                             foreach (JProperty j in summary1)
+                             foreach (var j in summary1)
                                  values.Add(j.Key, temp[index++].ToString());
                              temp.Clear();
-                             foreach (JProperty j in summary2)
+                             foreach (var j in summary2)
                                  temp.Add(j.Value.ToString());
                              temp.Sort();
                              index = 0;
-                             foreach (JProperty j in summary2)
+                             foreach (var j in summary2)
                                  values.Add(j.Key, temp[index++].ToString());
                              temp.Clear();
                          }));
@@ -634,7 +634,7 @@ namespace Excel.Questions
                              // Only the first property returned by GetSheetExist is inspected,
                              // because the loop breaks after one pass whatever its value. Sheet is
                              // added only when that value reads "True".
-                             foreach (JProperty j in sheetExist)
+                             foreach (var j in sheetExist)
                              {
                                  if (j.Value.ToString() == "True")
                                      values.Add("Sheet", true);

@@ -132,7 +132,7 @@ namespace Excel.Questions
                             // The match uses Contains, so one unsplit cell holding several
                             // headings still sets every heading it contains. Whether the columns
                             // were split is left to point 2.2.
-                            foreach (var t in tmp_values.ToList())
+                            foreach (var t in tmp_values.Properties())
                             {
                                 if (t.Value.ToString().Contains("学号"))
                                     values["学号"] = true;
@@ -2217,7 +2217,7 @@ namespace Excel.Questions
                             // meaning the ten highest values, together with a light-blue fill. The
                             // fill colour must be "FF00B0F0" in both places that
                             // GetCellConditionalFormattingRuleExtra reports.
-                            JObject tmp_values = GetPrs.GetCellConditionalFormattingRuleExtra(ref doc, "期末总成绩", "J3:J46");
+                            JObject tmp_values = GetPrs.GetCellConditionalFormattingRuleExtra(ref doc, "期末总成绩", "J3:J46", false);
                             if (tmp_values["type"] != null && tmp_values["rank"] != null && tmp_values["backgroundColor"] != null && tmp_values["patternFill_Rgb"] != null)
                                 if (tmp_values["type"].ToString() == "top10" && tmp_values["rank"].ToString() == "10" && tmp_values["backgroundColor"].ToString() == "FF00B0F0" && tmp_values["patternFill_Rgb"].ToString() == "FF00B0F0")
                                     values.Add("cfmt", true);

@@ -771,7 +771,7 @@ namespace Excel.Questions
                                 values.Add("fitToPage", printTitleCells["fitToPage"].ToString());
                             }
                         }
-                        ), CheckPrs.CheckMode.Equal);
+                        , CheckPrs.CheckMode.Equal));
                         sp_9_2.setDescription("在“员工绩效汇总”工作表中，应进行打印缩放设置使所有列打印在一页上");
                         sp_9_2.setSolution(" ");
                         sp_9_2.setTotalScore(1);
@@ -893,7 +893,7 @@ namespace Excel.Questions
                         ScorePoint sp_11_2 = new ScorePoint("11.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                        delegate (ref SpreadsheetDocument doc, ref JObject values)
                        {
-                           JObject chartValue = GetPrs.GetChartLegendPosition(ref doc, "统计");
+                           JObject chartValue = GetPrs.GetChartLegendPosition(ref doc, "统计", 1);
                            Console.WriteLine(chartValue);
                            // Any legend position counts except "none" or an empty string. Which
                            // entries the legend shows is not checked.

@@ -328,7 +328,7 @@ namespace Excel.Questions
                                         }
                                     }
                                 }
-                            }), CheckPrs.CheckMode.Equal);
+                            }, CheckPrs.CheckMode.Equal));
                         scorePoint1_2.setDescription("Excel1.xlsx中，在N2:N32单元格区域设置条件格式实心填充数据条");
                         scorePoint1_2.setSolution("");
                         scorePoint1_2.setTotalScore(35);
@@ -614,7 +614,7 @@ namespace Excel.Questions
                                         }
                                     }
                                 }
-                            }), CheckPrs.CheckMode.Equal);
+                            }, CheckPrs.CheckMode.Equal));
                         scorePoint2_1.setDescription("Excel2.xlsx中，在A3:F83单元格区域设置条件格式，奇数行填充颜色为水绿色，个性色5，淡色60%");
                         scorePoint2_1.setSolution("");
                         scorePoint2_1.setTotalScore(35);

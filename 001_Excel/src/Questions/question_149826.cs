@@ -87,7 +87,7 @@ namespace Excel.Questions
                         // Compares the header row B2:D2 with the answer workbook. This checks that
                         // a column was inserted between the two existing headings and that it has
                         // the expected title.
-                        bool isOpenDoc_1 = CheckPrs.CheckCellText(ref user_doc1, ref answer_doc1, "全部统计结果", "B2:D2", CheckPrs.CheckMode.Equal, true);
+                        JObject isOpenDoc_1 = CheckPrs.CheckCellText(ref user_doc1, ref answer_doc1, "全部统计结果", "B2:D2", CheckPrs.CheckMode.Equal, true);
                         ScorePoint prgPoint_1_1 = new ScorePoint("1.1", isOpenDoc_1);
                         prgPoint_1_1.setDescription("Excel1.xlsx中，应在全部统计结果工作表的客户简称和报告收费（元）两列之间插入一个新列，列标题应为“责任人”");
                         prgPoint_1_1.setSolution(" ");
@@ -115,7 +115,7 @@ namespace Excel.Questions
                         // The lambda runs on each document and records which cells carry an
                         // acceptable rule. CheckMode.Equal then compares the student's recorded
                         // values with the answer's.
-                        bool isOpenDoc_2 = CheckPrs.CheckCustomProperties(ref user_doc1, ref answer_doc1, (ref SpreadsheetDocument doc, ref JObject values) =>
+                        JObject isOpenDoc_2 = CheckPrs.CheckCustomProperties(ref user_doc1, ref answer_doc1, (ref SpreadsheetDocument doc, ref JObject values) =>
                         {
                             JObject strategyOfCheck = new JObject();
 
@@ -262,7 +262,7 @@ namespace Excel.Questions
                         #region
                         // Compares every filled-in name in C3:C94 with the answer workbook, cell
                         // by cell.
-                        bool isOpenDoc_3 = CheckPrs.CheckCellText(ref user_doc1, ref answer_doc1, "全部统计结果", "C3:C94", CheckPrs.CheckMode.Equal, true);
+                        JObject isOpenDoc_3 = CheckPrs.CheckCellText(ref user_doc1, ref answer_doc1, "全部统计结果", "C3:C94", CheckPrs.CheckMode.Equal, true);
                         ScorePoint prgPoint_1_3 = new ScorePoint("1.3", isOpenDoc_3);
                         prgPoint_1_3.setDescription("Excel1.xlsx中，应根据原始工作表名依填入每个报告所对应的员工责任人姓名");
                         prgPoint_1_3.setSolution(" ");
@@ -316,7 +316,7 @@ namespace Excel.Questions
                     try
                     {
                         #region
-                        bool isOpenDoc_1 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
+                        JObject isOpenDoc_1 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
                         {
 
 
@@ -411,7 +411,7 @@ namespace Excel.Questions
                         #region
                         // This point reads only the rule's Error text, not its type or formulas.
                         // Any rule covering the probed cells therefore counts here.
-                        bool isOpenDoc_2 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
+                        JObject isOpenDoc_2 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
                         {
                             JObject strategyOfCheck = new JObject();
 
@@ -480,7 +480,7 @@ namespace Excel.Questions
                     try
                     {
                         #region
-                        bool isOpenDoc_3 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
+                        JObject isOpenDoc_3 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
                         {
                             JObject strategyOfCheck = new JObject();
 
@@ -577,7 +577,7 @@ namespace Excel.Questions
                         #region
                         // This point mirrors point 2.2 but probes K4 and K1777, and it requires
                         // the same message text.
-                        bool isOpenDoc_4 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
+                        JObject isOpenDoc_4 = CheckPrs.CheckCustomProperties(ref user_doc2, ref answer_doc2, (ref SpreadsheetDocument doc, ref JObject values) =>
                         {
                             JObject strategyOfCheck = new JObject();
 

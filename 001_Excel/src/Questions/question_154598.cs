@@ -130,7 +130,7 @@ namespace Excel.Questions
                     try
                     {
                         // set ScorePoint
-                        ScorePoint scorePoint2_1 = new ScorePoint("2.1", CheckPrs.CheckColumnWidth(ref user_doc_2, ref answer_doc_2, "1月", 1, 18, CheckPrs.CheckMode.Equal, parameter: 1, totalScore: 40));
+                        ScorePoint scorePoint2_1 = new ScorePoint("2.1", CheckPrs.CheckColumnWidth(ref user_doc_2, ref answer_doc_2, "1月", 1, 18, CheckPrs.CheckMode.Equal));
                         scorePoint2_1.setDescription("WPS表格2.xlsx“1月”工作表中，A到R列的列宽应设置为8字符");
                         scorePoint2_1.setSolution("");
                         scorePoint2_1.setTotalScore(20);

@@ -422,7 +422,7 @@ namespace Excel.Questions
                         ScorePoint score2_3 = new ScorePoint("2.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate (ref SpreadsheetDocument doc, ref JObject values)
                         {
                             //获取表 产品信息 中的表格名称
-                            JObject tableNames = GetPrs.GetTableNameNoReferss(ref doc, "产品信息");
+                            JObject tableNames = GetPrs.GetTableNameNoRefer(ref doc, "产品信息");
                             //获取表 产品信息 F列单元格的值
                             JObject cellValues = GetPrs.GetCellValue(ref doc, "产品信息", "F2:F9", true);
                             Console.WriteLine(tableNames);

@@ -80,7 +80,7 @@ namespace Excel.Questions
                         {
                             foreach (KeyValuePair<string, JToken> v in GetPrs.GetCellValue(ref doc, "销售记录", "B3", true))
                                 values.Add(v.Key, v.Value);
-                        }), CheckPrs.CheckMode.Equal);
+                        }, CheckPrs.CheckMode.Equal));
                         sp_2_2.setDescription("“销售记录”工作表B3单元格处开始的数据来源为“数据源.txt”中的数据");
                         sp_2_2.setTotalScore(0.7);
                         sp_2_2.setWrongInfoTemplet("当前插入数据未从B3单元格开始");
@@ -385,7 +385,7 @@ namespace Excel.Questions
                                     values.Add(cellReference, hAlignment);
                                 }
                             }
-                        }), CheckPrs.CheckMode.Equal);
+                        }, CheckPrs.CheckMode.Equal));
                         sp_4_2.setDescription("“销售记录”工作表中，应为A1:F1区域设置“跨列居中”");
                         sp_4_2.setSolution("同上");
                         sp_4_2.setTotalScore(0.7);
@@ -528,7 +528,7 @@ namespace Excel.Questions
                                     values.Add(v.Key, true);
                                 }
                             }
-                        }), CheckPrs.CheckMode.Equal);
+                        }, CheckPrs.CheckMode.Equal));
                         sp_5_2.setDescription("“销售记录”工作表中，E4:E891单元格格式为“货币”，且小数位数为“0”");
                         sp_5_2.setSolution("同上");
                         sp_5_2.setTotalScore(0.7);
@@ -593,7 +593,7 @@ namespace Excel.Questions
                                     values.Add(v.Key, true);
                                 }
                             }
-                        }), CheckPrs.CheckMode.Equal);
+                        }, CheckPrs.CheckMode.Equal));
                         sp_6_2.setDescription("“销售记录”工作表中，F4:F891单元格格式为“货币”，且小数位数为“0”");
                         sp_6_2.setSolution("同上");
                         sp_6_2.setTotalScore(0.7);
@@ -644,7 +644,7 @@ namespace Excel.Questions
                                     values.Add(cellReference, hAlignment);
                                 }
                             }
-                        }), CheckPrs.CheckMode.Equal);
+                        }, CheckPrs.CheckMode.Equal));
                         sp_7_1.setDescription("“销售记录”工作表中，A3:F891区域应修改为“居中对齐”");
                         sp_7_1.setSolution("同上");
                         sp_7_1.setTotalScore(0.7);
@@ -758,7 +758,7 @@ namespace Excel.Questions
                                 if (lc.Value.ToString().Contains("A3"))
                                     values.Add(lc.Key, true);
                             }
-                        }), CheckPrs.CheckMode.Equal);
+                        }, CheckPrs.CheckMode.Equal));
                         sp_8_2.setDescription("“销售量汇总”工作表中，A3单元格处应存在“数据透视表”，且数据来源为“销售记录”工作表");
                         sp_8_2.setSolution("同上");
                         sp_8_2.setTotalScore(0.7);
@@ -844,7 +844,7 @@ namespace Excel.Questions
                                         }
                                     }
                                 }
-                            }), CheckPrs.CheckMode.Equal);
+                            }, CheckPrs.CheckMode.Equal));
                         sp_8_3.setDescription("“销售量汇总”工作表中，数据透视表的行区域应为“日期”");
                         sp_8_3.setSolution("");
                         sp_8_3.setTotalScore(0.7);
@@ -913,7 +913,7 @@ namespace Excel.Questions
                                         }
                                     }
                                 }
-                            }), CheckPrs.CheckMode.Equal);
+                            }, CheckPrs.CheckMode.Equal));
                         sp_8_4.setDescription("“销售量汇总”工作表中，数据透视表的列区域应为“类型”");
                         sp_8_4.setSolution("");
                         sp_8_4.setTotalScore(0.7);
@@ -978,7 +978,7 @@ namespace Excel.Questions
                                         }
                                     }
                                 }
-                            }), CheckPrs.CheckMode.Equal);
+                            }, CheckPrs.CheckMode.Equal));
                         sp_8_5.setDescription("“销售量汇总”工作表中，数据透视表的值区域应为“数量”");
                         sp_8_5.setSolution("");
                         sp_8_5.setTotalScore(0.7);
@@ -1040,7 +1040,7 @@ namespace Excel.Questions
                                         values.Add("right", true);
                                     }
                                 }
-                            }), CheckPrs.CheckMode.Equal);
+                            }, CheckPrs.CheckMode.Equal));
                         sp_8_7.setDescription("“销售量汇总”工作表中，应在数据透视表右侧创建数据透视图");
                         sp_8_7.setSolution("同上");
                         sp_8_7.setTotalScore(0.7);
@@ -1128,7 +1128,7 @@ namespace Excel.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.CheckMode.Equal);
+                            , CheckPrs.CheckMode.Equal));
                         sp_8_9.setDescription("“销售量汇总”工作表中，数据透视图的“产品B”系列应添加线性趋势线");
                         sp_8_9.setSolution("同上");
                         sp_8_9.setTotalScore(0.8);
@@ -1193,7 +1193,7 @@ namespace Excel.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.CheckMode.Equal);
+                            , CheckPrs.CheckMode.Equal));
                         sp_8_10.setDescription("“销售量汇总”工作表中，数据透视图“产品B”系列应显示“公式”和“R2值”");
                         sp_8_10.setSolution("同上");
                         sp_8_10.setTotalScore(0.7);
@@ -1280,7 +1280,7 @@ namespace Excel.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.CheckMode.Equal);
+                            , CheckPrs.CheckMode.Equal));
                         sp_8_13.setDescription("Excel.xlsx中，“销售量汇总”工作表应移动到“销售记录”工作表的右侧");
                         sp_8_13.setSolution("同上");
                         sp_8_13.setTotalScore(0.5);
@@ -1339,7 +1339,7 @@ namespace Excel.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.CheckMode.Equal);
+                            , CheckPrs.CheckMode.Equal));
                         sp_9_2.setDescription("Excel.xlsx中，“大额订单”工作表应在“销售量汇总”工作表的右侧");
                         sp_9_2.setSolution("同上");
                         sp_9_2.setTotalScore(0.5);

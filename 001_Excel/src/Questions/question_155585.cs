@@ -100,9 +100,9 @@ namespace Excel.Questions
 				//score point 1.2			
 				try			
 				{			
-					// checkFormula makes the comparison cover the cell formulas as well as the
+					// CheckCellValueAndFormula makes the comparison cover the cell formulas as well as the
 					// displayed values in G3:G24.
-					ScorePoint score_point_1_2 = new ScorePoint("1.2", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "期中考试成绩表", "G3:G24", CheckPrs.CheckMode.Equal, checkFormula:true));
+					ScorePoint score_point_1_2 = new ScorePoint("1.2", CheckPrs.CheckCellValueAndFormula(ref user_doc, ref answer_doc, "期中考试成绩表", "G3:G24"));
 					score_point_1_2.setDescription("“期中考试成绩表”工作表中，总分列的计算结果应正确");
 					score_point_1_2.setTotalScore(1.9);
 					score_point_1_2.setWrongInfoTemplet("当前“期中考试成绩表”工作表中，总分列计算错误");
@@ -124,7 +124,7 @@ namespace Excel.Questions
 				//score point 1.3			
 				try			
 				{			
-					ScorePoint score_point_1_3 = new ScorePoint("1.3", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "期中考试成绩表", "H3:H24", CheckPrs.CheckMode.Equal, checkFormula:true));
+					ScorePoint score_point_1_3 = new ScorePoint("1.3", CheckPrs.CheckCellValueAndFormula(ref user_doc, ref answer_doc, "期中考试成绩表", "H3:H24"));
 					score_point_1_3.setDescription("“期中考试成绩表”工作表中，平均分列的计算结果应正确");
 					score_point_1_3.setTotalScore(1.9);
 					score_point_1_3.setWrongInfoTemplet("当前“期中考试成绩表”工作表中，平均分列计算错误");
@@ -172,7 +172,7 @@ namespace Excel.Questions
 				{			
 					// Points 2.1 and 2.2 check the same range, one axis each, so a student can
 					// earn the horizontal and vertical marks separately.
-					ScorePoint score_point_2_1 = new ScorePoint("2.1", CheckPrs.CheckCellAlignment(ref user_doc, ref answer_doc, "期中考试成绩表", "A2:I24", CheckPrs.CheckMode.Equal, checkHorizontal: true, checkVertical: false));
+					ScorePoint score_point_2_1 = new ScorePoint("2.1", CheckPrs.CheckCellAlignment(ref user_doc, ref answer_doc, "期中考试成绩表", "A2:I24", CheckPrs.CheckMode.Equal, ishor: true, isver: false));
 		
 					score_point_2_1.setDescription("“期中考试成绩表”工作表中，应设置A2:I24单元格的内容水平居中");
 					score_point_2_1.setTotalScore(0.6);
@@ -195,7 +195,7 @@ namespace Excel.Questions
 				//score point 2.2			
 				try			
 				{			
-					ScorePoint score_point_2_2 = new ScorePoint("2.2", CheckPrs.CheckCellAlignment(ref user_doc, ref answer_doc, "期中考试成绩表", "A2:I24", CheckPrs.CheckMode.Equal, checkHorizontal: false, checkVertical: true));
+					ScorePoint score_point_2_2 = new ScorePoint("2.2", CheckPrs.CheckCellAlignment(ref user_doc, ref answer_doc, "期中考试成绩表", "A2:I24", CheckPrs.CheckMode.Equal, ishor: false, isver: true));
 					score_point_2_2.setDescription("“期中考试成绩表”工作表中，应设置A2:I24单元格的内容垂直居中");
 					score_point_2_2.setTotalScore(0.6);
 					score_point_2_2.setWrongInfoTemplet("当前“期中考试成绩表”工作表中A2:I24内容未垂直居中");
