@@ -96,4 +96,14 @@ namespace ZalbeTo
         [DispId(2)]
         string Connect(string key);
     }
+
+    /// <summary>
+    /// COM source (event) interface named by Worker's ComSourceInterfaces; Worker raises no
+    /// events, so it declares none.
+    /// </summary>
+    [Guid("3F0B7C52-6D1E-4A8B-9C47-2E5D8A1B6F30"),
+    InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ZalbeTo_Events
+    {
+    }
 }
