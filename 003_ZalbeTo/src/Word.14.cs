@@ -419,7 +419,7 @@ namespace ZalbeTo
         bool CheckDrawingProperties(string docPrName, string solidFill = "", string width = "", string height = "", string outLine = "", string dash = "", string text = "", string textShape = "",
             string textBoxInfo = "", string color = "", string picCnt = "", string upArrowCnt = "")
         {
-            // Drawings whose drawing properties name equals docPrName, in document order.
+            // Drawings whose drawing properties name contains docPrName, in document order.
             var drawings = GetDrawing(docPrName);//查Drawing集合
             if (solidFill != "")//检查填充颜色属性
             {
@@ -535,53 +535,33 @@ namespace ZalbeTo
 
         #endregion
 
-        #region 按Key值查Para
-
-
-        /// <summary>
-        /// Yields every paragraph in the body, including nested ones, whose text contains paraKey;
-        /// evaluation is lazy, so each enumeration walks the body again.
-        /// </summary>
-        IEnumerable<Paragraph> GetParagraphByKey(string paraKey)
-        {
-            foreach (Paragraph para in doc.MainDocumentPart.Document.Body.Descendants<Paragraph>())
-            {
-                if (para.InnerText.Contains(paraKey))
-                {
-                    yield return para;
-                }
-            }
-        }
-
-        #endregion
-
         #region 按Key值查Drawing
 
 
         /// <summary>
-        /// Yields drawings named type first, then, when type1 is given, drawings named type1 in a
-        /// second pass over the body.
+        /// Yields, in document order, drawings whose name contains type or, when type1 is given,
+        /// type1; Word names them "文本框 1" and so on. A drawing matching both is yielded twice.
         /// </summary>
         IEnumerable<Drawing> GetDrawing(string type, string type1 = "")
         {
             foreach (var drawing in doc.MainDocumentPart.Document.Body.Descendants<Drawing>())
             {
                 var docPr = drawing.Descendants<DocProperties>().FirstOrDefault();
-                if (docPr != null && docPr.Name == type)
+                // "矩形" also matches names containing "圆角矩形", so those are excluded explicitly.
+                if (type == "矩形")
                 {
-                    yield return drawing;
-                }
-            }
-            // The second name is optional; with an empty type1 only matches for type are returned.
-            if (type1 != "")
-            {
-                foreach (var drawing in doc.MainDocumentPart.Document.Body.Descendants<Drawing>())
-                {
-                    var docPr = drawing.Descendants<DocProperties>().FirstOrDefault();
-                    if (docPr != null && docPr.Name == type1)
+                    if (docPr != null && docPr.Name != null && docPr.Name.Value.Contains(type) && !docPr.Name.Value.Contains("圆角矩形"))
                     {
                         yield return drawing;
                     }
+                }
+                else if (docPr != null && docPr.Name != null && docPr.Name.Value.Contains(type))
+                {
+                    yield return drawing;
+                }
+                if (type1 != "" && docPr != null && docPr.Name != null && docPr.Name.Value.Contains(type1))
+                {
+                    yield return drawing;
                 }
             }
         }

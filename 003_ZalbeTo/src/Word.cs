@@ -87,26 +87,6 @@ namespace ZalbeTo
                 }
             }
         }
-        /// <summary>
-        /// Yields only drawings that hold a picture (blip), matched by plain text search in their
-        /// raw XML. A drawing with several blips is yielded once per blip.
-        /// </summary>
-        private IEnumerable<Drawing> GetDrawing(string type, string type1 = "")
-        {
-            var blips = doc.MainDocumentPart.Document.Body.Descendants<A.Blip>();
-            if (blips != null)
-                foreach (A.Blip blip in blips)
-                {
-                    Drawing drawing = blip.Ancestors<Drawing>().FirstOrDefault();
-                    if (drawing != null)
-                    {
-                        if (drawing.InnerXml.Contains(type) && (type1 == "" || drawing.InnerXml.Contains(type1)))
-                        {
-                            yield return drawing;
-                        }
-                    }
-                }
-        }
         private IEnumerable<SectionProperties> GetParaSections()
         {
             foreach (var TheSection in doc.MainDocumentPart.Document.Body.Descendants<SectionProperties>())
