@@ -74,7 +74,7 @@ namespace ZalbeTo
                     {
                         // Paragraphs keep the style id, so the id is resolved through the styles
                         // part and the display name is what gets compared.
-                        string pStyleId = ((StringType)para.Descendants<ParagraphStyleId>().First().Val).ToString();
+                        string pStyleId = ((StringType)para.Descendants<ParagraphStyleId>().First()).Val.ToString();
                         //检查StyleId对应样式名称
                         IEnumerable<Style> styleQuery =
                             doc.MainDocumentPart.StyleDefinitionsPart.Styles.Elements<Style>().

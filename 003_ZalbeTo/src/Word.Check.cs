@@ -27,7 +27,7 @@ namespace ZalbeTo
             Numbering numbering;
             string abstractNumID;
 
-            List<Paragraph> listPara = GetParagraphsByKey(paraKey);
+            List<Paragraph> listPara = GetParagraphsByKey(paraKey).ToList();
             foreach (Paragraph p in listPara)
             {
                 numID = ""; level = "";
@@ -109,7 +109,7 @@ namespace ZalbeTo
         /// </summary>
         private bool CheckOutlineLevel(string paraKey, string level)
         {
-            List<Paragraph> listPara = GetParagraphsByKey(paraKey);
+            List<Paragraph> listPara = GetParagraphsByKey(paraKey).ToList();
             string styleID;
             Style styleByID;
             foreach (Paragraph p in listPara)
@@ -240,7 +240,7 @@ namespace ZalbeTo
         {
             if (paraKey != "")
             {
-                List<Paragraph> listPara = GetParagraphsByKey(paraKey);
+                List<Paragraph> listPara = GetParagraphsByKey(paraKey).ToList();
                 foreach (Paragraph p in listPara)
                 {
                     IEnumerable<EndnoteReference> listFoot = p.Descendants<EndnoteReference>();
@@ -373,7 +373,7 @@ namespace ZalbeTo
         /// </summary>
         private bool CheckEastAsianLayout(string paraKey, int type, string value1 = "")
         {
-            List<Paragraph> listPara = GetParagraphsByKey(paraKey);
+            List<Paragraph> listPara = GetParagraphsByKey(paraKey).ToList();
             foreach (Paragraph p in listPara)
             {
                 IEnumerable<EastAsianLayout> listLayout = p.Descendants<EastAsianLayout>();
