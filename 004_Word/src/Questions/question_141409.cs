@@ -51,7 +51,7 @@ namespace Word.Questions
                     try
                     {
                         // The title property is compared to the answer's exactly.
-                        CheckPrs prs = CheckPrs.CheckDocProperties(ref user_doc, ref answer_doc, new List<string>(new string[]{"title"}), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckDocProperties(ref user_doc, ref answer_doc, new List<string>(new string[]{"title"}), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("2.1", prs);
                         scorePoint.setDescription("“Word.docx”中，文档的标题属性应设置为“语义网格的研究现状与展望”");
                         scorePoint.setSolution("");
@@ -78,7 +78,7 @@ namespace Word.Questions
                     #region scorePoint3.1
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             JObject v = GetPrs.GetSectionProperties(ref doc, -1, new List<string>(new string[] { "pgSz_w", "pgSz_h" }));
                             // Letter size passes in either orientation. Both the width/height
@@ -124,7 +124,7 @@ namespace Word.Questions
                     try
                     {
                         // -1 selects the last section, which holds the body's page setup.
-                        CheckPrs prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgSz_orient" }), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgSz_orient" }), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("3.2", prs);
                         scorePoint.setDescription("“Word.docx”中，文档的纸张方向应为“纵向”");
                         scorePoint.setSolution("");
@@ -148,7 +148,7 @@ namespace Word.Questions
                     try
                     {
                         // mirrorMargins is read from document settings, not from the section.
-                        CheckPrs prs = CheckPrs.CheckSettings(ref user_doc, ref answer_doc, new List<string>(new string[]{ "mirrorMargins" }));
+                        JObject prs = CheckPrs.CheckSettings(ref user_doc, ref answer_doc, new List<string>(new string[]{ "mirrorMargins" }));
                         ScorePoint scorePoint = new ScorePoint("3.3", prs);
                         scorePoint.setDescription("“Word.docx”中，页码范围应设置为多页的“对称页边距”");
                         scorePoint.setSolution("");
@@ -171,7 +171,7 @@ namespace Word.Questions
                     #region scorePoint3.4
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgMar_top", "pgMar_bottom" }), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgMar_top", "pgMar_bottom" }), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("3.4", prs);
                         scorePoint.setDescription("“Word.docx”中，页边距上、下均为2厘米");
                         scorePoint.setSolution("");
@@ -194,7 +194,7 @@ namespace Word.Questions
                     #region scorePoint3.5
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgMar_left", "pgMar_right" }), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgMar_left", "pgMar_right" }), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("3.5", prs);
                         scorePoint.setDescription("“Word.docx”中，内侧页边距为2厘米，外侧页边距为2.5厘米");
                         scorePoint.setSolution("");
@@ -222,7 +222,7 @@ namespace Word.Questions
                     #region scorePoint3.6
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgMar_header", "pgMar_footer" }), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>(new string[] { "pgMar_header", "pgMar_footer" }), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("3.6", prs);
                         scorePoint.setDescription("“Word.docx”中，页眉和页脚距边界均应为1.2厘米");
                         scorePoint.setSolution("");
@@ -247,7 +247,7 @@ namespace Word.Questions
                     {
                         // The line count per page on the last section's document grid is compared
                         // with the answer.
-                        CheckPrs prs = CheckPrs.CheckDocGridLineCount(ref user_doc, ref answer_doc, -1);
+                        JObject prs = CheckPrs.CheckDocGridLineCount(ref user_doc, ref answer_doc, -1);
                         ScorePoint scorePoint = new ScorePoint("3.7", prs);
                         scorePoint.setDescription("“Word.docx”中，应指定文档行网格，每页41行");
                         scorePoint.setSolution("");
@@ -272,7 +272,7 @@ namespace Word.Questions
                     {
                         // The 2 passed here is an argument of the blank-line counter. What it
                         // bounds is decided inside CheckBlankLineCounts.
-                        CheckPrs prs = CheckPrs.CheckBlankLineCounts(ref user_doc, ref answer_doc, 2, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckBlankLineCounts(ref user_doc, ref answer_doc, 2, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("4.1", prs);
                         scorePoint.setDescription("“Word.docx”中，应删除文档中所有空行");
                         scorePoint.setSolution("");
@@ -302,7 +302,7 @@ namespace Word.Questions
                         // The paragraphs searched for are the ones around the highlighted notes.
                         // Their run text must equal the answer's, so any leftover note text inside
                         // them fails the point.
-                        CheckPrs prs = CheckPrs.CheckParagraphsRunText(ref user_doc, ref answer_doc, paras, Common.MatchMode.Text);
+                        JObject prs = CheckPrs.CheckParagraphsRunText(ref user_doc, ref answer_doc, paras, Common.MatchMode.Text);
                         ScorePoint scorePoint = new ScorePoint("4.2", prs);
                         scorePoint.setDescription("“Word.docx”中，应删除文档中所有以黄色突出显示的注释性文字");
                         scorePoint.setSolution("");
@@ -325,7 +325,7 @@ namespace Word.Questions
                     #region scorePoint4.3
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // Any non-empty run whose direct color is exactly "FF0000" marks the
                             // document as failing. Red set through a style, or another red hex
@@ -372,7 +372,7 @@ namespace Word.Questions
                         paras.Add("由于托管检测程序会生成巨量的内容，乳腺癌检测过程也会包含一个注解的任务",1);
                         // Each paragraph's full run text must equal the answer's. That is how the
                         // corrected citation numbers are verified.
-                        CheckPrs prs = CheckPrs.CheckParagraphsRunText(ref user_doc, ref answer_doc, paras, Common.MatchMode.Text);
+                        JObject prs = CheckPrs.CheckParagraphsRunText(ref user_doc, ref answer_doc, paras, Common.MatchMode.Text);
                         ScorePoint scorePoint = new ScorePoint("5.1", prs);
                         scorePoint.setDescription("“Word.docx”中，批注中指出的引注缺失或引注错误应进行修订");
                         scorePoint.setSolution("");
@@ -397,7 +397,7 @@ namespace Word.Questions
                     {
                         // Counts full-width brackets "［" and "］". EQUAL mode requires the same
                         // count as the answer, normally zero after conversion to half-width.
-                        CheckPrs prs = CheckPrs.CheckWordsCount(ref user_doc, ref answer_doc, new List<string>(new string[]{"［","］"}), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckWordsCount(ref user_doc, ref answer_doc, new List<string>(new string[]{"［","］"}), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("5.2", prs);
                         scorePoint.setDescription("“Word.docx”中，所有引注的方括号均应为半角的“[]”");
                         scorePoint.setSolution("");
@@ -421,7 +421,7 @@ namespace Word.Questions
                     try
                     {
                         // The remaining comment count must equal the answer's, which is none.
-                        CheckPrs prs = CheckPrs.CheckCommentCounts(ref user_doc, ref answer_doc, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckCommentCounts(ref user_doc, ref answer_doc, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("5.3", prs);
                         scorePoint.setDescription("“Word.docx”中，所有的批注应全部删除");
                         scorePoint.setSolution("");
@@ -444,7 +444,7 @@ namespace Word.Questions
                     #region scorePoint6.1
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // Reads the section that begins at the first "引言" paragraph, which is
                             // the one following the keywords paragraph. The whole values object is
@@ -488,7 +488,7 @@ namespace Word.Questions
                     {
                         // Paragraphs in the answer that use the Title style must use it in the
                         // user document too.
-                        CheckPrs prs = CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc, ref answer_doc, "Title");
+                        JObject prs = CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc, ref answer_doc, "Title");
                         ScorePoint scorePoint = new ScorePoint("7.1", prs);
                         scorePoint.setDescription("“Word.docx”中，紫色字体文本应设置为“标题”样式");
                         scorePoint.setSolution("");
@@ -511,7 +511,7 @@ namespace Word.Questions
                     #region scorePoint7.2
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Style style = Common.GetStyleByName(ref doc, "Title");
                             // Properties are read only when the style has paragraph properties.
@@ -556,7 +556,7 @@ namespace Word.Questions
                     {
                         // The final true asks for style properties including inherited ones, as in
                         // the other style checks.
-                        CheckPrs prs = CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc, "Title", new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), true, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc, "Title", new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), true, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.3", prs);
                         scorePoint.setDescription("“Word.docx”中，“标题”样式的中文字体应设置为宋体，西文字体应为Cambria");
                         scorePoint.setSolution("");
@@ -579,7 +579,7 @@ namespace Word.Questions
                     #region scorePoint7.4
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Style style = Common.GetStyleByName(ref doc, "Title");
                             if (style != null && style.StyleParagraphProperties != null)
@@ -619,7 +619,7 @@ namespace Word.Questions
                     try
                     {
                         // Occurrence 1 of the author line, used to locate the author paragraph.
-                        CheckPrs prs = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "David De Roure", 1, new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), Common.MatchMode.Text , CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "David De Roure", 1, new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), Common.MatchMode.Text , CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.5", prs);
                         scorePoint.setDescription("“Word.docx”中，作者的中文字体应设置为微软雅黑，西文字体应为Cambria");
                         scorePoint.setSolution("");
@@ -642,7 +642,7 @@ namespace Word.Questions
                     #region scorePoint7.6
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             JObject o = GetPrs.GetParagraphStyleProperties(ref doc, "David De Roure", 1, new List<string>(new string[] { "sz_val", "color_val", "b", "i", "b_val", "i_val" }), Common.MatchMode.Text);
                             // Regular weight passes if no bold or italic element exists, or if
@@ -692,7 +692,7 @@ namespace Word.Questions
                     #region scorePoint7.7
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Paragraph p = Common.GetParagraph(ref doc, "David De Roure", 1, Common.MatchMode.Text);
                             Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val" }), ref values);
@@ -740,7 +740,7 @@ namespace Word.Questions
                         paras.Add("研究方向", 1);
                         paras.Add("致谢", 1);
                         paras.Add("参考文献", 1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"name_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"name_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.8", prs);
                         scorePoint.setDescription("“Word.docx”中，黄色字体文本应设置为“标题1”样式");
                         scorePoint.setSolution("");
@@ -763,7 +763,7 @@ namespace Word.Questions
                     #region scorePoint7.9
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Style style = Common.GetStyleByName(ref doc, "heading 1");
                             if (style != null && style.StyleParagraphProperties != null)
@@ -795,7 +795,7 @@ namespace Word.Questions
                     #region scorePoint7.10
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc, "heading 1", new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), true, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc, "heading 1", new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), true, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.10", prs);
                         scorePoint.setDescription("“Word.docx”中，“标题1”样式的中文字体应设置为微软雅黑，西文字体应为Cambria");
                         scorePoint.setSolution("");
@@ -818,7 +818,7 @@ namespace Word.Questions
                     #region scorePoint7.11
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Style style = Common.GetStyleByName(ref doc, "heading 1");
                             if (style != null && style.StyleParagraphProperties != null)
@@ -867,7 +867,7 @@ namespace Word.Questions
                         paras.Add("CoAKTinG",1);
                         paras.Add("MIAKT",1);
                         paras.Add("医学设备",1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"name_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"name_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.12", prs);
                         scorePoint.setDescription("“Word.docx”中，绿色字体文本应设置为“标题2”样式");
                         scorePoint.setSolution("");
@@ -890,7 +890,7 @@ namespace Word.Questions
                     #region scorePoint7.13
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Style style = Common.GetStyleByName(ref doc, "heading 2");
                             if (style != null && style.StyleParagraphProperties != null)
@@ -922,7 +922,7 @@ namespace Word.Questions
                     #region scorePoint7.14
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc, "heading 2", new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), true, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc, "heading 2", new List<string>(new string[]{"rFonts_eastAsia","rFonts_ascii"}), true, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.14", prs);
                         scorePoint.setDescription("“Word.docx”中，“标题2”样式的中文字体应设置为楷体，西文字体应为Cambria");
                         scorePoint.setSolution("");
@@ -945,7 +945,7 @@ namespace Word.Questions
                     #region scorePoint7.15
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Style style = Common.GetStyleByName(ref doc, "heading 2");
                             if (style != null && style.StyleParagraphProperties != null)
@@ -986,7 +986,7 @@ namespace Word.Questions
                         paras.Add("真正能够准确描述网格的概念是指能够在动态变化的、多部门或团体的虚拟组织中的协调资源共享和问题求解",1);
                         paras.Add("电子科学提供了计算机和通信技术如何支持和提高科学处理的前景",1);
                         paras.Add("为了创建数据交换的通用媒介，必须正视个人信息管理、企业应用集成和全球商业、科学和文化数据共享等资源的顺利互联问题",1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.16", prs);
                         scorePoint.setDescription("“Word.docx”中，原文引用内容的中文字体应设置为仿宋，西文字体应为Times New Roman");
                         scorePoint.setSolution("");
@@ -1013,7 +1013,7 @@ namespace Word.Questions
                         paras.Add("真正能够准确描述网格的概念是指能够在动态变化的、多部门或团体的虚拟组织中的协调资源共享和问题求解",1);
                         paras.Add("电子科学提供了计算机和通信技术如何支持和提高科学处理的前景",1);
                         paras.Add("为了创建数据交换的通用媒介，必须正视个人信息管理、企业应用集成和全球商业、科学和文化数据共享等资源的顺利互联问题",1);
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // 引用文本
                             foreach (var item in paras)
@@ -1071,7 +1071,7 @@ namespace Word.Questions
                         paras.Add("真正能够准确描述网格的概念是指能够在动态变化的、多部门或团体的虚拟组织中的协调资源共享和问题求解",1);
                         paras.Add("电子科学提供了计算机和通信技术如何支持和提高科学处理的前景",1);
                         paras.Add("为了创建数据交换的通用媒介，必须正视个人信息管理、企业应用集成和全球商业、科学和文化数据共享等资源的顺利互联问题",1);
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // 引用文本
                             foreach (var item in paras)
@@ -1119,7 +1119,7 @@ namespace Word.Questions
                         paras.Add("案例研究",-1);
                         paras.Add("讨论", 6);
                         paras.Add("研究方向", 1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "start_val", "numFmt_val", "lvlText_val" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "start_val", "numFmt_val", "lvlText_val" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.19", prs);
                         scorePoint.setDescription("“Word.docx”中，节标题应设置为对应的多级标题编号");
                         scorePoint.setSolution("");
@@ -1152,7 +1152,7 @@ namespace Word.Questions
                         paras.Add("CoAKTinG", 1);
                         paras.Add("MIAKT", 1);
                         paras.Add("医学设备", 1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"start_val","numFmt_val","lvlText_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"start_val","numFmt_val","lvlText_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.20", prs);
                         scorePoint.setDescription("“Word.docx”中，小节标题应设置为对应的多级标题编号");
                         scorePoint.setSolution("");
@@ -1175,7 +1175,7 @@ namespace Word.Questions
                     #region scorePoint8.1
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Paragraph p = Common.GetParagraph(ref doc, "摘要", 1, Common.MatchMode.Text);
                             Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val" }), ref values);
@@ -1215,7 +1215,7 @@ namespace Word.Questions
                     #region scorePoint8.2
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             JObject o = GetPrs.GetParagraphStyleProperties(ref doc, "摘要", 1, new List<string>(new string[] { "sz_val", "color_val" }), Common.MatchMode.Text);
                             if (o["color_val"] == null)
@@ -1255,7 +1255,7 @@ namespace Word.Questions
                     #region scorePoint8.3
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Paragraph p = Common.GetParagraph(ref doc, "关键词", 1, Common.MatchMode.Text);
                             Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val" }), ref values);
@@ -1293,7 +1293,7 @@ namespace Word.Questions
                     #region scorePoint8.4
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             JObject o = GetPrs.GetParagraphStyleProperties(ref doc, "关键词", 1, new List<string>(new string[] { "sz_val", "color_val" }), Common.MatchMode.Text);
                             if (o["color_val"] == null)
@@ -1333,7 +1333,7 @@ namespace Word.Questions
                     {
                         // Section 1 is read here, not the last section (-1) used for page setup.
                         // The start page number belongs to the first section.
-                        CheckPrs prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1, new List<string>(new string[]{"pgNumType_start"}), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1, new List<string>(new string[]{"pgNumType_start"}), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("9.1", prs);
                         scorePoint.setDescription("“Word.docx”中，文档的起始页码应为19");
                         scorePoint.setSolution("");
@@ -1360,7 +1360,7 @@ namespace Word.Questions
                         // contains "标题", or else a run whose text contains "标题", comes before the
                         // run holding the PAGE field code. Either form of title sets "title" to
                         // true. The "space" key is set separately by the loop below.
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject valeus) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject valeus) =>
                         {
                             // 奇数页页眉
                             Header header = Common.GetHeader(ref doc, 1, "default");
@@ -1446,7 +1446,7 @@ namespace Word.Questions
                     #region scorePoint9.3
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject valeus) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject valeus) =>
                         {
                             // The values object is replaced here by the header text with field
                             // codes. The "space" key below is added on top of it.
@@ -1497,7 +1497,7 @@ namespace Word.Questions
                     #region scorePoint9.4
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             Header header = Common.GetHeader(ref doc, 1, "default");
                             if (header != null)
@@ -1579,7 +1579,7 @@ namespace Word.Questions
                     #region scorePoint9.5
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // Each header's properties are nested under its type, so odd and even
                             // headers are compared separately.
@@ -1608,7 +1608,7 @@ namespace Word.Questions
                     #region scorePoint9.6
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             values["default"] = GetPrs.GetHeaderProperties(ref doc, 1, "default", new List<string>(new string[] { "sz_val", "color_val", "b", "i" }));
                             values["even"] = GetPrs.GetHeaderProperties(ref doc, 1, "even", new List<string>(new string[] { "sz_val", "color_val", "b", "i" }));
@@ -1637,7 +1637,7 @@ namespace Word.Questions
                     {
                         // All indentation forms, in both absolute and character units, are listed
                         // so that any leftover indent of any kind differs from the answer.
-                        CheckPrs prs = CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string>(new string[]{"jc_val","ind_left","ind_right","ind_firstLine","ind_hanging","ind_firstLineChars","ind_hangingChars"}) ,CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string>(new string[]{"jc_val","ind_left","ind_right","ind_firstLine","ind_hanging","ind_firstLineChars","ind_hangingChars"}) ,CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("9.7", prs);
                         scorePoint.setDescription("“Word.docx”中，奇数页页眉的对齐方式应设置为右对齐，无段落缩进");
                         scorePoint.setSolution("");
@@ -1660,7 +1660,7 @@ namespace Word.Questions
                     #region scorePoint9.8
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "even", new List<string>(new string[] { "jc_val", "ind_left", "ind_right", "ind_firstLine", "ind_hanging", "ind_firstLineChars", "ind_hangingChars" }), CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "even", new List<string>(new string[] { "jc_val", "ind_left", "ind_right", "ind_firstLine", "ind_hanging", "ind_firstLineChars", "ind_hangingChars" }), CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("9.8", prs);
                         scorePoint.setDescription("“Word.docx”中，偶数页页眉的对齐方式应设置为左对齐，无段落缩进");
                         scorePoint.setSolution("");
@@ -1694,7 +1694,7 @@ namespace Word.Questions
                             // This point compares against the source document instead of the
                             // answer file, in SMALLER mode. The user's image widths are measured
                             // against the source's widths, not an exact value.
-                            CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref source_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                            JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref source_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                             {
                                 foreach (var item in paras)
                                 {
@@ -1762,7 +1762,7 @@ namespace Word.Questions
                     #region scorePoint10.2
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             JObject paras = new JObject();
                             paras.Add("CoAKTinG中结构与细节的关系", 1);
@@ -1800,7 +1800,7 @@ namespace Word.Questions
                     #region scorePoint10.3
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // Each reference sentence is found by a distinctive fragment, and its
                             // results are stored under the figure label.
@@ -1892,7 +1892,7 @@ namespace Word.Questions
                         paras.Add("MIAKT混合网与网格服务结构",1);
                         paras.Add("Goble提出的语义网格体系结构",1);
                         paras.Add("语义性、普适性、网格三者间的关系",1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.4", prs);
                         scorePoint.setDescription("“Word.docx”中，图注的中文字体应设置为宋体，西文字体应为Times New Roman");
                         scorePoint.setSolution("");
@@ -1915,7 +1915,7 @@ namespace Word.Questions
                     #region scorePoint10.5
                     try
                     {
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             JObject paras = new JObject();
                             paras.Add("CoAKTinG中结构与细节的关系", 1);
@@ -1961,7 +1961,7 @@ namespace Word.Questions
                         paras.Add("MIAKT混合网与网格服务结构",1);
                         paras.Add("Goble提出的语义网格体系结构",1);
                         paras.Add("语义性、普适性、网格三者间的关系",1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "sz_val", "color_val", "b", "i"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "sz_val", "color_val", "b", "i"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.6", prs);
                         scorePoint.setDescription("“Word.docx”中，图注的字形为常规，字号为小五，字体颜色为黑色");
                         scorePoint.setSolution("");
@@ -1993,7 +1993,7 @@ namespace Word.Questions
                         // The list number and the paragraph text are compared together. The manual
                         // number must be gone from the text, and the automatic start value must
                         // match.
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"start_val","text"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"start_val","text"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.7", prs);
                         scorePoint.setDescription("“Word.docx”中，参考文献列表的手动编号应替换为可以自动更新的编号");
                         scorePoint.setSolution("");
@@ -2026,7 +2026,7 @@ namespace Word.Questions
                         paras.Add("作为在动态的、不确定的环境中实际实现和提供网络服务（在服务层协议的某个形式下）的实体",1);
                         // Compares all field results in each citing paragraph with the answer's,
                         // as a check that citations are cross-reference fields.
-                        CheckPrs prs = CheckPrs.CheckParagraphsAllFieldResult(ref user_doc, ref answer_doc, paras, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsAllFieldResult(ref user_doc, ref answer_doc, paras, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.8", prs);
                         scorePoint.setDescription("“Word.docx”中，前10篇参考文献列表编号应与论文中对应的引注建立交叉引用关系");
                         scorePoint.setSolution("");
@@ -2055,7 +2055,7 @@ namespace Word.Questions
                         paras.Add("G. Hughes, H. Mills, D. D. Roure, J. G. Frey, L. Moreau",1);
                         paras.Add("M. C. Schraefel, G. Hughes, H. Mills, G. Smith, T. Payne",1);
                         paras.Add("D. De Roure, “On self-organization and the semantic grid,”",1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.9", prs);
                         scorePoint.setDescription("“Word.docx”中，参考文献列表的中文字体应设置为宋体，西文字体应为Times New Roman");
                         scorePoint.setSolution("");
@@ -2084,7 +2084,7 @@ namespace Word.Questions
                         paras.Add("G. Hughes, H. Mills, D. D. Roure, J. G. Frey, L. Moreau", 1);
                         paras.Add("M. C. Schraefel, G. Hughes, H. Mills, G. Smith, T. Payne", 1);
                         paras.Add("D. De Roure, “On self-organization and the semantic grid,”", 1);
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (var item in paras)
                             {
@@ -2126,7 +2126,7 @@ namespace Word.Questions
                         paras.Add("G. Hughes, H. Mills, D. D. Roure, J. G. Frey, L. Moreau", 1);
                         paras.Add("M. C. Schraefel, G. Hughes, H. Mills, G. Smith, T. Payne", 1);
                         paras.Add("D. De Roure, “On self-organization and the semantic grid,”", 1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"sz_val","color_val","b","i"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"sz_val","color_val","b","i"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.11", prs);
                         scorePoint.setDescription("“Word.docx”中，参考文献列表的字形为常规，字号为小五，字体颜色为黑色");
                         scorePoint.setSolution("");
@@ -2155,7 +2155,7 @@ namespace Word.Questions
                         paras.Add("随着我们从一定规模的电子科学应用中不断地获取经验",1);
                         paras.Add("在结构化的内容之上运行相关的服务是为其带来生命力的关键",1);
                         paras.Add("为了充分获得语义网格的好处，研究工作面临许多重要的挑战",1);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "rFonts_eastAsia", "rFonts_ascii" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("11.1", prs);
                         scorePoint.setDescription("“Word.docx”中，正文的中文字体应设置为宋体，西文字体应为Times New Roman");
                         scorePoint.setSolution("");
@@ -2185,7 +2185,7 @@ namespace Word.Questions
                         paras.Add("在结构化的内容之上运行相关的服务是为其带来生命力的关键",1);
                         paras.Add("为了充分获得语义网格的好处，研究工作面临许多重要的挑战",1);
                         paras.Add("很多同行在语义网格的研究中作出重要贡献，并引导着它的发展方向",1);
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (var item in paras)
                             {
@@ -2231,7 +2231,7 @@ namespace Word.Questions
                         paras.Add("随着我们从一定规模的电子科学应用中不断地获取经验",1);
                         paras.Add("在结构化的内容之上运行相关的服务是为其带来生命力的关键",1);
                         paras.Add("为了充分获得语义网格的好处，研究工作面临许多重要的挑战",1);
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (var item in paras)
                             {
@@ -2286,7 +2286,7 @@ namespace Word.Questions
                         paras.Add("交互", 9);
                         paras.Add("协作", 19);
                         paras.Add("普适计算", 9);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"name_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[]{"name_val"}), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("12.1", prs);
                         scorePoint.setDescription("“Word.docx”中，第7节中10个研究方向的名称应设置为“标题2”的样式");
                         scorePoint.setSolution("");
@@ -2320,7 +2320,7 @@ namespace Word.Questions
                         paras.Add("交互", 9);
                         paras.Add("协作", 19);
                         paras.Add("普适计算", 9);
-                        CheckPrs prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "numFmt_val", "lvlText_val" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
+                        JObject prs = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>(new string[] { "numFmt_val", "lvlText_val" }), Common.MatchMode.Text, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("12.2", prs);
                         scorePoint.setDescription("“Word.docx”中，第7节中10个研究方向的编号应替换为多级编号对应的自动编号");
                         scorePoint.setSolution("");
@@ -2371,7 +2371,7 @@ namespace Word.Questions
                         paras1.Add("交互", -3);
                         paras1.Add("协作", -3);
                         paras1.Add("普适计算", -1);
-                        CheckPrs prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject prs = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (var item in paras)
                             {

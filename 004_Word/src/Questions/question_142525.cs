@@ -1089,7 +1089,7 @@ namespace Word.Questions
                         {
                             // This local data shadows the class field inside the delegate only;
                             // the outer data.Add calls still reach the field.
-                            Dictionary<string, JToken> data = GetPrs.GetDiagramData(ref doc, "图示", 1);
+                            JObject data = GetPrs.GetDiagramData(ref doc, "图示", 1);
                             foreach (KeyValuePair<string, JToken> d in data)
                             {
                                 // The key keeps everything from the first CJK character onward, so

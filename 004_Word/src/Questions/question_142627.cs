@@ -51,10 +51,10 @@ namespace Word.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //处理用户文件
-            if (Common.Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, true))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, true))
             {
                 //处理答案文件
-                if (Common.Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, false))
                 {
                     //评分点1.1
                     try
@@ -185,7 +185,7 @@ namespace Word.Questions
                         // is the title matches. A longer line that only contains the title does
                         // not. The 1 selects the first such paragraph.
                         ScorePoint sp = new ScorePoint("2.1",
-                            CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "^黑客技术$", 1, new List<string> { "name_val" }, Common.Common.MatchMode.Regex, CheckPrs.Mode.EQUAL)
+                            CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "^黑客技术$", 1, new List<string> { "name_val" }, Common.MatchMode.Regex, CheckPrs.Mode.EQUAL)
                         );
                         sp.setDescription("Word.docx中，第一行“黑客技术”应设为1级标题");
                         sp.setSolution("");
@@ -289,7 +289,7 @@ namespace Word.Questions
                                             if (prop.FontSize == null)
                                             {
                                                 //获取段落默认样式
-                                                Common.Common.GetDefaultStyleProperties(ref doc, "paragraph", new List<string> { "sz_val" },ref values);
+                                                Common.GetDefaultStyleProperties(ref doc, "paragraph", new List<string> { "sz_val" },ref values);
                                                 if (values["sz_val"] != null && ( values["sz_val"].ToString() == "四号" || values["sz_val"].ToString() == "28" ))
                                                 {
                                                     values["sz_val"] = true;
@@ -368,7 +368,7 @@ namespace Word.Questions
                         jobj.Add("轻用其芒，动即有伤，是为凶器", 1);
                         JObject para_text_dict = jobj;
                         ScorePoint sp = new ScorePoint("3.2",
-                            CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, para_text_dict, new List<string> { "spacing_line" }, Common.Common.MatchMode.Text, CheckPrs.Mode.EQUAL)
+                            CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, para_text_dict, new List<string> { "spacing_line" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL)
                         );
                         sp.setDescription("Word.docx中，正文每个段落应为1.2倍行距");
                         sp.setSolution("");
@@ -413,7 +413,7 @@ namespace Word.Questions
                                     if (para.InnerText.ToString() == "很")
                                     {
                                         allMatched = true;
-                                        Common.Common.GetParagraphStyleProperties(ref doc, para, new List<string> { "ind_firstLine" }, ref curValues);
+                                        Common.GetParagraphStyleProperties(ref doc, para, new List<string> { "ind_firstLine" }, ref curValues);
                                         if (curValues["ind_firstLine"] != null)
                                         {
                                             values["ind"] = true;
@@ -429,7 +429,7 @@ namespace Word.Questions
                                     // in characters and reported as "2". An indent given only as a
                                     // length fails. The first failure stops the loop with
                                     // values["ind"] false.
-                                    Common.Common.GetParagraphStyleProperties(ref doc, para, new List<string> { "ind_firstLineChars" }, ref curValues);
+                                    Common.GetParagraphStyleProperties(ref doc, para, new List<string> { "ind_firstLineChars" }, ref curValues);
                                     if (curValues["ind_firstLineChars"] != null && curValues["ind_firstLineChars"].ToString() == "2")
                                     {
                                         values["ind"] = true;
@@ -466,7 +466,7 @@ namespace Word.Questions
                         // whose text is "很". Both the drop-cap kind and the number of lines must
                         // equal the answer.
                         ScorePoint sp = new ScorePoint("4.1",
-                            CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "很", 1, new List<string> { "framePr_dropCap", "framePr_lines" }, Common.Common.MatchMode.Text, CheckPrs.Mode.EQUAL)
+                            CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "很", 1, new List<string> { "framePr_dropCap", "framePr_lines" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL)
                         );
                         sp.setDescription("Word.docx中，正文第一段落首字“很”应下沉2行");
                         sp.setSolution("");
@@ -524,7 +524,7 @@ namespace Word.Questions
                                 // A section break must exist somewhere above the title paragraph,
                                 // and the whole title must match. That break ends the section that
                                 // holds the contents.
-                                values["sectPr"] = GetPrs.GetOpenXmlElementExists(ref doc, "^黑客技术$", 1, Common.Common.Direction.Up, new List<string> { "sectPr" }, Common.Common.MatchMode.Regex)["sectPr"];
+                                values["sectPr"] = GetPrs.GetOpenXmlElementExists(ref doc, "^黑客技术$", 1, Common.Direction.Up, new List<string> { "sectPr" }, Common.MatchMode.Regex)["sectPr"];
                                 values["type_val"] = GetPrs.GetSectionProperties( ref doc, 2, new List<string>{ "type_val" } )["type_val"];
                                 // For the second section, any break type except continuous counts
                                 // as starting a new page. A missing type also passes, because a
@@ -566,8 +566,8 @@ namespace Word.Questions
                                 FooterReference curFooter = null;
                                 // Finds the section that holds the first TOC paragraph. The footer
                                 // that applies to the contents page is chosen from that section.
-                                int secIndex = Common.Common.GetSectionIndexOfParagraph( ref doc, "TOC", 1 );
-                                SectionProperties curSectPr = Common.Common.GetSectionProperties(ref doc, secIndex--);
+                                int secIndex = Common.GetSectionIndexOfParagraph( ref doc, "TOC", 1 );
+                                SectionProperties curSectPr = Common.GetSectionProperties(ref doc, secIndex--);
                                 if (curSectPr != null)
                                 {
                                     // With a distinct first page, the contents page uses the
@@ -601,21 +601,21 @@ namespace Word.Questions
                                     Paragraph tempPara = footer.Descendants<Paragraph>().FirstOrDefault();
                                     if (tempPara != null)
                                     {
-                                        Common.Common.GetParagraphStyleProperties(ref doc, tempPara, new List<string> { "all_field_codes" }, ref pptPr);
+                                        Common.GetParagraphStyleProperties(ref doc, tempPara, new List<string> { "all_field_codes" }, ref pptPr);
                                     }
                                     // Field codes found inside a building-block gallery go
                                     // straight into values. Any entry there blocks the pass below.
                                     if (footer.Descendants<DocPartGallery>().Any())
                                     {
-                                        Common.Common.GetChildAttributes( footer.Descendants<DocPartGallery>().First(),new List<string>{"all_field_codes"},ref values);
+                                        Common.GetChildAttributes( footer.Descendants<DocPartGallery>().First(),new List<string>{"all_field_codes"},ref values);
                                     }
                                     if (footer.Descendants<DW.HorizontalPosition>().Any())
                                     {
-                                        Common.Common.GetChildAttributes(footer.Descendants<DW.HorizontalPosition>().First(), new List<string> { "all_field_codes" }, ref pptPr);
+                                        Common.GetChildAttributes(footer.Descendants<DW.HorizontalPosition>().First(), new List<string> { "all_field_codes" }, ref pptPr);
                                     }
                                     if (footer.Descendants<DocumentFormat.OpenXml.Vml.Shape>().Any())
                                     {
-                                        Common.Common.GetShapeProperties(footer.Descendants<DocumentFormat.OpenXml.Vml.Shape>().First(), new List<string> { "all_field_codes" }, ref pptPr);
+                                        Common.GetShapeProperties(footer.Descendants<DocumentFormat.OpenXml.Vml.Shape>().First(), new List<string> { "all_field_codes" }, ref pptPr);
                                     }
                                 }
                                 // The point passes only when no page field was collected from the
@@ -656,8 +656,8 @@ namespace Word.Questions
                                 // Same section lookup as 6.1, but headers ignore even/odd
                                 // settings. A distinct first page selects the "first" header;
                                 // otherwise the "default" header is used.
-                                int secIndex = Common.Common.GetSectionIndexOfParagraph(ref doc, "TOC", 1);
-                                SectionProperties curSectPr = Common.Common.GetSectionProperties(ref doc, secIndex--);
+                                int secIndex = Common.GetSectionIndexOfParagraph(ref doc, "TOC", 1);
+                                SectionProperties curSectPr = Common.GetSectionProperties(ref doc, secIndex--);
                                 if (curSectPr != null)
                                 {
                                     if (curSectPr.Elements<TitlePage>().Any())
@@ -679,19 +679,19 @@ namespace Word.Questions
                                     Paragraph tempPara = header.Descendants<Paragraph>().FirstOrDefault();
                                     if (tempPara != null)
                                     {
-                                        Common.Common.GetParagraphStyleProperties(ref doc, tempPara, new List<string> { "text" }, ref pptPr);
+                                        Common.GetParagraphStyleProperties(ref doc, tempPara, new List<string> { "text" }, ref pptPr);
                                     }
                                     if (header.Descendants<DocPartGallery>().Any())
                                     {
-                                        Common.Common.GetChildAttributes(header.Descendants<DocPartGallery>().First(), new List<string> { "text" }, ref values);
+                                        Common.GetChildAttributes(header.Descendants<DocPartGallery>().First(), new List<string> { "text" }, ref values);
                                     }
                                     if (header.Descendants<DW.HorizontalPosition>().Any())
                                     {
-                                        Common.Common.GetChildAttributes(header.Descendants<DW.HorizontalPosition>().First(), new List<string> { "text" }, ref pptPr);
+                                        Common.GetChildAttributes(header.Descendants<DW.HorizontalPosition>().First(), new List<string> { "text" }, ref pptPr);
                                     }
                                     if (header.Descendants<DocumentFormat.OpenXml.Vml.Shape>().Any())
                                     {
-                                        Common.Common.GetShapeProperties(header.Descendants<DocumentFormat.OpenXml.Vml.Shape>().First(), new List<string> { "text" }, ref pptPr);
+                                        Common.GetShapeProperties(header.Descendants<DocumentFormat.OpenXml.Vml.Shape>().First(), new List<string> { "text" }, ref pptPr);
                                     }
                                 }
                                 // The point passes only when the chosen header gives no text from
@@ -997,7 +997,7 @@ namespace Word.Questions
                         // The first paragraph whose text matches "中英文对照" must have the same
                         // justification as the answer.
                         ScorePoint sp = new ScorePoint("7.3",
-                            CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "中英文对照",1, new List<string> { "jc_val" }, Common.Common.MatchMode.Text, CheckPrs.Mode.EQUAL)
+                            CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "中英文对照",1, new List<string> { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL)
                         );
                         sp.setDescription("Word.docx中，“中英文对照”应居中对齐");
                         sp.setSolution("");
@@ -1015,11 +1015,11 @@ namespace Word.Questions
                     {
                         wrongInfo.Add("评分点7.3异常" + e.Message);
                     }
-                    Common.Common.Close(ref answer_doc);
+                    Common.Close(ref answer_doc);
                 }
 
                 //处理源文件
-                if (Common.Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors, false))
+                if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors, false))
                 {
                     //评分点8.1
                     try
@@ -1045,10 +1045,10 @@ namespace Word.Questions
                     {
                         wrongInfo.Add("评分点8.1异常" + e.Message);
                     }
-                    Common.Common.Close(ref source_doc);
+                    Common.Close(ref source_doc);
                 }
 
-                Common.Common.Close(ref user_doc);
+                Common.Close(ref user_doc);
             }
             // data, OpenDocErrors and WrongInfo are added only when they are non-empty. Count,
             // Score and Style are always present.

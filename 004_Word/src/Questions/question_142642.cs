@@ -76,7 +76,7 @@ namespace Word.Questions
                         // only an error line to wrongInfo, and the remaining points still run. A
                         // point that throws never reaches data.Add, so it is missing from data and
                         // from Count.
-                        CheckPrs cpReader = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>() { "pgSz_w", "pgSz_h" }, CheckPrs.Mode.EQUAL);
+                        JObject cpReader = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>() { "pgSz_w", "pgSz_h" }, CheckPrs.Mode.EQUAL);
                         ScorePoint sp = new ScorePoint("2.1", cpReader);
                         sp.setDescription("Word.docx页面高度应为18cm、宽度应为30cm");
                         sp.setSolution("");
@@ -100,7 +100,7 @@ namespace Word.Questions
                     }
                     try       //2.2 正文页上下边距设置正确
                     {
-                        CheckPrs cpReader = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>() { "pgMar_top", "pgMar_bottom" }, CheckPrs.Mode.EQUAL);
+                        JObject cpReader = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>() { "pgMar_top", "pgMar_bottom" }, CheckPrs.Mode.EQUAL);
                         ScorePoint sp = new ScorePoint("2.2", cpReader);
                         sp.setDescription("Word.docx页边距（上、下）应为2cm");
                         sp.setSolution("");
@@ -121,7 +121,7 @@ namespace Word.Questions
                     }
                     try       //2.3 正文页左右边距设置正确
                     {
-                        CheckPrs cpReader = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>() { "pgMar_left", "pgMar_right" }, CheckPrs.Mode.EQUAL);
+                        JObject cpReader = CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, -1, new List<string>() { "pgMar_left", "pgMar_right" }, CheckPrs.Mode.EQUAL);
                         ScorePoint sp = new ScorePoint("2.3", cpReader);
                         sp.setDescription("Word.docx页边距（左、右）应为3cm");
                         sp.setSolution("");
@@ -142,7 +142,7 @@ namespace Word.Questions
                     }
                     try       //3.1 页面背景设置正确
                     {
-                        CheckPrs cpReader = CheckPrs.CheckDocumentBackgroundProperties(ref user_doc, ref answer_doc, new List<string>() { "background_fill_title" }, CheckPrs.Mode.EQUAL);
+                        JObject cpReader = CheckPrs.CheckDocumentBackgroundProperties(ref user_doc, ref answer_doc, new List<string>() { "background_fill_title" }, CheckPrs.Mode.EQUAL);
                         ScorePoint sp = new ScorePoint("3.1", cpReader);
                         sp.setDescription("Word.docx中页面背景应为“背景图片.jpg”");
                         sp.setSolution("");
@@ -186,7 +186,7 @@ namespace Word.Questions
                             // properties away from the material's values, not when they match a
                             // target value. All seven paragraphs have to pass, because the mode
                             // below requires every property to be true.
-                            CheckPrs cpReader = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, modifiedFonts, new List<string>() { "rFonts_eastAsia", "sz_val", "color_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, modifiedFonts, new List<string>() { "rFonts_eastAsia", "sz_val", "color_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("4.1", cpReader);
                             sp.setDescription("Word.docx中所有文字内容的字体不能为宋体");
                             sp.setSolution("");
@@ -209,7 +209,7 @@ namespace Word.Questions
                             // Same pattern as 4.1 for a single paragraph. The text is located by
                             // Text match mode, and the point scores when its size differs from the
                             // material.
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "sz_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "sz_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("4.2", cpReader);
                             sp.setDescription("Word.docx中第1段文字“大学生网络创业交流会”字号不能为五号");
                             sp.setSolution("");
@@ -229,7 +229,7 @@ namespace Word.Questions
                         }
                         try       //4.3 第1段文字颜色调整正确
                         {
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "color_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "color_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("4.3", cpReader);
                             sp.setDescription("Word.docx中第1段文字“大学生网络创业交流会”颜色不能为黑色或默认值");
                             sp.setSolution("");
@@ -249,7 +249,7 @@ namespace Word.Questions
                         }
                         try       //4.4 第2段文字字号调整正确
                         {
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "邀请函", 1, new List<string>() { "sz_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "邀请函", 1, new List<string>() { "sz_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("4.4", cpReader);
                             sp.setDescription("Word.docx中第2段文字“邀请函”字号不能为五号");
                             sp.setSolution("");
@@ -272,7 +272,7 @@ namespace Word.Questions
                             // Alignment is also judged only by being different from the material.
                             // Any change scores here, even though the description asks for centre
                             // alignment.
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("5.1", cpReader);
                             sp.setDescription("Word.docx中第1段文字“大学生网络创业交流会”应居中对齐");
                             sp.setSolution("");
@@ -292,7 +292,7 @@ namespace Word.Questions
                         }
                         try       //5.2 第2段文字对齐方式调整正确
                         {
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "邀请函", 1, new List<string>() { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "邀请函", 1, new List<string>() { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("5.2", cpReader);
                             sp.setDescription("Word.docx中第2段文字“邀请函”应居中对齐");
                             sp.setSolution("");
@@ -315,7 +315,7 @@ namespace Word.Questions
                             // The search text is the shorter prefix "校学生会兹定于", while 4.1 uses a
                             // longer key. Either form finds the paragraph only if the user has
                             // kept that opening text unchanged.
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "校学生会兹定于", 1, new List<string>() { "ind_firstLineChars" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "校学生会兹定于", 1, new List<string>() { "ind_firstLineChars" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("5.3", cpReader);
                             sp.setDescription("Word.docx中“校学生会兹定……”该段文字应首行缩进两个字符");
                             sp.setSolution("");
@@ -335,7 +335,7 @@ namespace Word.Questions
                         }
                         try       //5.4 “谢谢您对我校学生……”该段文字首行缩进两个字符
                         {
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "谢谢您对我校学生会工作", 1, new List<string>() { "ind_firstLineChars" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "谢谢您对我校学生会工作", 1, new List<string>() { "ind_firstLineChars" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("5.4", cpReader);
                             sp.setDescription("Word.docx中“谢谢您对我……”该段文字应首行缩进两个字符");
                             sp.setSolution("");
@@ -361,7 +361,7 @@ namespace Word.Questions
                             JObject del = new JObject();
                             del.Add("校学生会 外联部", -1);
                             del.Add("2013年9月8日", 1);
-                            CheckPrs cpReader = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, del, new List<string>() { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, del, new List<string>() { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("5.5", cpReader);
                             sp.setDescription("Word.docx中最后两段文字应右对齐");
                             sp.setSolution("");
@@ -384,7 +384,7 @@ namespace Word.Questions
                             // Six spacing properties are read. Under the at-least-one mode below,
                             // changing any single one of them, for example only the space before,
                             // earns the full mark.
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "spacing_before", "spacing_after", "spacing_beforeLines", "spacing_afterLines", "spacing_val", "spacing_line" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "大学生网络创业交流会", 1, new List<string>() { "spacing_before", "spacing_after", "spacing_beforeLines", "spacing_afterLines", "spacing_val", "spacing_line" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("6.1", cpReader);
                             sp.setDescription("Word.docx中“大学生网络创业交流会”段落间距不能为默认值");
                             sp.setSolution("");
@@ -406,7 +406,7 @@ namespace Word.Questions
                         }
                         try       //6.2 第2段文字段落间距调整正确
                         {
-                            CheckPrs cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "邀请函", 1, new List<string>() { "spacing_before", "spacing_after", "spacing_beforeLines", "spacing_afterLines", "spacing_val", "spacing_line" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
+                            JObject cpReader = CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref source_doc, "邀请函", 1, new List<string>() { "spacing_before", "spacing_after", "spacing_beforeLines", "spacing_afterLines", "spacing_val", "spacing_line" }, Common.MatchMode.Text, CheckPrs.Mode.NOT_EQUAL);
                             ScorePoint sp = new ScorePoint("6.2", cpReader);
                             sp.setDescription("Word.docx中“邀请函”段落间距不能为默认值");
                             sp.setSolution("");
@@ -433,7 +433,7 @@ namespace Word.Questions
                         // The lambda runs once on the user document and once on the answer
                         // document. The values it adds are then compared with EQUAL, so a document
                         // that adds nothing yields an empty set to compare.
-                        CheckPrs cpReader = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject cpReader = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // A document without a settings part, or without a mail merge data
                             // source table, returns early and adds no key. That counts as a
@@ -468,7 +468,7 @@ namespace Word.Questions
                     {
                         // This point records a boolean instead of a text value. The user scores
                         // when it matches the answer's boolean, which is presumably true.
-                        CheckPrs cpReader = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject cpReader = CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             // Only the first paragraph containing "尊敬的" is examined, and all of
                             // its field codes are joined into one string.
@@ -513,7 +513,7 @@ namespace Word.Questions
                         // The page count comes from the extended properties. These hold whatever
                         // the saving application last wrote, not a page count the grader measures
                         // itself.
-                        CheckPrs cpReader = CheckPrs.CheckExtendedProperties(ref user_doc_2, ref answer_doc_2, new List<string>() { "Pages" }, CheckPrs.Mode.EQUAL);
+                        JObject cpReader = CheckPrs.CheckExtendedProperties(ref user_doc_2, ref answer_doc_2, new List<string>() { "Pages" }, CheckPrs.Mode.EQUAL);
                         ScorePoint sp = new ScorePoint("7.3", cpReader);
                         sp.setDescription("Word-邀请函.docx的总页数应为5页");
                         sp.setSolution("");
@@ -537,7 +537,7 @@ namespace Word.Questions
                         // stops at the first one that also contains the recipient's name. The page
                         // the paragraph falls on is not checked, so the numbering in the
                         // description is not enforced.
-                        CheckPrs cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (Paragraph p in doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => p.InnerText.Contains("尊敬的")))
                             {
@@ -575,7 +575,7 @@ namespace Word.Questions
                     {
                         // Same scan as 7.4 for the second recipient. Only the name searched for
                         // differs.
-                        CheckPrs cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (Paragraph p in doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => p.InnerText.Contains("尊敬的")))
                             {
@@ -606,7 +606,7 @@ namespace Word.Questions
                     try       //7.6 第3页存在文本“陈岩捷”
                     {
                         // Same scan as 7.4 for the third recipient.
-                        CheckPrs cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (Paragraph p in doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => p.InnerText.Contains("尊敬的")))
                             {
@@ -637,7 +637,7 @@ namespace Word.Questions
                     try       //7.7 第4页存在文本“胡光荣”
                     {
                         // Same scan as 7.4 for the fourth recipient.
-                        CheckPrs cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (Paragraph p in doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => p.InnerText.Contains("尊敬的")))
                             {
@@ -668,7 +668,7 @@ namespace Word.Questions
                     try       //7.8 第5页存在文本“李达志”
                     {
                         // Same scan as 7.4 for the fifth recipient.
-                        CheckPrs cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
+                        JObject cpReader = CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             foreach (Paragraph p in doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => p.InnerText.Contains("尊敬的")))
                             {
@@ -700,7 +700,7 @@ namespace Word.Questions
                     {
                         // Same background check as 3.1, but applied to the merged file and worth 1
                         // mark instead of 2.
-                        CheckPrs cpReader = CheckPrs.CheckDocumentBackgroundProperties(ref user_doc_2, ref answer_doc_2, new List<string>() { "background_fill_title" }, CheckPrs.Mode.EQUAL);
+                        JObject cpReader = CheckPrs.CheckDocumentBackgroundProperties(ref user_doc_2, ref answer_doc_2, new List<string>() { "background_fill_title" }, CheckPrs.Mode.EQUAL);
                         ScorePoint sp = new ScorePoint("7.9", cpReader);
                         sp.setDescription("Word-邀请函.docx中页面背景应为“背景图片.jpg”");
                         sp.setSolution("");

@@ -202,7 +202,7 @@ namespace Word.Questions
                             // Only paragraphs already styled "heading 1" are scanned, so a title
                             // in the wrong style simply leaves its key absent and the comparison
                             // with the answer file reports it by name.
-                            List<KeyValuePair<string, JToken>> heading1Text = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 1");
+                            JObject heading1Text = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 1");
                             foreach (var title in heading1Text)
                             {
                                 foreach (string eTitle in titles)
@@ -248,7 +248,7 @@ namespace Word.Questions
                                                                   "追加表单生成多张报表", "打印报表", "自己动手吧  利用报表模板生成报表" };
                         ScorePoint scorePoint = new ScorePoint("3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate (ref WordprocessingDocument doc, ref JObject values)
                         {
-                            List<KeyValuePair<string, JToken>> heading1Text = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 2");
+                            JObject heading1Text = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 2");
                             foreach (var title in heading1Text)
                             {
                                 foreach (string eTitle in titles)
@@ -297,7 +297,7 @@ namespace Word.Questions
                                                                   "打印科目账", "打印现金和银行存款日记账", "UFO报表的启动与退出", "调用模板生成报表" };
                         ScorePoint scorePoint = new ScorePoint("3.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate (ref WordprocessingDocument doc, ref JObject values)
                         {
-                            List<KeyValuePair<string, JToken>> heading1Text = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 3");
+                            JObject heading1Text = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 3");
                             foreach (var title in heading1Text)
                             {
                                 foreach (string eTitle in titles)

@@ -67,7 +67,7 @@ namespace Word.Questions
                         sp111.TotalScore = 0.5;
                         sp111.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp111.WrongInfoTemplate = "当前未存在“准考证.docx”";
-                        ScorePoint.Result pp111 = sp111.getResult();
+                        JObject pp111 = sp111.getResult();
                         data.Add(pp111);
                         totalScore += sp111.getUserScore();
                         foreach (string info in sp111.getWrongInfo())
@@ -88,7 +88,7 @@ namespace Word.Questions
                         sp112.TotalScore = 0.5;
                         sp112.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp112.WrongInfoTemplate = "当前未插入表格，或者表格的行数和列数未设置正确";
-                        ScorePoint.Result pp112 = sp112.getResult();
+                        JObject pp112 = sp112.getResult();
                         data.Add(pp112);
                         totalScore += sp112.getUserScore();
                         foreach (string info in sp112.getWrongInfo())
@@ -119,7 +119,7 @@ namespace Word.Questions
                         sp113.TotalScore = 0.8;
                         sp113.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp113.WrongInfoTemplate = "当前表格未适当修改";
-                        ScorePoint.Result pp113 = sp113.getResult();
+                        JObject pp113 = sp113.getResult();
                         data.Add(pp113);
                         totalScore += sp113.getUserScore();
                         foreach (string info in sp113.getWrongInfo())
@@ -184,7 +184,7 @@ namespace Word.Questions
                         sp114.TotalScore = 2;
                         sp114.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp114.WrongInfoTemplate = "当前表格第{key}单元格的文本内容未设置正确";
-                        ScorePoint.Result pp114 = sp114.getResult();
+                        JObject pp114 = sp114.getResult();
                         data.Add(pp114);
                         totalScore += sp114.getUserScore();
                         foreach (string info in sp114.getWrongInfo())
@@ -205,7 +205,7 @@ namespace Word.Questions
                         sp115.TotalScore = 0.5;
                         sp115.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp115.WrongInfoTemplate = "当前表格未设置水平、垂直方向上均居中";
-                        ScorePoint.Result pp115 = sp115.getResult();
+                        JObject pp115 = sp115.getResult();
                         data.Add(pp115);
                         totalScore += sp115.getUserScore();
                         foreach (string info in sp115.getWrongInfo())
@@ -240,7 +240,7 @@ namespace Word.Questions
                         sp121.TotalScore = 0.5;
                         sp121.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp121.WrongInfoTemplate = "当前表格未根据页面自动调整";
-                        ScorePoint.Result pp121 = sp121.getResult();
+                        JObject pp121 = sp121.getResult();
                         data.Add(pp121);
                         totalScore += sp121.getUserScore();
                         foreach (string info in sp121.getWrongInfo())
@@ -262,7 +262,7 @@ namespace Word.Questions
                         sp122.TotalScore = 0.8;
                         sp122.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp122.WrongInfoTemplate = "当前表格未设置一种底纹";
-                        ScorePoint.Result pp122 = sp122.getResult();
+                        JObject pp122 = sp122.getResult();
                         data.Add(pp122);
                         totalScore += sp122.getUserScore();
                         foreach (string info in sp122.getWrongInfo())
@@ -290,7 +290,7 @@ namespace Word.Questions
                         sp131.TotalScore = 0.5;
                         sp131.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp131.WrongInfoTemplate = "当前未适当加大表格第一行中标题文本的字号";
-                        ScorePoint.Result pp131 = sp131.getResult();
+                        JObject pp131 = sp131.getResult();
                         data.Add(pp131);
                         totalScore += sp131.getUserScore();
                         foreach (string info in sp131.getWrongInfo())
@@ -317,7 +317,7 @@ namespace Word.Questions
                         sp132.TotalScore = 0.8;
                         sp132.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp132.WrongInfoTemplate = "当前未适当加大表格第一行中标题文本的字符间距";
-                        ScorePoint.Result pp132 = sp132.getResult();
+                        JObject pp132 = sp132.getResult();
                         data.Add(pp132);
                         totalScore += sp132.getUserScore();
                         foreach (string info in sp132.getWrongInfo())
@@ -344,7 +344,7 @@ namespace Word.Questions
                         sp141.TotalScore = 0.6;
                         sp141.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp141.WrongInfoTemplate = "当前“考生须知”的文字方向未设置为“竖排”";
-                        ScorePoint.Result pp141 = sp141.getResult();
+                        JObject pp141 = sp141.getResult();
                         data.Add(pp141);
                         totalScore += sp141.getUserScore();
                         foreach (string info in sp141.getWrongInfo())
@@ -368,7 +368,7 @@ namespace Word.Questions
                         // messages set below.
                         sp142.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES;
                         sp142.setWrongInfoTemplet(new JObject { { "vAlign_val", "当前“考生须知”垂直方向【对齐方式】设置错误" }, { "jc_val", "当前“考生须知”水平方向【对齐方式】设置错误" } });
-                        ScorePoint.Result pp142 = sp142.getResult();
+                        JObject pp142 = sp142.getResult();
                         data.Add(pp142);
                         totalScore += sp142.getUserScore();
                         foreach (string info in sp142.getWrongInfo())
@@ -390,7 +390,7 @@ namespace Word.Questions
                         sp143.TotalScore = 0.8;
                         sp143.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp143.WrongInfoTemplate = "当前表格“考生须知”下包含的文本未以自动编号排列";
-                        ScorePoint.Result pp143 = sp143.getResult();
+                        JObject pp143 = sp143.getResult();
                         data.Add(pp143);
                         totalScore += sp143.getUserScore();
                         foreach (string info in sp143.getWrongInfo())
@@ -411,7 +411,7 @@ namespace Word.Questions
                         sp211.TotalScore = 1.0;
                         sp211.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp211.WrongInfoTemplate = "当前表格第2行2列单元格未将红色文字“填写准考证号”替换为“准考证号”域";
-                        ScorePoint.Result pp211 = sp211.getResult();
+                        JObject pp211 = sp211.getResult();
                         data.Add(pp211);
                         totalScore += sp211.getUserScore();
                         foreach (string info in sp211.getWrongInfo())
@@ -432,7 +432,7 @@ namespace Word.Questions
                         sp212.TotalScore = 1;
                         sp212.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES;
                         sp212.WrongInfoTemplate = "当前表格第3行2列单元格未将红色文字“填写考生姓名”应替换为“考生姓名”域";
-                        ScorePoint.Result pp212 = sp212.getResult();
+                        JObject pp212 = sp212.getResult();
                         data.Add(pp212);
                         totalScore += sp212.getUserScore();
                         foreach (string info in sp212.getWrongInfo())
@@ -453,7 +453,7 @@ namespace Word.Questions
                         sp213.TotalScore = 1;
                         sp213.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES;
                         sp213.WrongInfoTemplate = "当前表格第4行2列单元格未将红色文字“填写证件号码”应替换为“证件号码”域";
-                        ScorePoint.Result pp213 = sp213.getResult();
+                        JObject pp213 = sp213.getResult();
                         data.Add(pp213);
                         totalScore += sp213.getUserScore();
                         foreach (string info in sp213.getWrongInfo())
@@ -474,7 +474,7 @@ namespace Word.Questions
                         sp214.TotalScore = 1;
                         sp214.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES;
                         sp214.WrongInfoTemplate = "当前表格第5行2列单元格未将红色文字“填写考试科目”应替换为“考试科目”域";
-                        ScorePoint.Result pp214 = sp214.getResult();
+                        JObject pp214 = sp214.getResult();
                         data.Add(pp214);
                         totalScore += sp214.getUserScore();
                         foreach (string info in sp214.getWrongInfo())
@@ -496,7 +496,7 @@ namespace Word.Questions
                         sp215.TotalScore = 1;
                         sp215.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES;
                         sp215.WrongInfoTemplate = "当前表格第6行2列单元格未将红色文字“填写考试地点”应替换为“考试地点”域";
-                        ScorePoint.Result pp215 = sp215.getResult();
+                        JObject pp215 = sp215.getResult();
                         data.Add(pp215);
                         totalScore += sp215.getUserScore();
                         foreach (string info in sp215.getWrongInfo())
@@ -531,7 +531,7 @@ namespace Word.Questions
                         sp221.TotalScore = 2;
                         sp221.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp221.WrongInfoTemplate = "当前表格红色文字“填写考试级别”未替换为判断考试级别的域代码";
-                        ScorePoint.Result pp221 = sp221.getResult();
+                        JObject pp221 = sp221.getResult();
                         data.Add(pp221);
                         totalScore += sp221.getUserScore();
                         foreach (string info in sp221.getWrongInfo())
@@ -554,7 +554,7 @@ namespace Word.Questions
                         sp231.TotalScore = 0.8;
                         sp231.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp231.WrongInfoTemplate = "当前表格第{key}单元格文本字体格式设置错误";
-                        ScorePoint.Result pp231 = sp231.getResult();
+                        JObject pp231 = sp231.getResult();
                         data.Add(pp231);
                         totalScore += sp231.getUserScore();
                         foreach (string info in sp231.getWrongInfo())
@@ -601,7 +601,7 @@ namespace Word.Questions
                         sp232.TotalScore = 0.8;
                         sp232.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp232.WrongInfoTemplate = "当前表格中的文本字号未适当修改";
-                        ScorePoint.Result pp232 = sp232.getResult();
+                        JObject pp232 = sp232.getResult();
                         data.Add(pp232);
                         totalScore += sp232.getUserScore();
                         foreach (string info in sp232.getWrongInfo())
@@ -629,7 +629,7 @@ namespace Word.Questions
                         sp241.TotalScore = 1.5;
                         sp241.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp241.WrongInfoTemplate = "当前表格中的考生照片未设置正确";
-                        ScorePoint.Result pp241 = sp241.getResult();
+                        JObject pp241 = sp241.getResult();
                         data.Add(pp241);
                         totalScore += sp241.getUserScore();
                         foreach (string info in sp241.getWrongInfo())
@@ -677,7 +677,7 @@ namespace Word.Questions
                         // "count" has its own message. Any missing name uses the default template,
                         // with {key} replaced by that name.
                         sp251.WrongInfoTemplates = new JObject { { "count", "当前生成的准考证数量错误" }, { "default", @"当前未为考生“{key}”生成准考证" } };
-                        ScorePoint.Result pp251 = sp251.getResult();
+                        JObject pp251 = sp251.getResult();
                         data.Add(pp251);
                         totalScore += sp251.getUserScore();
                         foreach (string info in sp251.getWrongInfo())
@@ -709,7 +709,7 @@ namespace Word.Questions
                         sp311.TotalScore = 0.5;
                         sp311.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp311.WrongInfoTemplate = "当前未存在“WPS文字.docx”";
-                        ScorePoint.Result pp311 = sp311.getResult();
+                        JObject pp311 = sp311.getResult();
                         data.Add(pp311);
                         totalScore += sp311.getUserScore();
                         foreach (string info in sp311.getWrongInfo())
@@ -731,7 +731,7 @@ namespace Word.Questions
                         sp312.TotalScore = 1.5;
                         sp312.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp312.WrongInfoTemplate = "当前未将所有“手动换行符”替换为“段落标记”";
-                        ScorePoint.Result pp312 = sp312.getResult();
+                        JObject pp312 = sp312.getResult();
                         data.Add(pp312);
                         totalScore += sp312.getUserScore();
                         foreach (string info in sp312.getWrongInfo())
@@ -759,7 +759,7 @@ namespace Word.Questions
                         sp321.TotalScore = 0.8;
                         sp321.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp321.WrongInfoTemplate = "当前未插入直线或者插入直线的位置不正确";
-                        ScorePoint.Result pp321 = sp321.getResult();
+                        JObject pp321 = sp321.getResult();
                         data.Add(pp321);
                         totalScore += sp321.getUserScore();
                         foreach (string info in sp321.getWrongInfo())
@@ -785,7 +785,7 @@ namespace Word.Questions
                         sp322.TotalScore = 0.8;
                         sp322.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp322.WrongInfoTemplate = "当前插入直线的颜色设置错误";
-                        ScorePoint.Result pp322 = sp322.getResult();
+                        JObject pp322 = sp322.getResult();
                         data.Add(pp322);
                         totalScore += sp322.getUserScore();
                         foreach (string info in sp322.getWrongInfo())
@@ -813,7 +813,7 @@ namespace Word.Questions
                         sp323.TotalScore = 0.8;
                         sp323.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp323.WrongInfoTemplate = "当前直线的宽度设置错误，或者未设置为水平居中";
-                        ScorePoint.Result pp323 = sp323.getResult();
+                        JObject pp323 = sp323.getResult();
                         data.Add(pp323);
                         totalScore += sp323.getUserScore();
                         foreach (string info in sp323.getWrongInfo())
@@ -853,7 +853,7 @@ namespace Word.Questions
                         sp331.TotalScore = 0.8;
                         sp331.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp331.WrongInfoTemplate = "当前第1个附件标题超链接设置错误";
-                        ScorePoint.Result pp331 = sp331.getResult();
+                        JObject pp331 = sp331.getResult();
                         data.Add(pp331);
                         totalScore += sp331.getUserScore();
                         foreach (string info in sp331.getWrongInfo())
@@ -887,7 +887,7 @@ namespace Word.Questions
                         sp332.TotalScore = 0.8;
                         sp332.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp332.WrongInfoTemplate = "当前第2个附件标题超链接设置错误";
-                        ScorePoint.Result pp332 = sp332.getResult();
+                        JObject pp332 = sp332.getResult();
                         data.Add(pp332);
                         totalScore += sp332.getUserScore();
                         foreach (string info in sp332.getWrongInfo())
@@ -938,7 +938,7 @@ namespace Word.Questions
                         // in this file, which require every property to match.
                         sp333.MarkingMode = ScorePoint.Mode.AT_LEAST_ONE_TRUE_PROPERTY_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp333.WrongInfoTemplate = "当前超链接格式设置错误";
-                        ScorePoint.Result pp333 = sp333.getResult();
+                        JObject pp333 = sp333.getResult();
                         data.Add(pp333);
                         totalScore += sp333.getUserScore();
                         foreach (string info in sp333.getWrongInfo())
@@ -995,7 +995,7 @@ namespace Word.Questions
                         sp341.TotalScore = 1;
                         sp341.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
                         sp341.WrongInfoTemplate = "当前文档最后，未正确以图标形式嵌入“个人准考证.docx”";
-                        ScorePoint.Result pp341 = sp341.getResult();
+                        JObject pp341 = sp341.getResult();
                         data.Add(pp341);
                         totalScore += sp341.getUserScore();
                         foreach (string info in sp341.getWrongInfo())

@@ -585,7 +585,7 @@ namespace Word.Questions
                                     // Uses every paragraph that carries heading 2 in each
                                     // document, keyed by trimmed text, so the user must style
                                     // exactly the same set of headings as the answer.
-                                    List<KeyValuePair<string, Newtonsoft.Json.Linq.JToken>> tmpParas = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 2");
+                                    Newtonsoft.Json.Linq.JObject tmpParas = GetPrs.GetParagraphsWithSpecifiedStyle(ref doc, "heading 2");
                                     foreach (var para in tmpParas)
                                     {
                                         // JObject.Add throws on a duplicate key, so two heading-2
@@ -1168,7 +1168,7 @@ namespace Word.Questions
                                     SdtBlock f = a.Ancestors<SdtBlock>().FirstOrDefault();
                                     if (f != null)
                                     {
-                                        values["标题"] = Word.Utils.ExtendedMethods.TrimAll(f.InnerText);
+                                        values["标题"] = Word.ExtendedMethods.TrimAll(f.InnerText);
                                     }
                                 }
                             }, CheckPrs.Mode.EQUAL));
@@ -1253,7 +1253,7 @@ namespace Word.Questions
                                     SdtBlock f = a.Ancestors<SdtBlock>().FirstOrDefault();
                                     if (f != null)
                                     {
-                                        values["日期"] = Word.Utils.ExtendedMethods.TrimAll(f.InnerText);
+                                        values["日期"] = Word.ExtendedMethods.TrimAll(f.InnerText);
                                     }
                                     // The date text is replaced by true only when it matches "二"
                                     // followed later by "月". Any other text stays a string and is
@@ -1391,7 +1391,7 @@ namespace Word.Questions
                                     if (paragraph一.isNull() ||
                                         !paragraph一.HasElement("hyperlink") ||
                                         paragraph一.Element("hyperlink", 1).Value("history") != "1" ||
-                                        Word.Utils.ExtendedMethods.TrimAll(paragraph一.Element("hyperlink", 1).InnerText)!= "统计局队政府网站")
+                                        Word.ExtendedMethods.TrimAll(paragraph一.Element("hyperlink", 1).InnerText)!= "统计局队政府网站")
                                     {
                                         values["hyperlink"] = false;
                                     }
@@ -1431,7 +1431,7 @@ namespace Word.Questions
                                 if (paragraph二.isNull() ||
                                     !paragraph二.HasElement("hyperlink") ||
                                     paragraph二.Element("hyperlink", 1).Value("history") != "1" ||
-                                    Word.Utils.ExtendedMethods.TrimAll(paragraph二.Element("hyperlink", 1).InnerText) != "统计局队政府网站") { }
+                                    Word.ExtendedMethods.TrimAll(paragraph二.Element("hyperlink", 1).InnerText) != "统计局队政府网站") { }
                                 else
                                 {
                                     string rId = paragraph二.Element("hyperlink", 1).Value("id");

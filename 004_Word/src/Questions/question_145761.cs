@@ -73,8 +73,8 @@ namespace Word.Questions
 						// Section index 1 is passed, and the answer document decides what the
 						// expected values are. Because the mode is EQUAL, the user file only has
 						// to match the answer file.
-						ScorePoint scorePoint = new ScorePoint("2.1", Utils.CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
-							new List<string> { "lnNumType_countBy", "lnNumType_restart" }, Utils.CheckPrs.Mode.EQUAL));
+						ScorePoint scorePoint = new ScorePoint("2.1", CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+							new List<string> { "lnNumType_countBy", "lnNumType_restart" }, CheckPrs.Mode.EQUAL));
 						scorePoint.Description = "“Word.docx”中，应取消文档中的行号显示";
 						scorePoint.TotalScore = 0.6;
 						scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -86,8 +86,8 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点2.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("2.2", Utils.CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
-							new List<string> { "pgSz_w", "pgSz_h" }, Utils.CheckPrs.Mode.EQUAL));
+						ScorePoint scorePoint = new ScorePoint("2.2", CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+							new List<string> { "pgSz_w", "pgSz_h" }, CheckPrs.Mode.EQUAL));
 						scorePoint.Description = "“Word.docx”中，纸张大小应设置为A4";
 						scorePoint.TotalScore = 0.6;
 						scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -99,8 +99,8 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点2.2异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("2.3", Utils.CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
-							new List<string> { "pgMar_top", "pgMar_bottom" }, Utils.CheckPrs.Mode.EQUAL));
+						ScorePoint scorePoint = new ScorePoint("2.3", CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+							new List<string> { "pgMar_top", "pgMar_bottom" }, CheckPrs.Mode.EQUAL));
 						scorePoint.Description = "“Word.docx”中，上、下页边距均应设置为2.7厘米";
 						scorePoint.TotalScore = 0.6;
 						// In this mode every property that differs is reported, and {key} in the
@@ -114,8 +114,8 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点2.3异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("2.4", Utils.CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
-							new List<string> { "pgMar_right", "pgMar_left" }, Utils.CheckPrs.Mode.EQUAL));
+						ScorePoint scorePoint = new ScorePoint("2.4", CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+							new List<string> { "pgMar_right", "pgMar_left" }, CheckPrs.Mode.EQUAL));
 						scorePoint.Description = "“Word.docx”中，左、右页边距均应设置为2.8厘米";
 						scorePoint.TotalScore = 0.6;
 						scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES;
@@ -127,8 +127,8 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点2.4异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("2.5", Utils.CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
-							new List<string> { "pgMar_header", "pgMar_footer" }, Utils.CheckPrs.Mode.EQUAL));
+						ScorePoint scorePoint = new ScorePoint("2.5", CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+							new List<string> { "pgMar_header", "pgMar_footer" }, CheckPrs.Mode.EQUAL));
 						scorePoint.Description = "“Word.docx”中，页眉和页脚距离边界均应为1.6厘米";
 						scorePoint.TotalScore = 0.6;
 						scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES;
@@ -159,7 +159,7 @@ namespace Word.Questions
 							["亨利8世宫廷"] = 1,
 							["二本放在书架上的图书完全具有不同的焦点$"] = 1
 						};
-						ScorePoint scorePoint = new ScorePoint("3.1", Utils.CheckPrs.CheckParagraphsExists(ref user_doc, ref answer_doc, sampleParas_3_1, Word.Utils.Common.MatchMode.Regex))
+						ScorePoint scorePoint = new ScorePoint("3.1", CheckPrs.CheckParagraphsExists(ref user_doc, ref answer_doc, sampleParas_3_1, Common.MatchMode.Regex))
 						{
 							Description = "“Word.docx”中，应接受审阅者文晓雨对文档的所有修订，拒绝审阅者李东阳对文档的所有修订",
 							TotalScore = 1.5,
@@ -174,8 +174,8 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("4.1", Utils.CheckPrs.CheckDocProperties(ref user_doc, ref answer_doc,
-							new List<string> { "creator" }, Utils.CheckPrs.Mode.EQUAL));
+						ScorePoint scorePoint = new ScorePoint("4.1", CheckPrs.CheckDocProperties(ref user_doc, ref answer_doc,
+							new List<string> { "creator" }, CheckPrs.Mode.EQUAL));
 						scorePoint.Description = "“Word.docx”中，应为文档添加摘要属性，作者为“林凤生”";
 						scorePoint.TotalScore = 0.9;
 						scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -189,8 +189,8 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("4.2", Utils.CheckPrs.CheckCustomDocumentProperty(ref user_doc, ref answer_doc,
-							"机密", Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("4.2", CheckPrs.CheckCustomDocumentProperty(ref user_doc, ref answer_doc,
+							"机密", CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应为文档添加自定义属性，名称为“机密”，类型为“是或否”，取值为“否”",
 							TotalScore = 0.9,
@@ -204,8 +204,8 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点4.2异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("4.3", Utils.CheckPrs.CheckCustomDocumentProperty(ref user_doc, ref answer_doc,
-							"分类", Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("4.3", CheckPrs.CheckCustomDocumentProperty(ref user_doc, ref answer_doc,
+							"分类", CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应为文档添加自定义属性，名称为“分类”，类型为“文本”，取值为“艺术史”",
 							TotalScore = 0.9,
@@ -220,7 +220,7 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("5.1", Utils.CheckPrs.CheckBlankCount(ref user_doc, ref answer_doc, false, true))
+						ScorePoint scorePoint = new ScorePoint("5.1", CheckPrs.CheckBlankCount(ref user_doc, ref answer_doc, false, true))
 						{
 							Description = "“Word.docx”中，应删除文档中的所有全角空格",
 							TotalScore = 1.0,
@@ -234,7 +234,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点5.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("5.2", Utils.CheckPrs.CheckBlankLineCounts(ref user_doc, ref answer_doc, 2, Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("5.2", CheckPrs.CheckBlankLineCounts(ref user_doc, ref answer_doc, 2, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应删除文档中的所有空行",
 							TotalScore = 1.0,
@@ -258,8 +258,8 @@ namespace Word.Questions
 							+ "foreach (var dP in docPropertiesCollecttion){"
 							+ "  if (dP.Hidden != null){ values.Add(\"docPr_hidden\", dP.Hidden.ToString()); break;}"
 							+ "else if (dP.Name != null && dP.Name.ToString().Contains(\"图片 9\")) { values.Add(\"docPr_name\", dP.Name.ToString()); break;}} ";
-						ScorePoint scorePoint = new ScorePoint("5.3", Utils.CheckPrs.CheckOpenXmlElementProperties(user_doc, answer_doc, "using Wp = DocumentFormat.OpenXml.Drawing.Wordprocessing;",
-							getter, null, Utils.CheckPrs.Mode.EQUAL));
+						ScorePoint scorePoint = new ScorePoint("5.3", CheckPrs.CheckOpenXmlElementProperties(user_doc, answer_doc, "using Wp = DocumentFormat.OpenXml.Drawing.Wordprocessing;",
+							getter, null, CheckPrs.Mode.EQUAL));
 						scorePoint.setDescription("“Word.docx”中，应检查文档并删除不可见内容");
 						scorePoint.setSolution("");
 						scorePoint.setTotalScore(1);
@@ -274,7 +274,7 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("6.1", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
+						ScorePoint scorePoint = new ScorePoint("6.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 							
 							
 							DocumentFormat.OpenXml.Wordprocessing.Body? body = doc.MainDocumentPart.Document.Body;
@@ -333,7 +333,7 @@ namespace Word.Questions
 									}
 								}
 							}
-						}, Word.Utils.CheckPrs.Mode.EQUAL));
+						}, CheckPrs.Mode.EQUAL));
 						scorePoint.setDescription("“Word.docx”中，应为文档插入“奥斯汀”型封面");
 						scorePoint.setSolution("");
 						scorePoint.setTotalScore(0.8);
@@ -346,7 +346,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点6.1异常{e.Message}"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("6.2", Utils.CheckPrs.CheckSdtContent(ref user_doc, ref answer_doc, 1, "标题"))
+						ScorePoint scorePoint = new ScorePoint("6.2", CheckPrs.CheckSdtContent(ref user_doc, ref answer_doc, 1, "标题"))
 						{
 							Description = "“Word.docx”中，标题占位符中的内容应为“鲜为人知的秘密”",
 							TotalScore = 0.6,
@@ -360,7 +360,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点6.2异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("6.3", Utils.CheckPrs.CheckSdtContent(ref user_doc, ref answer_doc, 1, "副标题"))
+						ScorePoint scorePoint = new ScorePoint("6.3", CheckPrs.CheckSdtContent(ref user_doc, ref answer_doc, 1, "副标题"))
 						{
 							Description = "“Word.docx”中，副标题占位符中的内容应为“光学器材······西方绘画史。”",
 							TotalScore = 0.6,
@@ -378,7 +378,7 @@ namespace Word.Questions
 						// These are regular expressions anchored at the start of the style name.
 						// The "." matches any single character, so a style counts only if its name
 						// has at least two characters.
-						ScorePoint scorePoint = new ScorePoint("7.1", Utils.CheckPrs.CheckStyleCounts(ref user_doc, ref answer_doc, new List<string> { "^a.", "^b." }, Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("7.1", CheckPrs.CheckStyleCounts(ref user_doc, ref answer_doc, new List<string> { "^a.", "^b." }, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应删除文档中所有以“a”和“b”开头的样式",
 							TotalScore = 1.0,
@@ -392,11 +392,11 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点7.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("7.2", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
+						ScorePoint scorePoint = new ScorePoint("7.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 							// This assignment replaces the values object the delegate received, so
 							// it has to come first. Everything added afterwards goes into the
 							// settings result.
-							values = Word.Utils.GetPrs.GetSettings(ref doc, new List<string>() { "styleLockQFSet"}); 
+							values = GetPrs.GetSettings(ref doc, new List<string>() { "styleLockQFSet"}); 
 							DocumentFormat.OpenXml.Wordprocessing.ParagraphPropertiesDefault? m = doc.MainDocumentPart.StyleDefinitionsPart.Styles.DocDefaults.ParagraphPropertiesDefault;
 							if (m != null) {
 								Common.GetChildAttributes(m, new List<string>(), ref values, 1);
@@ -410,7 +410,7 @@ namespace Word.Questions
 									values["pPr_spacing_after"] = true;
 							}
 
-						}, Word.Utils.CheckPrs.Mode.EQUAL))
+						}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应为文档应用名为“线条（时尚）”的样式集，并阻止快速样式集切换",
 							TotalScore = 1.0,
@@ -424,8 +424,8 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点7.2异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("7.3", Word.Utils.CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
-							"heading 1", new List<string> { "rFonts_eastAsia" }, true, Word.Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("7.3", CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
+							"heading 1", new List<string> { "rFonts_eastAsia" }, true, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，标题1样式的字体应设置为黑体",
 							TotalScore = 0.5,
@@ -439,8 +439,8 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点7.3异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("7.4", Word.Utils.CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
-							"heading 1", new List<string> { "color_val" }, true, Word.Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("7.4", CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
+							"heading 1", new List<string> { "color_val" }, true, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，标题1样式的字体颜色应设置为标准蓝色",
 							TotalScore = 0.5,
@@ -455,8 +455,8 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("7.5", Word.Utils.CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
-							"heading 1", new List<string> { "pPr_pBdr_bottom_color" }, true, Word.Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("7.5", CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
+							"heading 1", new List<string> { "pPr_pBdr_bottom_color" }, true, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，标题1样式文本下方的边框线颜色应为标准蓝色",
 							TotalScore = 0.5,
@@ -471,8 +471,8 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("7.6", Word.Utils.CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
-							"heading 1", new List<string> { "keepNext" }, true, Word.Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("7.6", CheckPrs.CheckStyleProperties(ref user_doc, ref answer_doc,
+							"heading 1", new List<string> { "keepNext" }, true, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，标题1样式应设置为与下段同页",
 							TotalScore = 0.5,
@@ -498,8 +498,8 @@ namespace Word.Questions
 							["画家的光学"] = 1,
 							["画作的艺术"] = 1
 						};
-						ScorePoint scorePoint = new ScorePoint("7.7", Word.Utils.CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, sampleParas_7_7,
-							new List<string>() { "name_val" }, Word.Utils.Common.MatchMode.Text, Word.Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("7.7", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, sampleParas_7_7,
+							new List<string>() { "name_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应为字体颜色为红色的6个段落应用“标题1”样式",
 							TotalScore = 0.8,
@@ -514,7 +514,7 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("8.1", Word.Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
+						ScorePoint scorePoint = new ScorePoint("8.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 
 							// i starts at 1 and moves only for pictures whose aspect ratio is
 							// locked. The break at 10 means keys "1" to "9" are filled and the
@@ -534,7 +534,7 @@ namespace Word.Questions
 									break;
 							}
 						},
-						Word.Utils.CheckPrs.Mode.EQUAL))
+						CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，图1到图10的图片应保持纵横比不变，宽度均调整为10厘米",
 							TotalScore = 1.3,
@@ -548,7 +548,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点8.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("8.2", Word.Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
+						ScorePoint scorePoint = new ScorePoint("8.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 
 							IEnumerable<Word.Utils.MyDrawing> allDrawings = Word.Utils.MyDrawing.GetAll(ref doc).Where(d => d.Name.Contains("图片"));
 							// Here i is incremented before use, so the keys run from "1" to "10"
@@ -567,7 +567,7 @@ namespace Word.Questions
 									break;
 							}
 
-						}, Word.Utils.CheckPrs.Mode.EQUAL))
+						}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，图1到图10的图片应设置为居中对齐且与下段同页",
 							TotalScore = 0.5,
@@ -594,8 +594,8 @@ namespace Word.Questions
 							["中二本放在"] = 1,
 							["借助光学器具来确定"] = 1
 						};
-						ScorePoint scorePoint = new ScorePoint("8.3", Word.Utils.CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, sampleParas_8_3,
-							new List<string>() { "name_val", "jc_val" }, Word.Utils.Common.MatchMode.Text, Word.Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("8.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, sampleParas_8_3,
+							new List<string>() { "name_val", "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应为所有图片下方的绿色文本应用题注样式，并居中对齐",
 							TotalScore = 1.0,
@@ -612,7 +612,7 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("9.1", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+						ScorePoint scorePoint = new ScorePoint("9.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
 							(ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
 							{
 								DocumentFormat.OpenXml.Packaging.EndnotesPart? ep = doc.MainDocumentPart.EndnotesPart;
@@ -636,7 +636,7 @@ namespace Word.Questions
 										}
 									}
 								}
-							}, Utils.CheckPrs.Mode.EQUAL))
+							}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，文档中所有脚注应转换为尾注",
 							TotalScore = 1.0,
@@ -650,7 +650,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点9.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("9.2", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+						ScorePoint scorePoint = new ScorePoint("9.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
 							(ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
 							{
 								// Numbering moves only when the run style resolves to a style. A
@@ -682,7 +682,7 @@ namespace Word.Questions
 
 									}
 								}
-							}, Utils.CheckPrs.Mode.EQUAL))
+							}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，尾注编号应在正文中使用上标样式",
 							TotalScore = 0.9,
@@ -696,7 +696,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点9.2异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("9.3", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+						ScorePoint scorePoint = new ScorePoint("9.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
 							(ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
 							{
 								string allContents = "";
@@ -728,7 +728,7 @@ namespace Word.Questions
 										allContents = "";
 									}
 								}
-							}, Utils.CheckPrs.Mode.EQUAL))
+							}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，尾注编号应添加“[ ]”，如“[1]、[2]、[3]...”",
 							TotalScore = 0.9,
@@ -742,7 +742,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点9.3异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("9.4", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+						ScorePoint scorePoint = new ScorePoint("9.4", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
 							(ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
 							{
 								DocumentFormat.OpenXml.Packaging.EndnotesPart? ep = doc.MainDocumentPart.EndnotesPart;
@@ -763,7 +763,7 @@ namespace Word.Questions
 										values.Add("尾注分隔符", true);
 									}
 								}
-							}, Utils.CheckPrs.Mode.EQUAL))
+							}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，尾注上方的尾注分隔符（横线）应替换为文本“参考文献”",
 							TotalScore = 0.9,
@@ -780,7 +780,7 @@ namespace Word.Questions
 					
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("10.1.1", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
+						ScorePoint scorePoint = new ScorePoint("10.1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 
 							// The search starts at the body paragraph holding the last sentence of
 							// the main text and walks forward through sibling paragraphs until one
@@ -791,7 +791,7 @@ namespace Word.Questions
 							// break inside the last text paragraph itself does not count.
 							if (p != null && !p.InnerText.Contains("事实上对绘画作品的评价来说") && p.Descendants<LastRenderedPageBreak>().Any())
 								values.Add("lastRenderedPageBreak", true);
-						}, Word.Utils.CheckPrs.Mode.EQUAL))
+						}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应在正文之后（尾注之前）插入索引，且索引开始于一个新的页面",
 							TotalScore = 1.5,
@@ -805,7 +805,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点10.1.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("10.2.1", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
+						ScorePoint scorePoint = new ScorePoint("10.2.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 
 							var paras = doc.MainDocumentPart.Document.Body.Elements<Paragraph>();
 							var p0 = paras.Where(p => p.InnerText.Contains("事实上对绘画作品的评价来说，创意始终是第一位的")).FirstOrDefault();
@@ -816,7 +816,7 @@ namespace Word.Questions
 							{
 								values.Add("text", "画家与作品名称索引");
 							}
-						}, Word.Utils.CheckPrs.Mode.EQUAL))
+						}, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，索引的标题应为“画家与作品名称索引”",
 							TotalScore = 0.5,
@@ -830,7 +830,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点10.2.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("10.3.1", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
+						ScorePoint scorePoint = new ScorePoint("10.3.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 							bool flag = false;
 							int i = 1;
 							// Index entries are read from the non-empty paragraph whose text is
@@ -851,7 +851,7 @@ namespace Word.Questions
 								}
 							}
 						}, 
-						Word.Utils.CheckPrs.Mode.EQUAL));
+						CheckPrs.Mode.EQUAL));
 						scorePoint.setDescription("“Word.docx”中，索引条目应按照文档“画家与作品.docx”中的画家名称和作品名称进行分类");
 						scorePoint.setSolution("");
 						scorePoint.setTotalScore(1.2);
@@ -864,7 +864,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点10.3.1异常{e.Message}"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("10.4.1", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+						ScorePoint scorePoint = new ScorePoint("10.4.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
 							(ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
 							{
 								Paragraph? p = Common.GetParagraph(ref doc, "INDEX", 1, Common.MatchMode.Text);
@@ -876,7 +876,7 @@ namespace Word.Questions
 									&& p.InnerText.Contains("\"2\"") && !p.InnerText.Contains("L") && !p.InnerText.Contains("M") 
 									&& !p.InnerText.Contains("F") && !p.InnerText.Contains(" · ");
 							},
-							Word.Utils.CheckPrs.Mode.EQUAL))
+							CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，索引样式应为“流行”，分为两栏，按照拼音排序，类别为“无”",
 							TotalScore = 1.2,
@@ -891,7 +891,7 @@ namespace Word.Questions
 
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("11.1", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, PageNumCheck, Word.Utils.CheckPrs.Mode.EQUAL))
+						ScorePoint scorePoint = new ScorePoint("11.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, PageNumCheck, CheckPrs.Mode.EQUAL))
 						{
 							Description = "“Word.docx”中，应在文档右侧页边距插入样式为“大型(右侧)”的页码，且首页不显示，第2页从1开始显示",
 							TotalScore = 1.6,
@@ -905,7 +905,7 @@ namespace Word.Questions
 					catch (Exception e) { wrongInfo.Add($"评分点11.1异常!({e.Message})"); }
 					try
 					{
-						ScorePoint scorePoint = new ScorePoint("11.2", Utils.CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+						ScorePoint scorePoint = new ScorePoint("11.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
 							(ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
 							{
 								// This uses the same entry range and first-comma split as 10.3.1,
@@ -925,7 +925,7 @@ namespace Word.Questions
 										break;
 								}
 							},
-							Word.Utils.CheckPrs.Mode.EQUAL));
+							CheckPrs.Mode.EQUAL));
 						scorePoint.setDescription("“Word.docx”中，应更新索引");
 						scorePoint.setSolution("");
 						scorePoint.setTotalScore(0.5);
@@ -974,10 +974,10 @@ namespace Word.Questions
 		/// </summary>
 		void PageNumCheck(ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values)
 		{
-			Utils.MyOpenXmlElement h = new Utils.MyOpenXmlElement(Word.Utils.Common.GetHeader(Word.Utils.Common.GetSectionProperties(ref doc, 1), Word.Utils.Common.HeaderFooterType.DefaultHeader));
+			Utils.MyOpenXmlElement h = new Utils.MyOpenXmlElement(Common.GetHeader(Common.GetSectionProperties(ref doc, 1), Common.HeaderFooterType.DefaultHeader));
 			values["PagePos"] = h.InnerText.Contains("PAGE") && h.Element("positionH", 1).Value("relativeFrom") == "rightMargin";
-			values["FirstPage"] = Word.Utils.GetPrs.NoHeaderFooter(Word.Utils.Common.GetSectionProperties(ref doc, 1), Word.Utils.Common.HeaderFooterType.FirstHeader)["result"];
-			values["pgNumType_start"] = Word.Utils.GetPrs.GetSectionProperties(ref doc, 1, new List<string>() { "pgNumType_start" })["pgNumType_start"];
+			values["FirstPage"] = GetPrs.NoHeaderFooter(Common.GetSectionProperties(ref doc, 1), Common.HeaderFooterType.FirstHeader)["result"];
+			values["pgNumType_start"] = GetPrs.GetSectionProperties(ref doc, 1, new List<string>() { "pgNumType_start" })["pgNumType_start"];
 		}
 	}
 }

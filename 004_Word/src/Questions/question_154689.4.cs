@@ -17,7 +17,7 @@ namespace Word.Questions
     /// <summary>
     /// 学校、托幼机构“一小”缴费经办工作指导方案
     /// </summary>
-    class question_154689
+    partial class question_154689
     {
         /// <summary>
         /// q1

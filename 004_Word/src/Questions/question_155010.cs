@@ -86,7 +86,7 @@ namespace Word.Questions
                         sp_1_1.setTotalScore(0.5);
                         sp_1_1.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         sp_1_1.setWrongInfoTemplet("当前未将错词“广院”替换为“光源”");
-                        JArray arr_1_1 = sp_1_1.getResult();
+                        JObject arr_1_1 = sp_1_1.getResult();
                         data.Add(arr_1_1);
                         totalScore += sp_1_1.getUserScore();
                         foreach (var item in sp_1_1.getWrongInfo())
@@ -133,7 +133,7 @@ namespace Word.Questions
                         sp_1_2.setTotalScore(0.5);
                         sp_1_2.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES);
                         sp_1_2.setWrongInfoTemplet("当前未插入“切片（深色）”型封面");
-                        JArray arr_1_2 = sp_1_2.getResult();
+                        JObject arr_1_2 = sp_1_2.getResult();
                         data.Add(arr_1_2);
                         totalScore += sp_1_2.getUserScore();
                         foreach (var item in sp_1_2.getWrongInfo())
@@ -162,7 +162,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前标题段未应用“标题 1”样式",
                         };
-                        JArray arr_1_3 = sp_1_3.getResult();
+                        JObject arr_1_3 = sp_1_3.getResult();
                         data.Add(arr_1_3);
                         totalScore += sp_1_3.getUserScore();
                         foreach (var item in sp_1_3.getWrongInfo())
@@ -184,7 +184,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES,
                             WrongInfoTemplate = "当前标题段未居中对齐"
                         };
-                        JArray arr_1_4 = sp_1_4.getResult();
+                        JObject arr_1_4 = sp_1_4.getResult();
                         data.Add(arr_1_4);
                         totalScore += sp_1_4.getUserScore();
                         foreach (var item in sp_1_4.getWrongInfo())
@@ -215,7 +215,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前蓝色文字的段落应用“标题 2”样式"
                         };
-                        JArray arr_1_5 = sp_1_5.getResult();
+                        JObject arr_1_5 = sp_1_5.getResult();
                         data.Add(arr_1_5);
                         totalScore += sp_1_5.getUserScore();
                         foreach (var item in sp_1_5.getWrongInfo())
@@ -245,7 +245,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前应用了标题2样式的字号未修改为小三号"
                         };
-                        JArray arr_1_6 = sp_1_6.getResult();
+                        JObject arr_1_6 = sp_1_6.getResult();
                         data.Add(arr_1_6);
                         totalScore += sp_1_6.getUserScore();
                         foreach (var item in sp_1_6.getWrongInfo())
@@ -275,7 +275,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前应用了标题2样式的字体颜色未修改为蓝色（标准色）"
                         };
-                        JArray arr_1_7 = sp_1_7.getResult();
+                        JObject arr_1_7 = sp_1_7.getResult();
                         data.Add(arr_1_7);
                         totalScore += sp_1_7.getUserScore();
                         foreach (var item in sp_1_7.getWrongInfo())
@@ -305,7 +305,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前应用了标题2样式的字体颜色未修改为黑体"
                         };
-                        JArray arr_1_8 = sp_1_8.getResult();
+                        JObject arr_1_8 = sp_1_8.getResult();
                         data.Add(arr_1_8);
                         totalScore += sp_1_8.getUserScore();
                         foreach (var item in sp_1_8.getWrongInfo())
@@ -358,7 +358,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前应用了标题2样式的字体颜色未加粗"
                         };
                         sp_1_9.setSolution("");
-                        JArray arr_1_9 = sp_1_9.getResult();
+                        JObject arr_1_9 = sp_1_9.getResult();
                         data.Add(arr_1_9);
                         totalScore += sp_1_9.getUserScore();
                         foreach (var item in sp_1_9.getWrongInfo())
@@ -410,7 +410,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前应用了标题2样式的段落格式设置错误"
                         };
                         sp_1_10.setSolution("");
-                        JArray arr_1_10 = sp_1_10.getResult();
+                        JObject arr_1_10 = sp_1_10.getResult();
                         data.Add(arr_1_10);
                         totalScore += sp_1_10.getUserScore();
                         foreach (var item in sp_1_10.getWrongInfo())
@@ -440,7 +440,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前应用了标题2样式的段前间距设置错误"
                         };
-                        JArray arr_1_11 = sp_1_11.getResult();
+                        JObject arr_1_11 = sp_1_11.getResult();
                         data.Add(arr_1_11);
                         totalScore += sp_1_11.getUserScore();
                         foreach (var item in sp_1_11.getWrongInfo())
@@ -470,7 +470,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前应用了标题2样式的段后间距设置错误"
                         };
-                        JArray arr_1_12 = sp_1_12.getResult();
+                        JObject arr_1_12 = sp_1_12.getResult();
                         data.Add(arr_1_12);
                         totalScore += sp_1_12.getUserScore();
                         foreach (var item in sp_1_12.getWrongInfo())
@@ -501,7 +501,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前应用了标题2样式的段落未添加1、2、3、……样式的自动编号"
                         };
                         sp_1_13.setSolution("");
-                        JArray arr_1_13 = sp_1_13.getResult();
+                        JObject arr_1_13 = sp_1_13.getResult();
                         data.Add(arr_1_13);
                         totalScore += sp_1_13.getUserScore();
                         foreach (var item in sp_1_13.getWrongInfo())
@@ -536,7 +536,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前应用了标题3样式的中文字体应未设置为“微软雅黑”"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -569,7 +569,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前应用了标题3样式的西文字体应未设置为“Arial”"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -604,7 +604,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前{key}设置错误"
                         };
                         sp_2_1.setSolution("");
-                        JArray arr_2_1 = sp_2_1.getResult();
+                        JObject arr_2_1 = sp_2_1.getResult();
                         data.Add(arr_2_1);
                         totalScore += sp_2_1.getUserScore();
                         foreach (var item in sp_2_1.getWrongInfo())
@@ -633,7 +633,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前{key}设置错误"
                         };
                         sp_2_1.setSolution("");
-                        JArray arr_2_1 = sp_2_1.getResult();
+                        JObject arr_2_1 = sp_2_1.getResult();
                         data.Add(arr_2_1);
                         totalScore += sp_2_1.getUserScore();
                         foreach (var item in sp_2_1.getWrongInfo())
@@ -659,7 +659,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES,
                             WrongInfoTemplate = "{key}设置错误，当前为{userValue}厘米"
                         };
-                        JArray arr_2_2 = sp_2_3.getResult();
+                        JObject arr_2_2 = sp_2_3.getResult();
                         data.Add(arr_2_2);
                         totalScore += sp_2_3.getUserScore();
                         foreach (var item in sp_2_3.getWrongInfo())
@@ -685,7 +685,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES,
                             WrongInfoTemplate = "{key}设置错误，当前为{userValue}厘米"
                         };
-                        JArray arr_2_2 = sp_2_3.getResult();
+                        JObject arr_2_2 = sp_2_3.getResult();
                         data.Add(arr_2_2);
                         totalScore += sp_2_3.getUserScore();
                         foreach (var item in sp_2_3.getWrongInfo())
@@ -731,7 +731,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前装订线设置错误 "
                         };
                         sp_2_3.setSolution("");
-                        JArray arr_2_2 = sp_2_3.getResult();
+                        JObject arr_2_2 = sp_2_3.getResult();
                         data.Add(arr_2_2);
                         totalScore += sp_2_3.getUserScore();
                         foreach (var item in sp_2_3.getWrongInfo())
@@ -771,7 +771,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前页眉内容设置错误"
                         };
-                        JArray arr_8_1 = sp_8_1.getResult();
+                        JObject arr_8_1 = sp_8_1.getResult();
                         data.Add(arr_8_1);
                         totalScore += sp_8_1.getUserScore();
                         foreach (var item in sp_8_1.getWrongInfo())
@@ -821,7 +821,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前未插入“框中倾斜1”样式页码"
                         };
-                        JArray arr_11_1 = sp_11_1.getResult();
+                        JObject arr_11_1 = sp_11_1.getResult();
                         data.Add(arr_11_1);
                         totalScore += sp_11_1.getUserScore();
                         foreach (var item in sp_11_1.getWrongInfo())
@@ -848,7 +848,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前文档起始页码设置错误"
                         };
                         sp_9_1.setSolution("");
-                        JArray arr_9_1 = sp_9_1.getResult();
+                        JObject arr_9_1 = sp_9_1.getResult();
                         data.Add(arr_9_1);
                         totalScore += sp_9_1.getUserScore();
                         foreach (var item in sp_9_1.getWrongInfo())
@@ -873,7 +873,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前页面颜色的填充效果设置错误"
                         };
-                        JArray arr_5_2 = sp_5_2.getResult();
+                        JObject arr_5_2 = sp_5_2.getResult();
                         data.Add(arr_5_2);
                         totalScore += sp_5_2.getUserScore();
                         foreach (var item in sp_5_2.getWrongInfo())
@@ -899,7 +899,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前未添加文字水印“科技知识”"
                         };
-                        JArray arr_5_1 = sp_5_1.getResult();
+                        JObject arr_5_1 = sp_5_1.getResult();
                         data.Add(arr_5_1);
                         totalScore += sp_5_1.getUserScore();
                         foreach (var item in sp_5_1.getWrongInfo())
@@ -925,7 +925,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前文字水印字号设置错误，当前为{userValue}"
                         };
-                        JArray arr_4_3 = sp_4_3.getResult();
+                        JObject arr_4_3 = sp_4_3.getResult();
                         data.Add(arr_4_3);
                         totalScore += sp_4_3.getUserScore();
                         foreach (var item in sp_4_3.getWrongInfo())
@@ -951,7 +951,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前文字水印字体颜色错误"
                         };
-                        JArray arr_4_4 = sp_4_4.getResult();
+                        JObject arr_4_4 = sp_4_4.getResult();
                         data.Add(arr_4_4);
                         totalScore += sp_4_4.getUserScore();
                         foreach (var item in sp_4_4.getWrongInfo())
@@ -977,7 +977,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前文字水印字体设置错误，当前为{userValue}"
                         };
-                        JArray arr_4_2 = sp_4_2.getResult();
+                        JObject arr_4_2 = sp_4_2.getResult();
                         data.Add(arr_4_2);
                         totalScore += sp_4_2.getUserScore();
                         foreach (var item in sp_4_2.getWrongInfo())
@@ -1013,7 +1013,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文中非标题样式段落文本的字号设置错误"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -1047,7 +1047,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文中非标题样式段落文本的中文字体设置错误"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -1081,7 +1081,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文中非标题样式段落文本的英文字体设置错误"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -1115,7 +1115,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文中非标题样式段落首行缩进设置错误"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -1149,7 +1149,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文中非标题样式段落行距设置错误"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -1184,7 +1184,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文中非标题样式段落段前间距设置错误"
                         };
                         sp_1_14.setSolution("");
-                        JArray arr_1_14 = sp_1_14.getResult();
+                        JObject arr_1_14 = sp_1_14.getResult();
                         data.Add(arr_1_14);
                         totalScore += sp_1_14.getUserScore();
                         foreach (var item in sp_1_14.getWrongInfo())
@@ -1211,7 +1211,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前未将所有全角阿拉伯数字修改为半角阿拉伯数字"
                         };
                         sp_3_7.setSolution("同上。");
-                        JArray arr_3_7 = sp_3_7.getResult();
+                        JObject arr_3_7 = sp_3_7.getResult();
                         data.Add(arr_3_7);
                         totalScore += sp_3_7.getUserScore();
                         foreach (var item in sp_3_7.getWrongInfo())
@@ -1249,7 +1249,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文第一段未分为14字符宽度的等宽两栏"
                         };
                         sp_3_8.setSolution("");
-                        JArray arr_3_8 = sp_3_8.getResult();
+                        JObject arr_3_8 = sp_3_8.getResult();
                         data.Add(arr_3_8);
                         totalScore += sp_3_8.getUserScore();
                         foreach (var item in sp_3_8.getWrongInfo())
@@ -1277,7 +1277,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前正文第一段未添加分割线"
                         };
                         sp_1_7.setSolution("");
-                        JArray arr_1_7 = sp_1_7.getResult();
+                        JObject arr_1_7 = sp_1_7.getResult();
                         data.Add(arr_1_7);
                         totalScore += sp_1_7.getUserScore();
                         foreach (var item in sp_1_7.getWrongInfo())
@@ -1311,7 +1311,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前“3 光源技术指标”下的6个段落未添加“★”样式"
                         };
                         sp_1_7.setSolution("");
-                        JArray arr_1_7 = sp_1_7.getResult();
+                        JObject arr_1_7 = sp_1_7.getResult();
                         data.Add(arr_1_7);
                         totalScore += sp_1_7.getUserScore();
                         foreach (var item in sp_1_7.getWrongInfo())
@@ -1359,7 +1359,7 @@ namespace Word.Questions
                             MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY,
                             WrongInfoTemplate = "当前超链接设置错误"
                         };
-                        JArray arr_3_11 = sp_3_11.getResult();
+                        JObject arr_3_11 = sp_3_11.getResult();
                         data.Add(arr_3_11);
                         totalScore += sp_3_11.getUserScore();
                         foreach (var item in sp_3_11.getWrongInfo())
@@ -1394,7 +1394,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前文中最后7行文字未转换成一个7行4列的表格或转化错误"
                         };
                         sp_4_2_1.setSolution("");
-                        JArray arr_4_2_1 = sp_4_2_1.getResult();
+                        JObject arr_4_2_1 = sp_4_2_1.getResult();
                         data.Add(arr_4_2_1);
                         totalScore += sp_4_2_1.getUserScore();
                         foreach (var item in sp_4_2_1.getWrongInfo())
@@ -1433,7 +1433,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格未居中"
                         };
                         sp_4_3_1.setSolution("");
-                        JArray arr_4_3_1 = sp_4_3_1.getResult();
+                        JObject arr_4_3_1 = sp_4_3_1.getResult();
                         data.Add(arr_4_3_1);
                         totalScore += sp_4_3_1.getUserScore();
                         foreach (var item in sp_4_3_1.getWrongInfo())
@@ -1500,7 +1500,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格第一行的内容未水平居中"
                         };
                         sp_4_4_1.setSolution("");
-                        JArray arr_4_4_1 = sp_4_4_1.getResult();
+                        JObject arr_4_4_1 = sp_4_4_1.getResult();
                         data.Add(arr_4_4_1);
                         totalScore += sp_4_4_1.getUserScore();
                         foreach (var item in sp_4_4_1.getWrongInfo())
@@ -1560,7 +1560,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格第一列的内容未水平居中"
                         };
                         sp_4_5_1.setSolution("");
-                        JArray arr_4_5_1 = sp_4_5_1.getResult();
+                        JObject arr_4_5_1 = sp_4_5_1.getResult();
                         data.Add(arr_4_5_1);
                         totalScore += sp_4_5_1.getUserScore();
                         foreach (var item in sp_4_5_1.getWrongInfo())
@@ -1588,7 +1588,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格其余单元格内容未右对齐"
                         };
                         sp_5_3_1_1.setSolution("");
-                        JArray arr_5_3_1 = sp_5_3_1_1.getResult();
+                        JObject arr_5_3_1 = sp_5_3_1_1.getResult();
                         data.Add(arr_5_3_1);
                         totalScore += sp_5_3_1_1.getUserScore();
                         foreach (var item in sp_5_3_1_1.getWrongInfo())
@@ -1640,7 +1640,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格行高设置错误"
                         };
                         sp_3_3_1.setSolution("");
-                        JArray arr_3_3_1 = sp_3_3_1.getResult();
+                        JObject arr_3_3_1 = sp_3_3_1.getResult();
                         data.Add(arr_3_3_1);
                         totalScore += sp_3_3_1.getUserScore();
                         foreach (var item in sp_3_3_1.getWrongInfo())
@@ -1667,7 +1667,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格第1列的列宽设置错误"
                         };
                         sp_4_7_1.setSolution("");
-                        JArray arr_4_7_1 = sp_4_7_1.getResult();
+                        JObject arr_4_7_1 = sp_4_7_1.getResult();
                         data.Add(arr_4_7_1);
                         totalScore += sp_4_7_1.getUserScore();
                         foreach (var item in sp_4_7_1.getWrongInfo())
@@ -1689,7 +1689,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格第2列的列宽设置错误"
                         };
                         sp_4_7_1.setSolution("");
-                        JArray arr_4_7_1 = sp_4_7_1.getResult();
+                        JObject arr_4_7_1 = sp_4_7_1.getResult();
                         data.Add(arr_4_7_1);
                         totalScore += sp_4_7_1.getUserScore();
                         foreach (var item in sp_4_7_1.getWrongInfo())
@@ -1711,7 +1711,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格第3列的列宽设置错误"
                         };
                         sp_4_7_1.setSolution("");
-                        JArray arr_4_7_1 = sp_4_7_1.getResult();
+                        JObject arr_4_7_1 = sp_4_7_1.getResult();
                         data.Add(arr_4_7_1);
                         totalScore += sp_4_7_1.getUserScore();
                         foreach (var item in sp_4_7_1.getWrongInfo())
@@ -1733,7 +1733,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格第4列的列宽设置错误"
                         };
                         sp_4_7_1.setSolution("");
-                        JArray arr_4_7_1 = sp_4_7_1.getResult();
+                        JObject arr_4_7_1 = sp_4_7_1.getResult();
                         data.Add(arr_4_7_1);
                         totalScore += sp_4_7_1.getUserScore();
                         foreach (var item in sp_4_7_1.getWrongInfo())
@@ -1760,7 +1760,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格的左边距设置错误",
                         };
                         sp_4_8.setSolution("");
-                        JArray arr_4_8 = sp_4_8.getResult();
+                        JObject arr_4_8 = sp_4_8.getResult();
                         data.Add(arr_4_8);
                         totalScore += sp_4_8.getUserScore();
                         foreach (var item in sp_4_8.getWrongInfo())
@@ -1782,7 +1782,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格的右边距设置错误",
                         };
                         sp_4_8.setSolution("");
-                        JArray arr_4_8 = sp_4_8.getResult();
+                        JObject arr_4_8 = sp_4_8.getResult();
                         data.Add(arr_4_8);
                         totalScore += sp_4_8.getUserScore();
                         foreach (var item in sp_4_8.getWrongInfo())
@@ -1808,7 +1808,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格未设置自动重复标题行"
                         };
                         sp_4_9.setSolution("同上。");
-                        JArray arr_4_9 = sp_4_9.getResult();
+                        JObject arr_4_9 = sp_4_9.getResult();
                         data.Add(arr_4_9);
                         totalScore += sp_4_9.getUserScore();
                         foreach (var item in sp_4_9.getWrongInfo())
@@ -1840,7 +1840,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格内容排序错误"
                         };
                         sp_4_1.setSolution("同上。");
-                        JArray arr_4_1 = sp_4_1.getResult();
+                        JObject arr_4_1 = sp_4_1.getResult();
                         data.Add(arr_4_1);
                         totalScore += sp_4_1.getUserScore();
                         foreach (var item in sp_4_1.getWrongInfo())
@@ -1867,7 +1867,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格外框线设置错误"
                         };
                         sp_5_4_1_1.setSolution("");
-                        JArray arr_5_4_1 = sp_5_4_1_1.getResult();
+                        JObject arr_5_4_1 = sp_5_4_1_1.getResult();
                         data.Add(arr_5_4_1);
                         totalScore += sp_5_4_1_1.getUserScore();
                         foreach (var item in sp_5_4_1_1.getWrongInfo())
@@ -1928,7 +1928,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格内框线设置错误"
                         };
                         sp_5_4_2_1.setSolution("");
-                        JArray arr_5_4_2 = sp_5_4_2_1.getResult();
+                        JObject arr_5_4_2 = sp_5_4_2_1.getResult();
                         data.Add(arr_5_4_2);
                         totalScore += sp_5_4_2_1.getUserScore();
                         foreach (var item in sp_5_4_2_1.getWrongInfo())
@@ -1977,7 +1977,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格内框线设置错误"
                         };
                         sp_5_4_2_1.setSolution("");
-                        JArray arr_5_4_2 = sp_5_4_2_1.getResult();
+                        JObject arr_5_4_2 = sp_5_4_2_1.getResult();
                         data.Add(arr_5_4_2);
                         totalScore += sp_5_4_2_1.getUserScore();
                         foreach (var item in sp_5_4_2_1.getWrongInfo())
@@ -2009,7 +2009,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格左右两侧的外框线设置错误"
                         };
                         sp_5_4_2_1.setSolution("");
-                        JArray arr_5_4_2 = sp_5_4_2_1.getResult();
+                        JObject arr_5_4_2 = sp_5_4_2_1.getResult();
                         data.Add(arr_5_4_2);
                         totalScore += sp_5_4_2_1.getUserScore();
                         foreach (var item in sp_5_4_2_1.getWrongInfo())
@@ -2036,7 +2036,7 @@ namespace Word.Questions
                             WrongInfoTemplate = "当前表格第一行底纹设置错误"
                         };
                         sp_5_5_1_1.setSolution("");
-                        JArray arr_5_5_1 = sp_5_5_1_1.getResult();
+                        JObject arr_5_5_1 = sp_5_5_1_1.getResult();
                         data.Add(arr_5_5_1);
                         totalScore += sp_5_5_1_1.getUserScore();
                         foreach (var item in sp_5_5_1_1.getWrongInfo())
