@@ -11,7 +11,6 @@ using DocumentFormat.OpenXml;
 using Color = System.Drawing.Color;
 using Image = System.Drawing.Image;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
-using Spire.Pdf;
 using System.Windows.Media.Imaging;
 using Point = DocumentFormat.OpenXml.Drawing.Diagrams.Point;
 using DocumentFormat.OpenXml.Drawing;
@@ -27,6 +26,7 @@ using Connection = DocumentFormat.OpenXml.Drawing.Diagrams.Connection;
 using Chart = DocumentFormat.OpenXml.Drawing.Charts.Chart;
 using Index = DocumentFormat.OpenXml.Drawing.Charts.Index;
 using Extents = DocumentFormat.OpenXml.Drawing.Extents;
+using Point2DType = DocumentFormat.OpenXml.Drawing.Point2DType;
 
 namespace Ppt
 {
@@ -945,6 +945,23 @@ namespace Ppt
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// 形状文本是否包含指定文本。An empty text matches every shape, as in GetShape.
+        /// </summary>
+        public static bool IsShapeContainString(Shape shape, string text)
+        {
+            return string.IsNullOrEmpty(text) || shape.InnerText.Contains(text);
+        }
+
+        /// <summary>
+        /// 组合形状中的文本是否包含指定文本。The group's text is the text of all its member shapes;
+        /// an empty text matches every group.
+        /// </summary>
+        public static bool ContainsGroupShapeText(DocumentFormat.OpenXml.Presentation.GroupShape groupShape, string text)
+        {
+            return string.IsNullOrEmpty(text) || groupShape.InnerText.Contains(text);
         }
         
         /// <summary>
@@ -2479,20 +2496,7 @@ namespace Ppt
             // wdp图片需先用WmpBitmapDecoder转换为bmp，该解码器只适用于windows系统
             if (imagePart.Uri.ToString().EndsWith(".wdp"))
             {
-                // WDP streams are decoded through WPF and re-encoded as BMP in memory, because
-                // System.Drawing cannot load them. The stream is rewound before Image.FromStream
-                // reads it.
-                WmpBitmapDecoder decoder = new WmpBitmapDecoder(imagePart.GetStream(), BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
-                System.Windows.Media.Imaging.BitmapFrame frame = decoder.Frames.FirstOrDefault();
-                BitmapSource bitmapSource = frame;
-                System.IO.Stream file = new MemoryStream();
-                BmpBitmapEncoder encoder = new BmpBitmapEncoder();
-                encoder.Frames.Add(BitmapFrame.Create(bitmapSource));
-                encoder.Save(file);
-                // Without rewinding, Image.FromStream would start reading at the end of the
-                // freshly written BMP and fail.
-                file.Position = 0;
-                img = Image.FromStream(file);
+                img = GetWdpImage(imagePart);
             }
             else
             {
@@ -2539,6 +2543,29 @@ namespace Ppt
             }
 
             return new string(bits);
+        }
+
+        /// <summary>
+        /// wdp图片转为Image。WPF exists only on Windows; this sits outside GetImageHash so that
+        /// runtimes without WPF (Mono) can still compile GetImageHash and hash the other formats.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Image GetWdpImage(ImagePart imagePart)
+        {
+            // WDP streams are decoded through WPF and re-encoded as BMP in memory, because
+            // System.Drawing cannot load them. The stream is rewound before Image.FromStream
+            // reads it.
+            WmpBitmapDecoder decoder = new WmpBitmapDecoder(imagePart.GetStream(), BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+            System.Windows.Media.Imaging.BitmapFrame frame = decoder.Frames.FirstOrDefault();
+            BitmapSource bitmapSource = frame;
+            System.IO.Stream file = new MemoryStream();
+            BmpBitmapEncoder encoder = new BmpBitmapEncoder();
+            encoder.Frames.Add(BitmapFrame.Create(bitmapSource));
+            encoder.Save(file);
+            // Without rewinding, Image.FromStream would start reading at the end of the
+            // freshly written BMP and fail.
+            file.Position = 0;
+            return Image.FromStream(file);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Packaging;
 using Newtonsoft.Json.Linq;
@@ -203,6 +204,78 @@ namespace Ppt
                         // a size.
                         numbers.Add(slideOrder + "_sz", szStr);
                     }
+                }
+            }
+            return numbers;
+        }
+
+        /********************************************************************
+        * 函数名称：GetColor
+        * 函数功能：获取指定文本的字体颜色
+        * 参数说明：
+        * <param name="doc">PPT文件对象</param>
+        * <param name="slideOrders">幻灯片编号列表</param>
+        * <param name="text">指定文本</param>
+        * <param name="shapeType">指定占位符类型</param>
+        * <param name="shapeNames">指定文本所在的文本框名称</param>
+        * <param name="shapeOrder">同名Shape的第几个</param>
+        *
+        * 返回值：
+        *      在返回的 JObject 中,key 为 "幻灯片编号_color"。sRGB 颜色为十六进制值(如 "FF0000")，
+        *      主题颜色为 val 加上其修饰(如 "accent1,lumMod=75000")
+        ********************************************************************/
+        public static JObject GetColor(ref PresentationDocument doc, List<int> slideOrders, string text, string shapeType, List<string> shapeNames, int shapeOrder = 1)
+        {
+            // The colour of a solidFill: the colour element's val, then each modifier as name=val.
+            string FillColor(OpenXmlCompositeElement runProps)
+            {
+                var clr = runProps?.GetFirstChild<SolidFill>()?.FirstChild;
+                if (clr == null)
+                {
+                    return null;
+                }
+                var color = clr.GetAttributes().FirstOrDefault(a => a.LocalName == "val").Value ?? "";
+                foreach (var modifier in clr.ChildElements)
+                {
+                    color += "," + modifier.LocalName + "=" + modifier.GetAttributes().FirstOrDefault(a => a.LocalName == "val").Value;
+                }
+                return color;
+            }
+
+            // As in GetBold, each later level overwrites the colour: master, then layout, then
+            // slide. A key is added for every slide found, "" when no level sets a colour.
+            var numbers = new JObject();
+
+            foreach (int slideOrder in slideOrders)
+            {
+                string color = "";
+
+                var slidePart = Common.GetSlidePart(ref doc, slideOrder);
+                if (slidePart != null)
+                {
+                    // 1.1 获取母版中的颜色
+                    var slideMaster = slidePart.SlideLayoutPart.SlideMasterPart.SlideMaster;
+                    OpenXmlCompositeElement lPara = null;
+                    if ((shapeNames != null && shapeNames.Contains("标题") && !shapeNames.Contains("副标题")) || shapeType.Contains("ctrTitle") || shapeType.Contains("title"))
+                    {
+                        lPara = slideMaster.TextStyles?.TitleStyle?.Level1ParagraphProperties;
+                    }
+                    else if ((shapeNames != null && (shapeNames.Contains("副标题") || shapeNames.Contains("文本") || shapeNames.Contains("内容"))) || shapeType.Contains("subTitle") || shapeType.Contains("body"))
+                    {
+                        lPara = slideMaster.TextStyles?.BodyStyle?.Level1ParagraphProperties;
+                    }
+                    color = FillColor(lPara?.GetFirstChild<DefaultRunProperties>()) ?? color;
+
+                    // 1.2 获取 layout 颜色
+                    var lShape = Common.GetShape(slidePart.SlideLayoutPart.SlideLayout, "", shapeType, shapeNames, shapeOrder);
+                    color = FillColor(lShape?.TextBody?.ListStyle?.Level1ParagraphProperties?.GetFirstChild<DefaultRunProperties>()) ?? color;
+
+                    // 1.3 获取幻灯片中指定文本的颜色
+                    var curShape = Common.GetShape(slidePart.Slide, text, shapeType, shapeNames, shapeOrder);
+                    var curPara = curShape?.Descendants<Paragraph>().Where(p => p.InnerText.Contains(text)).FirstOrDefault();
+                    color = FillColor(curPara?.Descendants<RunProperties>().FirstOrDefault()) ?? color;
+
+                    numbers.Add(slideOrder + "_color", color);
                 }
             }
             return numbers;
