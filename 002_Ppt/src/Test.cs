@@ -13,15 +13,17 @@ namespace Ppt
     {
         static void Main(string[] args)
         {
-            // This is a local entry point that grades one question against fixed folders.
+            // This is a local entry point that grades one question:
+            // Ppt.exe <questionId> <userDir> <sourceDir> <answerDir>; the folders end with a separator.
             Worker worker = new Worker();
-            string userFile = @"C:/KSWJJ/100000/";
-            string sourceFile = @"C:/KSWJJ/100000_source/";
-            string answerFile = @"C:/KSWJJ/Answer/";
+            int questionId = args.Length > 0 ? int.Parse(args[0]) : 156434;
+            string userFile = args.Length > 1 ? args[1] : @"C:/KSWJJ/100000/";
+            string sourceFile = args.Length > 2 ? args[2] : @"C:/KSWJJ/100000_source/";
+            string answerFile = args.Length > 3 ? args[3] : @"C:/KSWJJ/Answer/";
 
-            // The returned JSON is discarded. Score itself prints the result to the console when
-            // grading succeeds.
-            worker.Score(subject_id: 2004, question_id: 156434, user_file_path: userFile, source_file_path: sourceFile, answer_file_path: answerFile);
+            // Score also prints the result itself when grading succeeds.
+            string result = worker.Score(subject_id: 2004, question_id: questionId, user_file_path: userFile, source_file_path: sourceFile, answer_file_path: answerFile);
+            System.Console.WriteLine(result);
         }
     }
 }

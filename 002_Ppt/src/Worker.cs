@@ -84,9 +84,9 @@ namespace Ppt
             //遍历所有的类型
             foreach (Type type in Assembly.GetExecutingAssembly().GetTypes())
             {
-                // Types that have no namespace give a null Namespace, and Equals then throws a
-                // NullReferenceException.
-                if (type.Namespace.Equals("Ppt.Questions") && type.Name.Contains(question_id.ToString()))
+                // Types that have no namespace (compiler-made ones) give a null Namespace, which
+                // the string comparison simply treats as no match.
+                if (type.Namespace == "Ppt.Questions" && type.Name.Contains(question_id.ToString()))
                 {
                     foundType = type;
                     break;
@@ -129,7 +129,7 @@ namespace Ppt
             //遍历所有的类型
             foreach (Type type in Assembly.GetExecutingAssembly().GetTypes())
             {
-                if (type.Namespace.Equals("Ppt.Questions") && type.Name.Contains(question_id.ToString()))
+                if (type.Namespace == "Ppt.Questions" && type.Name.Contains(question_id.ToString()))
                 {
                     foundType = type;
                     break;
