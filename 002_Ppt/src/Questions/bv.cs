@@ -8,6 +8,7 @@ using DocumentFormat.OpenXml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections;
+using Shape = DocumentFormat.OpenXml.Presentation.Shape;
 
 namespace Ppt.Questions
 {

@@ -43,14 +43,14 @@ namespace Ppt.Questions
             #region 打开文件
             // Both files are opened under the same entry name. If opening fails, the error text
             // goes to OpenDocErrors, and all scoring is skipped when the handle stays null.
-            string[] open_doc_errors = Common.OpenDoc(user_file_path, question_139735.user_file, ref user_doc);
+            List<string> open_doc_errors = Common.OpenDoc(user_file_path, question_139735.user_file, ref user_doc);
             foreach(string str in open_doc_errors) {
                 openDocErrors.Add(str);
             }
             if (user_doc != null) {
             // The reference file is opened only after the student file has opened. Otherwise it is
             // never touched, and the result holds only the open errors and a score of 0.
-            string[] answer_doc_errors = Common.OpenDoc(answer_file_path, question_139735.answer_file, ref answer_doc);
+            List<string> answer_doc_errors = Common.OpenDoc(answer_file_path, question_139735.answer_file, ref answer_doc);
             foreach(string str in answer_doc_errors) {
                 openDocErrors.Add(str);
             }

@@ -52,10 +52,10 @@ namespace Ppt.Questions
         {
             // The user file is opened first; the answer file is opened only if that succeeds.
             // Opening failures go to OpenDocErrors, not to the score.
-            foreach (var errMsg in Common.OpenDoc(user_file_path, user_file, out user_doc)) openDocErrors.Add(errMsg);
+            foreach (var errMsg in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(errMsg);
             if (user_doc != null)
             {
-                foreach (var errMsg in Common.OpenDoc(answer_file_path, answer_file, out answer_doc)) openDocErrors.Add(errMsg);
+                foreach (var errMsg in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc)) openDocErrors.Add(errMsg);
                 if (answer_doc != null)
                 {
                     // Each score point sits in its own try block. An exception costs only that

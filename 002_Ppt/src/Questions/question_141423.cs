@@ -81,13 +81,13 @@ namespace Ppt.Questions
         {
             // Open errors are collected rather than thrown, so a bad file still produces a
             // well-formed result.
-            foreach (string message in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string message in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(message);
             }
             if (user_doc != null)
             {
-                foreach (string message in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string message in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(message);
                 }

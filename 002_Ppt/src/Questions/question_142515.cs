@@ -8,6 +8,7 @@ using DocumentFormat.OpenXml.Presentation;
 
 using D = DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Packaging;
+using Picture = DocumentFormat.OpenXml.Presentation.Picture;
 
 namespace Ppt.Questions
 {
@@ -1043,7 +1044,7 @@ namespace Ppt.Questions
 
                             // A slide gets its key only when more than one entry comes back. A
                             // single entry is not enough.
-                            JArray jArray = GetPrs.GetPictureAnimationsR(ref doc, 3, 0, 0, 12192000, 6858000, 1, 1, new List<int> { 1 });
+                            JObject jArray = GetPrs.GetPictureAnimationsR(ref doc, 3, 0, 0, 12192000, 6858000, 1, 1, new List<int> { 1 });
                             if (jArray.Count > 1)
                             {
                                 jObject.Add("3", true);

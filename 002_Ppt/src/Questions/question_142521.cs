@@ -49,7 +49,7 @@ namespace Ppt.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string errorInfo in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string errorInfo in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(errorInfo);
             }
@@ -57,7 +57,7 @@ namespace Ppt.Questions
             // result carries only the open errors, Score 0 and Count 0.
             if (user_doc != null)
             {
-                foreach (string errorInfo in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string errorInfo in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(errorInfo);
                 }

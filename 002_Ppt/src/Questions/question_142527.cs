@@ -38,11 +38,11 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             /* 用户文件检查 */
-            foreach (string o in Common.OpenDoc(user_file_path, user_file, out user_doc)) { openDocErrors.Add(o); }
+            foreach (string o in Common.OpenDoc(user_file_path, user_file, ref user_doc)) { openDocErrors.Add(o); }
             if (user_doc != null)
             {
                 /* 答案文件检查 */
-                foreach (string o in Common.OpenDoc(answer_file_path, answer_file, out answer_doc)) { openDocErrors.Add(o); }
+                foreach (string o in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc)) { openDocErrors.Add(o); }
                 if (answer_doc != null)
                 {
                     // The delegate type takes the document by ref, which matches how the helper

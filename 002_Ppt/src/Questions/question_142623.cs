@@ -155,15 +155,15 @@ namespace Ppt.Questions
                         // Each series' keys are prefixed with its name so the three series do not
                         // overwrite or collide with each other. The first call relies on the
                         // default series index, and the next two pass indexes 1 and 2.
-                        foreach (var pair in GetPrs.GetChartData(ref doc, 5, seriesName: "笔记本电脑"))
+                        foreach (var pair in GetPrs.GetChartData(ref doc, 5, seriesText: "笔记本电脑"))
                         {
                             properties.Add("笔记本电脑_" + pair.Key, pair.Value);
                         }
-                        foreach (var pair in GetPrs.GetChartData(ref doc, 5, seriesName: "平板电脑", seriesIndex: 1))
+                        foreach (var pair in GetPrs.GetChartData(ref doc, 5, seriesText: "平板电脑", seriesIndex: 1))
                         {
                             properties.Add("平板电脑_" + pair.Key, pair.Value);
                         }
-                        foreach (var pair in GetPrs.GetChartData(ref doc, 5, seriesName: "智能手机", seriesIndex: 2))
+                        foreach (var pair in GetPrs.GetChartData(ref doc, 5, seriesText: "智能手机", seriesIndex: 2))
                         {
                             properties.Add("智能手机_" + pair.Key, pair.Value);
                         }
@@ -193,7 +193,7 @@ namespace Ppt.Questions
                     GetPropertiesDelegate_1 = (ref PresentationDocument doc) =>
                     {
                         JObject properties = new JObject();
-                        JObject animation = GetPrs.GetChartAnimations(ref doc, 5, seriesIndexes: new List<int>() { 1 });
+                        JObject animation = GetPrs.GetChartAnimations(ref doc, 5, parallelTimeNodeOrders: new List<int>() { 1 });
                         // The filter value is reduced to the bare "wipe" here, so the direction
                         // part of the filter cannot fail point 4.1. Direction is graded separately
                         // in 4.2, which compares the full filter value. If either key is absent,
@@ -234,7 +234,7 @@ namespace Ppt.Questions
                     {
                         // Unlike 4.1, this compares the whole 1_animEffect_filter value, so the
                         // wipe direction must match the answer file.
-                        ScorePoint sp4_2 = new ScorePoint("4.2", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 5, seriesIndexes: new List<int>() { 1 }, diyProperties: new List<string>() { "1_animEffect_filter" }));
+                        ScorePoint sp4_2 = new ScorePoint("4.2", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 5, parallelTimeNodeOrders: new List<int>() { 1 }, checkAttrs: new List<string>() { "1_animEffect_filter" }));
                         sp4_2.setDescription("第5张幻灯片中，折线图的动画应自左侧");
                         sp4_2.setSolution("");
                         sp4_2.setTotalScore(1);
@@ -257,7 +257,7 @@ namespace Ppt.Questions
                     {
                         // Only index 3's build step is compared. This point grades the by-series
                         // build, not the order of the series, which is left to 4.4.
-                        ScorePoint sp4_3 = new ScorePoint("4.3", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 5, seriesIndexes: new List<int>() { 3 }, diyProperties: new List<string>() { "3_animEffect_cBhvr_tgtEl_spTgt_graphicEl_chart_bldStep" }));
+                        ScorePoint sp4_3 = new ScorePoint("4.3", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 5, parallelTimeNodeOrders: new List<int>() { 3 }, checkAttrs: new List<string>() { "3_animEffect_cBhvr_tgtEl_spTgt_graphicEl_chart_bldStep" }));
                         sp4_3.setDescription("第5张幻灯片中，折线图的动画应按系列");
                         sp4_3.setSolution("");
                         sp4_3.setTotalScore(1);
@@ -281,7 +281,7 @@ namespace Ppt.Questions
                         // A fourth animation index is checked along with the first three. Any
                         // difference from the answer file in what index 4 holds shows up here,
                         // which is how "only these 3 series" is graded.
-                        ScorePoint sp4_4 = new ScorePoint("4.4", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 5, seriesIndexes: new List<int>() { 1, 2, 3, 4 }, diyProperties: new List<string>() {
+                        ScorePoint sp4_4 = new ScorePoint("4.4", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 5, parallelTimeNodeOrders: new List<int>() { 1, 2, 3, 4 }, checkAttrs: new List<string>() {
                         "1_animEffect_cBhvr_tgtEl_spTgt_graphicEl_chart_bldStep",
                         "2_animEffect_cBhvr_tgtEl_spTgt_graphicEl_chart_bldStep",
                         "3_animEffect_cBhvr_tgtEl_spTgt_graphicEl_chart_bldStep",

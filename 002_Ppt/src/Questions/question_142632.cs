@@ -56,14 +56,14 @@ namespace Ppt.Questions
             List<string> errors;
             // Open errors are collected, not thrown. The caller still gets a result with Score 0
             // when a file cannot be opened.
-            errors = Common.OpenDoc(user_file_path, user_file, out user_doc);
+            errors = Common.OpenDoc(user_file_path, user_file, ref user_doc);
             foreach (string error in errors)
                 openDocErrors.Add(error);
             // Grading needs both documents. If the user file fails to open, the answer file is
             // never opened.
             if (user_doc != null)
             {
-                errors = Common.OpenDoc(answer_file_path, answer_file, out answer_doc);
+                errors = Common.OpenDoc(answer_file_path, answer_file, ref answer_doc);
                 foreach (string error in errors)
                     openDocErrors.Add(error);
                 // Every check below reads user_doc and answer_doc by ref. They must stay open
@@ -77,7 +77,7 @@ namespace Ppt.Questions
                     try
                     {
                         ScorePoint sp = new ScorePoint("1.1",
-                            CheckPrs.CheckSlideLayout(ref user_doc, ref answer_doc, new List<int> { 2 }, isAllSlide: false, CheckPrs.CheckMode.Equal));
+                            CheckPrs.CheckSlideLayout(ref user_doc, ref answer_doc, new List<int> { 2 }, checkTheme: false, CheckPrs.CheckMode.Equal));
                         sp.setDescription("新员工入职培训.pptx中，第2张幻灯片的版式应为标题和竖排文字");
                         sp.setSolution("");
                         // Point weights total 18: five points of 2, two of 1, plus 3.1, 3.2, 3.3,
@@ -98,7 +98,7 @@ namespace Ppt.Questions
                     try
                     {
                         ScorePoint sp = new ScorePoint("1.2",
-                            CheckPrs.CheckSlideLayout(ref user_doc, ref answer_doc, new List<int> { 4 }, isAllSlide: false, CheckPrs.CheckMode.Equal));
+                            CheckPrs.CheckSlideLayout(ref user_doc, ref answer_doc, new List<int> { 4 }, checkTheme: false, CheckPrs.CheckMode.Equal));
                         sp.setDescription("新员工入职培训.pptx中，第4张幻灯片的版式应为比较");
                         sp.setSolution("");
                         sp.setTotalScore(2);

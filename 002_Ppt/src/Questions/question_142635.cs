@@ -60,13 +60,13 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             /* 检查文件是否能正常打开异常 */
-            foreach (var error in Common.OpenDoc(user_file_path, user_file, out user_doc)) openDocErrors.Add(error);
+            foreach (var error in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(error);
             // If the user document cannot be opened, every score point is skipped and the result
             // holds only the open errors, a zero score and a count of zero.
             if (user_doc == null) goto Graded;
             // The answer document is opened only after the user document succeeds, so a failing
             // user file never produces answer-side open errors.
-            foreach (var error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc)) openDocErrors.Add(error);
+            foreach (var error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc)) openDocErrors.Add(error);
             if (answer_doc == null) goto Graded;
 
 

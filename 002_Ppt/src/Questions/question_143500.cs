@@ -11,6 +11,7 @@ namespace Ppt.Questions
     using Shape = DocumentFormat.OpenXml.Presentation.Shape;
     using Picture = DocumentFormat.OpenXml.Presentation.Picture;
     using GraphicFrame = DocumentFormat.OpenXml.Presentation.GraphicFrame;
+    using PositiveSize2DType = DocumentFormat.OpenXml.Drawing.PositiveSize2DType;
 
     /// <summary>
     /// 制作“有趣的圆锥”幻灯片母版

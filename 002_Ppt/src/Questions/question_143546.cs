@@ -60,7 +60,7 @@ namespace Ppt.Questions
 
             // Each file is opened, checked and closed before the next one is opened, so at most
             // the merged pair is open at the same time.
-            openDocErrors.Merge(Common.OpenDoc(user_file_path, user_file1, out user_doc1));
+            openDocErrors.Merge(Common.OpenDoc(user_file_path, user_file1, ref user_doc1));
             if (user_doc1 != null)
             {
                 try
@@ -87,7 +87,7 @@ namespace Ppt.Questions
                 // point throws.
                 user_doc1.Close();
             }
-            openDocErrors.Merge(Common.OpenDoc(user_file_path, user_file2, out user_doc2));
+            openDocErrors.Merge(Common.OpenDoc(user_file_path, user_file2, ref user_doc2));
             if (user_doc2 != null)
             {
                 try
@@ -111,10 +111,10 @@ namespace Ppt.Questions
             }
             // Both the user and the answer copies of PPT.pptx are opened from their own paths.
             // Every later score point needs both, so none of them runs unless both open.
-            openDocErrors.Merge(Common.OpenDoc(user_file_path, "PPT.pptx", out user_doc));
+            openDocErrors.Merge(Common.OpenDoc(user_file_path, "PPT.pptx", ref user_doc));
             if (user_doc != null)
             {
-                openDocErrors.Merge(Common.OpenDoc(answer_file_path, "PPT.pptx", out answer_doc));
+                openDocErrors.Merge(Common.OpenDoc(answer_file_path, "PPT.pptx", ref answer_doc));
                 if (answer_doc != null)
                 {
                     #region 第2小题

@@ -49,7 +49,7 @@ namespace Ppt.Questions
             
             // Every open error is recorded. Grading continues only if a document actually came
             // back.
-            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 openDocErrors.Add(openDocError);
 
             // The reference deck is opened only after the submitted one succeeds. A bad submission
@@ -58,7 +58,7 @@ namespace Ppt.Questions
             {
 
                 
-                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     openDocErrors.Add(openDocError);
                 if (answer_doc != null)
                 {

@@ -30,13 +30,13 @@ namespace Ppt.Questions
             // Errors from opening either file are collected rather than thrown, and grading
             // continues only when the document actually opened. The answer file is opened only
             // after the user file succeeds.
-            foreach (String err in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (String err in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(err);
             }
             if (user_doc != null)
             {
-                foreach (String err in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (String err in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(err);
                 }

@@ -44,11 +44,11 @@ namespace Ppt.Questions
         {
             // Errors from opening are collected and reported, not thrown. A user document that
             // fails to open skips all scoring, giving a score of 0 and a count of 0.
-            foreach (var e in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var e in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 openDocErrors.Add(e);
             if (user_doc != null)   //文档能正确打开才判分
             {
-                foreach (var e in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var e in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     openDocErrors.Add(e);
                 // Without the answer document, no point is scored, but the user document is still
                 // closed below.

@@ -55,13 +55,13 @@ namespace Ppt.Questions
         {
             // Open errors are collected, not thrown. A null document afterwards is the only signal
             // to skip this file's points.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(error);
             }
             if (user_doc1 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(error);
                 }
@@ -127,13 +127,13 @@ namespace Ppt.Questions
                 user_doc1.Close();
             }
 
-            foreach (string error in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(error);
             }
             if (user_doc2 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(error);
                 }
@@ -344,13 +344,13 @@ namespace Ppt.Questions
                 user_doc2.Close();
             }
 
-            foreach (string error in Common.OpenDoc(user_file_path, user_file3, out user_doc3))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file3, ref user_doc3))
             {
                 openDocErrors.Add(error);
             }
             if (user_doc3 != null)
             {
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file3, out answer_doc3))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file3, ref answer_doc3))
                 {
                     openDocErrors.Add(error);
                 }

@@ -52,12 +52,12 @@ namespace Ppt.Questions
         {
             // Open errors are collected rather than thrown. If the user deck fails to open, all of
             // deck 1's score points are skipped and no data entries are added for them.
-            foreach (var strae in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (var strae in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
                 openDocErrors.Add(strae);
 
             if (user_doc1 != null)
             {
-                foreach (var strae in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (var strae in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                     openDocErrors.Add(strae);
 
                 if (answer_doc1 != null)
@@ -631,11 +631,11 @@ namespace Ppt.Questions
 
             // Deck 2 is graded independently of deck 1, so it still runs when deck 1 failed to
             // open.
-            foreach (var strae in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (var strae in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
                 openDocErrors.Add(strae);
             if (user_doc2 != null)
             {
-                foreach (var strae in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (var strae in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                     openDocErrors.Add(strae);
 
                 if (answer_doc2 != null)

@@ -57,13 +57,13 @@ namespace Ppt.Questions
         {
             // OpenDoc reports its problems as items, which are collected here. A null user_doc1
             // afterwards means the deck could not be used.
-            foreach (var item in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(item);
             }
             if (user_doc1 != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(item);
                 }
@@ -278,13 +278,13 @@ namespace Ppt.Questions
                 user_doc1 = null;
             }
 
-            foreach (var item in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(item);
             }
             if (user_doc2 != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(item);
                 }

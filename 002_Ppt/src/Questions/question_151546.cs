@@ -54,7 +54,7 @@ namespace Ppt.Questions {
                         // The chart is looked up on slide 6 within the box from (0,0) to 12192000
                         // x 6858000 EMU, which is the full area of a 13.333 x 7.5 inch slide. All
                         // checks on PPT1 use the same arguments so they inspect the same chart.
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             // The chart counts only when it is a scatter chart in lineMarker style
@@ -91,7 +91,7 @@ namespace Ppt.Questions {
 
                     // 1.1 检查图表数据
                     try {
-                        var score = new ScorePoint("1.1", CheckPrs.CheckChartData(ref user_doc1, ref answer_doc1, 6, 0L, 0L, 12192000L, 6858000L, 1));
+                        var score = new ScorePoint("1.1", CheckPrs.CheckChartData(ref user_doc1, ref answer_doc1, 6, 0, 0, 12192000, 6858000, 1));
                         score.setDescription("PPT1.pptx中，X轴数据来自“含水量%”列，Y轴数据来自“水活度”列");
                         score.setSolution("");
                         score.setTotalScore(7);
@@ -109,7 +109,7 @@ namespace Ppt.Questions {
                     // 1.2.1 横轴单位
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             XValues xValues = plotArea.Descendants<XValues>().FirstOrDefault();
@@ -201,7 +201,7 @@ namespace Ppt.Questions {
                     // 1.2.2 纵轴单位
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             YValues yValues = plotArea.Descendants<YValues>().FirstOrDefault();
@@ -281,7 +281,7 @@ namespace Ppt.Questions {
                     // 1.2.3 数据标记
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             // Only the first scatter series is inspected. Its marker symbol value,
@@ -314,7 +314,7 @@ namespace Ppt.Questions {
                     // 1.2.4 网格线
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             if (plotArea != null && plotArea.Any(e => e is ValueAxis)) {
@@ -352,7 +352,7 @@ namespace Ppt.Questions {
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject myResult = new JObject();
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             if (plotArea != null && plotArea.Descendants<ScatterChartSeries>().Any()) {
@@ -412,7 +412,7 @@ namespace Ppt.Questions {
                     // 1.4.1 图表标题
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             DocumentFormat.OpenXml.Drawing.Charts.Chart c = chartSpace.Elements<DocumentFormat.OpenXml.Drawing.Charts.Chart>().FirstOrDefault();
                             // A chart without a title element records false, so a deleted title
@@ -446,7 +446,7 @@ namespace Ppt.Questions {
                         // GetChartPart is used here instead of GetChartSpace, and the chart is
                         // read from its ChartSpace. The same slide and box arguments are used, and
                         // the null-conditional covers a chart-space with no chart element.
-                        var chartPart = Common.GetChartPart(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartPart = Common.GetChartPart(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartPart != null) {
                             var chart = chartPart.ChartSpace.Elements<DocumentFormat.OpenXml.Drawing.Charts.Chart>().FirstOrDefault();
                             if (chart?.Legend != null)
@@ -474,7 +474,7 @@ namespace Ppt.Questions {
                     // 1.4.3 横坐标轴标题
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             if (plotArea != null && plotArea.Any(e => e is ValueAxis)) {
@@ -506,7 +506,7 @@ namespace Ppt.Questions {
                     // 1.4.4 纵坐标轴标题
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             if (plotArea != null && plotArea.Any(e => e is ValueAxis)) {
@@ -560,7 +560,7 @@ namespace Ppt.Questions {
                     GetPrs.GetPropertiesDelegate myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
                         JObject resultProperties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 5, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 5, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             if (plotArea != null && plotArea.Any(e => e is ScatterChart)) {
@@ -606,7 +606,7 @@ namespace Ppt.Questions {
                         JObject properties = new JObject();
                         // The search box starts 3000000 EMU from the left edge here and in 2.3 and
                         // 2.5. Checks 2.1, 2.4 and 2.6 start at 0.
-                        var chartSpace = Common.GetChartSpace(ref doc, 5, 3000000L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 5, 3000000, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             // First() throws when the chart-space has no chart element, which the
                             // catch for 2.2 records.
@@ -675,7 +675,7 @@ namespace Ppt.Questions {
                     // 2.3 将数据标记设置为圆形大小7
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 5, 3000000L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 5, 3000000, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             DocumentFormat.OpenXml.Drawing.Charts.Chart chart = chartSpace.Elements<DocumentFormat.OpenXml.Drawing.Charts.Chart>().First();
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
@@ -723,7 +723,7 @@ namespace Ppt.Questions {
                     // 2.4检查图表的数据标记填充颜色
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 5, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 5, 0, 0, 12192000, 6858000, 1);
                         if (chartSpace != null) {
                             PlotArea plotArea = chartSpace.Descendants<PlotArea>().FirstOrDefault();
                             if (plotArea != null && plotArea.Descendants<ScatterChartSeries>().Any()) {
@@ -764,7 +764,7 @@ namespace Ppt.Questions {
                     // 2.5 在图表区内为每个数据标记添加文本框注释，包含年份和奖金数额
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
-                        var chartPart = Common.GetChartPart(ref doc, 5, 3000000L, 0L, 12192000L, 6858000L, 1);
+                        var chartPart = Common.GetChartPart(ref doc, 5, 3000000, 0, 12192000, 6858000, 1);
                         // Callouts live in the chart's drawing part as user shapes. A chart
                         // without a drawing part yields an empty set.
                         if (chartPart?.ChartDrawingPart?.UserShapes != null) {
@@ -799,7 +799,7 @@ namespace Ppt.Questions {
                     myGetPropertiesDelegate = (ref PresentationDocument doc) => {
                         JObject properties = new JObject();
                         JObject properties1 = new JObject();
-                        var chartSpace = Common.GetChartSpace(ref doc, 5, 0L, 0L, 12192000L, 6858000L, 1);
+                        var chartSpace = Common.GetChartSpace(ref doc, 5, 0, 0, 12192000, 6858000, 1);
                         // Only the chart-space's own shape properties are read, which describe the
                         // chart-area border. Shape properties of inner elements are not
                         // considered.

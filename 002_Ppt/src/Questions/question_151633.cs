@@ -52,7 +52,7 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             // 评分点1检测
-            foreach(var tmpStr in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach(var tmpStr in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(tmpStr);
             }
@@ -60,7 +60,7 @@ namespace Ppt.Questions
             // point in this group is skipped without a row, and only OpenDocErrors explains why.
             if (user_doc1 != null)
             {
-                foreach (var tmpStr in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (var tmpStr in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(tmpStr);
                 }
@@ -158,13 +158,13 @@ namespace Ppt.Questions
             }
 
             // 评分点2
-            foreach (var tmpStr in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (var tmpStr in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(tmpStr);
             }
             if (user_doc2 != null)
             {
-                foreach (var tmpStr in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (var tmpStr in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(tmpStr);
                 }
@@ -223,13 +223,13 @@ namespace Ppt.Questions
             }
 
             // 评分点3
-            foreach (var tmpStr in Common.OpenDoc(user_file_path, user_file3, out user_doc3))
+            foreach (var tmpStr in Common.OpenDoc(user_file_path, user_file3, ref user_doc3))
             {
                 openDocErrors.Add(tmpStr);
             }
             if (user_doc3 != null)
             {
-                foreach (var tmpStr in Common.OpenDoc(answer_file_path, answer_file3, out answer_doc3))
+                foreach (var tmpStr in Common.OpenDoc(answer_file_path, answer_file3, ref answer_doc3))
                 {
                     openDocErrors.Add(tmpStr);
                 }

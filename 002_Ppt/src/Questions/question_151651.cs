@@ -46,7 +46,7 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //==========打开用户文件+答案文件===========
-            foreach (var openDocError in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (var openDocError in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(openDocError);
             }
@@ -56,7 +56,7 @@ namespace Ppt.Questions
             // missing file skips only its own points.
             if (user_doc1 != null)
             {
-                foreach (var openDocError in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (var openDocError in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(openDocError);
                 }
@@ -150,14 +150,14 @@ namespace Ppt.Questions
 
 
             //==========打开用户文件+答案文件===========
-            foreach (var openDocError in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (var openDocError in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(openDocError);
             }
 
             if (user_doc2 != null)
             {
-                foreach (var openDocError in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (var openDocError in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(openDocError);
                 }
@@ -277,14 +277,14 @@ namespace Ppt.Questions
             }
 
             //==========打开用户文件+答案文件===========
-            foreach (var openDocError in Common.OpenDoc(user_file_path, user_file3, out user_doc3))
+            foreach (var openDocError in Common.OpenDoc(user_file_path, user_file3, ref user_doc3))
             {
                 openDocErrors.Add(openDocError);
             }
 
             if (user_doc3 != null)
             {
-                foreach (var openDocError in Common.OpenDoc(answer_file_path, answer_file3, out answer_doc3))
+                foreach (var openDocError in Common.OpenDoc(answer_file_path, answer_file3, ref answer_doc3))
                 {
                     openDocErrors.Add(openDocError);
                 }

@@ -60,13 +60,13 @@ namespace Ppt.Questions
         {
             // Each score point has its own try/catch, so a failing check is reported in WrongInfo
             // and the total just omits its points.
-            foreach (string errorString in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (string errorString in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(errorString);
             }
             if (user_doc1 != null)
             {
-                foreach (string errorString in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (string errorString in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(errorString);
                 }
@@ -232,13 +232,13 @@ namespace Ppt.Questions
                 user_doc1 = null;
             }
 
-            foreach (string errorString in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (string errorString in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(errorString);
             }
             if (user_doc2 != null)
             {
-                foreach (string errorString in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (string errorString in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(errorString);
                 }

@@ -35,10 +35,10 @@ namespace Ppt.Questions
         PresentationDocument user_doc1, answer_doc1, user_doc2, answer_doc2;
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string doc_error in Common.OpenDoc(user_file_path, user_file1, out user_doc1)) openDocErrors.Add(doc_error);
+            foreach (string doc_error in Common.OpenDoc(user_file_path, user_file1, ref user_doc1)) openDocErrors.Add(doc_error);
             if (user_doc1 != null)
             {
-                foreach (string doc_error in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1)) openDocErrors.Add(doc_error);
+                foreach (string doc_error in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1)) openDocErrors.Add(doc_error);
                 if (answer_doc1 != null)
                 {
 
@@ -211,10 +211,10 @@ namespace Ppt.Questions
 
             // The second presentation is opened and graded independently; errors with PPT1 do not
             // stop these checks.
-            foreach (string doc_error in Common.OpenDoc(user_file_path, user_file2, out user_doc2)) openDocErrors.Add(doc_error);
+            foreach (string doc_error in Common.OpenDoc(user_file_path, user_file2, ref user_doc2)) openDocErrors.Add(doc_error);
             if (user_doc2 != null)
             {
-                foreach (string doc_error in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2)) openDocErrors.Add(doc_error);
+                foreach (string doc_error in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2)) openDocErrors.Add(doc_error);
                 if (answer_doc2 != null)
                 {
 

@@ -37,13 +37,13 @@ namespace Ppt.Questions
         {
             // Open failures are collected rather than thrown. A missing candidate deck skips that
             // deck's points entirely, so they never appear in "data" and add nothing to the score.
-            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(openDocError);
             }
             if (user_doc1 != null)
             {
-                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(openDocError);
                 }
@@ -134,13 +134,13 @@ namespace Ppt.Questions
                 user_doc1.Close();
                 user_doc1 = null;
             }
-            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(openDocError);
             }
             if (user_doc2 != null)
             {
-                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(openDocError);
                 }

@@ -54,7 +54,7 @@ namespace Ppt.Questions
         {
             // Open errors are collected rather than thrown, so the JSON still reports a score,
             // which is zero if nothing could be opened.
-            JArray errors = Common.OpenDoc(user_file_path, user_file, ref user_doc);
+            List<string> errors = Common.OpenDoc(user_file_path, user_file, ref user_doc);
             foreach (string error in errors)
             {
                 openDocErrors.Add(error);
@@ -75,11 +75,11 @@ namespace Ppt.Questions
                         // The shape names passed in "1_sp" … "7_sp" match slide numbers 1 … 7 by
                         // position, so both lists must change together.
                         properties = GetPrs.GetShapeProperties(
-                            ref doc, new List<int> { 1, 2, 3, 4, 5, 6, 7 }, isPlaceholder: "",
-                            filterType: "itle",
-                            filterData: new List<string> { "标题" },
-                            shapeGetMode: 1,
-                            shapeNames: new List<string> { "1_sp", "2_sp", "3_sp", "4_sp", "5_sp", "6_sp", "7_sp" });
+                            ref doc, new List<int> { 1, 2, 3, 4, 5, 6, 7 }, text: "",
+                            phType: "itle",
+                            elementNames: new List<string> { "标题" },
+                            shapeOrder: 1,
+                            attrs: new List<string> { "1_sp", "2_sp", "3_sp", "4_sp", "5_sp", "6_sp", "7_sp" });
 
                         JObject themeProps = GetPrs.GetThemeOfSlide(ref doc, new List<int> { 1, 2, 3, 4, 5, 6, 7 });
                         // JObject.Add throws on a duplicate key, so theme keys must never clash
@@ -134,7 +134,7 @@ namespace Ppt.Questions
 
             // The second file is opened from the same user_file_path directory even when the first
             // file failed to open.
-            JArray errors2 = Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2);
+            List<string> errors2 = Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2);
             foreach (string error in errors2)
             {
                 openDocErrors.Add(error);

@@ -33,10 +33,10 @@ namespace Ppt.Questions
 
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string err in Common.OpenDoc(user_file_path, user_file, out user_doc)) openDocErrors.Add(err);
+            foreach (string err in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(err);
             if (user_doc != null)
             {
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, out answer_doc)) openDocErrors.Add(err);
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc)) openDocErrors.Add(err);
                 if (answer_doc != null)
                 {
                     // 1.（素养考查点：文本字体设置）（10分）（中等）
@@ -200,12 +200,12 @@ namespace Ppt.Questions
 
             // 2(素养考查点：段落格式设置)（30分）（中等）
             // 评分点2.1
-            foreach (string err in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2)) openDocErrors.Add(err);
+            foreach (string err in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2)) openDocErrors.Add(err);
             // The second file is checked even if the first failed to open. Its open errors are
             // collected alongside the first file's errors.
             if (user_doc_2 != null)
             {
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2)) openDocErrors.Add(err);
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2)) openDocErrors.Add(err);
                 if (answer_doc_2 != null)
                 {
                     GetPropertiesDelegate d1 = delegate (ref PresentationDocument doc)

@@ -55,14 +55,14 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             // 打开文件
-            foreach (var error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 openDocErrors.Add(error);
 
             // If the user file cannot be opened, no point is graded: Score is 0, Count is 0 and
             // only OpenDocErrors explains why.
             if (user_doc != null)   //如果文件不能打开，那么跳过批改
             {
-                foreach (var error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     openDocErrors.Add(error);
 
                 // Without the answer file nothing can be compared, but the user file is still

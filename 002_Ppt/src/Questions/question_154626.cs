@@ -47,13 +47,13 @@ namespace Ppt.Questions
         {
             // Any open errors are gathered first and only appended to wrongInfo at the end, after
             // all scoring messages.
-            foreach (string err in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (string err in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
                 openDocErrors.Add(err);
             // When the user file cannot be opened the answer file is never opened, and no score
             // points for that file enter data.
             if (user_doc1 != null)
             {
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                     openDocErrors.Add(err);
                 if (answer_doc1 != null)
                 {
@@ -125,11 +125,11 @@ namespace Ppt.Questions
 
             // The second file is handled on its own, so a missing first file does not stop scoring
             // of the second.
-            foreach (string err in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (string err in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
                 openDocErrors.Add(err);
             if (user_doc2 != null)
             {
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                     openDocErrors.Add(err);
                 if (answer_doc2 != null)
                 {

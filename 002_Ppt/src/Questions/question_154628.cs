@@ -38,7 +38,7 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //打开文档
-            List<string> openErrors = Common.OpenDoc(user_file_path, user_file, out user_doc);
+            List<string> openErrors = Common.OpenDoc(user_file_path, user_file, ref user_doc);
             // Open errors are collected here but added to WrongInfo only at the end. A null
             // user_doc skips all grading and both Close calls.
             foreach (string error in openErrors)
@@ -48,7 +48,7 @@ namespace Ppt.Questions
             {
 
                 //打开文档
-                openErrors = Common.OpenDoc(answer_file_path, answer_file, out answer_doc);
+                openErrors = Common.OpenDoc(answer_file_path, answer_file, ref answer_doc);
                 foreach (string error in openErrors)
                     openDocErrors.Add(error);
 

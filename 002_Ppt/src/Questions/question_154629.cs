@@ -32,7 +32,7 @@ namespace Ppt.Questions
         {
             #region 打开文档
             //打开用户文件
-            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(openDocError);
             }
@@ -41,7 +41,7 @@ namespace Ppt.Questions
             if (user_doc != null)
             {
                 //打开答案文件
-                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(openDocError);
                 }

@@ -29,7 +29,7 @@ namespace Ppt.Questions
         {
             #region 打开文档
             //打开用户文件1
-            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
             {
                 openDocErrors.Add(openDocError);
             }
@@ -38,7 +38,7 @@ namespace Ppt.Questions
             if (user_doc1 != null)
             {
                 //打开答案文件1
-                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                 {
                     openDocErrors.Add(openDocError);
                 }
@@ -116,7 +116,7 @@ namespace Ppt.Questions
                 user_doc1 = null;
             }
             //打开用户文件2
-            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file2, out user_doc2))
+            foreach (string openDocError in Common.OpenDoc(user_file_path, user_file2, ref user_doc2))
             {
                 openDocErrors.Add(openDocError);
             }
@@ -125,7 +125,7 @@ namespace Ppt.Questions
             if (user_doc2 != null)
             {             
                 //打开答案文件2
-                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file2, out answer_doc2))
+                foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file2, ref answer_doc2))
                 {
                     openDocErrors.Add(openDocError);
                 }

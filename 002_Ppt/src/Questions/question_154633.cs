@@ -35,10 +35,10 @@ namespace Ppt.Questions
 
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-			foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, out user_doc))  openDocErrors.Add(openDocError);
+			foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, ref user_doc))  openDocErrors.Add(openDocError);
 			if (user_doc != null)
 			{
-				foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))  openDocErrors.Add(openDocError);
+				foreach (string openDocError in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))  openDocErrors.Add(openDocError);
 				if (answer_doc != null)
 				{
 					/* 此处开始添加评分点 */

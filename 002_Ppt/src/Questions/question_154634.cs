@@ -66,7 +66,7 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //打开解决方案
-            foreach (string err in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string err in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 openDocErrors.Add(err);
 
             // If the student file cannot be opened, every point of the first file is skipped and
@@ -74,7 +74,7 @@ namespace Ppt.Questions
             // Count.
             if (user_doc != null)
             {
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     openDocErrors.Add(err);
 
                 if (answer_doc != null)
@@ -257,12 +257,12 @@ namespace Ppt.Questions
             }
             // The second file is graded even when the first could not be opened. Its errors are
             // collected in the same lists as the first file's.
-            foreach (string err in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (string err in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
                 openDocErrors.Add(err);
 
             if (user_doc_2 != null)
             {
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                     openDocErrors.Add(err);
 
                 if (answer_doc_2 != null)

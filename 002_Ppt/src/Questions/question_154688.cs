@@ -47,7 +47,7 @@ namespace Ppt.Questions
         {
             
             //打开文档，返回一个或者空的错误信息数组，当返回的数组不为空时，说明无法打开文档，需要把错误信息返回
-            foreach (var item in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var item in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 // Open errors for the user file are collected first. The answer file is opened
                 // only when the user file opened, so a broken user file yields only its own
@@ -56,7 +56,7 @@ namespace Ppt.Questions
             }
             if (user_doc != null)
             {
-                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var item in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(item);
                 }

@@ -52,7 +52,7 @@ namespace Ppt.Questions
         {
             // The user deck is opened first. The answer deck is opened only when the user deck is
             // usable, so an unusable submission never touches the answer file.
-            Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, isUser: true);
+            Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, checkEdited: true);
             if (user_doc != null)
             {
                 // Errors from opening the answer deck go into the same openDocErrors list as the
@@ -73,8 +73,8 @@ namespace Ppt.Questions
 						// Title text is collected from slides 1–8 and the last two slides (-1,
 						// -2); the output keys follow the same order. Slide 4 appears here but is
 						// missing from the body list below.
-						prs = GetPrs.GetShapeProperties(ref doc, new List<int>() { 1, 2, 3, 4, 5, 6, 7, 8, -1, -2 }, "", "title", new List<string>() { "标题", "Title" }, pos: 1, new List<string>() { "1_sp", "2_sp", "3_sp", "4_sp", "5_sp", "6_sp", "7_sp", "8_sp", "-1_sp", "-2_sp" });
-						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 1, 2, 3, 5, 6, 7, 8, -1, -2 }, "", "body", new List<string>() { "副标题", "文本", "内容" }, pos: 1, new List<string>() { "1_sp_txBody", "2_sp_txBody", "3_sp_txBody", "5_sp_txBody", "6_sp_txBody", "7_sp_txBody", "8_sp_txBody", "-1_sp_txBody", "-2_sp_txBody" }))
+						prs = GetPrs.GetShapeProperties(ref doc, new List<int>() { 1, 2, 3, 4, 5, 6, 7, 8, -1, -2 }, "", "title", new List<string>() { "标题", "Title" }, shapeOrder: 1, new List<string>() { "1_sp", "2_sp", "3_sp", "4_sp", "5_sp", "6_sp", "7_sp", "8_sp", "-1_sp", "-2_sp" });
+						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 1, 2, 3, 5, 6, 7, 8, -1, -2 }, "", "body", new List<string>() { "副标题", "文本", "内容" }, shapeOrder: 1, new List<string>() { "1_sp_txBody", "2_sp_txBody", "3_sp_txBody", "5_sp_txBody", "6_sp_txBody", "7_sp_txBody", "8_sp_txBody", "-1_sp_txBody", "-2_sp_txBody" }))
 						{
 							prs.Add(kv.Key, kv.Value);
 						}
@@ -227,8 +227,8 @@ namespace Ppt.Questions
 
 						// The R variants are called with mode true for the title, the subtitle and
 						// the picture on slide 1, asking for animation entry 1 of each.
-						var title_el = GetPrs.GetShapeAnimationsR(ref doc, 1, "", "ctrTitle", new List<string>() { "标题" }, 1, 1, new List<int>() { 1 }, mode: true);
-						var body_el = GetPrs.GetShapeAnimationsR(ref doc, 1, "", "subTitle", new List<string>() { "副标题" }, 1, 1, new List<int>() { 1 }, mode: true);
+						var title_el = GetPrs.GetShapeAnimationsR(ref doc, 1, "", "ctrTitle", new List<string>() { "标题" }, 1, 1, new List<int>() { 1 }, withBackgroundAnimations: true);
+						var body_el = GetPrs.GetShapeAnimationsR(ref doc, 1, "", "subTitle", new List<string>() { "副标题" }, 1, 1, new List<int>() { 1 }, withBackgroundAnimations: true);
 						var pic_el = GetPrs.GetPictureAnimationsR(ref doc, 1, 0, 0, 12552000, 7218000, 1, 1, new List<int>() { 1 });
 						// These keys are removed from all three results before comparing.
 						// Direction values, the set value, the duration and the delay then cannot
@@ -288,8 +288,8 @@ namespace Ppt.Questions
 						// The requested entry numbers encode the expected sequence: picture at 1,
 						// subtitle at 2, title at 3 or 4. A shape returns more than one key only
 						// when it has an animation at one of its listed positions.
-						var title_el = GetPrs.GetShapeAnimations(ref doc, 1, "", "ctrTitle", new List<string>() { "标题" }, 1, 1, new List<int>() { 3, 4 }, mode: true);
-						var body_el = GetPrs.GetShapeAnimations(ref doc, 1, "", "subTitle", new List<string>() { "副标题" }, 1, 1, new List<int>() { 2 }, mode: true);
+						var title_el = GetPrs.GetShapeAnimations(ref doc, 1, "", "ctrTitle", new List<string>() { "标题" }, 1, 1, new List<int>() { 3, 4 }, withBackgroundAnimations: true);
+						var body_el = GetPrs.GetShapeAnimations(ref doc, 1, "", "subTitle", new List<string>() { "副标题" }, 1, 1, new List<int>() { 2 }, withBackgroundAnimations: true);
 						var pic_el = GetPrs.GetPictureAnimations(ref doc, 1, 0, 0, 12552000, 7218000, 1, 1, new List<int>() { 1 });
 						if (title_el.Count > 1 && body_el.Count > 1 && pic_el.Count > 1)
 						{
@@ -331,7 +331,7 @@ namespace Ppt.Questions
 						// Entries 1 and 2 of the subtitle animation are read. When the subtitle is
 						// animated by paragraph, a second entry shows up and produces keys that
 						// start with "2".
-						var body_el = GetPrs.GetShapeAnimationsR(ref doc, 1, "", "subTitle", new List<string>() { "副标题" }, 1, 1, new List<int>() { 1, 2 }, mode: true);
+						var body_el = GetPrs.GetShapeAnimationsR(ref doc, 1, "", "subTitle", new List<string>() { "副标题" }, 1, 1, new List<int>() { 1, 2 }, withBackgroundAnimations: true);
 						if (body_el.Count > 1)
 						{
 							foreach (var kv in body_el)
@@ -560,7 +560,7 @@ namespace Ppt.Questions
 						// build-level settings cannot make the title and SmartArt effects look
 						// different.
 						var remove = new List<string>() { "par_cnt", "1_cTn_nodeType", "1_anim0_tavLst_tav0_val_strVal_val", "1_anim0_tavLst_tav1_val_strVal_val", "1_anim1_tavLst_tav0_val_strVal_val", "1_anim1_tavLst_tav1_val_strVal_val", "1_set_to_strVal_val", "1_anim1_cBhvr_cTn_dur", "1_stCondLst_cond_delay", "1_audio_cMediaNode_cTn_display", "1_audio_cMediaNode_cTn_masterRel", "1_audio_cMediaNode_cTn_stCondLst_cond_evt", "1_audio_cMediaNode_cTn_stCondLst_cond_delay", "1_audio_cMediaNode_cTn_stCondLst_cond_tn_val", "1_audio_cMediaNode_cTn_endCondLst_cond_evt", "1_audio_cMediaNode_cTn_endCondLst_cond_delay", "1_audio_cMediaNode_tgtEl_sndTgt_embed", "1_audio_cMediaNode_tgtEl_sndTgt_name" };
-						var title_el = GetPrs.GetShapeAnimationsR(ref doc, 4, "", "title", new List<string>() { "标题" }, 1, 1, new List<int>() { 1 }, mode: true);
+						var title_el = GetPrs.GetShapeAnimationsR(ref doc, 4, "", "title", new List<string>() { "标题" }, 1, 1, new List<int>() { 1 }, withBackgroundAnimations: true);
 						var smartArt_el = GetPrs.GetSmartArtAnimationsR(ref doc, 4, "", new List<string>() { "图示", "内容", "文本" }, 1, 1, new List<int>() { 1 });
 						
 						foreach (var key in remove)
@@ -702,8 +702,8 @@ namespace Ppt.Questions
 					{
 						// Titles and bodies of slides 9–11 must match the answer, which confirms
 						// that the original slide was split into three.
-						var prs = GetPrs.GetShapeProperties(ref doc, new List<int>() { 9, 10, 11 }, "", "title", new List<string>() { "标题", "Title" }, pos: 1, new List<string>() { "9_sp", "10_sp", "11_sp" });
-						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 9, 10, 11 }, "", "body", new List<string>() { "内容", "文本", "Content" }, pos: 1, new List<string>() { "9_sp_txBody", "10_sp_txBody", "11_sp_txBody" }))
+						var prs = GetPrs.GetShapeProperties(ref doc, new List<int>() { 9, 10, 11 }, "", "title", new List<string>() { "标题", "Title" }, shapeOrder: 1, new List<string>() { "9_sp", "10_sp", "11_sp" });
+						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 9, 10, 11 }, "", "body", new List<string>() { "内容", "文本", "Content" }, shapeOrder: 1, new List<string>() { "9_sp_txBody", "10_sp_txBody", "11_sp_txBody" }))
 						{
 							prs.Add(kv.Key, kv.Value);
 						}
@@ -878,7 +878,7 @@ namespace Ppt.Questions
 						// Any value other than "False" is collapsed to true, so only the presence
 						// of a slide-number field is compared, not its text. Keys lose "_sp", so
 						// "2_sp" becomes "2".
-						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 }, "", "sldNum", null, pos: 1, new List<string>() { "1_sp", "2_sp" }))
+						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 }, "", "sldNum", null, shapeOrder: 1, new List<string>() { "1_sp", "2_sp" }))
 						{
 							if (kv.Value.ToString() != "False")
 							{
@@ -916,7 +916,7 @@ namespace Ppt.Questions
 						var prs = new JObject();
 						// This covers slides 2–11 in full. Every slide other than the title slide
 						// must have the number placeholder.
-						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 }, "", "sldNum", null, pos: 1, new List<string>() { "2_sp", "3_sp", "4_sp", "5_sp", "6_sp", "7_sp", "8_sp", "9_sp", "10_sp", "11_sp" }))
+						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 }, "", "sldNum", null, shapeOrder: 1, new List<string>() { "2_sp", "3_sp", "4_sp", "5_sp", "6_sp", "7_sp", "8_sp", "9_sp", "10_sp", "11_sp" }))
 						{
 							if (kv.Value.ToString() != "False")
 							{

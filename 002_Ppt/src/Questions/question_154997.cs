@@ -28,14 +28,14 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             // 打开用户文件
-            foreach (string err in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string err in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(err);
             }
             if (user_doc != null)
             {
                 // 打开标准答案文件
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(err);
                 }

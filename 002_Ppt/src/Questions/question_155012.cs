@@ -204,7 +204,7 @@ namespace Ppt.Questions
                 // shape named "标题". Points 2.1 to 2.3 differ only in the property key.
                 ScorePoint sp = new ScorePoint("2.1", CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc, 
                     new List<int>() { 1 }, "", "ctrTitle", new List<string>() { "标题" }, 
-                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_ea_typeface" }, ckMode:CheckPrs.CheckMode.Equal));
+                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_ea_typeface" }, mode:CheckPrs.CheckMode.Equal));
                 sp.setDescription("第1张幻灯片中，主标题的字体应为“华文琥珀”");
                 sp.setSolution("");
                 sp.setTotalScore(0.3);
@@ -225,7 +225,7 @@ namespace Ppt.Questions
             {
                 ScorePoint sp = new ScorePoint("2.2", CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc,
                     new List<int>() { 1 }, "", "ctrTitle", new List<string>() { "标题" },
-                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_b" }, ckMode: CheckPrs.CheckMode.Equal));
+                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_b" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第1张幻灯片中，主标题应加粗");
                 sp.setSolution("");
                 sp.setTotalScore(0.3);
@@ -246,7 +246,7 @@ namespace Ppt.Questions
             {
                 ScorePoint sp = new ScorePoint("2.3", CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc,
                     new List<int>() { 1 }, "", "ctrTitle", new List<string>() { "标题" },
-                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_sz" }, ckMode: CheckPrs.CheckMode.Equal));
+                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_sz" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第1张幻灯片中，主标题的字号应为60磅");
                 sp.setSolution("");
                 sp.setTotalScore(0.3);
@@ -269,7 +269,7 @@ namespace Ppt.Questions
                 // name fallback is "副标题".
                 ScorePoint sp = new ScorePoint("2.4", CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc,
                     new List<int>() { 1 }, "", "subTitle", new List<string>() { "副标题" },
-                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_ea_typeface" }, ckMode: CheckPrs.CheckMode.Equal));
+                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_ea_typeface" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第1张幻灯片中，副标题的字体应为“宋体”");
                 sp.setSolution("");
                 sp.setTotalScore(0.3);
@@ -290,7 +290,7 @@ namespace Ppt.Questions
             {
                 ScorePoint sp = new ScorePoint("2.5", CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc,
                     new List<int>() { 1 }, "", "subTitle", new List<string>() { "副标题" },
-                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_b" }, ckMode: CheckPrs.CheckMode.Equal));
+                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_b" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第1张幻灯片中，副标题应加粗");
                 sp.setSolution("");
                 sp.setTotalScore(0.3);
@@ -311,7 +311,7 @@ namespace Ppt.Questions
             {
                 ScorePoint sp = new ScorePoint("2.6", CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc,
                     new List<int>() { 1 }, "", "subTitle", new List<string>() { "副标题" },
-                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_sz" }, ckMode: CheckPrs.CheckMode.Equal));
+                    1, new List<string>() { "1_sp_txBody_p0_r0_rPr_sz" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第1张幻灯片中，副标题的字号应为32磅");
                 sp.setSolution("");
                 sp.setTotalScore(0.3);
@@ -413,7 +413,7 @@ namespace Ppt.Questions
                 // user's title.
                 ScorePoint sp = new ScorePoint("3.3", CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc,
                     new List<int>() { 2 }, "", "title", new List<string>() { "标题","Title" },
-                    1, new List<string>() { "2_sp" }, ckMode: CheckPrs.CheckMode.Equal));
+                    1, new List<string>() { "2_sp" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第2张幻灯片中，标题文字应为“目录”");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -748,7 +748,7 @@ namespace Ppt.Questions
                 // EMU, which is the full 16:9 slide of point 1.5. Only the row count and the grid
                 // column count are compared.
                 ScorePoint sp = new ScorePoint("4.2", CheckPrs.CheckTablePropertiesInSlide(ref user_doc, ref answer_doc,3, "", 0,0,12192000,6858000,1,
-                    new List<string>() { "tbl_tr_cnt", "tbl_gridCol_cnt" }, ckMode: CheckPrs.CheckMode.Equal));
+                    new List<string>() { "tbl_tr_cnt", "tbl_gridCol_cnt" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第3张幻灯片中，在文本框内应插入一个四行二列的表格");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -773,7 +773,7 @@ namespace Ppt.Questions
                 ScorePoint sp = new ScorePoint("4.3", CheckPrs.CheckTableCellProperties(ref user_doc, ref answer_doc, 
                     3,1,1,1,4,2, 
                     new List<string>() { "1_1tc", "1_2tc", 
-                    "2_1tc", "2_2tc", "3_1tc", "3_2tc", "4_1tc", "4_2tc" }, ckMode: CheckPrs.CheckMode.Equal));
+                    "2_1tc", "2_2tc", "3_1tc", "3_2tc", "4_1tc", "4_2tc" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第3张幻灯片中，表格内容应来自素材.docx的内容");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -817,7 +817,7 @@ namespace Ppt.Questions
                 // file fails even at the right place.
                 ScorePoint sp = new ScorePoint("5.2", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 4
                     , 0,0,7315200,6858000,
-                    new List<string>() { "image_hash" }, ckMode: CheckPrs.CheckMode.Equal));
+                    new List<string>() { "image_hash" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第4张幻灯片中，左侧栏中应插入图片ppt1.jpg");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -891,7 +891,7 @@ namespace Ppt.Questions
                 // 4096000 and 7315200, so the two regions are told apart by the image hash.
                 ScorePoint sp = new ScorePoint("5.4", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 4
                     , 4096000, 0, 12192000, 6858000,
-                    new List<string>() { "image_hash" }, ckMode: CheckPrs.CheckMode.Equal));
+                    new List<string>() { "image_hash" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第4张幻灯片中，右侧栏中应插入图片ppt2.jpg");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -1068,7 +1068,7 @@ namespace Ppt.Questions
                     5, "纹理清晰可见", "body", new List<string>() { "文本", "内容" }, 1, 1, 
                     new List<int>() { 1,2,3,4 },
                     new List<string>() { "2_cTn_presetClass", "3_cTn_presetClass", 
-                        "4_cTn_presetClass","1_cTn_presetClass" }, ckMode: CheckPrs.CheckMode.Equal));
+                        "4_cTn_presetClass","1_cTn_presetClass" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第5张幻灯片中，文本框内的文字动画应为“进入/缩放”");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -1095,7 +1095,7 @@ namespace Ppt.Questions
                     new List<int>() { 1, 2, 3, 4 },
                     new List<string>() { "1_anim2_tavLst_tav0_val_fltVal_val", "1_anim2_tavLst_tav1_val_strVal_val",
                         "1_anim3_tavLst_tav0_val_fltVal_val","1_anim3_tavLst_tav1_val_strVal_val" }, 
-                    ckMode: CheckPrs.CheckMode.Equal));
+                    mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第5张幻灯片中，文本框内的文字动画效果应为“幻灯片中心”");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -1138,7 +1138,7 @@ namespace Ppt.Questions
                 // its layout part with the answer's.
                 ScorePoint sp = new ScorePoint("7.2", CheckPrs.CheckSmartArtLayoutPart(ref user_doc, ref answer_doc,
                     6, 0,0,12192000,6858000, 1,
-                    ckMode: CheckPrs.CheckMode.Equal));
+                    mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第6张幻灯片中，在文本框内中插入一个SmartArt图形（垂直重点列表）");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);
@@ -1162,7 +1162,7 @@ namespace Ppt.Questions
                 // diagram placed partly off the slide is still found. A null key list leaves the
                 // compared properties to CheckSmartArtData.
                 ScorePoint sp = new ScorePoint("7.3", CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc,
-                    6, -360000, -360000, 12552000, 9144000,1, null, ckMode: CheckPrs.CheckMode.Equal));
+                    6, -360000, -360000, 12552000, 9144000,1, null, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第6张幻灯片中，SmartArt图形的内容应来自素材.docx");
                 sp.setSolution("");
                 sp.setTotalScore(0.8);
@@ -1187,7 +1187,7 @@ namespace Ppt.Questions
                 ScorePoint sp = new ScorePoint("8.1", CheckPrs.CheckSmartArtAnimationsInSlide(ref user_doc, ref answer_doc,
                     6,"", new List<string>() { "图示", "内容" }, 1, 1, new List<int>() { 1 },
                     new List<string>() { "1_animEffect_transition", "1_animEffect_filter",
-                        "1_anim0_tavLst_tav1_val_strVal_val","1_anim1_tavLst_tav1_val_strVal_val" }, ckMode: CheckPrs.CheckMode.Equal));
+                        "1_anim0_tavLst_tav1_val_strVal_val","1_anim1_tavLst_tav1_val_strVal_val" }, mode: CheckPrs.CheckMode.Equal));
                 sp.setDescription("第6张幻灯片中，SmartArt图形的动画应为“进入/弹跳”");
                 sp.setSolution("");
                 sp.setTotalScore(0.5);

@@ -14,6 +14,7 @@ using A = DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
+using Shape = DocumentFormat.OpenXml.Presentation.Shape;
 
 namespace Ppt.Questions
 {

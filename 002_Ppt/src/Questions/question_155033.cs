@@ -45,7 +45,7 @@ namespace Ppt.Questions
             // OpenDoc yields error strings and sets the document through out. Grading runs only
             // when that document is non-null, so an unopenable user file produces just open
             // errors, a score of 0 and a count of 0.
-            foreach (string error in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
             }
@@ -56,7 +56,7 @@ namespace Ppt.Questions
                 #region 打开答案文档
                 // If the answer file fails to open, no point is scored, but the user document is
                 // still closed below.
-                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
                 }

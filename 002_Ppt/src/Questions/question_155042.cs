@@ -42,7 +42,7 @@ namespace Ppt.Questions
             PresentationDocument answer_doc = null;
 
             // 打开用户文件
-            foreach (var errorMessage in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var errorMessage in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(errorMessage);
             }
@@ -51,7 +51,7 @@ namespace Ppt.Questions
             if (user_doc != null)
             {
                 // 打开解答文件
-                foreach (var errorMessage in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var errorMessage in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(errorMessage);
                 }

@@ -69,7 +69,7 @@ namespace Ppt.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             //打开PPT文档
-            foreach (var t in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var t in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(t);
             }
@@ -77,7 +77,7 @@ namespace Ppt.Questions
             // only open errors, a zero score and a count of zero.
             if (user_doc == null) goto exitOpenDoc;
 
-            foreach (var t in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+            foreach (var t in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
             {
                 openDocErrors.Add(t);
             }

@@ -7,6 +7,8 @@ using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml;
 using Newtonsoft.Json.Linq;
+using Shape = DocumentFormat.OpenXml.Presentation.Shape;
+using Picture = DocumentFormat.OpenXml.Presentation.Picture;
 
 namespace Ppt.Questions
 {

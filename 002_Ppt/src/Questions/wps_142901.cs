@@ -50,7 +50,7 @@ namespace Ppt.Questions
         {
             // Open errors are collected and returned, not thrown. A missing or broken user file
             // gives a result with score 0 and only OpenDocErrors.
-            foreach (string e in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string e in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(e);
             }
@@ -58,7 +58,7 @@ namespace Ppt.Questions
 			// missing, the answer file is never touched and no checks run.
 			if(user_doc != null)
 			{
-				foreach (string e in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+				foreach (string e in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
 				{
 					openDocErrors.Add(e);
 				}

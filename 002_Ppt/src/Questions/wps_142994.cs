@@ -200,7 +200,7 @@ namespace Ppt.Questions
                                     // first and then the "R" variant. When the second lookup finds
                                     // a preset ID, it overwrites the first, so a result from the
                                     // "R" variant takes precedence.
-                                    JObject animations = GetPrs.GetShapeAnimationsInFormatR(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"ctrTitle", defalt_title:new List<string>{"标题","Title"}, order_number:1, type:1, present_class:new List<int>{1});
+                                    JObject animations = GetPrs.GetShapeAnimationsInFormatR(ref doc, slideOrder:1, text:"", elementType:"ctrTitle", elementNames:new List<string>{"标题","Title"}, elementOrder:1, sequenceTimeNodeOrder:1, parallelTimeNodeOrders:new List<int>{1});
                                     // The indexer returns null for an absent key, so a shape
                                     // without that animation leaves its ID as the empty string. It
                                     // does not throw.
@@ -208,20 +208,20 @@ namespace Ppt.Questions
                                     {
                                         title_id = animations["1_cTn_presetID"].ToString();
                                     }
-                                    // check_title:true is passed only to the "R" variants here.
+                                    // withBackgroundAnimations:true is passed only to the "R" variants here.
                                     // The "InFormatR" calls leave it at its default.
-                                    animations = GetPrs.GetShapeAnimationsR(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"ctrTitle", defalt_title:new List<string>{"标题","Title"}, order_number:1, type:1, present_class:new List<int>{1},check_title:true);
+                                    animations = GetPrs.GetShapeAnimationsR(ref doc, slideOrder:1, text:"", elementType:"ctrTitle", elementNames:new List<string>{"标题","Title"}, elementOrder:1, sequenceTimeNodeOrder:1, animationOrders:new List<int>{1},withBackgroundAnimations:true);
                                     if(animations["1_cTn_presetID"] != null)
                                     {
                                         title_id = animations["1_cTn_presetID"].ToString();
                                     }
                                     //副标题动画
-                                    animations = GetPrs.GetShapeAnimationsInFormatR(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"subTitle", defalt_title:new List<string>{"副标题","文本"}, order_number:1, type:1, present_class:new List<int>{1});
+                                    animations = GetPrs.GetShapeAnimationsInFormatR(ref doc, slideOrder:1, text:"", elementType:"subTitle", elementNames:new List<string>{"副标题","文本"}, elementOrder:1, sequenceTimeNodeOrder:1, parallelTimeNodeOrders:new List<int>{1});
                                     if(animations["1_cTn_presetID"] != null)
                                     {
                                         subtitle_id = animations["1_cTn_presetID"].ToString();
                                     }
-                                    animations = GetPrs.GetShapeAnimationsR(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"subTitle", defalt_title:new List<string>{"副标题","文本"}, order_number:1, type:1, present_class:new List<int>{1},check_title:true);
+                                    animations = GetPrs.GetShapeAnimationsR(ref doc, slideOrder:1, text:"", elementType:"subTitle", elementNames:new List<string>{"副标题","文本"}, elementOrder:1, sequenceTimeNodeOrder:1, animationOrders:new List<int>{1},withBackgroundAnimations:true);
                                     if(animations["1_cTn_presetID"] != null)
                                     {
                                         subtitle_id = animations["1_cTn_presetID"].ToString();
@@ -295,28 +295,28 @@ namespace Ppt.Questions
                                         }
                                     }
                                     //标题动画
-                                    animations = GetPrs.GetShapeAnimationsInFormat(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"ctrTitle", defalt_title:new List<string>{"标题","Title"}, order_number:1, type:1, present_class:new List<int>{2}, check_title:true);
+                                    animations = GetPrs.GetShapeAnimationsInFormat(ref doc, slideOrder:1, text:"", elementType:"ctrTitle", elementNames:new List<string>{"标题","Title"}, elementOrder:1, sequenceTimeNodeOrder:1, parallelTimeNodeOrders:new List<int>{2}, withBackgroundAnimations:true);
                                     if(animations.Count > 1)
                                     {
                                         workspace.Add("1",true);
                                     }
                                     else
                                     {
-                                        animations = GetPrs.GetShapeAnimations(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"ctrTitle", defalt_title:new List<string>{"标题","Title"}, order_number:1, type:1, present_class:new List<int>{1,2}, check_title:true);
+                                        animations = GetPrs.GetShapeAnimations(ref doc, slideOrder:1, text:"", elementType:"ctrTitle", elementNames:new List<string>{"标题","Title"}, elementOrder:1, sequenceTimeNodeOrder:1, parallelTimeNodeOrders:new List<int>{1,2}, withBackgroundAnimations:true);
                                         if(animations.Count > 1)
                                         {
                                             workspace.Add("1",true);
                                         }
                                     }
                                     //副标题动画
-                                    animations = GetPrs.GetShapeAnimationsInFormat(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"subTitle", defalt_title:new List<string>{"副标题","文本"}, order_number:1, type:1, present_class:new List<int>{-1},check_title: true);
+                                    animations = GetPrs.GetShapeAnimationsInFormat(ref doc, slideOrder:1, text:"", elementType:"subTitle", elementNames:new List<string>{"副标题","文本"}, elementOrder:1, sequenceTimeNodeOrder:1, parallelTimeNodeOrders:new List<int>{-1},withBackgroundAnimations: true);
                                     if(animations.Count > 1)
                                     {
                                         workspace.Add("2",true);
                                     }
                                     else
                                     {
-                                        animations = GetPrs.GetShapeAnimations(ref doc, slide_number:1, shape_type:"", a_cNvPr_title:"subTitle", defalt_title:new List<string>{"副标题","文本"}, order_number:1, type:1, present_class:new List<int>{-1},check_title: true);
+                                        animations = GetPrs.GetShapeAnimations(ref doc, slideOrder:1, text:"", elementType:"subTitle", elementNames:new List<string>{"副标题","文本"}, elementOrder:1, sequenceTimeNodeOrder:1, parallelTimeNodeOrders:new List<int>{-1},withBackgroundAnimations: true);
                                         if(animations.Count > 1)
                                         {
                                             workspace.Add("2",true);
@@ -354,7 +354,7 @@ namespace Ppt.Questions
                             // checked.
                             var sp = new ScorePoint("3.1",CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc, 
                                                                                             new List<int>{2}, "执行中有何问题", "", new List<string>{"文本","内容","Text","Content"}, 
-                                                                                            order_number:1, check_item:new List<string>{"2_sp_txBody_p0_pPr_buNone",
+                                                                                            shapeOrder:1, attrs:new List<string>{"2_sp_txBody_p0_pPr_buNone",
                                                                                                                                "2_sp_txBody_p1_pPr_buNone",
                                                                                                                                "2_sp_txBody_p2_pPr_buNone",
                                                                                                                                "2_sp_txBody_p3_pPr_buNone",
@@ -384,7 +384,7 @@ namespace Ppt.Questions
                             // p3 and p4, so edited wording also fails, not only the alignment.
                             var sp = new ScorePoint("3.2",CheckPrs.CheckShapePropertiesInSlide(ref user_doc, ref answer_doc, 
                                                                                             new List<int>{2}, "财政部", "", null, 
-                                                                                            order_number:1, check_item:new List<string>{"2_sp_txBody_p3",
+                                                                                            shapeOrder:1, attrs:new List<string>{"2_sp_txBody_p3",
                                                                                                                                "2_sp_txBody_p3_pPr_algn",
                                                                                                                                "2_sp_txBody_p4",
                                                                                                                                "2_sp_txBody_p4_pPr_algn"}
@@ -412,11 +412,11 @@ namespace Ppt.Questions
                             // slide, with no margin.
                             var sp = new ScorePoint("3.3",CheckPrs.CheckSmartArtLayoutPart(ref user_doc, ref answer_doc,
                                                                                            3,
-                                                                                           x:0,
-                                                                                           y:0,
-                                                                                           cx:12192000,
-                                                                                           cy:6858000,
-                                                                                           order_number:1,
+                                                                                           tlx:0,
+                                                                                           tly:0,
+                                                                                           brx:12192000,
+                                                                                           bry:6858000,
+                                                                                           graphicFrameOrder:1,
                                                                                            CheckPrs.CheckMode.Equal));
                             sp.setDescription("小企业会计准则培训.pptx中，第3张幻灯片中的内容文本应转换为“垂直框列表”的智能图形");
                             sp.setSolution("");
@@ -604,7 +604,7 @@ namespace Ppt.Questions
                                     JObject workspace = new JObject();
                                     // The trailing extra semicolon is an empty statement and has
                                     // no effect.
-                                    JObject prs  = GetPrs.GetTablePropertiesInSlide(ref doc,15,shape_type:"",0,0,12192000,6858000,1, new List<string>{"tblPr_tableStyleId"});;
+                                    JObject prs  = GetPrs.GetTablePropertiesInSlide(ref doc,15,text:"",0,0,12192000,6858000,1, new List<string>{"tblPr_tableStyleId"});;
                                     // The flag is set only when a style ID exists and differs from
                                     // the single ID written here. A table with no style ID, or
                                     // with exactly that ID, leaves the workspace empty. So any
@@ -646,7 +646,7 @@ namespace Ppt.Questions
                                     // A negative slide number counts from the end. With 20 slides,
                                     // -4 selects slide 17, which matches the description of point
                                     // 5.1. Adding or removing slides changes which slide is read.
-                                    JObject prs  = GetPrs.GetPicturePropertiesInSlide(ref doc, slide_Number: -4, x: 0, y: 0, cx: 12192000, cy: 6858000, check_item: new List<string>{"image_hash" ,"pic_spPr_xfrm_ext_cx","pic_spPr_xfrm_ext_cy"});
+                                    JObject prs  = GetPrs.GetPicturePropertiesInSlide(ref doc, slideOrder: -4, tlx: 0, tly: 0, brx: 12192000, bry: 6858000, attrs: new List<string>{"image_hash" ,"pic_spPr_xfrm_ext_cx","pic_spPr_xfrm_ext_cy"});
                                     if(prs["image_hash"] != null)
                                     {
                                         workspace.Add("image_hash",prs["image_hash"]);
@@ -713,7 +713,7 @@ namespace Ppt.Questions
                                     JObject workspace = new JObject();
                                     // -1 is the last slide. With 20 slides, that is slide 20, as
                                     // the description of point 5.3 requires.
-                                    JObject prs  = GetPrs.GetPicturePropertiesInSlide(ref doc, slide_Number: -1, x: 0, y: 0, cx: 12192000, cy: 6858000, check_item: new List<string>{"image_hash","pic_spPr_xfrm_ext_cx","pic_spPr_xfrm_ext_cy"});
+                                    JObject prs  = GetPrs.GetPicturePropertiesInSlide(ref doc, slideOrder: -1, tlx: 0, tly: 0, brx: 12192000, bry: 6858000, attrs: new List<string>{"image_hash","pic_spPr_xfrm_ext_cx","pic_spPr_xfrm_ext_cy"});
                                     if(prs["image_hash"] != null)
                                     {
                                         workspace.Add("image_hash",prs["image_hash"]);
@@ -782,12 +782,12 @@ namespace Ppt.Questions
                             // Searches from 1800000 EMU across (about 1.97 inches) to the slide's
                             // right edge, so a diagram on the far left is not found.
                             var sp = new ScorePoint("5.5",CheckPrs.CheckSmartArtLayoutPart(ref user_doc, ref answer_doc,
-                                                                                           slide_number: -2,
-                                                                                           x:1800000,
-                                                                                           y:0,
-                                                                                           cx:12192000,
-                                                                                           cy:6858000,
-                                                                                           order_number:1,
+                                                                                           slideOrder: -2,
+                                                                                           tlx:1800000,
+                                                                                           tly:0,
+                                                                                           brx:12192000,
+                                                                                           bry:6858000,
+                                                                                           graphicFrameOrder:1,
                                                                                            CheckPrs.CheckMode.Equal));
                             sp.setDescription("小企业会计准则培训.pptx中，第19张幻灯片右侧应存在“不定向循环”的智能图形");
                             sp.setSolution("");
@@ -811,7 +811,7 @@ namespace Ppt.Questions
                             // This point addresses slide 19 by a positive number, while point 5.5
                             // uses -2. Both refer to the same slide only when the file has exactly
                             // 20 slides.
-                            var sp = new ScorePoint("5.6",CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, slide_number: 19, x:-360000, y:-360000, cx:12552000, cy:7218000, order_number:1, null ,CheckPrs.CheckMode.Equal));
+                            var sp = new ScorePoint("5.6",CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, slideOrder: 19, tlx:-360000, tly:-360000, brx:12552000, bry:7218000, graphicFrameOrder:1, null ,CheckPrs.CheckMode.Equal));
                             sp.setDescription("小企业会计准则培训.pptx中，第19张幻灯片智能图形中的文本内容应与“不定向循环图样例.jpg”一致");
                             sp.setSolution("");
                             sp.setTotalScore(1);
@@ -833,13 +833,13 @@ namespace Ppt.Questions
                         {
                             // CheckMode.Has is used, so any animation on the SmartArt passes. The
                             // animation does not need to match the reference's exact effect.
-                            var sp = new ScorePoint("5.7",CheckPrs.CheckSmartArtAnimationsInSlide(ref user_doc, ref answer_doc , slide_number: 19,
-                                                                                                  shape_type: "",
-                                                                                                  default_title: new List<string>{""},
-                                                                                                  order_number: 1,
-                                                                                                  type: 1,
-                                                                                                  present_class: new List<int>{1},
-                                                                                                  check_item: null,
+                            var sp = new ScorePoint("5.7",CheckPrs.CheckSmartArtAnimationsInSlide(ref user_doc, ref answer_doc , slideOrder: 19,
+                                                                                                  elementType: "",
+                                                                                                  elementNames: new List<string>{""},
+                                                                                                  elementOrder: 1,
+                                                                                                  sequenceTimeNodeOrder: 1,
+                                                                                                  parallelTimeNodeOrders: new List<int>{1},
+                                                                                                  checkAttrs: null,
                                                                                                   CheckPrs.CheckMode.Has
                                                                                                  ));
                             sp.setDescription("小企业会计准则培训.pptx中，应为第19张幻灯片的智能图形添加一种动画");

@@ -8,6 +8,7 @@ using System.Linq;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using Point = DocumentFormat.OpenXml.Drawing.Diagrams.Point;
+using Picture = DocumentFormat.OpenXml.Presentation.Picture;
 
 namespace Ppt.Questions
 {

@@ -62,7 +62,7 @@ namespace Ppt.Questions
             // The user deck is opened first, and the answer deck is opened only when this
             // succeeds. Every open error is collected, so the report can show why no points were
             // graded.
-            foreach (string err in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string err in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(err);
             }
@@ -72,7 +72,7 @@ namespace Ppt.Questions
             if (user_doc != null)
             {
                 #region 打开答案文件
-                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string err in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(err);
                 }

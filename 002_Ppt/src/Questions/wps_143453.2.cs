@@ -29,7 +29,7 @@ namespace Ppt.Questions
             // Any errors from opening the candidate file are collected, not thrown. If the
             // document comes back null, every check is skipped and the report holds only the open
             // errors, a score of 0 and a count of 0.
-            foreach (var item in Common.OpenDoc(user_file_path, "WPP.pptx", out user_doc))
+            foreach (var item in Common.OpenDoc(user_file_path, "WPP.pptx", ref user_doc))
             {
                 openDocErrors.Add(item);
             }
@@ -37,7 +37,7 @@ namespace Ppt.Questions
             {
                 // The answer file opens only after the candidate file has opened. The
                 // source_file_path parameter is never read in this method.
-                foreach (var item in Common.OpenDoc(answer_file_path, "WPP.pptx", out answer_doc))
+                foreach (var item in Common.OpenDoc(answer_file_path, "WPP.pptx", ref answer_doc))
                 {
                     openDocErrors.Add(item);
                 }
