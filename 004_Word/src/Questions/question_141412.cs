@@ -226,7 +226,7 @@ namespace Word.Questions
                                     {
                                         values = GetPrs.GetParagraphStyleProperties(ref doc, "粤港澳译为：朱古力", 1, new List<string> { "rFonts_eastAsia", "sz_val" }, Common.MatchMode.Text);
                                     }
-                                }), CheckPrs.Mode.NOT_EQUAL);
+                                }, CheckPrs.Mode.NOT_EQUAL));
                             sp_3_2.setDescription("“Word.docx”中，应参考“首页.png”图片，适当修改文本框内的字体与字号");
                             sp_3_2.setSolution("");
                             sp_3_2.setTotalScore(0.6);
@@ -297,7 +297,7 @@ namespace Word.Questions
                                         Common.GetChildAttributes(run.RunProperties, new List<string> { "sz_val", "rFonts_eastAsia" }, ref values);
                                     }
 
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_4_1_1.setDescription("“Word.docx”中，标题文本“巧克力”字体应修改为“微软雅黑”，字号为“28”");
                         sp_4_1_1.setSolution("");
                         sp_4_1_1.setTotalScore(0.6);
@@ -422,7 +422,7 @@ namespace Word.Questions
                                             }
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_4_3_1.setDescription("“Word.docx”中，“标题2”样式的文本段落应添加颜色为“黑色，文字1，淡色35%”，宽度为“6磅”的左边框");
                         sp_4_3_1.setSolution("");
                         sp_4_3_1.setTotalScore(0.7);
@@ -466,7 +466,7 @@ namespace Word.Questions
                                             }
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_4_3_2.setDescription("“Word.docx”中，“标题2”样式的文本段落左缩进应修改为“1字符”");
                         sp_4_3_2.setSolution("");
                         sp_4_3_2.setTotalScore(0.6);
@@ -597,7 +597,7 @@ namespace Word.Questions
                                             }
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_6_1.setDescription("“Word.docx”中，标题“历史发展”下方的项目符号列表应转换为“重复蛇形流程”的SmartArt图形");
                         sp_6_1.setSolution("");
                         sp_6_1.setTotalScore(0.7);
@@ -658,7 +658,7 @@ namespace Word.Questions
                                             values["type"] = true;
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_6_3.setDescription("“Word.docx”中，应适当调整SmartArt图形样式");
                         sp_6_3.setSolution("");
                         sp_6_3.setTotalScore(0.6);
@@ -717,7 +717,7 @@ namespace Word.Questions
                                             }
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_6_4.setDescription("“Word.docx”中，应适当调整SmartArt图形文字对齐方式");
                         sp_6_4.setSolution("");
                         sp_6_4.setTotalScore(0.6);
@@ -862,7 +862,7 @@ namespace Word.Questions
                                     // it rather than to the object passed in.
                                     values = info;
                                     values.Add("data", GetPrs.GetChartCategoryAxisData(ref doc, 1));
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_8_1.setDescription("“Word.docx”中，“营养介绍”页应存在“簇状柱形图”的图表，数据来源为“营养介绍”下方表格从“微量元素”行开始的内容");
                         sp_8_1.setSolution("");
                         sp_8_1.setTotalScore(0.7);
@@ -953,7 +953,7 @@ namespace Word.Questions
                                     {
                                         values["valAx_scaling_min_val"] = "0.125";
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_8_4.setDescription("“Word.docx”中，“营养介绍”页图表的纵坐标轴最小值应为“0.125”，最大值为“256”，对数刻度基准为“2”");
                         sp_8_4.setSolution("同上。");
                         sp_8_4.setTotalScore(0.7);
@@ -1082,7 +1082,7 @@ namespace Word.Questions
                                             }
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_8_8.setDescription("“Word.docx”中，应为“营养介绍”页图表应用一种样式");
                         sp_8_8.setSolution("同上。");
                         sp_8_8.setTotalScore(0.6);
@@ -1151,7 +1151,7 @@ namespace Word.Questions
                                     {
                                         values["result"] = false;
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_8_9.setDescription("“Word.docx”中，“营养介绍”页图表的图例应修改为“无”");
                         sp_8_9.setSolution("同上。");
                         sp_8_9.setTotalScore(0.6);
@@ -1226,7 +1226,7 @@ namespace Word.Questions
                                             }                                            
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_9_1.setDescription("“Word.docx”中，应适当调整“营养介绍”页表格的格式");
                         sp_9_1.setSolution("");
                         sp_9_1.setTotalScore(0.6);
@@ -1280,7 +1280,7 @@ namespace Word.Questions
                                                 values["width"] = width;
                                             }
                                         }                                        
-                                    }), CheckPrs.Mode.SMALLER);
+                                    }, CheckPrs.Mode.SMALLER));
                             sp_9_2.setDescription("“Word.docx”中，应适当缩小“营养介绍”页表格的宽度");
                             sp_9_2.setSolution("");
                             sp_9_2.setTotalScore(0.6);
@@ -1320,7 +1320,7 @@ namespace Word.Questions
                                     {
                                         values["环绕"] = true;
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_9_3.setDescription("“Word.docx”中，应调整“营养介绍”页图表的文字环绕方式");
                         sp_9_3.setSolution("");
                         sp_9_3.setTotalScore(0.6);
@@ -1357,7 +1357,7 @@ namespace Word.Questions
                                     {
                                         values["extent_cx"] = true;
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_9_4.setDescription("“Word.docx”中，参照“表格和图表,png”，调整表格与图表宽度使其并排位于页面左侧和右侧");
                         sp_9_4.setSolution("");
                         sp_9_4.setTotalScore(0.6);
@@ -1422,7 +1422,7 @@ namespace Word.Questions
                                     // would report.
                                     values.Add(kv.Key, GetPrs.GetBreakType(ref doc, kv.Key, kv.Value));
                                 }
-                            }), CheckPrs.Mode.EQUAL);
+                            }, CheckPrs.Mode.EQUAL));
                         sp_10_2.setDescription("“Word.docx”中，“关于误解”页“吃巧克力会长胖”、“巧克力是......”、“巧克力含有......”及其所属内容应分别位于一栏中");
                         sp_10_2.setSolution("");
                         // This point carries 1.8, three times most other points, and it is
@@ -1470,7 +1470,7 @@ namespace Word.Questions
                                     {
                                         values["wrapTight_wrapText"] = picture["wrapTight_wrapText"];
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_11_1_1.setDescription("“Word.docx”中，标题“历史发展”下方的图片文字环绕方式应修改为“紧密型”，且适当调整大小和位置");
                         sp_11_1_1.setSolution("");
                         sp_11_1_1.setTotalScore(0.6);
@@ -1510,7 +1510,7 @@ namespace Word.Questions
                                     {
                                         values["wrapTight_wrapText"] = picture["wrapTight_wrapText"];
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_11_1_2.setDescription("“Word.docx”中，标题“加工过程”下方的图片文字环绕方式应修改为“紧密型”，且适当调整大小和位置");
                         sp_11_1_2.setSolution("");
                         sp_11_1_2.setTotalScore(0.6);
@@ -1548,7 +1548,7 @@ namespace Word.Questions
                                     {
                                         values["wrapTight_wrapText"] = picture["wrapTight_wrapText"];
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp_11_1_3.setDescription("“Word.docx”中，标题“饮食文化”下方的图片文字环绕方式应修改为“紧密型”，且适当调整大小和位置");
                         sp_11_1_3.setSolution("");
                         sp_11_1_3.setTotalScore(0.6);

@@ -345,8 +345,8 @@ namespace Word.Questions
                                     space = Math.Round(double.Parse(result["numbering_ind_hanging"].ToString()) / 567, 2);
                                    values.Add("jcPos", (lvlIndent - space));
                                 }
-                            })
-                        , CheckPrs.Mode.EQUAL);
+                            }
+                        , CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，“标题1”样式添加的自动多级编号应“左对齐”，并应将“对齐位置”设置为“0厘米”");
                         sp.setSolution("同上。");
                         sp.setTotalScore(0.5);
@@ -441,7 +441,7 @@ namespace Word.Questions
                                     space = Math.Round(double.Parse(result["numbering_ind_hanging"].ToString()) / 567, 2);
                                    values.Add("jcPos", (lvlIndent - space));
                                 }
-                            }), CheckPrs.Mode.EQUAL);
+                            }, CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，“标题2”样式添加的自动多级编号应“左对齐”，并应将“对齐位置”设置为“0厘米”");
                         sp.setSolution("同上。");
@@ -535,7 +535,7 @@ namespace Word.Questions
                                     space = Math.Round(double.Parse(result["numbering_ind_hanging"].ToString()) / 567, 2);
                                    values.Add("jcPos", (lvlIndent - space));
                                 }
-                            }), CheckPrs.Mode.EQUAL);
+                            }, CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，“3级”样式添加的自动多级编号应“左对齐”，并应将“对齐位置”设置为“0厘米”");
                         sp.setSolution("同上。");
@@ -651,7 +651,7 @@ namespace Word.Questions
                                     // The user's count is compared for equality with the answer
                                     // document's count, not with zero.
                                     values["count"] = i;
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应删除文档正文内容中的所有空行");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -727,7 +727,7 @@ namespace Word.Questions
                                     values.Add("SdtBlock", true);
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应将标题内容“病毒的前生和今世”转换为“格式文本内容控件”");
                         sp.setSolution("");
@@ -761,7 +761,7 @@ namespace Word.Questions
                                     values["锁定选项"] = new MyOpenXmlElement(sdtBlock).Element("lock", 1).Value("val");
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应将标题内容“病毒的前生和今世”的“内容控件属性”设置为“无法删除内容控件”");
                         sp.setSolution("");
@@ -834,7 +834,7 @@ namespace Word.Questions
                                             i++;
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应将文档中所有“图片”的“对齐方式”设置为“居中”");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -982,7 +982,7 @@ namespace Word.Questions
                                             }
                                         }
                                     }
-                                }), CheckPrs.Mode.EQUAL);
+                                }, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，文档标题和目录应位于单独的页面");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -1040,7 +1040,7 @@ namespace Word.Questions
                                         }
                                     }
                                 }
-                            }), CheckPrs.Mode.EQUAL);
+                            }, CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应为引文源中的书目“陈阅增普通生物学”添加内容为“ISBN:7-04-014584-7”的“标准代号”");
                         sp.setSolution("");
@@ -1076,8 +1076,8 @@ namespace Word.Questions
                                     values["result"] = p.InnerText.Contains("BIBLIOGRAPHY") && p.InnerText.Contains("2052");
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL
-                            );
+                            , CheckPrs.Mode.EQUAL
+                            ));
 
                         sp.setDescription("Word.docx中，应在“参考文献”下方插入书目");
                         sp.setSolution("");
@@ -1143,7 +1143,7 @@ namespace Word.Questions
                                 {
                                     values["footnoteCount"] = false;
                                 }
-                            }), CheckPrs.Mode.EQUAL);
+                            }, CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应将所有脚注的格式修改为“[1],[2],[3]…”");
                         sp.setSolution("");
@@ -1189,7 +1189,7 @@ namespace Word.Questions
                                         }
                                     }
                                 }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应将所有脚注内容“左对齐”");
                         sp.setSolution("");
@@ -1270,7 +1270,7 @@ namespace Word.Questions
                                     values.Add("text", para.InnerText.TrimAll());
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，在标题“蛋白质合成”下方，将以“上图呈现了”开头的段落中的数字编号“1.,2.,3.…”替换为“(1),(2),(3)…”");
                         sp.setSolution("");
@@ -1314,7 +1314,7 @@ namespace Word.Questions
                                     para = para.PreviousSibling<Paragraph>();
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，结尾的标题“索引”下方，应使用“索引条目.docx”中的索引条目为文档插入索引");
                         sp.setSolution("");
@@ -1351,7 +1351,7 @@ namespace Word.Questions
                                     values["field_codes"] = @"{XE脱氧核糖核酸\t请参阅DNA}";
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应将“脱氧核糖核酸”标记为索引项目，且在索引中显示为“请参阅 DNA”");
                         sp.setSolution("");
@@ -1385,7 +1385,7 @@ namespace Word.Questions
                                     values["噬菌体"] = Regex.IsMatch(Common.GetParagraphRunText(p), @"噬菌体.*[0-9]");
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应将“噬菌体”标记为索引条目，且在索引中显示为从“6.2 噬菌体”到文档正文结尾“在海洋哺乳动物中流行。”的页码数");
                         sp.setSolution("");
@@ -1457,7 +1457,7 @@ namespace Word.Questions
                                     values["pgNumType_start"] = "1";
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应在页面底部插入页码，页码从1开始");
                         sp.setSolution("");
@@ -1496,7 +1496,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应将页码样式设置为“星型”");
                         sp.setSolution("");
@@ -1538,7 +1538,7 @@ namespace Word.Questions
                                     values["all_field_codes"] = false;
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，标题和目录所在页面应不显示页码");
                         sp.setSolution("");
@@ -1624,7 +1624,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，仅在标题和目录所在页面显示文字水印“草稿”");
                         sp.setSolution("");
@@ -1663,7 +1663,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
 
                         sp.setDescription("Word.docx中，应更新目录");
                         sp.setSolution("");
@@ -1700,7 +1700,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应更新图表目录");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -1757,7 +1757,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
                         sp.setDescription("“Word.docx”中，应更新索引");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);

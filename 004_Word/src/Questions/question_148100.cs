@@ -451,7 +451,7 @@ namespace Word.Questions
 									}
                                 }
                             }
-                        ), CheckPrs.Mode.EQUAL);
+                        , CheckPrs.Mode.EQUAL));
                         sp.Description = "Word4.docx中，在表格的上方应插入横线";
                         sp.TotalScore = 4;
                         sp.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -487,7 +487,7 @@ namespace Word.Questions
                                 	values["height"] = element.GetRawStyle("style_height");
                                 }
                             }
-                        ), CheckPrs.Mode.EQUAL);
+                        , CheckPrs.Mode.EQUAL));
                         sp.Description = "Word4.docx中，上方插入的横线高度应设置为1.25磅";
                         sp.TotalScore = 4;
                         sp.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -521,7 +521,7 @@ namespace Word.Questions
                                 	values["fillcolor"] = element.Value("fillcolor");
                                 }
                             }
-                        ), CheckPrs.Mode.EQUAL);
+                        , CheckPrs.Mode.EQUAL));
                         sp.Description = "Word4.docx中，上方插入的横线颜色应设置为标准紫色";
                         sp.TotalScore = 4;
                         sp.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -556,7 +556,7 @@ namespace Word.Questions
 									}
                                 }
                             }
-                        ), CheckPrs.Mode.EQUAL);
+                        , CheckPrs.Mode.EQUAL));
                         sp.Description = "Word4.docx中，在表格的下方应插入横线";
                         sp.TotalScore = 4;
                         sp.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -587,7 +587,7 @@ namespace Word.Questions
                                 	values["height"] = element.GetRawStyle("style_height");
                                 }
                             }
-                        ), CheckPrs.Mode.EQUAL);
+                        , CheckPrs.Mode.EQUAL));
                         sp.Description = "Word4.docx中，下方插入的横线高度应设置为1.25磅";
                         sp.TotalScore = 4;
                         sp.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -618,7 +618,7 @@ namespace Word.Questions
                                 	values["fillcolor"] = element.Value("fillcolor");
                                 }
                             }
-                        ), CheckPrs.Mode.EQUAL);
+                        , CheckPrs.Mode.EQUAL));
                         sp.Description = "Word4.docx中，下方插入的横线颜色应设置为标准紫色";
                         sp.TotalScore = 4;
                         sp.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -694,7 +694,7 @@ namespace Word.Questions
                                         values["人口密度"] = paraTextWidth["人口密度"]["人口密度"].ToString();
                                     }        
                                 }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
                         // The 5-character target comes from the answer document's widths; the code
                         // does not check the number 5.
                         sp.Description = "Word5.docx中，参考考生文件夹中的“柏林一览.png”示例，第1列文字宽度应设置为5字符";
@@ -761,7 +761,7 @@ namespace Word.Questions
                                         values["著名大学"] = paraTextWidth["人口密度"]["著名大学"].ToString();
                                     }        
                                 }
-                            ), CheckPrs.Mode.EQUAL);
+                            , CheckPrs.Mode.EQUAL));
                         // The 4-character target also comes from the answer document, and only
                         // third-column labels are put in values.
                         sp.Description = "Word5.docx中，参考考生文件夹中的“柏林一览.png”示例，第3列文字宽度应设置为4字符";

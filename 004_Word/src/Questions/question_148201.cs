@@ -143,7 +143,7 @@ namespace Word.Questions
                                     values["image_hash"] = "0111111011010011110100011000110000001100110100011101111101111110";
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         onepoint1.Description = "Word1.docx中，应在标题段落“附件3：高新技术企业证书样式”的下方插入“附件3 证书.jpg”";
                         onepoint1.TotalScore = 6;
                         onepoint1.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -192,7 +192,7 @@ namespace Word.Questions
                                     break;
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         onepoint2.Description = "Word1.docx中，应为插入的图片应用一种恰当的图片样式（参考示例1.jpg）";
                         onepoint2.TotalScore = 5;
                         onepoint2.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -226,7 +226,7 @@ namespace Word.Questions
                                     break;
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         onepoint3.Description = "Word1.docx中，应为插入的图片应用一种恰当的艺术效果（参考示例1.jpg）";
                         onepoint3.TotalScore = 5;
                         onepoint3.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -325,7 +325,7 @@ namespace Word.Questions
                                     values.Add("extent_cy", false);
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         twopoint1.Description = "Word2.docx中，应插入一幅宽度小于等于7.8cm、高度小于6.9cm的画布";
                         twopoint1.TotalScore = 5;
                         twopoint1.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -475,7 +475,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         twopoint5.Description = "Word2.docx中，应适当调整字体大小和文本框的位置、大小，使所有文本均可以显示";
                         twopoint5.TotalScore = 5;
                         twopoint5.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -517,7 +517,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         twopoint6.Description = "Word2.docx中，画布中应存在一个左大括号形状";
                         twopoint6.TotalScore = 5;
                         twopoint6.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -690,7 +690,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         threepoint5.Description = "Word3.docx中，应适当加大SmartArt图形的高度和宽度";
                         threepoint5.TotalScore = 5;
                         threepoint5.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -750,7 +750,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         threepoint6.Description = "Word3.docx中，SmartArt图形第2级文本的字号应设置为6.5磅";
                         threepoint6.TotalScore = 5;
                         threepoint6.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -806,7 +806,7 @@ namespace Word.Questions
                                     }
                                 }
                             }
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         threepoint7.Description = "Word3.docx中，SmartArt图形中所有文本的字体应设置为微软雅黑";
                         threepoint7.TotalScore = 5;
                         threepoint7.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -846,7 +846,7 @@ namespace Word.Questions
                             values.Add("smartArtCount", countOrgchart);
                             values.Add("chartCount", countChart);
                             values.Add("tableCount", countTable);
-                        }), CheckPrs.Mode.EQUAL);
+                        }, CheckPrs.Mode.EQUAL));
                         threepoint8.Description = "Word3.docx中，应只存在插入的SmartArt图形，其余文本及样例图应删除";
                         threepoint8.TotalScore = 3;
                         threepoint8.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
