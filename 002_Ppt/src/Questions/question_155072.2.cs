@@ -52,7 +52,8 @@ namespace Ppt.Questions
                     // an assignment therefore changes what every later point compares, with no
                     // compile error. Every method assigned to it must match
                     // GetPrs.GetPropertiesDelegate.
-                    GetPrs.GetPropertiesDelegate getPrs = GetPrs.GetOpenXmlElementProperties;
+                    GetPrs.GetPropertiesDelegate getPrs = J17;
+                    bv bvx = new bv();
 
                     // Each point runs in its own try, so a failing check costs only that point.
                     // The check runs as a constructor argument, so if it throws, the point is
@@ -97,7 +98,7 @@ namespace Ppt.Questions
                     }
                     // The slide count is compared with the answer document's count. The 6 appears
                     // only in the description and message text.
-                    getPrs = GetPrs.GetOpenXmlSlideCount;
+                    getPrs = J20;
                     try
                     {
                         //检测添加的新幻灯片页数
@@ -121,9 +122,9 @@ namespace Ppt.Questions
                         wrongInfo.Add("评分点1.2异常!(" + e.Message + ")");
                     }
                     // The description excludes the title slide, but no slide list is passed here.
-                    // That exclusion can come only from GetOpenXmlSlideFooterList or from the
+                    // That exclusion can come only from J28 or from the
                     // footers in the answer document.
-                    getPrs = GetPrs.GetOpenXmlSlideFooterList;
+                    getPrs = J28;
                     // 页脚
                     try
                     {
@@ -148,7 +149,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点1.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlSlideFooterPosition;
+                    getPrs = J29;
 
                     try
                     {
@@ -554,7 +555,7 @@ namespace Ppt.Questions
                     // The animation extractors below take no slide or shape argument. "Slide 3"
                     // and "the picture" exist only in the descriptions, and what is read depends
                     // on the extractor.
-                    getPrs = GetPrs.GetOpenXmlSlideEffectLst;
+                    getPrs = J33;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("3.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -577,7 +578,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点3.6异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlAnimationProperty;
+                    getPrs = J34;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("3.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -600,7 +601,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点3.7异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlide;
+                    getPrs = J36;
                     try
                     {
 
@@ -624,7 +625,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点2.4异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideFontSize;
+                    getPrs = J37;
                     try
                     {
 
@@ -647,7 +648,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点3.9异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLst;
+                    getPrs = J38;
                     try
                     {
 
@@ -671,7 +672,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点3.10异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideAnimationProperty;
+                    getPrs = J39;
                     try
                     {
 
@@ -697,7 +698,7 @@ namespace Ppt.Questions
                     // The order named in the description (text before picture) is not passed in.
                     // The extractor reads the order from the two documents, and the answer's order
                     // is the expected one.
-                    getPrs = GetPrs.GetOpenXmlObjectGroupingIdx;
+                    getPrs = J40;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("3.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -764,7 +765,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.2异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlide;
+                    getPrs = J10;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("4.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -808,7 +809,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.4异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPicturePropertiesLockAspectRatio;
+                    getPrs = J43;
                     try
                     {
                         // In Open XML, a locked aspect ratio is the noChangeAspect flag on
@@ -931,7 +932,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureEffectLst;
+                    getPrs = J44;
                     try
                     {
 
@@ -955,7 +956,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.10异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureEffectLstDesc;
+                    getPrs = J45;
                     try
                     {
 
@@ -979,7 +980,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.11异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureAnimationProperty;
+                    getPrs = J46;
                     try
                     {
 
@@ -1003,7 +1004,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.12异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureAnimationPropertyDelay;
+                    getPrs = J47;
                     try
                     {
                         // Open XML timing values are in milliseconds, so a 1 s delay is 1000.
@@ -1028,7 +1029,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.12异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideEffectLst;
+                    getPrs = J48;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("4.14", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1051,7 +1052,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点3.5异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideEffectLstDesc;
+                    getPrs = J49;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("4.15", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1074,7 +1075,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.15异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideAnimationProperty;
+                    getPrs = bvx.ajn;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("4.16", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1097,7 +1098,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.16异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideAnimationPropertyDuration;
+                    getPrs = bvx.ajo;
                     try
                     {
                         // 1 s of duration is dur = 1000 in milliseconds.
@@ -1120,7 +1121,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.10异常" + e.Message);
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideAnimationPropertyDelay;
+                    getPrs = bvx.ajp;
                     try
                     {
                         // A 0.5 s delay is 500 in milliseconds.
@@ -1143,7 +1144,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.10异常" + e.Message);
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLstDesc;
+                    getPrs = bvx.ajq;
                     try
                     {
 
@@ -1166,7 +1167,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.19异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideAnimationPropertyDuration;
+                    getPrs = bvx.ajr;
                     try
                     {
 
@@ -1189,7 +1190,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.19异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideAnimationPropertyStart;
+                    getPrs = bvx.ajs;
                     try
                     {
 
@@ -1212,7 +1213,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlObjectGroupingIdx;
+                    getPrs = bvx.ajt;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("4.22", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1279,7 +1280,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.2异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlide;
+                    getPrs = bvx.aju;
                     try
                     {
                         // Slide 5 is checked with a mix of extractors. The heading and body points
@@ -1304,7 +1305,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideContent;
+                    getPrs = bvx.ajv;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1326,7 +1327,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLst;
+                    getPrs = bvx.ajw;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1348,7 +1349,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLstDesc;
+                    getPrs = bvx.ajx;
                     try
                     {
 
@@ -1371,7 +1372,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLstDuration;
+                    getPrs = bvx.ajy;
                     try
                     {
 
@@ -1394,7 +1395,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideAnimationProperty;
+                    getPrs = bvx.ajz;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.8", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1416,7 +1417,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideContent;
+                    getPrs = bvx.aka;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.9", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1439,7 +1440,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlide;
+                    getPrs = bvx.akb;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1461,7 +1462,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLst;
+                    getPrs = bvx.akc;
                     try
                     {
 
@@ -1484,7 +1485,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLstDesc;
+                    getPrs = bvx.akd;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1506,7 +1507,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideAnimationProperty;
+                    getPrs = bvx.ake;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.13", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1577,7 +1578,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.2异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlide;
+                    getPrs = bvx.akf;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1599,7 +1600,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLst;
+                    getPrs = bvx.akg;
                     try
                     {
 
@@ -1623,7 +1624,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideEffectLstDesc;
+                    getPrs = bvx.akh;
                     try
                     {
 
@@ -1647,7 +1648,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideEffectLst;
+                    getPrs = bvx.aki;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1670,7 +1671,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideAnimationProperty;
+                    getPrs = bvx.akj;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1693,7 +1694,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideAnimationPropertyDuration;
+                    getPrs = bvx.akk;
                     try
                     {
 
@@ -1717,7 +1718,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTitleInSlideAnimationPropertyDelay;
+                    getPrs = bvx.akl;
                     try
                     {
                         // 0.5 s is 500 ms.
@@ -1740,7 +1741,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlObjectGroupingIdx;
+                    getPrs = bvx.akm;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1811,7 +1812,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.2异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlide;
+                    getPrs = bvx.akn;
                     try
                     {
                         // The expected text is whatever the answer's slide 2 holds. That it equals
@@ -1835,7 +1836,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideContent;
+                    getPrs = bvx.ako;
                     try
                     {
                         // The target slide of each link (3, 4, 5, 6) is not passed in. Each of the
@@ -1861,7 +1862,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.10异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideContentHld;
+                    getPrs = bvx.akr;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("7.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1883,7 +1884,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.10异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideContentHltd;
+                    getPrs = mFunc_2;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("7.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1905,7 +1906,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.10异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlTextInSlideContentHldfName;
+                    getPrs = mFunc_2_1;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("7.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -2051,7 +2052,7 @@ namespace Ppt.Questions
                     }
 
 
-                    getPrs = GetPrs.GetOpenXmlObjectPicturePropertiesIsSentToBack;
+                    getPrs = mFunc_3;
                     try
                     {
                         // In Open XML, later shapes in the slide's shape tree are drawn over
@@ -2077,7 +2078,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点1.15异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureEffectLst;
+                    getPrs = mFunc_7;
                     try
                     {
 
@@ -2101,7 +2102,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.19异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureEffectLstDesc;
+                    getPrs = mFunc_8;
                     try
                     {
 
@@ -2124,7 +2125,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.19异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureEffectLstDuration;
+                    getPrs = mFunc_9;
                     try
                     {
 
@@ -2147,7 +2148,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.19异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureEffectLstStart;
+                    getPrs = mFunc_10;
                     try
                     {
 
@@ -2170,7 +2171,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlPictureAnimationProperty;
+                    getPrs = mFunc_11;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("7.18", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -2192,7 +2193,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.10异常!(" + e.Message + ")");
                     }
-                    getPrs = GetPrs.GetOpenXmlObjectGroupingIdx;
+                    getPrs = mFunc_13;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("7.19", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));

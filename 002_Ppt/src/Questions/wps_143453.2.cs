@@ -527,9 +527,10 @@ namespace Ppt.Questions
                         wrongInfo.Add("评分点3.7异常!(" + exception.Message + ")");
                     }
                     // From here on, checks that CheckPrs cannot express get their comparison from
-                    // a named getter in GetPrs. The slide and the properties that are compared
+                    // a named getter in this class's other files. The slide and the properties that are compared
                     // live inside that getter, not in this file.
-                    GetPrs.GetPropertiesDelegate GetProperties = GetPrs.GetSlideOpenXmlElementProperitesPack;
+                    gm gmx = new gm(); QuestionChecks qcx = new QuestionChecks();
+                    GetPrs.GetPropertiesDelegate GetProperties = CheckSlide1TitleAnimation;
                     try
                     {
                         ScorePoint sp = new ScorePoint("3.8", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties));
@@ -828,7 +829,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.10异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties1 = GetPrs.GetSlideOpenXmlElementProperitesList;
+                    GetPrs.GetPropertiesDelegate GetProperties1 = CheckSlide3Animations;
                     try
                     {
                         ScorePoint sp = new ScorePoint("4.11", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties1));
@@ -848,7 +849,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.11异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties2 = GetPrs.GetSlideOpenXmlElementProperitesThree;
+                    GetPrs.GetPropertiesDelegate GetProperties2 = CheckSlide4LayoutAndTitle;
                     try
                     {
                         ScorePoint sp = new ScorePoint("5.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties2));
@@ -890,7 +891,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.2异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties3 = GetPrs.GetSlideOpenXmlElementProperitesFour;
+                    GetPrs.GetPropertiesDelegate GetProperties3 = CheckSlide4SmartArtTexts;
                     try
                     {
                         ScorePoint sp = new ScorePoint("5.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties3));
@@ -910,7 +911,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties4 = GetPrs.GetSlideOpenXmlElementProperitesSix;
+                    GetPrs.GetPropertiesDelegate GetProperties4 = CheckSlide4SmartArtParagraphs;
                     try
                     {
                         ScorePoint sp = new ScorePoint("5.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties4));
@@ -930,7 +931,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.4异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties5 = GetPrs.GetSlideOpenXmlElementProperitesFive;
+                    GetPrs.GetPropertiesDelegate GetProperties5 = CheckSlide5LayoutAndTitle;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties5));
@@ -1006,7 +1007,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.3异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties6 = GetPrs.GetSlideOpenXmlElementProperitesSeven;
+                    GetPrs.GetPropertiesDelegate GetProperties6 = CheckSlide5TableStyle;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties6));
@@ -1026,7 +1027,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.4异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties7 = GetPrs.GetSlideOpenXmlElementProperitesEight;
+                    GetPrs.GetPropertiesDelegate GetProperties7 = CheckSlide5ChartData;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties7));
@@ -1046,7 +1047,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.5异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties8 = GetPrs.GetSlideOpenXmlElementProperitesNine;
+                    GetPrs.GetPropertiesDelegate GetProperties8 = CheckSlide5ChartSeries;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties8));
@@ -1066,7 +1067,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties9 = GetPrs.GetSlideOpenXmlElementProperitesTen;
+                    GetPrs.GetPropertiesDelegate GetProperties9 = gmx.eqr;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties9));
@@ -1086,7 +1087,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.7异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties10 = GetPrs.GetSlideOpenXmlElementProperitesEleven;
+                    GetPrs.GetPropertiesDelegate GetProperties10 = gmx.eqs;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.8", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties10));
@@ -1106,7 +1107,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.8异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties11 = GetPrs.GetSlideOpenXmlElementProperitesTwelve;
+                    GetPrs.GetPropertiesDelegate GetProperties11 = gmx.equ;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.9", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties11));
@@ -1126,7 +1127,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.9异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties12 = GetPrs.GetSlideOpenXmlElementProperitesThirteen;
+                    GetPrs.GetPropertiesDelegate GetProperties12 = gmx.eqv;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties12));
@@ -1146,7 +1147,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.10异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties13 = GetPrs.GetSlideOpenXmlElementProperitesFourteen;
+                    GetPrs.GetPropertiesDelegate GetProperties13 = gmx.eqw;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.11", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties13));
@@ -1166,7 +1167,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.11异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties14 = GetPrs.GetSlideOpenXmlElementProperitesFifteen;
+                    GetPrs.GetPropertiesDelegate GetProperties14 = gmx.eqx;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties14));
@@ -1186,7 +1187,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.12异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties15 = GetPrs.GetSlideOpenXmlElementProperitesSixteen;
+                    GetPrs.GetPropertiesDelegate GetProperties15 = gmx.eqy;
                     try
                     {
                         // CheckMode.Has only requires the property to be present. Any chart style
@@ -1208,7 +1209,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.13异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties16 = GetPrs.GetSlideOpenXmlElementProperitesSeventeen;
+                    GetPrs.GetPropertiesDelegate GetProperties16 = gmx.eqz;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.14", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties16));
@@ -1228,7 +1229,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.14异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties17 = GetPrs.GetSlideOpenXmlElementProperitesEighteen;
+                    GetPrs.GetPropertiesDelegate GetProperties17 = gmx.era;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.15", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties17));
@@ -1315,7 +1316,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.2异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties18 = GetPrs.GetSlideOpenXmlElementProperitesNineteen;
+                    GetPrs.GetPropertiesDelegate GetProperties18 = gmx.erb;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties18));
@@ -1335,7 +1336,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.3异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties19 = GetPrs.GetSlideOpenXmlElementProperitesTwenty;
+                    GetPrs.GetPropertiesDelegate GetProperties19 = gmx.erc;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties19, null, CheckPrs.CheckMode.Has));
@@ -1355,7 +1356,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.4异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties20 = GetPrs.GetSlideOpenXmlElementProperitesTwentyOne;
+                    GetPrs.GetPropertiesDelegate GetProperties20 = gmx.erd;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties20));
@@ -1375,7 +1376,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.5异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties21 = GetPrs.GetSlideOpenXmlElementProperitesTwentyTwo;
+                    GetPrs.GetPropertiesDelegate GetProperties21 = gmx.ere;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties21));
@@ -1395,7 +1396,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties22 = GetPrs.GetSlideOpenXmlElementProperitesTwentyThree;
+                    GetPrs.GetPropertiesDelegate GetProperties22 = gmx.erf;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties22));
@@ -1415,7 +1416,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.7异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties23 = GetPrs.GetSlideOpenXmlElementProperitesTwentyFour;
+                    GetPrs.GetPropertiesDelegate GetProperties23 = gmx.erg;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.8", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties23));
@@ -1498,7 +1499,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.11异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties24 = GetPrs.GetSlideOpenXmlElementProperitesTwentyFive;
+                    GetPrs.GetPropertiesDelegate GetProperties24 = gmx.erh;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties24));
@@ -1539,7 +1540,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.13异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties25 = GetPrs.GetSlideOpenXmlElementProperitesTwentySix;
+                    GetPrs.GetPropertiesDelegate GetProperties25 = gmx.eri;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.14", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties25));
@@ -1603,7 +1604,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.2异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties26 = GetPrs.GetSlideOpenXmlElementProperitesTwentySeven;
+                    GetPrs.GetPropertiesDelegate GetProperties26 = gmx.erj;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties26));
@@ -1623,7 +1624,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.3异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties27 = GetPrs.GetSlideOpenXmlElementProperitesTwentyEight;
+                    GetPrs.GetPropertiesDelegate GetProperties27 = gmx.erk;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties27, null, CheckPrs.CheckMode.Has));
@@ -1643,7 +1644,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.4异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties28 = GetPrs.GetSlideOpenXmlElementProperitesTwentyNine;
+                    GetPrs.GetPropertiesDelegate GetProperties28 = gmx.erl;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties28));
@@ -1663,7 +1664,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.5异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties29 = GetPrs.GetSlideOpenXmlElementProperitesThirty;
+                    GetPrs.GetPropertiesDelegate GetProperties29 = gmx.erm;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties29));
@@ -1683,7 +1684,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties30 = GetPrs.GetSlideOpenXmlElementProperitesThirtyOne;
+                    GetPrs.GetPropertiesDelegate GetProperties30 = gmx.ern;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties30));
@@ -1746,7 +1747,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.9异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties31 = GetPrs.GetSlideOpenXmlElementProperitesThirtyTwo;
+                    GetPrs.GetPropertiesDelegate GetProperties31 = gmx.ero;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties31));
@@ -1807,7 +1808,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.12异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties32 = GetPrs.GetSlideOpenXmlElementProperitesThirtyThree;
+                    GetPrs.GetPropertiesDelegate GetProperties32 = gmx.erp;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties32));
@@ -1927,7 +1928,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点9.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties33 = GetPrs.GetSlideOpenXmlElementProperitesThirtyFour;
+                    GetPrs.GetPropertiesDelegate GetProperties33 = gmx.erq;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties33));
@@ -1991,7 +1992,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点9.9异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties34 = GetPrs.GetSlideOpenXmlElementProperitesThirtyFive;
+                    GetPrs.GetPropertiesDelegate GetProperties34 = gmx.err;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties34));
@@ -2034,7 +2035,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点9.11异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties35 = GetPrs.GetSlideOpenXmlElementProperitesThirtySix;
+                    GetPrs.GetPropertiesDelegate GetProperties35 = gmx.ers;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties35));
@@ -2076,7 +2077,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点10.1异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties36 = GetPrs.GetSlideOpenXmlElementProperitesThirtySeven;
+                    GetPrs.GetPropertiesDelegate GetProperties36 = gmx.ert;
                     try
                     {
                         ScorePoint sp = new ScorePoint("10.2", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties36));
@@ -2096,7 +2097,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点10.2异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties37 = GetPrs.GetSlideOpenXmlElementProperitesThirtyEight;
+                    GetPrs.GetPropertiesDelegate GetProperties37 = qcx.wps_143453_pptx_chart_title;
                     try
                     {
                         ScorePoint sp = new ScorePoint("10.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties37));
@@ -2116,7 +2117,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点10.3异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties38 = GetPrs.GetSlideOpenXmlElementProperitesThirtyNine;
+                    GetPrs.GetPropertiesDelegate GetProperties38 = qcx.wps_143453_pptx_chart_data_label;
                     try
                     {
                         ScorePoint sp = new ScorePoint("10.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties38));
@@ -2136,7 +2137,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点10.4异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties39 = GetPrs.GetSlideOpenXmlElementProperitesForty;
+                    GetPrs.GetPropertiesDelegate GetProperties39 = qcx.wps_143453_pptx_chart_axis;
                     try
                     {
                         ScorePoint sp = new ScorePoint("10.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties39));
@@ -2156,7 +2157,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点10.5异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties40 = GetPrs.GetSlideOpenXmlElementProperitesFortyOne;
+                    GetPrs.GetPropertiesDelegate GetProperties40 = qcx.wps_143453_pptx_page_banner_title;
                     try
                     {
                         ScorePoint sp = new ScorePoint("11.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties40));
@@ -2281,7 +2282,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点11.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties41 = GetPrs.GetSlideOpenXmlElementProperitesForthyTwo;
+                    GetPrs.GetPropertiesDelegate GetProperties41 = qcx.wps_143453_pptx_page_banner_title1;
                     try
                     {
                         ScorePoint sp = new ScorePoint("12.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties41));
