@@ -48,7 +48,7 @@ namespace Excel.Questions
             // The submitted workbook is opened first. Every later step, including opening the
             // reference answer and the source file, runs only when this succeeds, so a missing
             // submission yields only OpenDocErrors, a Score of 0 and a Count of 0.
-            string[] openDocError = Common.OpenDoc(user_file_path, user_file, ref this.user_doc);
+            List<string> openDocError = Common.OpenDoc(user_file_path, user_file, ref this.user_doc);
             foreach (string error in openDocError)
             {
                 this.openDocErrors.Add((JToken)error);

@@ -7,6 +7,8 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using TextProperties = DocumentFormat.OpenXml.Drawing.Charts.TextProperties;
+using Field = DocumentFormat.OpenXml.Spreadsheet.Field;
 
 namespace Excel.Questions
 {

@@ -11,6 +11,9 @@ using DocumentFormat.OpenXml.Office.Excel;
 using DocumentFormat.OpenXml.Office2010.Excel;
 using DrawingC = DocumentFormat.OpenXml.Drawing.Charts;
 using SpreadSheetValues = DocumentFormat.OpenXml.Drawing.Charts.Values; // Solved conflict "Values" reference.
+using Filter = DocumentFormat.OpenXml.Spreadsheet.Filter;
+using CustomFilters = DocumentFormat.OpenXml.Spreadsheet.CustomFilters;
+using CustomFilter = DocumentFormat.OpenXml.Spreadsheet.CustomFilter;
 
 namespace Excel.Questions
 {

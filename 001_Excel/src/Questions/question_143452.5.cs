@@ -13,6 +13,7 @@ using Drawing = DocumentFormat.OpenXml.Drawing;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices;
 using C = DocumentFormat.OpenXml.Drawing.Charts;
+using Field = DocumentFormat.OpenXml.Spreadsheet.Field;
 using Newtonsoft.Json.Linq;
 
 namespace Excel.Questions

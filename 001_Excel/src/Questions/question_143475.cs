@@ -37,13 +37,13 @@ namespace Excel.Questions
 
             SharedStrings sharedStrings = new SharedStrings();
             //打开文档
-            string[] user_file_err = Common.OpenDoc(user_file_path, user_file, ref user_doc);
+            List<string> user_file_err = Common.OpenDoc(user_file_path, user_file, ref user_doc);
             foreach (var item in user_file_err) {
                 openDocErrors.Add(item);
             }
             if (user_doc != null)
             {
-                string[] answer_file_err = Common.OpenDoc(answer_file_path, answer_file, ref answer_doc);
+                List<string> answer_file_err = Common.OpenDoc(answer_file_path, answer_file, ref answer_doc);
                 foreach (var item in answer_file_err)
                 {
                     openDocErrors.Add(item);

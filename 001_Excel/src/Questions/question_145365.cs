@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
+using TextProperties = DocumentFormat.OpenXml.Drawing.Charts.TextProperties;
 
 namespace Excel.Questions
 {

@@ -45,7 +45,7 @@ namespace Excel.Questions
         {
             //打开user文件
 
-            JArray errors_open_user_file = Common.OpenDoc(user_file_path, user_file, ref user_doc);
+            List<string> errors_open_user_file = Common.OpenDoc(user_file_path, user_file, ref user_doc);
             foreach (string error in errors_open_user_file)
             {
                 openDocErrors.Add(error);
@@ -53,7 +53,7 @@ namespace Excel.Questions
             if (user_doc != null)
             {
                 //打开answer文件    
-                JArray errors_open_answer_file = Common.OpenDoc(answer_file_path, answer_file, ref answer_doc);
+                List<string> errors_open_answer_file = Common.OpenDoc(answer_file_path, answer_file, ref answer_doc);
                 foreach (string error in errors_open_answer_file)
                 {
                     openDocErrors.Add(error);

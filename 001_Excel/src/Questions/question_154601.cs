@@ -429,7 +429,7 @@ namespace Excel.Questions
                                                 string reference = ws.SheetDimension?.Reference.ToString();
                                                 string isokayreference = "A1:I508";
                                                 int count = 0;
-                                                string[] usercell = Common.GetCellReferences(reference);
+                                                List<string> usercell = Common.GetCellReferences(reference);
                                                 foreach (string usercellref in usercell)
                                                 {
                                                     Cell cell = Common.GetCell(ref ws, usercellref);

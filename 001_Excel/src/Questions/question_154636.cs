@@ -59,7 +59,7 @@ namespace Excel.Questions
             SharedStrings shareds = new SharedStrings();
 
             // 【scorePoint】文件是否可打开：
-            string[] openDocResult = Common.OpenDoc(user_file_path, user_file, ref user_doc);
+            List<string> openDocResult = Common.OpenDoc(user_file_path, user_file, ref user_doc);
             // Open errors are collected even when the document fails to open, so a broken
             // submission still reports why it got nothing.
             foreach (string error in openDocResult)

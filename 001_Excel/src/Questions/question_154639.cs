@@ -851,7 +851,7 @@ namespace Excel.Questions
                             if (worksheet != null)
                             {
                                 IEnumerable<DocumentFormat.OpenXml.Spreadsheet.ConditionalFormatting> conditionalFormattings = worksheet.Elements<DocumentFormat.OpenXml.Spreadsheet.ConditionalFormatting>();
-                                JArray cellReferences = Common.GetLongReferences("I2:I9");
+                                List<string> cellReferences = Common.GetLongReferences("I2:I9");
 
                                 List<JObject> allRules = new List<JObject>();
 
@@ -920,7 +920,7 @@ namespace Excel.Questions
                             if (worksheet != null)
                             {
                                 IEnumerable<DocumentFormat.OpenXml.Spreadsheet.ConditionalFormatting> conditionalFormattings = worksheet.Elements<DocumentFormat.OpenXml.Spreadsheet.ConditionalFormatting>();
-                                JArray cellReferences = Common.GetLongReferences("I2:I9");
+                                List<string> cellReferences = Common.GetLongReferences("I2:I9");
 
                                 List<JObject> allRules = new List<JObject>();
 

@@ -23,6 +23,10 @@ using Italic = DocumentFormat.OpenXml.Spreadsheet.Italic;
 using Chart = DocumentFormat.OpenXml.Drawing.Charts.Chart;
 using Values = DocumentFormat.OpenXml.Drawing.Charts.Values;
 using X14 = DocumentFormat.OpenXml.Office2010.Excel;
+using TopBorder = DocumentFormat.OpenXml.Spreadsheet.TopBorder;
+using BottomBorder = DocumentFormat.OpenXml.Spreadsheet.BottomBorder;
+using LeftBorder = DocumentFormat.OpenXml.Spreadsheet.LeftBorder;
+using RightBorder = DocumentFormat.OpenXml.Spreadsheet.RightBorder;
 namespace Excel.Questions
 {
     class question_155011

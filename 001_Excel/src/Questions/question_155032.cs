@@ -19,6 +19,7 @@ using DocumentFormat.OpenXml.Drawing.Charts;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Office2013.Drawing.ChartStyle;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
+using ValueAxis = DocumentFormat.OpenXml.Drawing.Charts.ValueAxis;
 
 namespace Excel.Questions
 {

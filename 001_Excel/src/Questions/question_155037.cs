@@ -9,6 +9,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Values = DocumentFormat.OpenXml.Drawing.Charts.Values;
 
 namespace Excel.Questions
 {

@@ -121,7 +121,7 @@ namespace Excel.Questions
 
                             // All twelve cells of A1:L1 are compared one by one, so one unfilled
                             // cell inside the merged area is enough to fail the point.
-                            string[] references = Common.GetCellReferences("A1:L1");
+                            List<string> references = Common.GetCellReferences("A1:L1");
                             foreach (string item in references)
                             {
                                   // "none" marks a cell that is missing or has no style. Such a

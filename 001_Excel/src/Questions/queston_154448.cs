@@ -63,7 +63,7 @@ namespace Excel.Questions
             #region 打开文档
             // Errors from opening are collected even when the document still opens, so they are
             // reported alongside any scores.
-            JArray errs = Common.OpenDoc(user_file_path, user_file, ref user_doc);
+            List<string> errs = Common.OpenDoc(user_file_path, user_file, ref user_doc);
             {
                 foreach(String err in errs)
                 {
