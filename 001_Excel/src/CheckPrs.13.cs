@@ -126,9 +126,8 @@ namespace Excel
             }
             else if (mode == CheckMode.Has)
             {
-                // This tests only for the presence of the keys, not their values. A key holding a
-                // JSON null still counts as present here.
-                if (userResult["color"] != null || userResult["themeColor"] != null)
+                // The reader writes "tabColor", empty when no RGB tab colour is set.
+                if (userResult["tabColor"] != null && userResult["tabColor"].ToString() != "")
                 {
                     checkResult.Add("color", true);
                 }

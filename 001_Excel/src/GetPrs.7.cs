@@ -506,8 +506,8 @@ namespace Excel
             JObject json = new JObject();
 
             Worksheet Worksheet;
-            // sheetOrder 0 means lookup by name alone. A non-zero order is passed through with the
-            // name to select the sheet.
+            // The name selects the sheet; a non-zero order is passed on, and Common.GetWorksheet
+            // uses it only when the name is empty.
             if (sheetOrder == 0)
             {
                 Worksheet = Common.GetWorksheet(ref doc, sheetName);

@@ -214,7 +214,7 @@ namespace Excel
 		/// </summary>
 		/// <param name="doc">要取得颜色的目标文件</param>
 		/// <param name="sheetName">工作簿的名字，例如工作簿1或Sheet1</param>
-		/// <param name="sheetOrder">工作簿的顺序，例如主题excel模板的工作簿2可以表示成1，sheetName与sheetOrder必须统一表示</param>
+		/// <param name="sheetOrder">工作簿的顺序号（从1开始），只在sheetName为空时用于查找工作簿</param>
 		/// <returns>表示tab颜色的Json字符串</returns>
 		public static JObject GetTabColor(
 			ref SpreadsheetDocument doc,

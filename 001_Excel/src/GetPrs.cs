@@ -14,7 +14,7 @@ namespace Excel
         /// </summary>
         /// <param name="doc">excel文档</param>
         /// <param name="sheetName">sheet名称（唯一性）</param>
-        /// <param name="sheetOrder">sheet顺序号（[1-31]）</param>
+        /// <param name="sheetOrder">sheet顺序号（[1-31]），只在sheet名称为空时使用</param>
         /// <param name="attrs">指定sheet属性（空或不传则返回所有属性）</param>
         /// <returns></returns>
         public static JObject GetTabProperties(ref SpreadsheetDocument doc, string sheetName, int sheetOrder, List<string> attrs)

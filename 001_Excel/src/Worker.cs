@@ -58,10 +58,9 @@ namespace Excel
             foreach (System.Type t in System.Reflection.Assembly.GetExecutingAssembly().GetTypes())
             {
                 // This takes the first type whose name contains the id as a substring, so id 1
-                // also matches a type named with 12 or 21. Namespace is null for global types, in
-                // which case Contains throws. This check is also looser than the exact namespace
-                // test in Score.
-                if (t.Namespace.Contains("Excel.Questions") && t.Name.Contains(question_id.ToString()))
+                // also matches a type named with 12 or 21. Compiler-made types have no namespace
+                // and are skipped. This check is looser than the exact namespace test in Score.
+                if (t.Namespace != null && t.Namespace.Contains("Excel.Questions") && t.Name.Contains(question_id.ToString()))
                 {
                     type = t;
                     break;
@@ -83,7 +82,7 @@ namespace Excel
             System.Type type = null;
             foreach (System.Type t in System.Reflection.Assembly.GetExecutingAssembly().GetTypes())
             {
-                if (t.Namespace.Equals("Excel.Questions") && t.Name.Contains(question_id.ToString()))
+                if (t.Namespace == "Excel.Questions" && t.Name.Contains(question_id.ToString()))
                 {
                     type = t;
                     break;
