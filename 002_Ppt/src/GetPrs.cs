@@ -56,7 +56,7 @@ namespace Ppt
         /// set. JObject.Add throws on a duplicate key, so slideOrders should not repeat a value.
         /// Slides that cannot be found are skipped.
         /// </summary>
-        public static JObject GetSlideLayout(ref PresentationDocument doc, List<int> slideOrders, bool checkTheme)
+        public static JObject GetSlideLayout(ref PresentationDocument doc, List<int> slideOrders, bool checkTheme = false)
         {
             JObject jObject = new JObject();
             foreach (var item in slideOrders)
@@ -521,7 +521,7 @@ namespace Ppt
         /// Reports only the master's own background. A master without one, or an unmatched theme,
         /// gives an empty object.
         /// </summary>
-        public static JObject GetBackgroundPropertiesInSlideMaster(ref PresentationDocument doc, List<string> themeNames)
+        public static JObject GetBackgroundPropertiesInSlideMaster(ref PresentationDocument doc, List<string> themeNames = null)
         {
             JObject result = new JObject();
             SlideMasterPart slideMasterPart = Common.GetSlideMasterPart(ref doc, themeNames);
