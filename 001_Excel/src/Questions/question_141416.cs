@@ -943,9 +943,9 @@ namespace Excel.Questions
             JObject sheet_names = GetPrs.GetPivotTableLocation(ref doc, "透视分析", "", false, false);
             // Writes the raw lookup result to the console; this does not affect the score.
             Console.WriteLine(sheet_names);
-            if (sheet_names["pivotTableLocation"] != null)
+            if (sheet_names["location"] != null)
             {
-                string pivot_location = sheet_names["pivotTableLocation"].ToString().Split(':').First();
+                string pivot_location = sheet_names["location"].ToString().Split(':').First();
                 values.Add("pivotlocation", pivot_location);
             }
         }
@@ -959,12 +959,12 @@ namespace Excel.Questions
             Console.WriteLine(sheet_names);
             Regex rex = new Regex(@"[A-Za-z]+");
             Regex rex2 = new Regex(@"[0-9]+");
-            if (sheet_names["pivotTableLocation"] != null)
+            if (sheet_names["location"] != null)
             {
                 // With no ':' in the location, Split returns one part, so start and end are the
                 // same cell and the difference is 0.
-                string star = sheet_names["pivotTableLocation"].ToString().Split(':').First();
-                string end = sheet_names["pivotTableLocation"].ToString().Split(':').Last();
+                string star = sheet_names["location"].ToString().Split(':').First();
+                string end = sheet_names["location"].ToString().Split(':').Last();
                 int star_l = Common.FromStringToInt(rex.Match(star).Value);
                 int end_l = Common.FromStringToInt(rex.Match(end).Value);
                 // The row numbers are parsed but not stored in values, so only the column span

@@ -460,10 +460,10 @@ namespace Excel.Questions
                                      Worksheet worksheet = Common.GetWorksheet(ref doc, "成绩统计表");
                                      if (worksheet != null && worksheet.WorksheetPart.DrawingsPart != null)
                                      {
-                                         // Index 1 is the second chart, as the existing comment
-                                         // says. The same index is passed to 2.3 and 2.5, so all
+                                         // Chart orders count from 1, so index 1 is the first
+                                         // chart. The same index is passed to 2.3 and 2.5, so all
                                          // three points look at the same chart.
-                                         ChartPart chartPart = Common.GetChartPart(worksheet, 1);  //获取下标为1（第二张）的图
+                                         ChartPart chartPart = Common.GetChartPart(worksheet, 1);  //获取第一张图
                                          if (chartPart == null) return;
                                          // The style id comes from the first chart-style part. If
                                          // the chart has no style part, nothing is recorded.
