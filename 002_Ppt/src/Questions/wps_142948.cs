@@ -436,7 +436,14 @@ namespace Ppt.Questions
                     // Reads the embedded OLE object on slide 3 through the "3_oleObj" key.
                     GetPrs.GetPropertiesDelegate GetPrs_5 = (ref PresentationDocument doc) =>
                     {
-                        JObject property = GetPrs.GetShapeProperties(ref doc, new List<int> { 3 }, "", "oleObj", new List<string> { "对象", "object" }, 1, new List<string> { "3_oleObj" });
+                        // No GetPrs reader writes an OLE key, so "3_oleObj" gets here the file name that
+                        // slide 3's first p:oleObj points at: its linked file, else its embedded part.
+                        JObject property = new JObject();
+                        SlidePart slidePart = Common.GetSlidePart(ref doc, 3);
+                        string oleId = slidePart?.Slide.Descendants<OleObject>().FirstOrDefault()?.Id?.Value;
+                        string target = oleId == null ? "" : slidePart.ExternalRelationships.Where(r => r.Id == oleId).Select(r => r.Uri.ToString()).FirstOrDefault()
+                            ?? slidePart.Parts.Where(p => p.RelationshipId == oleId).Select(p => p.OpenXmlPart.Uri.ToString()).FirstOrDefault() ?? "";
+                        property.Add("3_oleObj", Uri.UnescapeDataString(target).Split('/', '\\').Last());
                         // An empty object path counts as not inserted. So does a file name
                         // containing "copy". In either case the value is replaced with false,
                         // which then differs from the reference value.
