@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows;
 using static Word.Common;
 using static Word.GetPrs;
-using static Word.Utils.MyDocument;
 
 namespace Word
 {
@@ -44,6 +43,11 @@ namespace Word
 
         }
 
+        /// <summary>
+        /// Word's values for style properties that a style does not set.
+        /// </summary>
+        static readonly Dictionary<string, string> StyleDefaults = new Dictionary<string, string> { { "jc_val", "left" } };
+
         /// 获取样式属性集合、参考文件的样式属性集合
         /// <param name="user_doc">用户文件</param>
         /// <param name="ref_doc">参考文件</param>
@@ -51,7 +55,7 @@ namespace Word
         /// <param name="ele_list">样式属性集合</param>
         /// <param name="ignore_numbering">忽略编号</param>
         /// <param name="mode">检查模式</param>
-        public static JObject CheckStyleProperties(ref WordprocessingDocument user_doc, ref WordprocessingDocument ref_doc, string styleName, List<string> ele_list, bool ignore_numbering = true, Mode mode = Mode.EQUAL)
+        public static JObject CheckStyleProperties(ref WordprocessingDocument user_doc, ref WordprocessingDocument ref_doc, string styleName, List<string> ele_list, bool ignore_numbering = true, Mode mode = Mode.EQUAL, bool useDefaultIfMissing = false)
         {
             // Every Check method returns the same shape: "property" (a label), "user" and
             // "reference" (the two raw value sets) and "result" (per-key pass/fail). Callers read
@@ -61,6 +65,16 @@ namespace Word
             // any difference in the values comes from the documents alone.
             var user_prs = GetStyleProperties(ref user_doc, styleName, ele_list, ignore_numbering);
             var ref_prs = GetStyleProperties(ref ref_doc, styleName, ele_list, ignore_numbering);
+            if (useDefaultIfMissing)
+            {
+                // A property the style leaves out takes Word's default, so a missing alignment
+                // compares equal to an explicit "left".
+                foreach (var key in ele_list.Where(k => StyleDefaults.ContainsKey(k)))
+                {
+                    if (user_prs[key] == null) user_prs[key] = StyleDefaults[key];
+                    if (ref_prs[key] == null) ref_prs[key] = StyleDefaults[key];
+                }
+            }
             var result = new JObject();
             // Modes other than EQUAL, NOT_EQUAL and HASVALUES fall through and leave result empty.
             switch (mode)
@@ -132,13 +146,18 @@ namespace Word
             bool islvlSuff = true, //后缀
             bool islvlText = true, //级别文本
             bool islvlJustification = true //缩进调整
-            , Mode mode = Mode.EQUAL)
+            , Mode mode = Mode.EQUAL,
+            bool useNumLvlCustomProperties = true, bool compareNumberingIndent = false, bool useParagraphIndentInfoOnlyFromStyle = false,
+            bool compareRelativeForFirstLineCharsIndent = false, bool comparePictureBullet = false)
         {
             JObject obj = new JObject();
             // The five flags choose which level attributes GetNumberingLinkToStyle reads. Turning
-            // one off removes it from both value sets, so it is neither checked nor reported.
-            var user_prs = GetNumberingLinkToStyle(ref user_doc, styleId, isStart, isNumfmt, islvlSuff, islvlText, islvlJustification);
-            var ref_prs = GetNumberingLinkToStyle(ref ref_doc, styleId, isStart, isNumfmt, islvlSuff, islvlText, islvlJustification);
+            // one off removes it from both value sets, so it is neither checked nor reported. The
+            // options after mode are those of GetNumberingLinkToStyle.
+            var user_prs = GetNumberingLinkToStyle(ref user_doc, styleId, isStart, isNumfmt, islvlSuff, islvlText, islvlJustification,
+                useNumLvlCustomProperties, compareNumberingIndent, useParagraphIndentInfoOnlyFromStyle, compareRelativeForFirstLineCharsIndent, comparePictureBullet);
+            var ref_prs = GetNumberingLinkToStyle(ref ref_doc, styleId, isStart, isNumfmt, islvlSuff, islvlText, islvlJustification,
+                useNumLvlCustomProperties, compareNumberingIndent, useParagraphIndentInfoOnlyFromStyle, compareRelativeForFirstLineCharsIndent, comparePictureBullet);
             JObject result = new JObject();
             switch (mode)
             {
@@ -1060,13 +1079,13 @@ namespace Word
 
         public static JObject CheckTableProperties(ref WordprocessingDocument user_doc,
             ref WordprocessingDocument ref_doc,
-            int tbl_index, List<string> ele_list, Mode mode = Mode.EQUAL, bool ignore_style_numbering = true)
+            int tbl_index, List<string> ele_list, Mode mode = Mode.EQUAL, bool ignore_style_numbering = true, bool scanAll = false)
         {
             var obj = new JObject();
             // ignore_style_numbering is the last parameter here but is forwarded in third place.
-            // The same value is used for both documents.
-            var user_prs = GetPrs.GetTableProperties(ref user_doc, tbl_index, ele_list, ignore_style_numbering);
-            var ref_prs = GetPrs.GetTableProperties(ref ref_doc, tbl_index, ele_list, ignore_style_numbering);
+            // The same value is used for both documents; scanAll is passed to the table lookup.
+            var user_prs = GetPrs.GetTableProperties(ref user_doc, tbl_index, ele_list, ignore_style_numbering, scanAll: scanAll);
+            var ref_prs = GetPrs.GetTableProperties(ref ref_doc, tbl_index, ele_list, ignore_style_numbering, scanAll: scanAll);
 
             var result = new JObject();
             switch (mode)
@@ -1490,7 +1509,7 @@ namespace Word
         }
 
         public static JObject CheckDocGridLineCount(ref WordprocessingDocument user_doc,
-                        ref WordprocessingDocument ref_doc, int sectPr_index)
+                        ref WordprocessingDocument ref_doc, int sectPr_index = 1)
         {
             var obj = new JObject();
             // sectPr_index picks the section by position in both documents.
@@ -1506,7 +1525,7 @@ namespace Word
         }
 
         public static JObject CheckParagraphTextWidth(ref WordprocessingDocument user_doc,
-                        ref WordprocessingDocument ref_doc, string para_key, int para_index)
+                        ref WordprocessingDocument ref_doc, string para_key, int para_index = 1)
         {
             var obj = new JObject();
             // para_key and para_index locate the paragraph in each document in the same way.
@@ -2959,7 +2978,7 @@ namespace Word
             return obj;
         }
 
-        public static JObject CheckNoHeaderFooter(SectionProperties sectPr, HeaderFooterType type)
+        public static JObject CheckNoHeaderFooter(SectionProperties sectPr, Common.HeaderFooterType type)
         {
             var obj = new JObject();
             // type chooses which header or footer of the section is checked.

@@ -31,9 +31,9 @@ namespace Word
             cp.GenerateExecutable = false;
             cp.ReferencedAssemblies.Add("System.dll");
             cp.ReferencedAssemblies.Add("System.Core.dll");
-            cp.ReferencedAssemblies.Add("Newtonsoft.Json.dll");
-            cp.ReferencedAssemblies.Add("DocumentFormat.OpenXml.dll");
-            cp.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().CodeBase.Split('/').Last());
+            cp.ReferencedAssemblies.Add(typeof(JObject).Assembly.Location);
+            cp.ReferencedAssemblies.Add(typeof(OpenXmlElement).Assembly.Location);
+            cp.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);
 
             var code_head = "using System;using System.Linq;using System.Collections.Generic;using Newtonsoft.Json.Linq;using Word;using DocumentFormat.OpenXml;using DocumentFormat.OpenXml.Wordprocessing;";
             code_head += "namespace DynamicCompile{public class Get{public JObject get(JObject user_values, JObject ref_values){JObject result = new JObject();";
@@ -160,14 +160,14 @@ namespace Word
 
                         if (Level != null)
                         {
-                            GetChildAttributes(Level, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                            GetChildAttributes(Level, ele_list, ref values, ele_level: 1, parent_ele: "");
                             if (Level.PreviousParagraphProperties != null)
                             {
-                                GetChildAttributes(Level.PreviousParagraphProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "numbering");
+                                GetChildAttributes(Level.PreviousParagraphProperties, ele_list, ref values, ele_level: 1, parent_ele: "numbering");
                             }
                             if (Level.NumberingSymbolRunProperties != null)
                             {
-                                GetChildAttributes(Level.NumberingSymbolRunProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "numbering");
+                                GetChildAttributes(Level.NumberingSymbolRunProperties, ele_list, ref values, ele_level: 1, parent_ele: "numbering");
                             }
 
                             if (Level.LevelPictureBulletId != null)
@@ -208,23 +208,23 @@ namespace Word
                                 Level Level = AbstractNum1.Elements<Level>().Where(l => l.ParagraphStyleIdInLevel != null && l.ParagraphStyleIdInLevel.Val.ToString().Equals(pStyleId)).FirstOrDefault();
                                 if (Level != null)
                                 {
-                                    GetChildAttributes(Level, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                                    GetChildAttributes(Level, ele_list, ref values, ele_level: 1, parent_ele: "");
                                     if (Level.PreviousParagraphProperties != null)
                                     {
-                                        GetChildAttributes(Level.PreviousParagraphProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                                        GetChildAttributes(Level.PreviousParagraphProperties, ele_list, ref values, ele_level: 1, parent_ele: "");
                                     }
                                     if (Level.NumberingSymbolRunProperties != null)
                                     {
-                                        GetChildAttributes(Level.NumberingSymbolRunProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                                        GetChildAttributes(Level.NumberingSymbolRunProperties, ele_list, ref values, ele_level: 1, parent_ele: "");
                                     }
 
                                     if (Level.PreviousParagraphProperties != null)
                                     {
-                                        GetChildAttributes(Level.PreviousParagraphProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "numbering");
+                                        GetChildAttributes(Level.PreviousParagraphProperties, ele_list, ref values, ele_level: 1, parent_ele: "numbering");
                                     }
                                     if (Level.NumberingSymbolRunProperties != null)
                                     {
-                                        GetChildAttributes(Level.NumberingSymbolRunProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "numbering");
+                                        GetChildAttributes(Level.NumberingSymbolRunProperties, ele_list, ref values, ele_level: 1, parent_ele: "numbering");
                                     }
                                     if (Level.LevelPictureBulletId != null)
                                     {
@@ -265,12 +265,12 @@ namespace Word
                 }
             }
 
-            GetChildAttributes(style, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+            GetChildAttributes(style, ele_list, ref values, ele_level: 1, parent_ele: "");
 
             var StyleRunProperties = style.StyleRunProperties;
             if (StyleRunProperties != null)
             {
-                GetChildAttributes(StyleRunProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                GetChildAttributes(StyleRunProperties, ele_list, ref values, ele_level: 1, parent_ele: "");
                 if (ele_list.Contains("rFonts_ascii"))
                 {
                     if (StyleRunProperties.RunFonts?.Ascii == null)
@@ -330,7 +330,7 @@ namespace Word
             var StyleParagraphProperties = style.StyleParagraphProperties;
             if (StyleParagraphProperties != null)
             {
-                GetChildAttributes(StyleParagraphProperties, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                GetChildAttributes(StyleParagraphProperties, ele_list, ref values, ele_level: 1, parent_ele: "");
                 if (!ignore_numbering)
                 {
                     if (StyleParagraphProperties.NumberingProperties?.NumberingId != null)
@@ -391,14 +391,14 @@ namespace Word
                         {
                             if (DocDefaults.RunPropertiesDefault.RunPropertiesBaseStyle != null)
                             {
-                                GetChildAttributes(DocDefaults.RunPropertiesDefault.RunPropertiesBaseStyle, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                                GetChildAttributes(DocDefaults.RunPropertiesDefault.RunPropertiesBaseStyle, ele_list, ref values, ele_level: 1, parent_ele: "");
                             }
                         }
                         if (DocDefaults.ParagraphPropertiesDefault != null)
                         {
                             if (DocDefaults.ParagraphPropertiesDefault.ParagraphPropertiesBaseStyle != null)
                             {
-                                GetChildAttributes(DocDefaults.ParagraphPropertiesDefault.ParagraphPropertiesBaseStyle, ele_list, ref values, level: 1, same_numbering_level_prefix: "");
+                                GetChildAttributes(DocDefaults.ParagraphPropertiesDefault.ParagraphPropertiesBaseStyle, ele_list, ref values, ele_level: 1, parent_ele: "");
                             }
                         }
                     }

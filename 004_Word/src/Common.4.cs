@@ -15,7 +15,7 @@ namespace Word
 {
     public partial class Common
     {
-        public static Drawing GetDrawing(ref WordprocessingDocument doc, string drawing_type, int drawing_index)
+        public static Drawing GetDrawing(ref WordprocessingDocument doc, string drawing_type, int drawing_index = 1)
         {
             var b = doc.MainDocumentPart.Document.Body;
             if (b != null)
@@ -224,7 +224,7 @@ namespace Word
             }
             return null;
         }
-        public static Header GetHeader(ref WordprocessingDocument doc, int sectPr_index, string type)
+        public static Header GetHeader(ref WordprocessingDocument doc, int sectPr_index = 1, string type = "default")
         {
             HeaderReference headerReference = null;
             // A negative index counts from the end: with 3 sections, -1 gives 3 and -3 gives 1.
@@ -265,7 +265,7 @@ namespace Word
             }
             return null;
         }
-        public static Header GetHeader(ref WordprocessingDocument doc, string para_key, int para_index, string type)
+        public static Header GetHeader(ref WordprocessingDocument doc, string para_key, int para_index = 1, string type = "default")
         {
             //( sectPr在paragraph结尾的一种特定形式 https://docs.microsoft.com/en-us/dotnet/api/documentformat.openxml.wordprocessing.sectionproperties?view=openxml-2.8.1 )
             List<SectionProperties> sectPrs = new List<SectionProperties>();
@@ -402,7 +402,7 @@ namespace Word
             }
             return null;
         }
-        public static Footer GetFooter(ref WordprocessingDocument doc, int sectPr_index, string type)
+        public static Footer GetFooter(ref WordprocessingDocument doc, int sectPr_index = 1, string type = "default")
         {
             FooterReference footerReference = null;
             if (sectPr_index < 0)

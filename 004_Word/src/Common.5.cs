@@ -22,7 +22,7 @@ namespace Word
         /// SectionProperties. If none is found, it uses the SectionProperties that follow the
         /// selected paragraph as a sibling. Returns null when nothing matches.
         /// </summary>
-        public static Footer GetFooter(ref WordprocessingDocument doc, string para_key, int para_index, string type)
+        public static Footer GetFooter(ref WordprocessingDocument doc, string para_key, int para_index = 1, string type = "default")
         {
             List<SectionProperties> sps = new List<SectionProperties>();
             var paras = doc.MainDocumentPart.Document.Body.Descendants<Paragraph>();

@@ -23,9 +23,8 @@ using Style = DocumentFormat.OpenXml.Wordprocessing.Style;
 using Picture = DocumentFormat.OpenXml.Drawing.Pictures.Picture;
 using Shape = DocumentFormat.OpenXml.Vml.Shape;
 using TextPath = DocumentFormat.OpenXml.Vml.TextPath;
-using DocxEvaluation;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 using System.CodeDom;
-using Spire.Pdf;
 
 
 namespace Word
@@ -355,7 +354,7 @@ namespace Word
         /// <param name="ele_index"></param>
         /// <param name="direction"></param>
         /// <returns></returns>
-        public static OpenXmlElement GetElementStartWithParagraph(ref WordprocessingDocument doc, string para_key, int para_index, string ele_localName, int ele_index, Direction direction= Direction.Down, MatchMode mode = MatchMode.Text)
+        public static OpenXmlElement GetElementStartWithParagraph(ref WordprocessingDocument doc, string para_key, int para_index = 1, string ele_localName = "p", int ele_index = 1, Direction direction= Direction.Down, MatchMode mode = MatchMode.Text)
         {
             Paragraph p = GetParagraph(ref doc, para_key, para_index, mode);
             OpenXmlElement cursor = null;
@@ -526,7 +525,7 @@ namespace Word
                 para.GenerateExecutable = false;     //不生成可执行文件，生成的是一个类
                 para.ReferencedAssemblies.Add("System.dll");
                 para.ReferencedAssemblies.Add("System.Core.dll");
-                para.ReferencedAssemblies.Add("DocumentFormat.OpenXml.dll");
+                para.ReferencedAssemblies.Add(typeof(OpenXmlElement).Assembly.Location);
                 string code = "using System;" +
                 "using System.Linq;" +
                 "using System.Collections.Generic;" +

@@ -175,7 +175,9 @@ namespace Word
         /// <param name="values">获取到的属性值</param>
         /// <param name="ele_level">默认层数为1</param>
         /// <param name="parent_ele">父元素（若层数大于1）</param>
-        public static void GetChildAttributes(OpenXmlElement element, List<string> ele_list, ref JObject values, int ele_level = 1, string parent_ele = "")
+        /// <param name="scale">与unit一起给出时：原始值乘以scale，不做单位换算</param>
+        /// <param name="unit">不为null时取原始值（乘以scale）并加上此单位，例如scale: 1, unit: "" 为原始EMU值</param>
+        public static void GetChildAttributes(OpenXmlElement element, List<string> ele_list, ref JObject values, int ele_level = 1, string parent_ele = "", double scale = 0, string unit = null)
         {
             // 如果子元素还有属性，则获取子元素的属性
             if (element.HasAttributes)
@@ -194,7 +196,7 @@ namespace Word
                     {
                         ele_name = parent_ele + "_" + element.LocalName + "_" + att.LocalName;
                     }
-                    string att_val = CalcAttrVal(ele_name, att.Value);
+                    string att_val = (unit == null ? CalcAttrVal(ele_name, att.Value) : ScaleAttrVal(att.Value, scale, unit));
                     // An empty ele_list means every attribute is collected. A non-empty list acts
                     // as a filter.
                     if (ele_list.Any())
@@ -231,7 +233,7 @@ namespace Word
                         {
                             // A leaf with text is stored under "_text". An empty leaf, such as an
                             // on/off flag, is stored as "true".
-                            values[ele_name + "_text"] = CalcAttrVal(ele_name, element.InnerText);
+                            values[ele_name + "_text"] = (unit == null ? CalcAttrVal(ele_name, element.InnerText) : ScaleAttrVal(element.InnerText, scale, unit));
                         }
                         // 为空标签
                         else
@@ -245,7 +247,7 @@ namespace Word
                     // 为文本
                     if (!element.InnerText.Equals(""))
                     {
-                        values[ele_name + "_text"] = CalcAttrVal(ele_name, element.InnerText);
+                        values[ele_name + "_text"] = (unit == null ? CalcAttrVal(ele_name, element.InnerText) : ScaleAttrVal(element.InnerText, scale, unit));
                     }
                     // 为空标签
                     else
@@ -277,9 +279,22 @@ namespace Word
                 OpenXmlElementList child_eles = element.ChildElements;
                 foreach (OpenXmlElement child_ele in child_eles)
                 {
-                    GetChildAttributes(child_ele, ele_list, ref values, ele_level, parent_ele);
+                    GetChildAttributes(child_ele, ele_list, ref values, ele_level, parent_ele, scale, unit);
                 }
             }
+        }
+
+        /// <summary>
+        /// The raw value times scale, followed by unit. A value that is not a number is kept as it is.
+        /// </summary>
+        static string ScaleAttrVal(string value, double scale, string unit)
+        {
+            double d;
+            if (double.TryParse(value, out d))
+            {
+                return (d * scale).ToString() + unit;
+            }
+            return value + unit;
         }
 
         /// <summary>
@@ -913,14 +928,14 @@ namespace Word
         /// <param name="doc"></param>
         /// <param name="tbl_index"></param>
         /// <returns></returns>
-        public static Table GetTable(ref WordprocessingDocument doc, int tbl_index = 1)
+        public static Table GetTable(ref WordprocessingDocument doc, int tbl_index = 1, bool scanAll = false)
         {
             Body body = doc.MainDocumentPart.Document.Body;
             if (body != null)
             {
-                // Only top-level tables are counted. Nested tables and tables inside content
-                // controls are not indexed.
-                IEnumerable<Table> tbls = body.Elements<Table>();
+                // Only top-level tables are counted, unless scanAll also counts nested tables and
+                // tables inside content controls, in document order.
+                IEnumerable<Table> tbls = scanAll ? body.Descendants<Table>() : body.Elements<Table>();
                 return ElementAt<Table>(ref tbls, tbl_index);
             }
 

@@ -304,7 +304,7 @@ namespace Word
         /// <param name="ele_list"></param>
         /// <param name="mode"></param>
         /// <returns></returns>
-        public static JObject GetSectionProperties(ref WordprocessingDocument doc, string para_key, int para_index, List<string> ele_list, Common.MatchMode mode)
+        public static JObject GetSectionProperties(ref WordprocessingDocument doc, string para_key, int para_index, List<string> ele_list, Common.MatchMode mode = Common.MatchMode.Text)
         {
             JObject jobj = new JObject();
             SectionProperties secpros = Common.GetSectionProperties(ref doc, para_key, para_index, mode);
@@ -341,17 +341,18 @@ namespace Word
         /// <param name="ele_list"></param>
         /// <param name="ignore_style_numbering"></param>
         /// <returns></returns>
-        public static JObject GetTableProperties(ref WordprocessingDocument doc, int tbl_index, List<string> ele_list, bool ignore_style_numbering = true)
+        public static JObject GetTableProperties(ref WordprocessingDocument doc, int tbl_index, List<string> ele_list, bool ignore_style_numbering = true, bool fromTblPr = false, bool scanAll = false)
         {
             JObject props = new JObject();
-            Table table = Common.GetTable(ref doc, tbl_index);
+            Table table = Common.GetTable(ref doc, tbl_index, scanAll);
             if (table != null)
             {
                 props.Add("isExists", true);
                 if (table.Elements<TableProperties>().Any())
                 {
                     TableProperties tblProps = table.Elements<TableProperties>().First();
-                    if (tblProps.TableStyle!=null)
+                    // fromTblPr reads the table's own tblPr only, without the table style's values.
+                    if (tblProps.TableStyle!=null && !fromTblPr)
                     {
                         string style_id = tblProps.TableStyle.Val.ToString();
                         Style style = Common.GetStyleById(ref doc, style_id);

@@ -266,7 +266,7 @@ namespace Word
             return result;
         }
         // 根据类型获取所有SmartArt数据 新增加的控制内容SmartArt也算作drawing
-        public static JObject GetDiagramData(ref WordprocessingDocument doc, string drawing_type, int drawing_index)
+        public static JObject GetDiagramData(ref WordprocessingDocument doc, string drawing_type, int drawing_index = 1)
         {
             JObject jo = new JObject();
             
@@ -394,7 +394,7 @@ namespace Word
         }
 
         // 根据类型获取所有SmartArt数据布局信息 type_priority "primKey_100", "sibTrans_200"
-        public static JObject GetDiagramLayout(ref WordprocessingDocument doc, string drawing_type, int drawing_index)
+        public static JObject GetDiagramLayout(ref WordprocessingDocument doc, string drawing_type, int drawing_index = 1)
         {
             JObject jo = new JObject();
             Drawing drawing = Common.GetDrawing(ref doc, drawing_type, drawing_index);
@@ -436,7 +436,7 @@ namespace Word
         }
 
         // 根据类型获取所有SmartArt样式信息  type_priority "primKey_100", "sibTrans_200"
-        public static JObject GetDiagramStyle(ref WordprocessingDocument doc, string drawing_type, int drawing_index)
+        public static JObject GetDiagramStyle(ref WordprocessingDocument doc, string drawing_type, int drawing_index = 1)
         {
             JObject jo = new JObject();
             Drawing drawing = Common.GetDrawing(ref doc, drawing_type, drawing_index);

@@ -19,7 +19,7 @@ namespace Word
         /// <param name="drawing_type"></param>
         /// <param name="drawing_index"></param>
         /// <returns></returns>
-        public static JObject GetDiagramColors(ref WordprocessingDocument doc, string drawing_type, int drawing_index)
+        public static JObject GetDiagramColors(ref WordprocessingDocument doc, string drawing_type, int drawing_index = 1)
         {
             var diagram_colors = new JObject();
 

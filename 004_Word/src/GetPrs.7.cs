@@ -15,7 +15,7 @@ namespace Word
 {
     public partial class GetPrs
     {
-        public static JObject GetCatalogFieldCodes(ref WordprocessingDocument doc, string para_key, int para_index)
+        public static JObject GetCatalogFieldCodes(ref WordprocessingDocument doc, string para_key, int para_index = 1)
         {
             var Root = new JObject();
             var para = Common.GetParagraph(ref doc, para_key, para_index, Common.MatchMode.Text);
@@ -135,11 +135,11 @@ namespace Word
             };
             cParams.ReferencedAssemblies.Add("System.dll");
             cParams.ReferencedAssemblies.Add("System.Core.dll");
-            cParams.ReferencedAssemblies.Add("Newtonsoft.Json.dll");
-            cParams.ReferencedAssemblies.Add("DocumentFormat.OpenXml.dll");
-            // The file name of this assembly is referenced so the compiled code can use types from
-            // the Word namespace.
-            cParams.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().CodeBase.Split('/').Last());//引用本身
+            cParams.ReferencedAssemblies.Add(typeof(JObject).Assembly.Location);
+            cParams.ReferencedAssemblies.Add(typeof(OpenXmlElement).Assembly.Location);
+            // This assembly is referenced by its location so the compiled code can use types from
+            // the Word namespace, whatever the current folder.
+            cParams.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);//引用本身
             // code_str becomes the body of get(). It runs only when element is non-null, can use
             // element and ele_list, and must put its results into the local "values". using_str
             // must be complete using directives, each ending in ';'.
@@ -189,9 +189,9 @@ namespace Word
             };
             cParams.ReferencedAssemblies.Add("System.dll");
             cParams.ReferencedAssemblies.Add("System.Core.dll");
-            cParams.ReferencedAssemblies.Add("Newtonsoft.Json.dll");
-            cParams.ReferencedAssemblies.Add("DocumentFormat.OpenXml.dll");
-            cParams.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().CodeBase.Split('/').Last());//引用本身
+            cParams.ReferencedAssemblies.Add(typeof(JObject).Assembly.Location);
+            cParams.ReferencedAssemblies.Add(typeof(OpenXmlElement).Assembly.Location);
+            cParams.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);//引用本身
             // Same wrapper as the element overload, but code_str sees doc and arg0. It also gets
             // the Packaging and Word.Utils namespaces.
             string getAttriCode = "using System;using System.Linq;using System.Collections.Generic;" +
@@ -248,7 +248,7 @@ namespace Word
             return Root;
         }
 
-        public static JObject IsParagraphsInDifferentSection(ref WordprocessingDocument doc, JObject paras,Common.MatchMode mode)
+        public static JObject IsParagraphsInDifferentSection(ref WordprocessingDocument doc, JObject paras,Common.MatchMode mode = Common.MatchMode.Text)
         {
             JObject Root = new JObject();
             List<SectionProperties> sectionlist = new List<SectionProperties>();

@@ -10,7 +10,7 @@ namespace Word
 {
     public partial class GetPrs
     {
-        public static JObject GetStyleProperties(ref WordprocessingDocument doc, string styleName, List<string> ele_list, bool ignore_numbering)
+        public static JObject GetStyleProperties(ref WordprocessingDocument doc, string styleName, List<string> ele_list, bool ignore_numbering = true)
         {
             JObject styleProperties = new JObject();
             // An unknown style name yields an empty object rather than an error.
@@ -156,9 +156,22 @@ namespace Word
         /*
             获取使用了某个段落样式的编号相关的属性
         */
-        public static JObject GetNumberingLinkToStyle(ref WordprocessingDocument doc, string styleId, bool isStart, bool isNumfmt, bool islvlSuff, bool islvlText, bool islvlJustification)
+        /// <param name="useNumLvlCustomProperties">读取编号级别自身的属性（开始值、格式、后缀、级别文本、对齐）</param>
+        /// <param name="compareNumberingIndent">读取编号的缩进（ind_*）</param>
+        /// <param name="useParagraphIndentInfoOnlyFromStyle">缩进只取样式的段落缩进；否则取编号级别的缩进，样式的缩进覆盖之</param>
+        /// <param name="compareRelativeForFirstLineCharsIndent">首行/悬挂字符缩进合为一个相对值 ind_firstLineCharsRelative（首行为正，悬挂为负）</param>
+        /// <param name="comparePictureBullet">读取图片项目符号的编号（lvlPicBulletId_val）</param>
+        /// <param name="useNumLvlCompositeProperties">读取编号符号的字符属性（rPr）</param>
+        public static JObject GetNumberingLinkToStyle(ref WordprocessingDocument doc, string styleId, bool isStart = true, bool isNumfmt = true, bool islvlSuff = true, bool islvlText = true, bool islvlJustification = true,
+            bool useNumLvlCustomProperties = true, bool compareNumberingIndent = false, bool useParagraphIndentInfoOnlyFromStyle = false,
+            bool compareRelativeForFirstLineCharsIndent = false, bool comparePictureBullet = false, bool useNumLvlCompositeProperties = false)
         {
             JObject numberingInfo = new JObject();
+            isStart &= useNumLvlCustomProperties;
+            isNumfmt &= useNumLvlCustomProperties;
+            islvlSuff &= useNumLvlCustomProperties;
+            islvlText &= useNumLvlCustomProperties;
+            islvlJustification &= useNumLvlCustomProperties;
             Style style = Common.GetStyleById(ref doc, styleId); //通过样式Id找到具体的样式
             if (style != null && style.StyleParagraphProperties != null)
             {
@@ -212,16 +225,58 @@ namespace Word
                             {
                                 numberingInfo.Add("levelJustification", level.LevelJustification.Val.ToString());
                             }
+                            if (compareNumberingIndent)
+                            {
+                                GetNumberingIndent(level, styleParagraphProperties.Indentation, useParagraphIndentInfoOnlyFromStyle, compareRelativeForFirstLineCharsIndent, ref numberingInfo);
+                            }
+                            if (comparePictureBullet && level.LevelPictureBulletId != null)
+                            {
+                                numberingInfo.Add("lvlPicBulletId_val", level.LevelPictureBulletId.Val.ToString());
+                            }
+                            if (useNumLvlCompositeProperties && level.NumberingSymbolRunProperties != null)
+                            {
+                                Common.GetChildAttributes(level.NumberingSymbolRunProperties, new List<string>(), ref numberingInfo);
+                            }
                         }
                     }
                 }
             }
             return numberingInfo;
         }
+        /// <summary>
+        /// The indents of a numbered style: the level's own indents with the style's over them, or the
+        /// style's alone.
+        /// </summary>
+        static void GetNumberingIndent(Level level, Indentation styleInd, bool onlyFromStyle, bool relativeFirstLineChars, ref JObject values)
+        {
+            JObject ind = new JObject();
+            Indentation levelInd = level.PreviousParagraphProperties?.Indentation;
+            if (!onlyFromStyle && levelInd != null)
+            {
+                Common.GetChildAttributes(levelInd, new List<string>(), ref ind);
+            }
+            if (styleInd != null)
+            {
+                Common.GetChildAttributes(styleInd, new List<string>(), ref ind);
+            }
+            if (relativeFirstLineChars && (ind["ind_firstLineChars"] != null || ind["ind_hangingChars"] != null))
+            {
+                double firstLine = ind["ind_firstLineChars"] != null ? Common.String2Double(ind["ind_firstLineChars"].ToString()) : 0;
+                double hanging = ind["ind_hangingChars"] != null ? Common.String2Double(ind["ind_hangingChars"].ToString()) : 0;
+                ind.Remove("ind_firstLineChars");
+                ind.Remove("ind_hangingChars");
+                ind["ind_firstLineCharsRelative"] = firstLine - hanging;
+            }
+            foreach (var item in ind)
+            {
+                values[item.Key] = item.Value;
+            }
+        }
+
         /*
             获取使用了某个段落样式的编号相关的属性
         */
-        public static JObject GetNumberingLinkToStyleExt(ref WordprocessingDocument doc, string styleName, bool isStart, bool isNumfmt, bool islvlSuff, bool islvlText, bool islvlJustification)
+        public static JObject GetNumberingLinkToStyleExt(ref WordprocessingDocument doc, string styleName, bool isStart, bool isNumfmt, bool islvlSuff = true, bool islvlText = true, bool islvlJustification = true)
         {
             JObject numberingInfo = new JObject();
             Style style = Common.GetStyleByName(ref doc, styleName); //通过样式名找到具体的样式

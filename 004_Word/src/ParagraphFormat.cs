@@ -12,6 +12,7 @@ namespace Word
         BeforeSpacing, BeforeLinesSpacing, BeforeAutoSpacing,
         AfterSpacing, AfterLinesSpacing, AfterAutoSpacing,
         LineSpacing, LineSpacingRule, OverflowPunctuation, StyleName,
-        Text, ListText
+        Text, ListText,
+        FontEA = FontCN
     }
 }

@@ -133,6 +133,11 @@ namespace Word
             get { return wrongInfoTemplet_; }
             set { wrongInfoTemplet_ = value; }
         }
+        public string WrongInfoTemplet
+        {
+            get { return wrongInfoTemplet_; }
+            set { wrongInfoTemplet_ = value; }
+        }
         public void setWrongInfoTemplet(JObject wrongInfoTemplets)
         {
             wrongInfoTemplets_ = wrongInfoTemplets;
@@ -519,6 +524,21 @@ namespace Word
         public JObject getReferenceData()
         {
             return jData_["reference"].ToObject<JObject>();
+        }
+        /// <summary>
+        /// Runs getResult, so it can be read only once per instance.
+        /// </summary>
+        public JObject Result
+        {
+            get { return getResult(); }
+        }
+        public double UserScore
+        {
+            get { return getUserScore(); }
+        }
+        public List<string> WrongInfo
+        {
+            get { return getWrongInfo(); }
         }
         public List<string> getWrongInfo()
         {
