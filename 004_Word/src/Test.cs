@@ -51,14 +51,17 @@ namespace Word
 
         static void Main(string[] args)
         {
+            // Word.exe <questionId> <userDir> <sourceDir> <answerDir>; the values below are the
+            // defaults. The paths end with a separator, as Score expects.
             Worker worker = new Worker();
-            string user_path = @"C:/KSWJJ/100000/";
-            string source_path = @"C:/KSWJJ/100000_source/";
-            string answer_path = @"C:/KSWJJ/Answer/";
+            int question_id = args.Length > 0 ? int.Parse(args[0]) : 156432;
+            string user_path = args.Length > 1 ? args[1] : @"C:/KSWJJ/100000/";
+            string source_path = args.Length > 2 ? args[2] : @"C:/KSWJJ/100000_source/";
+            string answer_path = args.Length > 3 ? args[3] : @"C:/KSWJJ/Answer/";
 
-            // Scores one question against fixed local folders; the paths end with a separator, as
-            // Score expects.
-            worker.Score(2004, 156432, user_path, source_path, answer_path);
+            // Score also prints the result itself when grading succeeds.
+            string result = worker.Score(2004, question_id, user_path, source_path, answer_path);
+            Console.WriteLine(result);
 
         }
     }

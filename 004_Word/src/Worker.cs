@@ -14,8 +14,8 @@ namespace Word
             {
                 // The first type in Word.Questions whose name contains the id wins, so an id that
                 // is a substring of another class name can pick the wrong question. A type with no
-                // namespace makes Equals throw here.
-                if (t.Namespace.Equals("Word.Questions") && t.Name.Contains(question_id.ToString()))
+                // namespace (compiler-made ones) gives a null Namespace, which simply does not match.
+                if (t.Namespace == "Word.Questions" && t.Name.Contains(question_id.ToString()))
                 {
                     type = t;
                     break;
@@ -48,7 +48,7 @@ namespace Word
             Type type = null;
             foreach (Type t in System.Reflection.Assembly.GetExecutingAssembly().GetTypes()) // 获取当前程序集中的所有类型
             {
-                if (t.Namespace.Equals("Word.Questions") && t.Name.Contains(question_id.ToString()))
+                if (t.Namespace == "Word.Questions" && t.Name.Contains(question_id.ToString()))
                 {
                     type = t;
                     break;
