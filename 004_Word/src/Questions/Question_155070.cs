@@ -47,14 +47,14 @@ namespace Word.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)  //评分函数入口
         {
             #region 一、正常打开文档
-            // The user document is opened editable and the answer document read-only. If the user
+            // The user document must have been edited since it was made; the answer document is not checked. If the user
             // document fails to open, no scoring point runs, and Score stays at whatever it held
             // before.
-            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, editable: true))     //打开用户文档
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, checkEdited: true))     //打开用户文档
             {
                 // All scoring points are inside this block. If the answer document cannot open,
                 // the user document is still closed below and the open errors are reported.
-                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, editable: false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, checkEdited: false))
                 {
                     #region 1.1 页面纸张大小应为 A4
                     // Each scoring point has its own try/catch. A failure in one point adds only a
@@ -331,7 +331,7 @@ namespace Word.Questions
                         // heading point.
                         var answer_values = new JObject();
                         answer_values.Add("最新超级计算机500强出炉",1);
-                        ScorePoint scorePoint = new ScorePoint("2.1", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "sz_val" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字号应为二号
+                        ScorePoint scorePoint = new ScorePoint("2.1", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "sz_val" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字号应为二号
                         scorePoint.setDescription("标题段（“最新超级计算机500强出炉”）应为二号");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -355,7 +355,7 @@ namespace Word.Questions
                     {
                         var answer_values = new JObject();
                         answer_values.Add("最新超级计算机500强出炉",1);
-                        ScorePoint scorePoint = new ScorePoint("2.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "rFonts_eastAsia" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL));                                                    //获取文档结点评分结果，字体应为黑体
+                        ScorePoint scorePoint = new ScorePoint("2.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "rFonts_eastAsia" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL));                                                    //获取文档结点评分结果，字体应为黑体
                         scorePoint.setDescription("标题段应为黑体");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -379,7 +379,7 @@ namespace Word.Questions
                     {
                         var answer_values = new JObject();
                         answer_values.Add("最新超级计算机500强出炉",1);
-                        ScorePoint scorePoint = new ScorePoint("2.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "b" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，应加粗
+                        ScorePoint scorePoint = new ScorePoint("2.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "b" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，应加粗
                         scorePoint.setDescription("标题段应加粗");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -403,7 +403,7 @@ namespace Word.Questions
                     {
                         var answer_values = new JObject();
                         answer_values.Add("最新超级计算机500强出炉",1);
-                        ScorePoint scorePoint = new ScorePoint("2.4", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "jc_val" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，对齐方式应居中
+                        ScorePoint scorePoint = new ScorePoint("2.4", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "jc_val" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，对齐方式应居中
                         scorePoint.setDescription("标题段文字应居中");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -427,7 +427,7 @@ namespace Word.Questions
                     {
                         var answer_values = new JObject();
                         answer_values.Add("最新超级计算机500强出炉",1);
-                        ScorePoint scorePoint = new ScorePoint("2.5", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_before" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，段前间距为3磅
+                        ScorePoint scorePoint = new ScorePoint("2.5", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_before" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，段前间距为3磅
                         scorePoint.Description = "标题段段前间距应为3磅";
                         scorePoint.TotalScore = 0.5;
                         scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -450,7 +450,7 @@ namespace Word.Questions
                     {
                         var answer_values = new JObject();
                         answer_values.Add("最新超级计算机500强出炉",1);
-                        ScorePoint scorePoint = new ScorePoint("2.6", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_after" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，段后间距为6磅
+                        ScorePoint scorePoint = new ScorePoint("2.6", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_after" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，段后间距为6磅
                         scorePoint.Description = "标题段段后间距应为6磅";
                         scorePoint.TotalScore = 0.5;
                         scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -546,7 +546,7 @@ namespace Word.Questions
                         answer_values.Add("最新超级计算机500强出炉",1);
                         // The six shadow attributes are compared together, so a shadow with only
                         // some settings matching the answer still fails.
-                        ScorePoint scorePoint = new ScorePoint("2.8", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "最新超级计算机500强出炉", 1, new List<String> { "rPr_shadow_blurRad", "rPr_shadow_dist", "rPr_shadow_dir", "rPr_shadow_sx", "rPr_shadow_sy", "rPr_shadow_algn" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，阴影样式应为“内部左侧”
+                        ScorePoint scorePoint = new ScorePoint("2.8", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "最新超级计算机500强出炉", 1, new List<String> { "rPr_shadow_blurRad", "rPr_shadow_dist", "rPr_shadow_dir", "rPr_shadow_sx", "rPr_shadow_sy", "rPr_shadow_algn" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，阴影样式应为“内部左侧”
                         scorePoint.Description = "标题段文本阴影效果应为“内部左侧”";
                         scorePoint.TotalScore = 0.5;
                         scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -569,7 +569,7 @@ namespace Word.Questions
                     {
                         var answer_values = new JObject();
                         answer_values.Add("最新超级计算机500强出炉",1);
-                        ScorePoint scorePoint = new ScorePoint("2.9", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "em_val" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，应添加着重号
+                        ScorePoint scorePoint = new ScorePoint("2.9", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "em_val" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果，应添加着重号
                         scorePoint.Description = "标题段应添加着重号";
                         scorePoint.TotalScore = 0.5;
                         scorePoint.MarkingMode = ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY;
@@ -622,7 +622,7 @@ namespace Word.Questions
                         answer_values.Add("在中国大陆上榜的12台计算机",1);
                         answer_values.Add("从处理器来看" ,1);
                         answer_values.Add("超级计算机高达", 1);
-                        ScorePoint scorePoint = new ScorePoint("3.1", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "sz_val" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字号应为四号
+                        ScorePoint scorePoint = new ScorePoint("3.1", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "sz_val" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字号应为四号
                         scorePoint.setDescription("正文各段（“每年公布……55台。”）应为四号");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -650,7 +650,7 @@ namespace Word.Questions
                         answer_values.Add("在中国大陆上榜的12台计算机",1);
                         answer_values.Add("从处理器来看" ,1);
                         answer_values.Add("超级计算机高达", 1);
-                        ScorePoint scorePoint = new ScorePoint("3.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "rFonts_eastAsia" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字体应为宋体
+                        ScorePoint scorePoint = new ScorePoint("3.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "rFonts_eastAsia" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字体应为宋体
                         scorePoint.setDescription("正文各段中文字体应为宋体");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -678,7 +678,7 @@ namespace Word.Questions
                         answer_values.Add("在中国大陆上榜的12台计算机",1);
                         answer_values.Add("从处理器来看" ,1);
                         answer_values.Add("超级计算机高达", 1);
-                        ScorePoint scorePoint = new ScorePoint("3.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "rFonts_ascii" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字体应为Arial
+                        ScorePoint scorePoint = new ScorePoint("3.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "rFonts_ascii" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,字体应为Arial
                         scorePoint.setDescription("正文各段西文字体应为Arial");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -706,7 +706,7 @@ namespace Word.Questions
                         answer_values.Add("在中国大陆上榜的12台计算机",1);
                         answer_values.Add("从处理器来看" ,1);
                         answer_values.Add("超级计算机高达", 1);
-                        ScorePoint scorePoint = new ScorePoint("3.4", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_line" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,行距应为26磅
+                        ScorePoint scorePoint = new ScorePoint("3.4", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_line" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,行距应为26磅
                         scorePoint.setDescription("正文各段行距应为26磅");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值
@@ -736,7 +736,7 @@ namespace Word.Questions
                         answer_values.Add("超级计算机高达", 1);
                         // Spacing before is checked in line units (beforeLines), not in points. A
                         // value entered in points would not match the answer's line-based value.
-                        ScorePoint scorePoint = new ScorePoint("3.5", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_beforeLines" }, mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,段前间距应为0.5行
+                        ScorePoint scorePoint = new ScorePoint("3.5", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, answer_values, new List<String> { "spacing_beforeLines" }, match_mode: Common.MatchMode.Text, CheckPrs.Mode.EQUAL)); //获取文档结点评分结果,段前间距应为0.5行
                         scorePoint.setDescription("正文各段段前间距应为0.5行");                                    //设置文档结点评分项描述
                         scorePoint.setSolution("");                                         //例如："在此处输入文本"
                         scorePoint.setTotalScore(0.5);                                        //设置文档结点分值

@@ -61,8 +61,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp1_1 = new ScorePoint(
-                            question_number: "1.1",
-                            check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                            id: "1.1",
+                            data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                             {
                                 // The regex needs the paragraph text to end with 请, optional
                                 // whitespace, then 柬. So "请 柬" passes, but a title with trailing
@@ -91,8 +91,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp1_2 = new ScorePoint(
-                                    question_number: "1.2",
-                                    check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                                    id: "1.2",
+                                    data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                                     {
                                         values.Add("收件人名称", Common.GetParagraph(ref doc, @"尊敬的.+", 1, Common.MatchMode.Regex) != null);
                                     }, mode: CheckPrs.Mode.EQUAL)
@@ -118,8 +118,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp1_3 = new ScorePoint(
-                                    question_number: "1.3",
-                                    check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                                    id: "1.3",
+                                    data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                                     {
                                         // A plain text match, so the date and time must be typed
                                         // exactly like this. Full-width digits or a full-width
@@ -148,8 +148,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp1_4 = new ScorePoint(
-                    question_number: "1.4",
-                    check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                    id: "1.4",
+                    data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                     {
                         values.Add("联谊会地点", Common.GetParagraph(ref doc, "中关村海龙大厦办公大楼五层多功能厅", 1, Common.MatchMode.Text) != null);
                     }, mode: CheckPrs.Mode.EQUAL)
@@ -175,8 +175,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp1_5 = new ScorePoint(
-                                   question_number: "1.5",
-                                   check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                                   id: "1.5",
+                                   data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                                    {
                                        values.Add("邀请人", Common.GetParagraph(ref doc, "董事长：王海龙", 1, Common.MatchMode.Text) != null);
                                    }, mode: CheckPrs.Mode.EQUAL)
@@ -203,8 +203,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp2_1 = new ScorePoint(
-                       question_number: "2.1",
-                       check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                       id: "2.1",
+                       data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                        {
                            // values is replaced by the style lookup, so whatever the framework
                            // passed in is discarded for this point.
@@ -241,8 +241,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp2_2 = new ScorePoint(
-                   question_number: "2.2",
-                   check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                   id: "2.2",
+                   data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                    {
                        values = GetPrs.GetParagraphStyleProperties(ref doc, @"请\s*柬$", 1, new List<string>() {
                                                          "rFonts_eastAsia"},
@@ -276,8 +276,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp2_3 = new ScorePoint(
-                       question_number: "2.3",
-                       check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                       id: "2.3",
+                       data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                        {
                            Paragraph p = Common.GetParagraph(ref doc, @"请\s*柬$", 1, Common.MatchMode.Regex);
                            double doc_defaultFontSize = Common.DefaultParagraphFontSize(ref doc);
@@ -324,8 +324,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp2_4 = new ScorePoint(
-                      question_number: "2.4",
-                      check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                      id: "2.4",
+                      data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                       {
                           // Collects every paragraph ending in 请柬, not just the first. All of them
                           // are left out of the body comparison below, so a repeated title is
@@ -394,8 +394,8 @@ namespace Word.Questions
                     }
 
                     ScorePoint sp2_5 = new ScorePoint(
-                  question_number: "2.5",
-                  check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                  id: "2.5",
+                  data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                   {
                       // The default size is the baseline. A body paragraph counts as enlarged only
                       // when its size is above this value and also differs from the title's size.
@@ -473,8 +473,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp2_6 = new ScorePoint(
-                      question_number: "2.6",
-                      check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                      id: "2.6",
+                      data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                       {
                           Paragraph head = Common.GetParagraph(ref doc, @"请\s*柬$", 1, Common.MatchMode.Regex);
                           var paragraphs = doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => !Common.IsParagraphEmpty(p) && !(p == head));
@@ -517,10 +517,10 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp2_7 = new ScorePoint(
-                        question_number: "2.7",
-                        check_resutl: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc,
-                        values: new JObject() { { @"请\s*柬$", 1 }, { "尊敬的", 1 }, { "新年将至", 1 }, { "董事长", 1 } },
-                        properties: new List<string>() {
+                        id: "2.7",
+                        data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc,
+                        paras: new JObject() { { @"请\s*柬$", 1 }, { "尊敬的", 1 }, { "新年将至", 1 }, { "董事长", 1 } },
+                        ele_list: new List<string>() {
                          "spacing_line"
                         },
                         match_mode: Common.MatchMode.Regex,
@@ -547,8 +547,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp2_8 = new ScorePoint(
-                    question_number: "2.8",
-                    check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                    id: "2.8",
+                    data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                     {
                         Paragraph head = Common.GetParagraph(ref doc, @"请\s*柬$", 1, Common.MatchMode.Regex);
                         // Unlike 2.5, there is no return here. With head null, every non-empty
@@ -618,8 +618,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp3_1 = new ScorePoint(
-                        question_number: "3.1",
-                        check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                        id: "3.1",
+                        data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                         {
                             var body = doc.MainDocumentPart.Document.Body;
                             // Only the first Drawing in the body is examined. A Picture element
@@ -686,8 +686,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp4_1 = new ScorePoint(
-                    question_number: "4.1",
-                    check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                    id: "4.1",
+                    data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                     {
                         // Index -1 selects the last section, which in a Word body holds the
                         // document-wide section properties.
@@ -724,8 +724,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp4_2 = new ScorePoint(
-                    question_number: "4.2",
-                    check_resutl: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                    id: "4.2",
+                    data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                     {
                         // Only the default header of the last section is read. First-page or
                         // even-page headers are not considered.
@@ -760,10 +760,10 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp5_1 = new ScorePoint(
-                   question_number: "5.1",
-                   check_resutl: CheckPrs.CheckParagraphAllFieldCodes(ref user_doc, ref answer_doc,
-                   text: @"尊敬的",
-                   index: 1, mode: CheckPrs.Mode.EQUAL)
+                   id: "5.1",
+                   data: CheckPrs.CheckParagraphAllFieldCodes(ref user_doc, ref answer_doc,
+                   para_key: @"尊敬的",
+                   para_index: 1, mode: CheckPrs.Mode.EQUAL)
                );
                         sp5_1.setDescription("请柬1.docx中，“尊敬的”后面应存在姓名域");
                         sp5_1.setSolution("");
@@ -799,8 +799,8 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint sp5_2 = new ScorePoint(
-                   question_number: "5.2",
-                   check_resutl: CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
+                   id: "5.2",
+                   data: CheckPrs.CheckCustomProperties(ref user_doc_2, ref answer_doc_2, (ref WordprocessingDocument doc, ref JObject values) =>
                    {
                        // The page count itself is not measured. The point passes when each of the
                        // three recipient names appears in some paragraph, and the first missing

@@ -43,14 +43,14 @@ namespace Word.Questions
        
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            // The user file is opened first, and only it shows open errors to the student. If it
+            // The user file is opened first, and only it must have been edited since it was made. If it
             // fails to open, nothing is scored and the result carries only the open errors and a
             // zero score.
-            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, open_errors_show: true))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, checkEdited: true))
             {
-                // Failures to open the answer file are recorded without being shown. In that case
+                // If the answer file fails to open,
                 // every step is skipped while the user file is still closed afterwards.
-                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, open_errors_show: false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, checkEdited: false))
                 {
                     //存档的原始文件的信息（第一页页面的宽度、高度，第一页页面的上下左右边距）
 
@@ -148,7 +148,7 @@ namespace Word.Questions
                     
                     //存档的原始文件的信息（海报内容文字的字体、字号，原始文件信息）
 
-                    if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors, open_errors_show: false))
+                    if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors, checkEdited: false))
                     {
                         //步骤2.1：在Word.docx中设置适当的合适的字号
                         try

@@ -228,7 +228,7 @@ namespace Word.Questions
                     {
                         // Both the picture content hash and its paragraph alignment must equal the
                         // answer's, so a correct picture that is not centred fails.
-                        ScorePoint sp = new ScorePoint("2.3.1", CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, -1, headerType:"default", keys:new List<string> { "image_hash", "jc_val" }, mode: CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("2.3.1", CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, -1, type:"default", ele_list:new List<string> { "image_hash", "jc_val" }, mode: CheckPrs.Mode.EQUAL));
                         sp.setDescription("“WPS文字.docx”中，应在页眉中间插入名为good luck的图片");
                         sp.setSolution("");
                         sp.setTotalScore(1);
@@ -249,7 +249,7 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("2.3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                             delegate (ref WordprocessingDocument doc, ref JObject values) {
 
-                                Header header = Common.GetHeader(ref doc, -1, headerType: "default");
+                                Header header = Common.GetHeader(ref doc, -1, type: "default");
                                 // The art text is found by its text inside a graphic in the
                                 // default header. Text placed in the body or in a first-page
                                 // header is not found.
@@ -301,7 +301,7 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("2.3.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                             delegate (ref WordprocessingDocument doc, ref JObject values) {
 
-                                Header header = Common.GetHeader(ref doc, -1, headerType: "default");
+                                Header header = Common.GetHeader(ref doc, -1, type: "default");
                                 Drawing.Graphic graphic = header?.Descendants<Drawing.Graphic>().Where(g => g.InnerText.Contains("恭贺新禧"))?.FirstOrDefault();
                                 if (graphic != null)
                                 {
@@ -347,7 +347,7 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("2.3.4", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                             delegate (ref WordprocessingDocument doc, ref JObject values) {
 
-                                Header header = Common.GetHeader(ref doc, -1, headerType: "default");
+                                Header header = Common.GetHeader(ref doc, -1, type: "default");
 
                                 if(header != null && header.Descendants<Anchor>().Any())
                                 {
@@ -400,7 +400,7 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("2.3.5", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                             delegate (ref WordprocessingDocument doc, ref JObject values) { 
 
-                                Header header = Common.GetHeader(ref doc, -1, headerType: "default");
+                                Header header = Common.GetHeader(ref doc, -1, type: "default");
                                 Drawing.Graphic graphic = header?.Descendants<Drawing.Graphic>().Where(g => g.InnerText.Contains("恭贺新禧"))?.FirstOrDefault();
                                 if (graphic != null)
                                 {
@@ -453,7 +453,7 @@ namespace Word.Questions
 
                                 // The shape is looked up by its drawing name and index 1. A line
                                 // the student drew under another name is not found here.
-                                var drawing = Common.GetDrawing(ref doc, name:"直接连接符", 1);
+                                var drawing = Common.GetDrawing(ref doc, drawing_type:"直接连接符", 1);
                                 if(drawing != null)
                                 {
                                     var presetGeometry = drawing.Anchor?.Descendants<DocumentFormat.OpenXml.Drawing.PresetGeometry>()?.FirstOrDefault();
@@ -512,7 +512,7 @@ namespace Word.Questions
                     {
                         // Only the text of the first paragraph matching 感谢 is compared. If the
                         // sentence is split over paragraphs, the text differs from the answer's.
-                        ScorePoint sp = new ScorePoint("2.5.1", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, name: "感谢", index: 1, new List<string> { "text" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("2.5.1", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, para_key: "感谢", para_index: 1, new List<string> { "text" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         sp.setDescription("“WPS文字.docx”中，“感谢您在……祝您和家人”应在同一段落");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -530,7 +530,7 @@ namespace Word.Questions
                     //评分点2.5.2
                     try
                     {
-                        ScorePoint sp = new ScorePoint("2.5.2", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, name: "新年快乐", index: 1, new List<string> { "text" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("2.5.2", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, para_key: "新年快乐", para_index: 1, new List<string> { "text" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         sp.setDescription("“WPS文字.docx”中，“新年快乐，万事如意！”应单独一行");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -551,7 +551,7 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("2.5.3", CheckPrs.CheckCustomProperties(
                             ref user_doc,
                             ref answer_doc,
-                            getPropertiesFunc: delegate (ref WordprocessingDocument doc, ref JObject values) {
+                            func: delegate (ref WordprocessingDocument doc, ref JObject values) {
                                 //1.获取值：
                                 Paragraph p = doc.MainDocumentPart.Document.Body.Descendants<Paragraph>().Where(para => para.InnerText.Contains("新年快乐，万事如意！"))?.FirstOrDefault();
                                 if (p != null)
@@ -593,9 +593,9 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("2.5.4", CheckPrs.CheckCustomProperties(
                         ref user_doc,
                         ref answer_doc,
-                        getPropertiesFunc: delegate (ref WordprocessingDocument doc, ref JObject values) {
+                        func: delegate (ref WordprocessingDocument doc, ref JObject values) {
                             //1.获取值：
-                            Paragraph p = Common.GetParagraph(ref doc, name:"新年快乐", index:1, Common.MatchMode.Text);
+                            Paragraph p = Common.GetParagraph(ref doc, para_key:"新年快乐", para_index:1, Common.MatchMode.Text);
                             double docf = Common.DefaultParagraphFontSize(ref doc);
                             if (p != null)
                             {
@@ -647,7 +647,7 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("2.5.5", CheckPrs.CheckCustomProperties(
                         ref user_doc,
                         ref answer_doc,
-                        getPropertiesFunc: delegate (ref WordprocessingDocument doc, ref JObject values) {
+                        func: delegate (ref WordprocessingDocument doc, ref JObject values) {
                             //1.获取值：
                             Paragraph p = doc.MainDocumentPart.Document.Body.Descendants<Paragraph>().Where(para => para.InnerText.Contains("新年快乐，万事如意！"))?.FirstOrDefault();
                             if (p != null)
@@ -685,7 +685,7 @@ namespace Word.Questions
                     //评分点2.5.6
                     try
                     {
-                        ScorePoint sp = new ScorePoint("2.5.6", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, name: "新年快乐", index: 1, new List<string> { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("2.5.6", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, para_key: "新年快乐", para_index: 1, new List<string> { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         sp.setDescription("“WPS文字.docx”中，“新年快乐，万事如意！”应居中对齐");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -705,7 +705,7 @@ namespace Word.Questions
                     {
                         // The first-line indent is compared in character units. An indent set in
                         // centimetres, with no firstLineChars value, does not match.
-                        ScorePoint sp = new ScorePoint("2.5.7", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, name: "感谢您", index: 1, new List<string> { "ind_firstLineChars" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("2.5.7", CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, para_key: "感谢您", para_index: 1, new List<string> { "ind_firstLineChars" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         sp.setDescription("“WPS文字.docx”中，“感谢您在……祝您和家人”应首行缩进2字符");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -778,7 +778,7 @@ namespace Word.Questions
                                 //由于其在OpenXML中结构的不同，需要分别进行判断，即一个域名可能在不同的xml文件中
                                 //fields属性中的first_field_codes是指第一个域，也即第一个w:instrText元素的值
 
-                                values = GetPrs.GetParagraphStyleProperties(ref doc, name: "尊敬的", index: 1, keys: new List<string> { "first_field_codes" }, Common.MatchMode.Text);
+                                values = GetPrs.GetParagraphStyleProperties(ref doc, para_key: "尊敬的", para_index: 1, ele_list: new List<string> { "first_field_codes" }, Common.MatchMode.Text);
                                 // Both MERGEFIELD and 姓名 must appear in the first field code. Only
                                 // then is the raw code replaced by true for the comparison.
                                 if (values != null && (values["first_field_codes"]).ToString().Contains("MERGEFIELD") && (values["first_field_codes"]).ToString().Contains("姓名"))
@@ -809,7 +809,7 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("3.1.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                             delegate (ref WordprocessingDocument doc, ref JObject values) {
                                 //last_field_codes属性设计能更好的判断域是否设置正确
-                                values = GetPrs.GetParagraphStyleProperties(ref doc, name: "尊敬的", index: 1, keys: new List<string> { "last_field_codes" }, Common.MatchMode.Text);
+                                values = GetPrs.GetParagraphStyleProperties(ref doc, para_key: "尊敬的", para_index: 1, ele_list: new List<string> { "last_field_codes" }, Common.MatchMode.Text);
                                 if (values["last_field_codes"] != null)
                                 {
                                     //SimpleField 以尊敬的段落中域的视图为例可以：MERGEFIELD 姓名  \* MERGEFORMAT;  IF  MERGEFIELD 性别='女' '女士' '男先生'  \* MERGEFORMAT
@@ -1203,7 +1203,7 @@ namespace Word.Questions
                                             // collected into values and compared unchanged with
                                             // the answer's. Any difference in switches or spacing
                                             // fails the point.
-                                            Common.GetParagraphStyleProperties(ref doc, paragraph, keys: new List<string> { "all_field_codes" }, ref values);
+                                            Common.GetParagraphStyleProperties(ref doc, paragraph, ele_list: new List<string> { "all_field_codes" }, ref values);
                                         }
 
 
@@ -1240,7 +1240,7 @@ namespace Word.Questions
                                         Paragraph paragraph = wordprocessingShape?.Descendants<Paragraph>()?.Where(p => ExtendedMethods.TrimAll(p.InnerText).Contains("收件人地址："))?.FirstOrDefault();
                                         if (paragraph != null)
                                         {
-                                            Common.GetParagraphStyleProperties(ref doc, paragraph, keys: new List<string> { "all_field_codes" }, ref values);
+                                            Common.GetParagraphStyleProperties(ref doc, paragraph, ele_list: new List<string> { "all_field_codes" }, ref values);
                                         }
 
 
@@ -1280,7 +1280,7 @@ namespace Word.Questions
                                         Paragraph paragraph = wordprocessingShape?.Descendants<Paragraph>()?.Where(p => ExtendedMethods.TrimAll(p.InnerText).Contains("收件人："))?.FirstOrDefault();
                                         if (paragraph != null)
                                         {
-                                            Common.GetParagraphStyleProperties(ref doc, paragraph, keys: new List<string> { "all_field_codes" }, ref values);
+                                            Common.GetParagraphStyleProperties(ref doc, paragraph, ele_list: new List<string> { "all_field_codes" }, ref values);
                                         }
 
 

@@ -77,7 +77,7 @@ namespace Word.Questions
                         paras.Add("题目", 1);
                         // Each key is checked at its first occurrence. Alignment must equal the
                         // answer's.
-                        ScorePoint p = new ScorePoint("3.1", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>() { "jc_val" }, matchMode: Common.MatchMode.Text, mode: CheckPrs.Mode.EQUAL));
+                        ScorePoint p = new ScorePoint("3.1", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>() { "jc_val" }, match_mode: Common.MatchMode.Text, mode: CheckPrs.Mode.EQUAL));
                         p.setDescription("Word.docx封面文本“学校名称”到论文标题应设置为居中对齐");
                         p.setSolution("");
                         p.setTotalScore(0.5);
@@ -103,7 +103,7 @@ namespace Word.Questions
                             paras.Add("题目", 1);
                             // NOT_EQUAL scores the item when the user's size differs from the
                             // source, so any change counts, whatever new size is used.
-                            ScorePoint p = new ScorePoint("3.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, paras, new List<string>() { "sz_val" }, matchMode: Common.MatchMode.Text, mode: CheckPrs.Mode.NOT_EQUAL));
+                            ScorePoint p = new ScorePoint("3.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, paras, new List<string>() { "sz_val" }, match_mode: Common.MatchMode.Text, mode: CheckPrs.Mode.NOT_EQUAL));
                             p.setDescription("Word.docx封面文本“学校名称”到论文标题的字号不能是五号");
                             p.setSolution("");
                             p.setTotalScore(0.5);
@@ -122,7 +122,7 @@ namespace Word.Questions
                             paras.Add("学校名称", 1);
                             paras.Add("毕业论文", 1);
                             paras.Add("题目", 1);
-                            ScorePoint p = new ScorePoint("3.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, paras, new List<string>() { }, matchMode: Common.MatchMode.Text, mode: CheckPrs.Mode.NOT_EQUAL));
+                            ScorePoint p = new ScorePoint("3.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, paras, new List<string>() { }, match_mode: Common.MatchMode.Text, mode: CheckPrs.Mode.NOT_EQUAL));
                             p.setDescription("Word.docx封面文本“学校名称”到论文标题的字体不能是默认字体");
                             p.setSolution("");
                             p.setTotalScore(0.5);
@@ -149,7 +149,7 @@ namespace Word.Questions
                         paras.Add(@"学\s*院", 1);
                         paras.Add(@"专\s*业", 1);
                         paras.Add(@"指导教师", 1);
-                        ScorePoint p = new ScorePoint("3.4", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>() { "ind_leftChars" }, matchMode: Common.MatchMode.Regex, mode: CheckPrs.Mode.EQUAL));
+                        ScorePoint p = new ScorePoint("3.4", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>() { "ind_leftChars" }, match_mode: Common.MatchMode.Regex, mode: CheckPrs.Mode.EQUAL));
                         p.setDescription("Word.docx封面从文本“姓名”到“指导教师”的5段落左侧缩进应设置为13字符");
                         p.setSolution("");
                         p.setTotalScore(0.5);
@@ -404,7 +404,7 @@ namespace Word.Questions
                             foreach (var para in paras)
                             {
                                 // 获取第相应段样式属性集
-                                style = GetPrs.GetParagraphStyleProperties(ref doc, para.Key, para.Value, new List<string>() { "ind_firstLine", "ind_firstLineChars" }, matchMode: Common.MatchMode.Text);
+                                style = GetPrs.GetParagraphStyleProperties(ref doc, para.Key, para.Value, new List<string>() { "ind_firstLine", "ind_firstLineChars" }, mode: Common.MatchMode.Text);
                                 // The count in characters is checked first. The fallback runs only
                                 // when no character count is present at all, so a paragraph that
                                 // has a character count other than 2 is never rescued by a
@@ -450,7 +450,7 @@ namespace Word.Questions
                             foreach (var para in paras)
                             {
                                 // 获取第相应段样式属性集
-                                style = GetPrs.GetParagraphStyleProperties(ref doc, para.Key, para.Value, new List<string>() { "spacing_before", "spacing_after", "spacing_beforeLines", "spacing_afterLines" }, matchMode: Common.MatchMode.Text);
+                                style = GetPrs.GetParagraphStyleProperties(ref doc, para.Key, para.Value, new List<string>() { "spacing_before", "spacing_after", "spacing_beforeLines", "spacing_afterLines" }, mode: Common.MatchMode.Text);
                                 // Both the before and after values must match in the same unit.
                                 // One side in lines and the other in absolute units passes neither
                                 // branch.
@@ -662,7 +662,7 @@ namespace Word.Questions
                             { "总结", -1},
                         };
                         // Each chapter heading must fall in its own section for the item to pass.
-                        ScorePoint p = new ScorePoint("8.3", CheckPrs.CheckIsParagraphsInDifferentSection(ref user_doc, ref answer_doc, paras, matchMode: Common.MatchMode.Text, mode: CheckPrs.Mode.EQUAL));
+                        ScorePoint p = new ScorePoint("8.3", CheckPrs.CheckIsParagraphsInDifferentSection(ref user_doc, ref answer_doc, paras, match_mode: Common.MatchMode.Text, mode: CheckPrs.Mode.EQUAL));
                         p.setDescription("Word.docx中每章标题应设置从新的页面开始");
                         p.setSolution("");
                         p.setTotalScore(0.5);
@@ -1034,7 +1034,7 @@ namespace Word.Questions
                         // The outline level of each heading must equal the answer's, which is what
                         // puts these headings at the same level as heading 1 in the table of
                         // contents.
-                        ScorePoint p = new ScorePoint("12.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>() { "outlineLvl_val" }, matchMode: Common.MatchMode.Text, mode: CheckPrs.Mode.EQUAL));
+                        ScorePoint p = new ScorePoint("12.2", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, paras, new List<string>() { "outlineLvl_val" }, match_mode: Common.MatchMode.Text, mode: CheckPrs.Mode.EQUAL));
                         p.setDescription("Word.docx目录中应存在“摘要”、“参考文献”和“致谢”，其级别与“标题1”相同");
                         p.setSolution("");
                         p.setTotalScore(1);

@@ -52,7 +52,7 @@ namespace Word.Questions
             // instead of wrongInfo.
             if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors))
             {
-                if (Common.Open(answer_file_path,answer_file, ref answer_doc, ref openDocErrors, isAnswer: false))
+                if (Common.Open(answer_file_path,answer_file, ref answer_doc, ref openDocErrors, checkEdited: false))
                 {
                     #region 2.1
                     // Each scoring point has its own try block, so an exception in one adds a

@@ -1434,9 +1434,9 @@ namespace Word.Questions
 
             //###############################################    Word3.docx    ##########################################################################
             #region
-            if (Common.Open(user_file_path, user_file3, ref user_doc3, ref openDocErrors, saveFile: false))
+            if (Common.Open(user_file_path, user_file3, ref user_doc3, ref openDocErrors, checkEdited: false))
             {
-                if (Common.Open(answer_file_path, answer_file3, ref answer_doc3, ref openDocErrors, saveFile: false))
+                if (Common.Open(answer_file_path, answer_file3, ref answer_doc3, ref openDocErrors, checkEdited: false))
                 {
                     //3.1
                     try
@@ -1484,9 +1484,9 @@ namespace Word.Questions
 
             //###############################################    Word4.docx    ##########################################################################
             #region
-            if (Common.Open(user_file_path, user_file4, ref user_doc4, ref openDocErrors, saveFile: false))
+            if (Common.Open(user_file_path, user_file4, ref user_doc4, ref openDocErrors, checkEdited: false))
             {
-                if (Common.Open(answer_file_path, answer_file4, ref answer_doc4, ref openDocErrors, saveFile: false))
+                if (Common.Open(answer_file_path, answer_file4, ref answer_doc4, ref openDocErrors, checkEdited: false))
                 {
                     //4.1
                     try
@@ -1551,9 +1551,9 @@ namespace Word.Questions
 
             //###############################################    Word5.docx    ##########################################################################
             #region
-            if (Common.Open(user_file_path, user_file5, ref user_doc5, ref openDocErrors, saveFile: false))
+            if (Common.Open(user_file_path, user_file5, ref user_doc5, ref openDocErrors, checkEdited: false))
             {
-                if (Common.Open(answer_file_path, answer_file5, ref answer_doc5, ref openDocErrors, saveFile: false))
+                if (Common.Open(answer_file_path, answer_file5, ref answer_doc5, ref openDocErrors, checkEdited: false))
                 {
                     //5.1
                     try

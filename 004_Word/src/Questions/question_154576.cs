@@ -556,7 +556,7 @@ namespace Word.Questions
 
                                 // Only the first table in the body is compared. If there is no
                                 // table, values stays empty for both documents.
-                                DocumentFormat.OpenXml.Wordprocessing.Table doc_table_1 = Common.GetTable(ref doc, TableNo: 1);
+                                DocumentFormat.OpenXml.Wordprocessing.Table doc_table_1 = Common.GetTable(ref doc, tbl_index: 1);
 
                                 if (doc_table_1 != null)
                                 {

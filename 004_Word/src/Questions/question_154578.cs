@@ -66,7 +66,7 @@ namespace Word.Questions
                         // the expected val, leader and pos for each paragraph.
                         ScorePoint point = new ScorePoint(
                            id: "1.1",
-                           desc: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                            (ref WordprocessingDocument doc, ref JObject values) =>
                             {
                                 // The values of 1 are never read. Only the keys matter, as text
@@ -135,7 +135,7 @@ namespace Word.Questions
                     {
                         ScorePoint point = new ScorePoint(
                            id: "1.2",
-                           desc: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                            (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                JObject customKeys = new JObject();
@@ -190,7 +190,7 @@ namespace Word.Questions
                     {
                         ScorePoint point = new ScorePoint(
                            id: "1.3",
-                           desc: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                            (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                JObject customKeys = new JObject();
@@ -244,7 +244,7 @@ namespace Word.Questions
                     {
                         ScorePoint point = new ScorePoint(
                            id: "1.4",
-                           desc: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                            (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // Each string is a paragraph's whole visible text with tab

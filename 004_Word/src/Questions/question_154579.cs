@@ -62,7 +62,7 @@ namespace Word.Questions
                     {
                         ScorePoint point = new ScorePoint(
                            id: "1.1",
-                           desc: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                            (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // Both counts are built the same way for the user and answer
@@ -147,7 +147,7 @@ namespace Word.Questions
                     {
                         ScorePoint point = new ScorePoint(
                            id: "2.1",
-                           desc: CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc_2, ref answer_doc_2, "heading 1"))
+                           data: CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc_2, ref answer_doc_2, "heading 1"))
                         {
                             Description = "WPS文字2.docx中应将应用“标题1”样式文字后面的“（一级标题）”删除",
                             TotalScore = 25,
@@ -191,7 +191,7 @@ namespace Word.Questions
                     {
                         ScorePoint point = new ScorePoint(
                            id: "2.2",
-                           desc: CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc_2, ref answer_doc_2, "heading 2"))
+                           data: CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc_2, ref answer_doc_2, "heading 2"))
                         {
                             Description = "WPS文字2.docx中应将应用“标题2”样式文字后面的“（二级标题）”删除",
                             TotalScore = 25,
@@ -233,7 +233,7 @@ namespace Word.Questions
                     {
                         ScorePoint point = new ScorePoint(
                            id: "2.3",
-                           desc: CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc_2, ref answer_doc_2, "heading 3"))
+                           data: CheckPrs.CheckParagraphsWithSpecifiedStyle(ref user_doc_2, ref answer_doc_2, "heading 3"))
                         {
                             Description = "WPS文字2.docx中应将应用“标题3”样式文字后面的“（三级标题）”删除",
                             TotalScore = 20,

@@ -409,7 +409,7 @@ namespace Word.Questions
                     try
                     {
                         //贺卡.docx文档中，“尊敬的”后面应存在姓名，以及对应的性别
-                        var scorePoint_2_4 = new ScorePoint($"2.4", CheckPrs.CheckParagraphExists(ref user_doc_4, ref answer_doc_4, @"尊敬的\s*\S+\s*(先生|女士)：", paraIndex: 1, mode: Common.MatchMode.Regex));
+                        var scorePoint_2_4 = new ScorePoint($"2.4", CheckPrs.CheckParagraphExists(ref user_doc_4, ref answer_doc_4, @"尊敬的\s*\S+\s*(先生|女士)：", para_index: 1, mode: Common.MatchMode.Regex));
                         scorePoint_2_4.setDescription("贺卡.docx文档中，“尊敬的”后面应存在姓名，以及对应的性别");
                         scorePoint_2_4.setSolution(@"");
                         scorePoint_2_4.setTotalScore(9);

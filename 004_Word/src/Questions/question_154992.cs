@@ -214,7 +214,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("3.1", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     // All attributes of the default paragraph properties
                                                                     // are compared as a set of values, which stands in
@@ -803,7 +803,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("4.1", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     // The section lookup's result replaces values, so
                                                                     // the footnote key below is added to that new
@@ -849,7 +849,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("4.2", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     Paragraph p = Common.GetParagraph(ref doc, "手机上网比例首超传统", -1);
                                                                     List<FootnoteReference> footnoteReferenceList = doc.MainDocumentPart.Document.Body.Descendants<FootnoteReference>().ToList();
@@ -901,7 +901,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("4.3", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     values = GetPrs.GetSectionProperties(ref doc, -1, new List<string> { "footnotePr_numFmt_val" });
                                                                     // A section with no numFmt is treated as "decimal",
@@ -993,7 +993,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("5.1", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     // Picture lookup uses the default search from the
                                                                     // last "调查总体细分图示" paragraph. The cast assumes the
@@ -1127,7 +1127,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("5.4", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     // Only the field result of the first "调查总体划分"
                                                                     // paragraph is compared. If that paragraph is
@@ -1171,7 +1171,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("5.5", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     OpenXmlElement paragraph = Common.GetElementStartWithParagraph(ref doc, "调查总体细分图示", -1, "pic");
 
@@ -1209,7 +1209,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("6.1", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     Paragraph startPara = Common.GetParagraph(ref doc, "中国互联网络发展状况统计调查", 1);
                                                                     Paragraph endPara = Common.GetParagraph(ref doc, "随着智能手机对功能手机的替代已经基本完成", 1);
@@ -1256,7 +1256,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("6.2", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     C.Chart chart = Common.GetChart(ref doc, 1);
                                                                     if (chart != null && chart.Descendants<C.BarChart>().Any())
@@ -1308,7 +1308,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("6.3", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     ChartPart chartPart1 = null;
                                                                     // The first chart part in package order is used,
@@ -1494,7 +1494,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("6.8", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     C.Chart chart = Common.GetChart(ref doc, 1);
                                                                     if (chart != null && chart.Descendants<C.ValueAxis>().Any())
@@ -1538,7 +1538,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("6.9", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     C.Chart chart = Common.GetChart(ref doc, 1);
                                                                     if (chart != null && chart.Descendants<C.ValueAxis>().Any())
@@ -1603,7 +1603,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("6.11", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     values = GetPrs.GetChartProperties(ref doc, 1, new List<string> { "lineChart_ser_dLbls_dLblPos_val" });
                                                                     if (values["lineChart_ser_dLbls_dLblPos_val"] != null)
@@ -1639,7 +1639,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("7.1", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     Dictionary<string, int> paras = new Dictionary<string, int>
                                                                     {
@@ -1795,7 +1795,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("7.5", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     JObject paras = new JObject
                                                                     {
@@ -1853,7 +1853,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("7.6", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     JObject picValues = new JObject();
                                                                     OpenXmlElement paragraph = Common.GetElementStartWithParagraph(ref doc, "中国互联网络信息中心", 1, "pic");
@@ -1938,7 +1938,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("8.1", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     // The getter result replaces values, so the key
                                                                     // "field_codes" is exactly what this getter returns.
@@ -2006,7 +2006,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("8.3", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     Footer footer = Common.GetFooter(ref doc, "TOC", 1, "default");
                                                                     if (footer != null)
@@ -2255,7 +2255,7 @@ namespace Word.Questions
                     {
                         ScorePoint sp = new ScorePoint("10.2", CheckPrs.CheckCustomProperties(
                                                                 ref user_doc, ref answer_doc,
-                                                                GetPrs: (ref WordprocessingDocument doc, ref JObject values) =>
+                                                                func: (ref WordprocessingDocument doc, ref JObject values) =>
                                                                 {
                                                                     Dictionary<string, int> paras = new Dictionary<string, int>
                                                                     {

@@ -65,10 +65,10 @@ namespace Word.Questions
                 // document.
                 var scorePoint = new ScorePoint("1.1", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述", index: 1,
-                    properties: new List<string> { "sz_val" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述", para_index: 1,
+                    ele_list: new List<string> { "sz_val" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
                 scorePoint.setDescription("标题段文字（“样本的选取和统计性描述”）应为二号");
@@ -108,11 +108,11 @@ namespace Word.Questions
                 // set without the theme colour therefore still fails.
                 var scorePoint = new ScorePoint("1.2", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "color_val", "color_themeColor" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "color_val", "color_themeColor" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
 
@@ -147,11 +147,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.3", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "rFonts_eastAsia" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "rFonts_eastAsia" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
 
@@ -182,11 +182,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.4", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "b" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "b" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
 
@@ -215,11 +215,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.5", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "jc_val" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "jc_val" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
                 scorePoint.setDescription("标题段文字应居中");
@@ -253,11 +253,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.6", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "reflection_endPos", "reflection_dir", "reflection_algn", "reflection_dist" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "reflection_endPos", "reflection_dir", "reflection_algn", "reflection_dist" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
 
@@ -288,11 +288,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.7", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "reflection_stA" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "reflection_stA" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
                 scorePoint.setDescription("标题段文字应透明度80%");
@@ -320,11 +320,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.8", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "reflection_blurRad" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "reflection_blurRad" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
 
@@ -355,7 +355,7 @@ namespace Word.Questions
                 // resulting values objects are compared with EQUAL.
                 var scorePoint = new ScorePoint("1.9", CheckPrs.CheckCustomProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
+                    ref_doc: ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
                     {
                         foreach (var pro in GetPrs.GetParagraphStyleProperties(
                                 ref doc,"样本的选取和统计性描述",1, new List<string> { "u_val" }))
@@ -401,11 +401,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.10", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "u_color" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "u_color" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
                 scorePoint.setDescription("标题段文字下划线应为红色（标准色）");
@@ -435,11 +435,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("1.11", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "样本的选取和统计性描述",
-                    index: 1,
-                    properties: new List<string> { "spacing_val" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "样本的选取和统计性描述",
+                    para_index: 1,
+                    ele_list: new List<string> { "spacing_val" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
 
@@ -473,7 +473,7 @@ namespace Word.Questions
                 var scorePoint = new ScorePoint("2.1", CheckPrs.CheckParagraphsStyleProperties(
                     ref user_doc,
                     ref answer_doc,
-                    values: new JObject
+                    paras: new JObject
                     {
                         {"本文以2012年修订", 1},
                         {"其中，中小板上市的公司超半数", 1},
@@ -481,8 +481,8 @@ namespace Word.Questions
                         {"本文选取145家软件", 1}
                     },
 
-                    properties: new List<string> { "sz_val" },
-                    matchMode: Common.MatchMode.Text
+                    ele_list: new List<string> { "sz_val" },
+                    match_mode: Common.MatchMode.Text
                     ));
                 scorePoint.setDescription("正文一至四段字号应为小四");
                 
@@ -513,15 +513,15 @@ namespace Word.Questions
                 var scorePoint = new ScorePoint("2.2", CheckPrs.CheckParagraphsStyleProperties(
                     ref user_doc,
                     ref answer_doc,
-                    values: new JObject
+                    paras: new JObject
                     {
                         {"本文以2012年修订", 1},
                         {"其中，中小板上市的公司超半数", 1},
                         {"全部的154家软件", 1},
                         {"本文选取145家软件", 1}
                     },
-                    properties: new List<string> { "rFonts_eastAsia" },
-                    matchMode: Common.MatchMode.Text
+                    ele_list: new List<string> { "rFonts_eastAsia" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
                 scorePoint.setDescription("正文一至四段字体应为新宋体");
@@ -553,14 +553,14 @@ namespace Word.Questions
                 var scorePoint = new ScorePoint("2.3", CheckPrs.CheckParagraphsStyleProperties(
                     ref user_doc,
                     ref answer_doc,
-                    values: new JObject
+                    paras: new JObject
                     {
                         {"本文以2012年修订", 1},
                         {"其中，中小板上市的公司超半数", 1},
                         {"本文选取145家软件", 1}
                     },
-                    properties: new List<string> { "ind_firstLineChars" },
-                    matchMode: Common.MatchMode.Text
+                    ele_list: new List<string> { "ind_firstLineChars" },
+                    match_mode: Common.MatchMode.Text
                     ));
                 scorePoint.setDescription("正文一至四段应首行缩进2字符");
                 
@@ -588,15 +588,15 @@ namespace Word.Questions
                 var scorePoint = new ScorePoint("2.4", CheckPrs.CheckParagraphsStyleProperties(
                     ref user_doc,
                     ref answer_doc,
-                    values: new JObject
+                    paras: new JObject
                     {
                         {"本文以2012年修订", 1},
                         {"其中，中小板上市的公司超半数", 1},
                         {"全部的154家软件", 1},
                         {"本文选取145家软件", 1}
                     },
-                properties: new List<string> { "spacing_line" },
-                    matchMode: Common.MatchMode.Text
+                ele_list: new List<string> { "spacing_line" },
+                    match_mode: Common.MatchMode.Text
                     ));
                 scorePoint.setDescription("正文一至四段应有1.4倍行距");
                 
@@ -672,11 +672,11 @@ namespace Word.Questions
                 // Both the number of drop lines and the drop-cap kind must match.
                 var scorePoint = new ScorePoint("2.6", CheckPrs.CheckParagraphStyleProperties(
                                 user_doc: ref user_doc,
-                                answer_doc: ref answer_doc,
-                                text: "在",
-                                index: -1,
-                                properties: new List<string> { "framePr_lines", "framePr_dropCap" },
-                                matchMode: Common.MatchMode.Text
+                                ref_doc: ref answer_doc,
+                                para_key: "在",
+                                para_index: -1,
+                                ele_list: new List<string> { "framePr_lines", "framePr_dropCap" },
+                                match_mode: Common.MatchMode.Text
                                 ));
 
                 scorePoint.setDescription("正文第三段应首字下沉2行");
@@ -703,9 +703,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("2.7", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc, text: "在", index: -1,
-                    properties: new List<string> { "framePr_hSpace" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc, para_key: "在", para_index: -1,
+                    ele_list: new List<string> { "framePr_hSpace" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
                 scorePoint.setDescription("正文第三段首字下沉应距正文0.5厘米");
@@ -950,9 +950,9 @@ namespace Word.Questions
                 // Index -1 reads the section properties used by 3.1 to 3.5 from the last section.
                 var scorePoint = new ScorePoint("3.1", CheckPrs.CheckSectionProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: -1,
-                    properties: new List<string> { "pgMar_top" },
+                    ref_doc: ref answer_doc,
+                    sectPr_index: -1,
+                    ele_list: new List<string> { "pgMar_top" },
                     mode: CheckPrs.Mode.EQUAL
                     ));
 
@@ -983,9 +983,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("3.2", CheckPrs.CheckSectionProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: -1,
-                    properties: new List<string> { "pgMar_bottom" },
+                    ref_doc: ref answer_doc,
+                    sectPr_index: -1,
+                    ele_list: new List<string> { "pgMar_bottom" },
                     mode: CheckPrs.Mode.EQUAL
                     ));
 
@@ -1015,9 +1015,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("3.3", CheckPrs.CheckSectionProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: -1,
-                    properties: new List<string> { "pgMar_left" },
+                    ref_doc: ref answer_doc,
+                    sectPr_index: -1,
+                    ele_list: new List<string> { "pgMar_left" },
                     mode: CheckPrs.Mode.EQUAL
                     ));
 
@@ -1047,9 +1047,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("3.4", CheckPrs.CheckSectionProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: -1,
-                    properties: new List<string> { "pgMar_right" },
+                    ref_doc: ref answer_doc,
+                    sectPr_index: -1,
+                    ele_list: new List<string> { "pgMar_right" },
                     mode: CheckPrs.Mode.EQUAL
                     ));
 
@@ -1245,7 +1245,7 @@ namespace Word.Questions
                 // separators exactly.
                 var scorePoint = new ScorePoint("3.8", CheckPrs.CheckDocProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
+                    ref_doc: ref answer_doc,
                     properties: new List<string> { "title" },
                     mode: CheckPrs.Mode.EQUAL
                     ));
@@ -1274,7 +1274,7 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("3.9", CheckPrs.CheckDocProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
+                    ref_doc: ref answer_doc,
                     properties: new List<string> { "subject" },
                     mode: CheckPrs.Mode.EQUAL
                     ));
@@ -1303,7 +1303,7 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("3.10", CheckPrs.CheckDocProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
+                    ref_doc: ref answer_doc,
                     properties: new List<string> { "keywords" },
                     mode: CheckPrs.Mode.EQUAL
                     ));
@@ -1429,8 +1429,8 @@ namespace Word.Questions
                 // calls used by the other points.
                 var scorePoint = new ScorePoint("3.13", CheckPrs.CheckDocumentBackgroundProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    properties: new List<string> { "background_color", "background_themeColor" },
+                    ref_doc: ref answer_doc,
+                    ele_list: new List<string> { "background_color", "background_themeColor" },
                     mode: CheckPrs.Mode.EQUAL
                 ))
                 {
@@ -1461,9 +1461,9 @@ namespace Word.Questions
                 // means 35 cells. scanAll is passed to the table lookup.
                 var scorePoint = new ScorePoint("4.1", CheckPrs.CheckTableProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    properties: new List<string> { "row_count", "column_count" },
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    ele_list: new List<string> { "row_count", "column_count" },
                     mode: CheckPrs.Mode.EQUAL
                      , scanAll: true
                      ));
@@ -1491,11 +1491,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.2", CheckPrs.CheckTableCellsParagraphProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    properties: new List<string> { "sz_val" },
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    ele_list: new List<string> { "sz_val" },
                     mode: CheckPrs.Mode.EQUAL
-                    , cellIndex: new string[] { "R1C1:R5C7" }
+                    , cellRefs: new string[] { "R1C1:R5C7" }
                     ));
 
                 scorePoint.setDescription("表格文字应为小五");
@@ -1521,11 +1521,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.3", CheckPrs.CheckTableCellsParagraphProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    properties: new List<string> { "rFonts_eastAsia" },
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    ele_list: new List<string> { "rFonts_eastAsia" },
                     mode: CheckPrs.Mode.EQUAL
-                    , cellIndex: new string[] { "R1C1:R5C7" }
+                    , cellRefs: new string[] { "R1C1:R5C7" }
                     ));
                 scorePoint.setDescription("表格文字应为方正姚体");
                 
@@ -1550,9 +1550,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.4", CheckPrs.CheckTableColumnWidth(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    columnIndex: new List<int>{2}
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    columns: new List<int>{2}
                     ));
                 scorePoint.setDescription("表格第2列宽应为1.5厘米");
                 
@@ -1577,9 +1577,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.5", CheckPrs.CheckTableColumnWidth(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    columnIndex: new List<int> { 3 }
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    columns: new List<int> { 3 }
                     ));
 
                 scorePoint.setDescription("表格第3列宽应为1.5厘米");
@@ -1605,9 +1605,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.6", CheckPrs.CheckTableColumnWidth(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    columnIndex: new List<int> { 4 }
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    columns: new List<int> { 4 }
                     ));
                 scorePoint.setDescription("表格第4列宽应为1.5厘米");
                 
@@ -1632,9 +1632,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.7", CheckPrs.CheckTableColumnWidth(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    columnIndex: new List<int> { 5 }
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    columns: new List<int> { 5 }
                     ));
 
                 scorePoint.setDescription("表格第5列宽应为1.5厘米");
@@ -1660,9 +1660,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.8", CheckPrs.CheckTableColumnWidth(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    columnIndex: new List<int> { 6 }
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    columns: new List<int> { 6 }
                     ));
 
                 scorePoint.setDescription("表格第6列宽应为1.5厘米");
@@ -1688,9 +1688,9 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.9", CheckPrs.CheckTableColumnWidth(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    columnIndex: new List<int> { 7 }
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    columns: new List<int> { 7 }
                     ));
                 scorePoint.setDescription("表格第7列宽应为1.5厘米");
                 
@@ -1758,11 +1758,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.11", CheckPrs.CheckTableCellsParagraphProperties(
                                     user_doc: ref user_doc,
-                                    answer_doc: ref answer_doc,
-                                    index: 1,
-                                    properties: new List<string> { "jc_val" },
+                                    ref_doc: ref answer_doc,
+                                    tbl_index: 1,
+                                    ele_list: new List<string> { "jc_val" },
                                     mode: CheckPrs.Mode.EQUAL
-                                    , cellIndex: new string[] { "R1C2:R5C7" }
+                                    , cellRefs: new string[] { "R1C2:R5C7" }
                                     ));
 
                 scorePoint.setDescription("除第一列外，表格中的所有单元格内容应居中");
@@ -1790,11 +1790,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.12", CheckPrs.CheckParagraphStyleProperties(
                                     user_doc: ref user_doc,
-                                    answer_doc: ref answer_doc,
-                                    text: "输入数据的统计性描述",
-                                    index:-1,
-                                    properties: new List<string> { "sz_val" },
-                                    matchMode: Common.MatchMode.Text
+                                    ref_doc: ref answer_doc,
+                                    para_key: "输入数据的统计性描述",
+                                    para_index:-1,
+                                    ele_list: new List<string> { "sz_val" },
+                                    match_mode: Common.MatchMode.Text
                                     ));
                 scorePoint.setDescription("表标题（“表3.2输入数据的统计性描述”）应为小四");
                 
@@ -1819,11 +1819,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("4.13", CheckPrs.CheckParagraphStyleProperties(
                                     user_doc: ref user_doc,
-                                    answer_doc: ref answer_doc,
-                                    text: "输入数据的统计性描述",
-                                    index: -1,
-                                    properties: new List<string> { "rFonts_eastAsia" },
-                                    matchMode: Common.MatchMode.Text
+                                    ref_doc: ref answer_doc,
+                                    para_key: "输入数据的统计性描述",
+                                    para_index: -1,
+                                    ele_list: new List<string> { "rFonts_eastAsia" },
+                                    match_mode: Common.MatchMode.Text
                                     ));
 
                 scorePoint.setDescription("表标题应为黑体");
@@ -1851,11 +1851,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("5.1", CheckPrs.CheckTableCellsProperties(
                    user_doc: ref user_doc,
-                   answer_doc: ref answer_doc,
-                   index: 1,
-                   properties: new List<string> { "shd_fill", "shd_themeFill", "shd_themeFillShade" },
+                   ref_doc: ref answer_doc,
+                   tbl_index: 1,
+                   ele_list: new List<string> { "shd_fill", "shd_themeFill", "shd_themeFillShade" },
                    mode: CheckPrs.Mode.EQUAL
-                   , cellIndex: new string[] { "R1C1:R1C7" }
+                   , cellRefs: new string[] { "R1C1:R1C7" }
                    ));
                 scorePoint.setDescription("表格的第一行应添加“茶色，背景2，深色25%”底纹");
                 
@@ -1880,11 +1880,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("5.2", CheckPrs.CheckTableCellsProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    properties: new List<string> { "shd_fill", "shd_themeFill", "shd_themeFillShade" },
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    ele_list: new List<string> { "shd_fill", "shd_themeFill", "shd_themeFillShade" },
                     mode: CheckPrs.Mode.EQUAL
-                    , cellIndex: new string[] { "R1C1:R5C1" }
+                    , cellRefs: new string[] { "R1C1:R5C1" }
                     ));
 
                 scorePoint.setDescription("表格的第一列应添加“茶色，背景2，深色25%”底纹");
@@ -1910,11 +1910,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("5.3", CheckPrs.CheckTableCellsProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    index: 1,
-                    properties: new List<string> { "shd_fill", "shd_themeFill", "shd_themeFillShade" },
+                    ref_doc: ref answer_doc,
+                    tbl_index: 1,
+                    ele_list: new List<string> { "shd_fill", "shd_themeFill", "shd_themeFillShade" },
                     mode: CheckPrs.Mode.EQUAL
-                    , cellIndex: new string[] { "R2C2:R5C7" }
+                    , cellRefs: new string[] { "R2C2:R5C7" }
                     ));
                 scorePoint.setDescription("其余单元格应添加“白色，背景1，深色15%”底纹");
                 
@@ -1982,11 +1982,11 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("5.5", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "数据来源：国泰安数据库，Eviews6.0软件计算",
-                    index: 1,
-                    properties: new List<string> { "sz_val" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "数据来源：国泰安数据库，Eviews6.0软件计算",
+                    para_index: 1,
+                    ele_list: new List<string> { "sz_val" },
+                    match_mode: Common.MatchMode.Text
                     ));
 
                 scorePoint.setDescription("表格后插入的文字字体应为小五");
@@ -2012,10 +2012,10 @@ namespace Word.Questions
             {
                 var scorePoint = new ScorePoint("5.6", CheckPrs.CheckParagraphStyleProperties(
                     user_doc: ref user_doc,
-                    answer_doc: ref answer_doc,
-                    text: "数据来源：国泰安数据库，Eviews6.0软件计算", index: 1,
-                    properties: new List<string> { "jc_val" },
-                    matchMode: Common.MatchMode.Text
+                    ref_doc: ref answer_doc,
+                    para_key: "数据来源：国泰安数据库，Eviews6.0软件计算", para_index: 1,
+                    ele_list: new List<string> { "jc_val" },
+                    match_mode: Common.MatchMode.Text
                     ));
                 scorePoint.setDescription("表格后插入的文字段落对齐方式应为“左对齐”");
                 

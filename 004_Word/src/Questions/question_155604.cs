@@ -87,7 +87,7 @@ namespace Word.Questions
                         // match the point ids.
                         ScorePoint scorePoint = new ScorePoint(
                          id: "1.1.1",
-                         userData: CheckPrs.CheckOpenXmlElementProperties(user_doc, answer_doc, "", condition, null, CheckPrs.Mode.EQUAL));
+                         data: CheckPrs.CheckOpenXmlElementProperties(user_doc, answer_doc, "", condition, null, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，纸张大小应为“大16开”");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(0.5);
@@ -109,7 +109,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "1.1.2",
-                           userData: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+                           data: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
                                new List<string> { "pgMar_top", "pgMar_bottom" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，上下页边距应均为2.2厘米");
                         scorePoint.setSolution("");
@@ -132,7 +132,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "1.1.3",
-                           userData: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1, new List<string> { "pgMar_right", "pgMar_left" }, CheckPrs.Mode.EQUAL));
+                           data: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1, new List<string> { "pgMar_right", "pgMar_left" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，左边距应为2厘米，右边距应为3厘米");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(0.5);
@@ -154,7 +154,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "1.1.4",
-                           userData: CheckPrs.CheckSettings(ref user_doc, ref answer_doc,
+                           data: CheckPrs.CheckSettings(ref user_doc, ref answer_doc,
                                new List<string> { "gutterAtTop" }));
                         scorePoint.setDescription("WPS.docx中，装订线位置应为左");
                         scorePoint.setSolution("");
@@ -177,7 +177,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "1.1.5",
-                           userData: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+                           data: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
                                new List<string> { "pgMar_gutter" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，装订线宽应为1厘米");
                         scorePoint.setSolution("");
@@ -200,7 +200,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "1.2",
-                           userData: CheckPrs.CheckDocumentBackgroundProperties(ref user_doc, ref answer_doc,
+                           data: CheckPrs.CheckDocumentBackgroundProperties(ref user_doc, ref answer_doc,
                                new List<string> { "background_color" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页面背景颜色应设置为培安紫，文本2，浅色80%");
                         scorePoint.setSolution("");
@@ -224,7 +224,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "1.3",
-                           userData: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, "", -1,
+                           data: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, "", -1,
                                new List<string> { "pgSz_orient" }, Common.MatchMode.Text));
                         scorePoint.Description = "WPS.docx中，文档最后一页的纸张方向应为横向";
                         scorePoint.TotalScore = 0.5;
@@ -249,7 +249,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "2.1",
-                           userData: CheckPrs.CheckFooterProperties(ref user_doc, ref answer_doc, -1, "default",
+                           data: CheckPrs.CheckFooterProperties(ref user_doc, ref answer_doc, -1, "default",
                                new List<string> { "shape_mso-position-horizontal" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页码位置应为页脚内侧");
                         scorePoint.setSolution("");
@@ -276,7 +276,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "2.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // -1 with "default" selects the default footer of the last section,
                                // as in 2.1.
@@ -325,7 +325,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "3.1",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                Body body = doc.MainDocumentPart.Document.Body;
                                // Runs are kept only if their own text contains the whole word. An
@@ -361,7 +361,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "3.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // Body can be null here, and then runs is null and the foreach
                                // throws. The catch turns that into a message.
@@ -421,7 +421,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.1.1",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
                                new List<string> { "rFonts_eastAsia" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，标题“新冠病毒疫苗接种技术指南”中文字体应设置为楷体");
                         scorePoint.setSolution("");
@@ -444,7 +444,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.1.2",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
                                new List<string> { "sz_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，标题“新冠病毒疫苗接种技术指南”的字号应设置为一号");
                         scorePoint.setSolution("");
@@ -470,7 +470,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.1.3",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
                                new List<string> { "b" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，标题“新冠病毒疫苗接种技术指南”应设置加粗");
                         scorePoint.setSolution("");
@@ -493,7 +493,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.1.4",
-                           userData: CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "新冠病毒疫苗接种技术指南", 1,
+                           data: CheckPrs.CheckParagraphStyleProperties(ref user_doc, ref answer_doc, "新冠病毒疫苗接种技术指南", 1,
                                new List<string> { "spacing_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，标题“新冠病毒疫苗接种技术指南”的字符间距应设置为“加宽0.05厘米”");
                         scorePoint.setSolution("");
@@ -516,7 +516,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.1.5",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
                                new List<string> { "jc_val" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，标题“新冠病毒疫苗接种技术指南”的对齐方式应设置为居中对齐");
                         scorePoint.setSolution("");
@@ -539,7 +539,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.1.6",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject { { "新冠病毒疫苗接种技术指南", 1} },
                                new List<string> { "spacing_beforeLines", "spacing_afterLines" }, Common.MatchMode.Text, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，标题“新冠病毒疫苗接种技术指南”应设置段前间距0行，段后1行");
                         scorePoint.setSolution("");
@@ -565,7 +565,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.2.1",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
                                {"疫苗种类", 1},
                                 {"国药集团中国生物北京生物制",1},
                                  {"腺病毒载体疫苗",1},
@@ -603,7 +603,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.2.2",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
                                {"疫苗种类", 1},
                                 {"国药集团中国生物北京生物制",1},
                                  {"腺病毒载体疫苗",1},
@@ -641,7 +641,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.2.3",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
                                {"疫苗种类", 1},
                                 {"国药集团中国生物北京生物制",1},
                                  {"腺病毒载体疫苗",1},
@@ -679,7 +679,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.3.1",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
                                {"国药集团中国生物北京生物制品研究所有限责任公司（北京所）",1},
                                 {"武汉生物制品研究所有限责任公司（武汉所）",1},
                                  {"北京科兴中维生物技术有限公司（科兴中维）",1},
@@ -708,7 +708,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.3.2",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
                                {"国药集团中国生物北京生物制品研究所有限责任公司（北京所）",1},
                                 {"武汉生物制品研究所有限责任公司（武汉所）",1},
                                  {"北京科兴中维生物技术有限公司（科兴中维）",1},
@@ -737,7 +737,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.3.3",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
                                {"国药集团中国生物北京生物制品研究所有限责任公司（北京所）",1},
                                 {"武汉生物制品研究所有限责任公司（武汉所）",1},
                                  {"北京科兴中维生物技术有限公司（科兴中维）",1},
@@ -766,7 +766,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "4.3.4",
-                           userData: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
+                           data: CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref answer_doc, new JObject {
                                {"国药集团中国生物北京生物制品研究所有限责任公司（北京所）",1},
                                 {"武汉生物制品研究所有限责任公司（武汉所）",1},
                                  {"北京科兴中维生物技术有限公司（科兴中维）",1},
@@ -800,7 +800,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                                                  id: "5.1.1",
-                            userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                            data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                             {
                                 // dpi is not read afterwards. The result comes only from walking
                                 // the last section's default header directly.
@@ -862,7 +862,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.1.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
 
                                // Index 1 reads the first section's default header, while the
@@ -902,7 +902,7 @@ namespace Word.Questions
                         // compared with the answer's.
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.1.3",
-                           userData: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "rFonts_eastAsia" }, CheckPrs.Mode.EQUAL));
+                           data: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "rFonts_eastAsia" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页眉区域文本框中的文字“新冠病毒疫苗接种技术指南”字体应设置为楷体");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(0.3);
@@ -924,7 +924,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.1.4",
-                           userData: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "sz_val" }, CheckPrs.Mode.EQUAL));
+                           data: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "sz_val" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页眉区域文本框中的文字“新冠病毒疫苗接种技术指南”字号应设置为四号");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(0.3);
@@ -946,7 +946,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.1.5",
-                           userData: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "b" }, CheckPrs.Mode.EQUAL));
+                           data: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "b" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页眉区域文本框中的文字“新冠病毒疫苗接种技术指南”应设置加粗");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(0.3);
@@ -968,7 +968,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.1.6",
-                           userData: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "color_val", "color_themeColor" }, CheckPrs.Mode.EQUAL));
+                           data: CheckPrs.CheckHeaderProperties(ref user_doc, ref answer_doc, 1, "default", new List<string> { "color_val", "color_themeColor" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页眉区域文本框中的文字“新冠病毒疫苗接种技术指南”字体颜色应设置为培安紫，文本2");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(0.3);
@@ -992,7 +992,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.2.1",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                var dpi = GetPrs.GetHeaderProperties(ref doc, -1, "default", new List<string> { "_p0_r0_AlternateContent_Choice_drawing_anchor_extent_cx" });
 
@@ -1042,7 +1042,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.2.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                var dpi = GetPrs.GetHeaderProperties(ref doc, -1, "default", new List<string> { "_p0_r0_AlternateContent_Choice_drawing_anchor_extent_cx" });
                                Header header = Common.GetHeader(ref doc, -1, "default");
@@ -1096,7 +1096,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.3.1",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                var dpi = GetPrs.GetHeaderProperties(ref doc, -1, "default", new List<string> { "_p0_r0_AlternateContent_Choice_drawing_anchor_extent_cx" });
                                Header header = Common.GetHeader(ref doc, -1, "default");
@@ -1153,7 +1153,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.3.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                var dpi = GetPrs.GetHeaderProperties(ref doc, -1, "default", new List<string> { "_p0_r0_AlternateContent_Choice_drawing_anchor_extent_cx" });
                                Header header = Common.GetHeader(ref doc, -1, "default");
@@ -1211,7 +1211,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.4.1",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                Header header = Common.GetHeader(ref doc, -1, "default");
                                if (header != null)
@@ -1265,7 +1265,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "5.4.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                               
                               
@@ -1332,7 +1332,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "6.1.1",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // The first section's border keys are all set to true just because
                                // they are present. Their values are not checked here; 6.1.2 and
@@ -1389,7 +1389,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "6.1.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                var dpi = GetPrs.GetSectionProperties(ref doc, 1, new List<string> { "pgBorders_top_val", "pgBorders_left_val", "pgBorders_bottom_val", "pgBorders_right_val" });
                                foreach (var v in dpi)
@@ -1425,7 +1425,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "6.2.1",
-                           userData: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+                           data: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
                                new List<string> { "pgBorders_top_color", "pgBorders_left_color", "pgBorders_bottom_color", "pgBorders_right_color" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页面边框的边框颜色应为培安紫，文本2，深色25%");
                         scorePoint.setSolution("");
@@ -1448,7 +1448,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "6.2.2",
-                           userData: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
+                           data: CheckPrs.CheckSectionProperties(ref user_doc, ref answer_doc, 1,
                                new List<string> { "pgBorders_top_sz", "pgBorders_left_sz", "pgBorders_bottom_sz", "pgBorders_right_sz" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，页面边框的边框宽度应为1.5磅");
                         scorePoint.setSolution("");
@@ -1475,7 +1475,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.1.1",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // This replaces the whole values object rather than adding to it.
                                // It relies on values being passed by ref, so the reassignment
@@ -1512,7 +1512,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.1.2",
-                           userData: CheckPrs.CheckTableProperties(ref user_doc, ref answer_doc, 1,
+                           data: CheckPrs.CheckTableProperties(ref user_doc, ref answer_doc, 1,
                                new List<string> { "tcW_w" }, CheckPrs.Mode.EQUAL,true));
                         scorePoint.setDescription("WPS.docx中，表格的指定宽度应为25厘米");
                         scorePoint.setSolution("");
@@ -1535,7 +1535,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.1.3",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // The final true is passed the same way in every table call here
                                // (7.1.1 to 7.1.5). Keep it consistent, so that user and answer
@@ -1575,7 +1575,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.1.4",
-                           userData: CheckPrs.CheckTableProperties(ref user_doc, ref answer_doc, 1,
+                           data: CheckPrs.CheckTableProperties(ref user_doc, ref answer_doc, 1,
                                new List<string> { "tblCellMar_top_w", "tblCellMar_bottom_w" }, CheckPrs.Mode.EQUAL, true));
                         scorePoint.setDescription("WPS.docx中，表格的单元格边距上、下均应为0.1厘米");
                         scorePoint.setSolution("");
@@ -1597,7 +1597,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.1.5",
-                           userData: CheckPrs.CheckTableProperties(ref user_doc, ref answer_doc, 1,
+                           data: CheckPrs.CheckTableProperties(ref user_doc, ref answer_doc, 1,
                                new List<string> { "tblCellMar_top_w", "tblCellMar_bottom_w" }, CheckPrs.Mode.EQUAL, true));
                         scorePoint.setDescription("WPS.docx中，表格的单元格边距左、右均应为0.5厘米");
                         scorePoint.setSolution("");
@@ -1624,7 +1624,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.2",
-                           userData: CheckPrs.CheckTableCellsProperties(ref user_doc, ref answer_doc, 1, 1, 1, 5, 1,
+                           data: CheckPrs.CheckTableCellsProperties(ref user_doc, ref answer_doc, 1, 1, 1, 5, 1,
                                new List<string> { "tcW_w" }, CheckPrs.Mode.EQUAL));
                         scorePoint.setDescription("WPS.docx中，表格第一列的宽度应为指定宽度4厘米");
                         scorePoint.setSolution("");
@@ -1647,7 +1647,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.3.1",
-                           userData: CheckPrs.CheckTableCellsProperties(ref user_doc, ref answer_doc, 1, 3, 1, 4, 1,
+                           data: CheckPrs.CheckTableCellsProperties(ref user_doc, ref answer_doc, 1, 3, 1, 4, 1,
                                new List<string> { "vMerge_val", "vMerge" }, CheckPrs.Mode.EQUAL));
                         scorePoint.Description = "WPS.docx中，表格第3行第2个单元格应拆分为2行1列";
                         scorePoint.TotalScore = 0.5;
@@ -1669,7 +1669,7 @@ namespace Word.Questions
                     {
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.3.2",
-                           userData: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,(ref WordprocessingDocument doc, ref JObject values) =>
+                           data: CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,(ref WordprocessingDocument doc, ref JObject values) =>
                            {
                                // The value is accepted if any returned cell text contains the time
                                // string, so extra text around it is allowed.
