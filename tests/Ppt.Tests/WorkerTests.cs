@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Ppt.Tests
+{
+    public class WorkerTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "ppt-tests-" + Guid.NewGuid().ToString("N"));
+
+        public WorkerTests()
+        {
+            Directory.CreateDirectory(root);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+        }
+
+        // 154632 checks the preset shape of the text box on slide 6 of WPS演示.pptx.
+        private string MakeDeck(string folder, string prst)
+        {
+            string dir = Path.Combine(root, folder) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            using (var doc = Decks.Create(dir + "WPS演示.pptx"))
+            {
+                for (int i = 1; i <= 6; i++)
+                {
+                    var slide = Decks.AddSlide(doc);
+                    Decks.AddShape(slide, "标题 1", "Slide " + i, "ctrTitle");
+                    if (i == 6)
+                    {
+                        Decks.AddShape(slide, "文本框 3", "近期各国收紧粮食出口的消息", null, null, prst);
+                    }
+                }
+            }
+            return dir;
+        }
+
+        [Fact]
+        public void ScoreGradesDeckAgainstAnswer()
+        {
+            string answer = MakeDeck("answer", "homePlate");
+            string user = MakeDeck("user", "rect");
+            var worker = new Worker();
+
+            JObject same = JObject.Parse(worker.Score(2004, 154632, answer, root, answer));
+            Assert.Equal(100.0, (double)same["Score"]);
+            Assert.Null(same["WrongInfo"]);
+
+            JObject changed = JObject.Parse(worker.Score(2004, 154632, user, root, answer));
+            Assert.Equal(0.0, (double)changed["Score"]);
+            Assert.Equal("(1.1) 当前第6页幻灯片的“近期各国收紧粮食出口的消息”文本框形状未修改", (string)changed["WrongInfo"][0]);
+
+            JObject unknown = JObject.Parse(worker.Score(2004, 156434, user, root, answer));
+            Assert.Equal("该题暂不支持评分！", (string)unknown["WrongInfo"][0]);
+        }
+
+        [Fact]
+        public void AvailabilityOfKnownAndUnknownId()
+        {
+            var worker = new Worker();
+            Assert.Equal("available", worker.Availability(2004, 154632));
+            Assert.Equal("unavailable", worker.Availability(2004, 156434));
+        }
+
+        [Fact]
+        public void CheckAllowsListedExamsOfSubject2004Only()
+        {
+            var worker = new Worker();
+            Assert.Equal("available", worker.Check(2004, 1));
+            Assert.Equal("unavailable", worker.Check(2004, 25));
+            Assert.Equal("unavailable", worker.Check(2005, 1));
+        }
+    }
+}
