@@ -41,10 +41,10 @@ namespace Word.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             // 尝试打开用户文件，如果失败，直接终止答案，并报错
-            if (Common.Open(user_file_path, user_file, out user_doc, ref openDocErrors, true))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, true))
             {
                 // 尝试打开答案文件
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, ref openDocErrors))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors))
                 {
                     // 2.1
                     #region scorePoint2.1
@@ -1681,7 +1681,7 @@ namespace Word.Questions
                     #endregion
                     #region 绑定文件
                     // 依赖文件：素材文件
-                    if (Common.Open(source_file_path, source_file, out source_doc, ref openDocErrors))
+                    if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors))
                     {
                         #region scorePoint10.1
                         try

@@ -57,12 +57,12 @@ namespace Word.Questions
         {
             // The files are opened read-only, so grading never writes back to the student's
             // document.
-            if (Common.Open(user_file_path, user_file, out user_doc, ref openDocErrors, checkEdited: false))       //拿到学生答案文件
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, checkEdited: false))       //拿到学生答案文件
             {
                 // Every point from 1.1 to 11.3 sits inside this branch. If the answer file fails
                 // to open, all of them are skipped without a score entry, and only 12.1 still
                 // runs.
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, ref openDocErrors, checkEdited: false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, checkEdited: false))
                 {
                     #region 1.1 题目要求查验：学生答案文件是否存在
                     // Each score point follows the same pattern. It builds a ScorePoint from a
@@ -197,7 +197,7 @@ namespace Word.Questions
                     #region 3.2 段落样式修改
                     // Point 3.2 compares against the source document, not the answer. If the
                     // source cannot be opened, this point is skipped without any entry in data.
-                    if (Common.Open(source_file_path, source_file, out source_doc, ref openDocErrors, checkEdited: false))
+                    if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors, checkEdited: false))
                     {
                         try
                         {
@@ -1249,7 +1249,7 @@ namespace Word.Questions
                     #region 9.2 表格宽度
                     // Width is judged against the source document, which is opened again because
                     // 3.2 closed it.
-                    if (Common.Open(source_file_path, source_file, out source_doc, ref openDocErrors, checkEdited: false))
+                    if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors, checkEdited: false))
                     {
                         try
                         {
@@ -1705,7 +1705,7 @@ namespace Word.Questions
                 #region 12.1 页脚页码信息
                 // 12.1 runs even when the answer file failed to open, as long as the user file
                 // opened.
-                if (Common.Open(source_file_path, source_file, out source_doc, ref openDocErrors, checkEdited: false))
+                if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors, checkEdited: false))
                 {
                     try
                     {

@@ -61,11 +61,10 @@ namespace Word.Questions
 
                 #region 打开题目所需文档
                 // 打开文件
-                if (Common.Open(user_file_path, user_file, out user_doc, out openDocErrors))
+                if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors))
                 {
-                    // Each Open call assigns openDocErrors afresh through its out parameter. The
-                    // JSON carries only what the last Open call left in it.
-                    if (Common.Open(answer_file_path, answer_file, out answer_doc, out openDocErrors))
+                    // Each Open call adds its errors to openDocErrors.
+                    if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors))
                     {
 
                         // 评分点1.1检验
@@ -562,7 +561,7 @@ namespace Word.Questions
                                     // "tcW_w" is added only when all grouped cell widths are
                                     // equal. Otherwise values lacks the key and the EQUAL
                                     // comparison fails.
-                                    if (Common.SelfEqual(GreenGroups, out combineGroups))
+                                    if (Common.SelfEqual(GreenGroups, ref combineGroups))
                                     {
                                         values.Add("tcW_w", combineGroups);
                                     }
@@ -1050,9 +1049,9 @@ namespace Word.Questions
 
                 // The second document is graded independently. A failure to open Word.docx does
                 // not skip items 8.x.
-                if (Common.Open(user_file_path, user_file_2, out user_doc_2, out openDocErrors))
+                if (Common.Open(user_file_path, user_file_2, ref user_doc_2, ref openDocErrors))
                 {
-                    if (Common.Open(answer_file_path, answer_file_2, out answer_doc_2, out openDocErrors))
+                    if (Common.Open(answer_file_path, answer_file_2, ref answer_doc_2, ref openDocErrors))
                     {
                         // 评分点8.1检验
                         try

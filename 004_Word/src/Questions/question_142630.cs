@@ -51,9 +51,9 @@ namespace Word.Questions
             // Every score point for 请柬1.docx sits inside this block. If either file fails to open,
             // those points add no data entry and no score, and the open error is collected in
             // openDocErrors.
-            if (Common.Open(user_file_path, user_file, out user_doc, ref openDocErrors, false))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, false))
             {
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, ref openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, false))
                 {
                     // Each score point has its own try block. An exception is reported in
                     // wrongInfo with the point number, and the remaining points still run. The
@@ -792,9 +792,9 @@ namespace Word.Questions
 
             // The merged file is checked separately, so it is still scored when 请柬1.docx could not
             // be opened.
-            if (Common.Open(user_file_path, user_file_2, out user_doc_2, ref openDocErrors, false))
+            if (Common.Open(user_file_path, user_file_2, ref user_doc_2, ref openDocErrors, false))
             {
-                if (Common.Open(answer_file_path, answer_file_2, out answer_doc_2, ref openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file_2, ref answer_doc_2, ref openDocErrors, false))
                 {
                     try
                     {

@@ -72,12 +72,12 @@ namespace Word.Questions
         {
             // Every scoring point depends on this open. When it fails, Check skips straight to
             // building the report.
-            if (Common.Open(user_file_path, user_file, out user_doc, out openDocErrors))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors))
             {
                 // The answer document is opened with an extra false argument that the student
                 // document does not get. Every comparison below needs both documents open, so all
                 // points sit inside this branch.
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, out openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, false))
                 {
                     /********** Begin *********/
                     /******评分点1.1******/

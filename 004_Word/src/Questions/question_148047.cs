@@ -52,9 +52,9 @@ namespace Word.Questions
             //参数[user_file_path]系用户待检测Word文件路径，[source_file_path]系题目源Word文件路径，[answer_file_path]系与用户文件相同的标准答案Word文件路径
 
             //注意：用户所上传的文件把以下程序中所有文件路径为考生文件的，最好都要先调用Common.Open()判断能否正常打开，如[user_file_2]
-            if (Common.Open(user_file_path, user_file_1, out user_doc_1, ref openDocErrors, true))
+            if (Common.Open(user_file_path, user_file_1, ref user_doc_1, ref openDocErrors, true))
             {
-                if (Common.Open(answer_file_path, answer_file_1, out answer_doc_1, ref openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file_1, ref answer_doc_1, ref openDocErrors, false))
                 {
                     /**************************** 评分点1.1 ********************************/
                     try
@@ -404,9 +404,9 @@ namespace Word.Questions
                 }
                 Common.Close(ref user_doc_1);
             }
-            if (Common.Open(user_file_path, user_file_2, out user_doc_2, ref openDocErrors, true))
+            if (Common.Open(user_file_path, user_file_2, ref user_doc_2, ref openDocErrors, true))
             {
-                if (Common.Open(answer_file_path, answer_file_2, out answer_doc_2, ref openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file_2, ref answer_doc_2, ref openDocErrors, false))
                 {
                     /**************************** 评分点2.1 ********************************/
                     try
@@ -641,11 +641,11 @@ namespace Word.Questions
                 }
                 Common.Close(ref user_doc_2);
             }
-            if (Common.Open(user_file_path, user_file_3, out user_doc_3, ref openDocErrors, true))
+            if (Common.Open(user_file_path, user_file_3, ref user_doc_3, ref openDocErrors, true))
             {
                 // Question 3 is compared with the source document rather than an answer copy,
                 // because its checks ask for values different from the starting ones.
-                if (Common.Open(source_file_path, source_file_3, out source_doc_3, ref openDocErrors, false))
+                if (Common.Open(source_file_path, source_file_3, ref source_doc_3, ref openDocErrors, false))
                 {
                     /*********************************** 评分点3.1 ****************************************/
                     try
@@ -780,9 +780,9 @@ namespace Word.Questions
                 }
                 Common.Close(ref user_doc_3);
             }
-            if (Common.Open(user_file_path, user_file_4, out user_doc_4, ref openDocErrors, true))
+            if (Common.Open(user_file_path, user_file_4, ref user_doc_4, ref openDocErrors, true))
             {
-                if (Common.Open(answer_file_path, answer_file_4, out answer_doc_4, ref openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file_4, ref answer_doc_4, ref openDocErrors, false))
                 {
                     /*********************************** 评分点4.1 ****************************************/
                     try

@@ -76,7 +76,7 @@ namespace Word.Questions
                     // added.
                     try
                     {
-                        ScorePoint scorePoint_1_1 = new ScorePoint("1.1", CheckPrs.CheckNumberingLinkToStyle(ref user_doc_1, ref answer_doc_1, "1", useNumLvlCustomProperties: true, compareNumberingIndent: true, useParagraphIndentInfoOnlyFromStyle: false, compareRelativeForFirstLineCharsIndent: true, comparePictureBullet: false, CheckPrs.Mode.EQUAL))
+                        ScorePoint scorePoint_1_1 = new ScorePoint("1.1", CheckPrs.CheckNumberingLinkToStyle(ref user_doc_1, ref answer_doc_1, "1", useNumLvlCustomProperties: true, compareNumberingIndent: true, useParagraphIndentInfoOnlyFromStyle: false, compareRelativeForFirstLineCharsIndent: true, comparePictureBullet: false, mode: CheckPrs.Mode.EQUAL))
                         {
                             Description = "Word1.docx中，“标题1”样式的编号应设置为“1.,2.,3.…”",
                             TotalScore = 10,
@@ -151,7 +151,7 @@ namespace Word.Questions
                     #region 评分点1.4
                     try
                     {
-                        ScorePoint scorePoint_1_4 = new ScorePoint("1.4", CheckPrs.CheckNumberingLinkToStyle(ref user_doc_1, ref answer_doc_1, "2", useNumLvlCustomProperties: true, compareNumberingIndent: true, useParagraphIndentInfoOnlyFromStyle: false, compareRelativeForFirstLineCharsIndent: true, comparePictureBullet: false, CheckPrs.Mode.EQUAL))
+                        ScorePoint scorePoint_1_4 = new ScorePoint("1.4", CheckPrs.CheckNumberingLinkToStyle(ref user_doc_1, ref answer_doc_1, "2", useNumLvlCustomProperties: true, compareNumberingIndent: true, useParagraphIndentInfoOnlyFromStyle: false, compareRelativeForFirstLineCharsIndent: true, comparePictureBullet: false, mode: CheckPrs.Mode.EQUAL))
                         {
                             Description = "Word1.docx中，“标题2”样式的编号应设置为“1.1,1.2,1.3…”",
                             TotalScore = 10,
@@ -220,7 +220,7 @@ namespace Word.Questions
                     #region 评分点1.7
                     try
                     {
-                        ScorePoint scorePoint_1_7 = new ScorePoint("1.7", CheckPrs.CheckNumberingLinkToStyle(ref user_doc_1, ref answer_doc_1, "3", useNumLvlCustomProperties: true, compareNumberingIndent: true, useParagraphIndentInfoOnlyFromStyle: false, compareRelativeForFirstLineCharsIndent: true, comparePictureBullet: false, CheckPrs.Mode.EQUAL))
+                        ScorePoint scorePoint_1_7 = new ScorePoint("1.7", CheckPrs.CheckNumberingLinkToStyle(ref user_doc_1, ref answer_doc_1, "3", useNumLvlCustomProperties: true, compareNumberingIndent: true, useParagraphIndentInfoOnlyFromStyle: false, compareRelativeForFirstLineCharsIndent: true, comparePictureBullet: false, mode: CheckPrs.Mode.EQUAL))
                         {
                             Description = "Word1.docx中，“3级”样式的编号应设置为“1.1.1,1.1.2,1.1.3…”",
                             TotalScore = 10,

@@ -267,11 +267,11 @@ namespace Word.Questions
             // 第一题
 
             // 打开文档
-            if (Common.Open(user_file_path, user_file_1, out user_doc_1, ref openDocErrors, checkEdited: false))
+            if (Common.Open(user_file_path, user_file_1, ref user_doc_1, ref openDocErrors, checkEdited: false))
             {
                 // The answer document is opened only after the student document succeeds, and each
                 // is closed inside its own branch so a failed open never reaches a close.
-                if (Common.Open(answer_file_path, answer_file_1, out answer_doc_1, ref openDocErrors, checkEdited: false))
+                if (Common.Open(answer_file_path, answer_file_1, ref answer_doc_1, ref openDocErrors, checkEdited: false))
                 {
                     // Each scoring point has its own try block so an exception loses only that
                     // point's score and records its message, while later points still run.
@@ -417,9 +417,9 @@ namespace Word.Questions
 
             // 第二题
             // 打开文档
-            if (Common.Open(user_file_path, user_file_2, out user_doc_2, ref openDocErrors, checkEdited: false))
+            if (Common.Open(user_file_path, user_file_2, ref user_doc_2, ref openDocErrors, checkEdited: false))
             {
-                if (Common.Open(answer_file_path, answer_file_2, out answer_doc_2, ref openDocErrors, checkEdited: false))
+                if (Common.Open(answer_file_path, answer_file_2, ref answer_doc_2, ref openDocErrors, checkEdited: false))
                 {
                     try
                     {

@@ -65,14 +65,14 @@ namespace Word.Questions
             // The user document must open before the answer key is even tried. If it fails to
             // open, its errors are recorded and the whole first exercise is skipped without
             // scoring.
-            foreach (string openFileError in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (string openFileError in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(openFileError);
             }
 
             if (user_doc != null)
             {
-                foreach (string openFileError in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (string openFileError in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(openFileError);
                 }
@@ -378,14 +378,14 @@ namespace Word.Questions
 
             // The second exercise is independent of the first. It runs even if Word.docx could not
             // be opened.
-            foreach (string openFileError in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (string openFileError in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
             {
                 openDocErrors.Add(openFileError);
             }
 
             if (user_doc_2 != null)
             {
-                foreach (string openFileError in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (string openFileError in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                 {
                     openDocErrors.Add(openFileError);
                 }

@@ -85,11 +85,11 @@ namespace Word.Questions
             // OpenDoc returns its error messages and sets user_doc to null on failure, so a
             // missing user file skips every point for Word1.docx and leaves that document's points
             // out of data.
-            foreach (var word in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var word in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 this.openDocErrors.Add(word);
             if (user_doc != null)
             {
-                foreach (var word in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var word in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     this.openDocErrors.Add(word);
 
                 if (answer_doc != null)
@@ -295,11 +295,11 @@ namespace Word.Questions
             #endregion
 
             #region check file_2
-            foreach (var word in Common.OpenDoc(user_file_path, user_file_2, out user_doc_2))
+            foreach (var word in Common.OpenDoc(user_file_path, user_file_2, ref user_doc_2))
                 this.openDocErrors.Add(word);
             if (user_doc_2 != null)
             {
-                foreach (var word in Common.OpenDoc(answer_file_path, answer_file_2, out answer_doc_2))
+                foreach (var word in Common.OpenDoc(answer_file_path, answer_file_2, ref answer_doc_2))
                     this.openDocErrors.Add(word);
 
                 if (answer_doc_2 != null)

@@ -48,11 +48,11 @@ namespace Word.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             #region check file_1
-            foreach (var word in Common.OpenDoc(user_file_path, user_file, out user_doc))
+            foreach (var word in Common.OpenDoc(user_file_path, user_file, ref user_doc))
                 this.openDocErrors.Add(word);
             if (user_doc != null)
             {
-                foreach (var word in Common.OpenDoc(answer_file_path, answer_file, out answer_doc))
+                foreach (var word in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                     this.openDocErrors.Add(word);
 
                 if (answer_doc != null)
@@ -89,11 +89,11 @@ namespace Word.Questions
 
             #endregion
             #region check file_2
-            foreach (var word in Common.OpenDoc(user_file_path, user_file1, out user_doc1))
+            foreach (var word in Common.OpenDoc(user_file_path, user_file1, ref user_doc1))
                 this.openDocErrors.Add(word);
             if (user_doc1 != null)
             {
-                foreach (var word in Common.OpenDoc(answer_file_path, answer_file1, out answer_doc1))
+                foreach (var word in Common.OpenDoc(answer_file_path, answer_file1, ref answer_doc1))
                     this.openDocErrors.Add(word);
 
                 if (answer_doc1 != null)

@@ -37,14 +37,14 @@ namespace Word.Questions
 
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            foreach (string errorMessage in Common.OpenDoc(user_file_path, user_file, out this.user_doc))
+            foreach (string errorMessage in Common.OpenDoc(user_file_path, user_file, ref this.user_doc))
             {
                 this.openDocErrors.Add(errorMessage);
             }
 
             if (this.user_doc != null)
             {
-                foreach (string errorMessage in Common.OpenDoc(answer_file_path, answer_file, out this.answer_doc))
+                foreach (string errorMessage in Common.OpenDoc(answer_file_path, answer_file, ref this.answer_doc))
                 {
                     this.openDocErrors.Add(errorMessage);
                 }

@@ -79,7 +79,7 @@ namespace Word.Questions
                         // ALL_PROPERTIES mode, the point scores only when every listed property
                         // matches.
                         ScorePoint scorePoint_1_1_1 = new ScorePoint("1.1.1",
-                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Normal", CompareMode.EQUAL, ParagraphFormat.FontCN))
+                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Normal", CompareMode.EQUAL, ParagraphFormat.FontEA))
                         {
                             Description = user_file + "中，“正文”样式的中文字体应设置为仿宋",
                             TotalScore = 0.15,
@@ -167,7 +167,7 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint scorePoint_1_2_1 = new ScorePoint("1.2.1",
-                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Heading 1", CompareMode.EQUAL, ParagraphFormat.FontCN))
+                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Heading 1", CompareMode.EQUAL, ParagraphFormat.FontEA))
                         {
                             Description = user_file + "中，“标题1”样式的中文字体应设置为黑体",
                             TotalScore = 0.15,
@@ -375,7 +375,7 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint scorePoint_1_2_7 = new ScorePoint("1.2.7",
-                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Heading 2", CompareMode.EQUAL, ParagraphFormat.FontCN))
+                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Heading 2", CompareMode.EQUAL, ParagraphFormat.FontEA))
                         {
                             Description = user_file + "中，“标题2”样式的中文字体应设置为楷体",
                             TotalScore = 0.15,
@@ -507,7 +507,7 @@ namespace Word.Questions
                     try
                     {
                         ScorePoint scorePoint_1_2_13 = new ScorePoint("1.2.13",
-                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Heading 3", CompareMode.EQUAL, ParagraphFormat.FontCN))
+                            ZCheck.CheckStyleParagraphFormats(user_doc, answer_doc, "Heading 3", CompareMode.EQUAL, ParagraphFormat.FontEA))
                         {
                             Description = user_file + "中，“标题3”样式的中文字体应设置为仿宋",
                             TotalScore = 0.15,

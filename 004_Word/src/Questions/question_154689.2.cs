@@ -22,11 +22,11 @@ namespace Word.Questions
         {   //对user_file（用户文档）和answer_file（标准答案文档）进行赋值
             // The user file is opened first. The answer file is only opened and scored when the
             // user's file opens.
-            if (Common.Open(user_file_path, "Word.docx", out user_doc, out openDocErrors, true))
+            if (Common.Open(user_file_path, "Word.docx", ref user_doc, ref openDocErrors, true))
             {
                 // The last argument differs between the user file (true) and the answer file
                 // (false), so the two files are not opened in the same way.
-                if (Common.Open(answer_file_path, "Word.docx", out ref_doc, out openDocErrors, false))
+                if (Common.Open(answer_file_path, "Word.docx", ref ref_doc, ref openDocErrors, false))
                 {
                     //对查看结果进行操作
                     try
@@ -2424,7 +2424,7 @@ namespace Word.Questions
                 user_doc = null;
             }
             //对user_file2（用户文档）和answer_file2（标准答案文档）进行赋值
-            foreach (string err in Common.OpenDoc(user_file_path, "正式通知.docx", out user_doc2))
+            foreach (string err in Common.OpenDoc(user_file_path, "正式通知.docx", ref user_doc2))
             {
                 // OpenDoc reports its problems as a list rather than a bool. They are merged into
                 // the same error list as the first file's.
@@ -2435,7 +2435,7 @@ namespace Word.Questions
             if (user_doc2 != null)
             {
                 // The answer copy is opened only when the user's merged file exists.
-                foreach (string err in Common.OpenDoc(answer_file_path, "正式通知.docx", out ref_doc2))
+                foreach (string err in Common.OpenDoc(answer_file_path, "正式通知.docx", ref ref_doc2))
                 {
                     openDocErrors.Add(err);
                 }

@@ -43,11 +43,11 @@ namespace Word.Questions
         {
             // Nothing is scored when the user file fails to open; only open errors and zero counts
             // are returned.
-            if (Common.Open(user_file_path, user_file, out user_doc, ref openDocErrors))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors))
             {
                 // Answer-based checks run only when the answer file opens; later groups still run
                 // on their own.
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, ref openDocErrors))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors))
                 {
 
                     #region  评分点2.1：Word.docx中，应插入“边线型”封面
@@ -1593,7 +1593,7 @@ namespace Word.Questions
 
                 // The source document is opened only for the table-of-contents heading check,
                 // which compares against the untouched file.
-                if (Common.Open(source_file_path, source_file, out source_doc, ref openDocErrors))
+                if (Common.Open(source_file_path, source_file, ref source_doc, ref openDocErrors))
                 {
                     #region  评分点11.1：Word.docx中，应适当调整文本“目录”的格式
                     try
@@ -1632,7 +1632,7 @@ namespace Word.Questions
 
                 // The answer document was closed after the first group, so it is opened again for
                 // the remaining checks.
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, ref openDocErrors))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors))
                 {
 
 

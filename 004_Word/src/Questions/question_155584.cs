@@ -48,10 +48,10 @@ namespace Word.Questions
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             // 打开用户文件
-            if (Common.Open(user_file_path, user_file, out user_doc, ref openDocErrors, false))
+            if (Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors, false))
             {
                 // 打开答案文件
-                if (Common.Open(answer_file_path, answer_file, out answer_doc, ref openDocErrors, false))
+                if (Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors, false))
                 {
                     #region 评分点 1.1
 
