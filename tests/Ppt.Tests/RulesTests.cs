@@ -67,8 +67,9 @@ namespace Ppt.Tests
                 var group = new P.GroupShape(new P.NonVisualGroupShapeProperties(new P.NonVisualDrawingProperties { Id = 9, Name = "组合 9" },
                     new P.NonVisualGroupShapeDrawingProperties(), new P.ApplicationNonVisualDrawingProperties()), new P.GroupShapeProperties());
                 slide.Slide.CommonSlideData.ShapeTree.Append(group);
-                group.Append(Decks.AddShape(slide, "文本框 10", "凝华", null).CloneNode(true));
-                slide.Slide.CommonSlideData.ShapeTree.RemoveChild(slide.Slide.CommonSlideData.ShapeTree.LastChild);
+                var inner = Decks.AddShape(slide, "文本框 10", "凝华", null);
+                inner.Remove();
+                group.Append(inner);
                 doc.Save();
 
                 var d = doc;
