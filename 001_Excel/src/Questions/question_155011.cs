@@ -690,10 +690,10 @@ namespace Excel.Questions
                         wrongInfo.Add("评分点2.2异常(" + e.Message + ")");
                     }
                 }
-                answer_doc.Close();
+                answer_doc?.Close();
                 answer_doc = null;
             }
-            user_doc.Close();
+            user_doc?.Close();
             user_doc = null;
             // Keys are only added when they have content, so callers must treat "data",
             // "OpenDocErrors", "WrongInfo" and "Count" as optional. "Score" and "Style" are always

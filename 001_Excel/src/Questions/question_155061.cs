@@ -1717,10 +1717,10 @@ namespace Excel.Questions
                     #endregion
                 }
                 // The answer document is closed only on the path where it was opened.
-                answer_doc.Close();
+                answer_doc?.Close();
                 answer_doc = null;
             }
-            user_doc.Close();
+            user_doc?.Close();
             user_doc = null;
             // Optional keys are added only when they have content. A fully correct run with no
             // open errors has no WrongInfo or OpenDocErrors key.
