@@ -63,15 +63,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("2.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            // Width and height are read separately and compared as a pair, so a
-                            // page rotated to the A3 size with the sides swapped does not match.
-                            data.Add("pgSz_w", Common.GetPropertyValue(docpart.Document, "sectPr + pgSz_w"));
-                            data.Add("pgSz_h", Common.GetPropertyValue(docpart.Document, "sectPr + pgSz_h"));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("2.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, checkPageSetting, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，纸张大小应为A3（宽42厘米×高29.7厘米）");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -174,17 +166,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("2.7", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            // All three values are read from the first header part. A document
-                            // without any header part throws at First(), and that is reported
-                            // through the 2.7 catch.
-                            data.Add("pgNumType_fmt", Common.GetPropertyValue(docpart.HeaderParts.First().Header, "paragraph + pgNumType_fmt"));
-                            data.Add("pgNumType_start", Common.GetPropertyValue(docpart.HeaderParts.First().Header, "paragraph + pgNumType_start"));
-                            data.Add("jc_val", Common.GetPropertyValue(docpart.HeaderParts.First().Header, "paragraph + jc_val"));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("2.7", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, getFooterProperties, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，页脚中间应显示“-1-、-2-”的页码，且页码自1开始");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -223,24 +205,15 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("3.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            // The value is an array of two entries: the runtime content of
-                            // controls matching "一小" in the first header, and the indent or
-                            // alignment result for that control. Both entries must match the
-                            // answer for EQUAL to pass.
-                            data.Add("text", new JArray(Common.GetContentControlsRuntimeByValue(docpart.HeaderParts.First().Header, "一小"), Common.GetContentControlLeftIndentOrRight(docpart, "一小", 2)));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("3.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, getHeaderText, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，页眉左侧应插入内容控件且内容为“北京明华中学”");
                         sp.setSolution("");
                         sp.setTotalScore(0.4);
                         sp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         sp.setWrongInfoTemplet("当前页眉左侧未插入内容控件");
                         JObject userData = sp.getUserData();
-                        // A non-empty text value means some control was found, so the message
-                        // switches from "not inserted" to reporting the inserted content through
+                        // A non-empty text value means the header's first run has text, so the
+                        // message switches from "not inserted" to reporting that text through
                         // {userValue}.
                         if (userData["text"] != null && userData["text"].ToString() != "")
                         {
@@ -259,29 +232,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            int index = 0;
-                            // Only the first header part is read. A document with separate
-                            // first-page or even-page headers is judged on whichever header part
-                            // the package lists first.
-                            JArray ja = Common.GetSelfDefContentControlsText(docpart.HeaderParts.First().Header);
-                            foreach (JObject j in ja)
-                            {
-                                // Only the second content control (index 1) is examined. If the
-                                // first string of its text array is not "一小", its text is blanked
-                                // to "" before comparison. An empty text array makes First()
-                                // throw, and that is reported through the 3.2 catch.
-                                if (index == 1 && ((JArray)j["text"]).First().ToString() != "一小")
-                                {
-                                    j["text"] = "";
-                                }
-                                // The index counts every control in header order, including the
-                                // first one, so index 1 is always the second control returned.
-                                ++index;
-                            }
-                            return ja;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, getHeaderSdtRunText, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应删除页眉中间的内容控件");
                         sp.setSolution("");
                         sp.setTotalScore(0.4);
@@ -304,16 +255,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("3.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            HeaderPart hp = docpart.HeaderParts.First();
-                            // The picture is located through the header paragraph whose text
-                            // contains "北京明华中学". If the user changes that text, 3.3, 3.4 and 3.5
-                            // all lose the paragraph they inspect.
-                            Paragraph pp = Common.GetSpecificParagraphContains(hp.Header, "北京明华中学");
-                            JArray ja = Common.GetGraphicRightIndentOrImageFile(pp);
-                            return ja;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("3.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, getHeaderImageHash, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，页眉右侧应插入图片logo.jpg");
                         sp.setSolution("");
                         sp.setTotalScore(0.4);
@@ -336,13 +278,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("3.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            HeaderPart hp = docpart.HeaderParts.First();
-                            Paragraph pp = Common.GetSpecificParagraphContains(hp.Header, "北京明华中学");
-                            JArray ja = Common.GetGraphicScaleValue(pp);
-                            return ja;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("3.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, getHeaderImageSize, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应按比例缩小图片到原大小的30%");
                         sp.setSolution("");
                         sp.setTotalScore(0.4);
@@ -365,12 +301,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("3.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            HeaderPart hp = docpart.HeaderParts.First();
-                            Paragraph pp = Common.GetSpecificParagraphContains(hp.Header, "北京明华中学");
-                            return Common.GetGraphicVertPostionAlign(pp);
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("3.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, getHeaderAlignment, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，图片应沿段落垂直方向上居中对齐");
                         sp.setSolution("");
                         sp.setTotalScore(0.4);
@@ -475,41 +406,7 @@ namespace Word.Questions
                         paras.Add("附件2：家长网上修改扣款信息操作步骤示意图", 1);
                         paras.Add("附件3：学生儿童“一小”银行缴费常见问题", 1);
                         paras.Add("附件4：关于办理学生医保缴费银行卡通知的回执", 1);
-                        ScorePoint sp = new ScorePoint("4.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            JArray ja = new JArray();
-                            Body body = docpart.Document.Body;
-                            // Only direct children of the body are scanned. Headings inside
-                            // tables, text boxes or content controls are not found.
-                            foreach (OpenXmlElement ele in body.ChildElements)
-                            {
-                                if (ele is Paragraph)
-                                {
-                                    Paragraph pp = (Paragraph)ele;
-                                    Run r = pp.GetFirstChild<Run>();
-                                    // The trimmed text of the whole paragraph must equal one key
-                                    // exactly. A heading with any extra or missing character is
-                                    // skipped and simply does not appear in the array. The
-                                    // paragraph must also contain at least one direct Run child.
-                                    if (r != null && paras.ContainsKey(pp.InnerText.Trim()))
-                                    {
-                                        JObject rr = new JObject();
-                                        rr.Add("text", pp.InnerText);
-                                        // This reads ParagraphProperties.ParagraphStyleId.Val
-                                        // directly. A matched paragraph with no paragraph
-                                        // properties or no style id throws, and the whole of 4.3
-                                        // is then reported through its catch.
-                                        rr.Add("style", Common.GetAParagraphStyle(pp.ParagraphProperties.ParagraphStyleId.Val.InnerText, docpart.StyleDefinitionsPart));
-                                        ja.Add(rr);
-                                    }
-                                }
-                            }
-                            // The array keeps body order, so the user's headings must appear in
-                            // the same order as the answer's for an EQUAL comparison to match.
-                            data.Add("附件名", ja);
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("4.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (ref WordprocessingDocument doc, ref JObject values) => getParagraphStyleNames(ref doc, ref values, paras), CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，“附件1、附件2、附件3、附件4”所示标题段落应用“标题2”样式");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -1147,13 +1044,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.1.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            // Every SmartArt point from here on relies on Common.GetSmartArt
-                            // finding the diagram. When it does not, the point reports through its
-                            // catch.
-                            return Common.GetSmartArt(docpart).GetData();
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.1.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, getChainDiagramObjects, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应将灰色底纹标出的灰色文字移动到SmartArt图形中");
                         sp.setSolution("");
                         sp.setTotalScore(0.5);
@@ -1176,10 +1067,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.1.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            return Common.GetSmartArt(docpart).GetTextData("font");
-                        }, CheckPrs.Mode.HASVALUES));
+                        ScorePoint sp = new ScorePoint("5.1.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q1, CheckPrs.Mode.HASVALUES));
                         sp.setDescription("Word.docx中，应适当改变SmartArt图形中文本的字体");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1214,12 +1102,7 @@ namespace Word.Questions
                         paras.Add("家长：扣款当月的29日后到银行查询扣款结果", 1);
                         paras.Add("是否扣款成功", 1);
                         paras.Add("是→办理结束", 1);
-                        ScorePoint sp = new ScorePoint("5.1.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            // Only the eleven listed node texts are examined for font size. Nodes
-                            // whose text differs from these strings are not considered.
-                            return Common.GetSmartArt(docpart).GetTextData("font", paras);
-                        }, CheckPrs.Mode.HASVALUES));
+                        ScorePoint sp = new ScorePoint("5.1.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (ref WordprocessingDocument doc, ref JObject values) => getDiagramPointFontSize(ref doc, ref values, paras), CheckPrs.Mode.HASVALUES));
                         sp.setDescription("Word.docx中，应适当改变SmartArt图形中文本的字号");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1254,10 +1137,7 @@ namespace Word.Questions
                         paras.Add("家长：扣款当月的29日后到银行查询扣款结果", 1);
                         paras.Add("是否扣款成功", 1);
                         paras.Add("是→办理结束", 1);
-                        ScorePoint sp = new ScorePoint("5.1.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            return Common.GetSmartArt(docpart).GetTextData("alignment", paras);
-                        }, CheckPrs.Mode.HASVALUES));
+                        ScorePoint sp = new ScorePoint("5.1.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (ref WordprocessingDocument doc, ref JObject values) => getDiagramPointAlignment(ref doc, ref values, paras), CheckPrs.Mode.HASVALUES));
                         sp.setDescription("Word.docx中，应适当改变SmartArt图形中文本的对齐方式");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1280,10 +1160,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.2.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            return Common.GetSmartArt(docpart).GetColor();
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.2.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q2, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应更改SmartArt图形的颜色");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1302,10 +1179,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.2.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            return Common.GetSmartArt(docpart).GetStyle();
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.2.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q3, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应更改SmartArt图形的样式");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1324,10 +1198,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.3.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            return Common.GetSmartArt(docpart).GetSize("width");
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.3.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q4, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，SmartArt图形高应为20厘米");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1351,10 +1222,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            return Common.GetSmartArt(docpart).GetSize("height");
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q5, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，SmartArt图形宽应为12厘米");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1387,40 +1255,7 @@ namespace Word.Questions
                         paras.Add("学校：于9月20日前提交新参保、免缴、下年续费学生名单", 1);
                         paras.Add("市社保中心于9、10、11月的25日左右委托银行集中扣款", 1);
                         paras.Add("家长：扣款当月的29日后到银行查询扣款结果", 1);
-                        ScorePoint sp = new ScorePoint("5.3.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            // The key names the node position reported in the message
-                            // "当前第“{key}”个圆角矩形宽度小于8cm", so it must stay the same counter that is
-                            // used at line 1317.
-                            JObject result = new JObject();
-                            int index = 0;
-                            JArray ja = Common.GetSmartArt(docpart).GetNodeAreaSize();
-                            foreach (JObject j in ja)
-                            {
-                                // The index is increased before the text filter, so a key is the
-                                // 1-based position among all SmartArt nodes, not among the seven
-                                // listed texts. If the 3rd node is a listed text and is 6 cm wide,
-                                // the entry is "3": "True".
-                                ++index;
-                                if (paras.ContainsKey(j["text"].ToString()))
-                                {
-                                    // Both sides go through float.Parse with the current culture.
-                                    // A width written with a different decimal separator than the
-                                    // thread culture expects will throw, and that exception ends
-                                    // up in the catch for 5.3.3. Example: a width of "7.5" gives
-                                    // 7.5 < 8, so that node is recorded as too narrow, while "8"
-                                    // and "9.2" are not recorded.
-                                    if (float.Parse(j["width"].ToString()) < float.Parse("8"))
-                                    {
-                                        result.Add(index.ToString(), "True");
-                                    }
-                                }
-                            }
-                            // Only narrow nodes are added, so an empty object means every listed
-                            // node is at least 8 cm wide. That empty object is what gets compared
-                            // with the answer's result.
-                            return result;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.3.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (ref WordprocessingDocument doc, ref JObject values) => getChainDiagramShapeWidths(ref doc, ref values, paras), CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，SmartArt图形各个圆角矩形的宽度均不小于8厘米");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1428,8 +1263,8 @@ namespace Word.Questions
                         sp.setWrongInfoTemplet("当前未插入SmartArt图形");
                         if (sp.getUserData().HasValues)
                         {
-                            // The key printed here is the node position from line 1317, not a
-                            // count of the failing nodes.
+                            // The key printed here is the node's position among the listed texts,
+                            // not a count of the failing nodes.
                             sp.setWrongInfoTemplet("当前第“{key}”个圆角矩形宽度小于8cm");
                         }
                         data.Add(sp.getResult());
@@ -1445,19 +1280,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.4.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject result = new JObject();
-                            JArray ja = Common.GetSmartArt(docpart).GetPresetGeometry();
-                            // The Count guard stops an index error when there are no nodes. When
-                            // the first node has any other geometry, the result stays empty and
-                            // compares unequal to the answer's {"Shape": "True"}.
-                            if(ja.Count > 0 && ((JObject)ja[0])["shape"].ToString() == "flowChartPreparation")
-                            {
-                                result.Add("Shape", "True");
-                            }
-                            return result;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.4.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q7, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应将第1个矩形形状更改为“流程图：准备”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1480,18 +1303,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.4.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject result = new JObject();
-                            JArray ja = Common.GetSmartArt(docpart).GetPresetGeometry();
-                            // Index 1 is the second entry. The Count guard needs at least two
-                            // nodes.
-                            if (ja.Count > 1 && ((JObject)ja[1])["shape"].ToString() == "flowChartPreparation")
-                            {
-                                result.Add("Shape", "True");
-                            }
-                            return result;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.4.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q9, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应将第5个矩形形状更改为“流程图：资料带”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1514,18 +1326,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.4.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject result = new JObject();
-                            JArray ja = Common.GetSmartArt(docpart).GetPresetGeometry();
-                            // Index 5 is the sixth entry of the preset geometry list. The guard
-                            // needs at least six nodes before that entry is read.
-                            if (ja.Count > 5 && ((JObject)ja[5])["shape"].ToString() == "flowChartDecision")
-                            {
-                                result.Add("Shape", "True");
-                            }
-                            return result;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.4.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q11, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应将倒数第2个矩形形状更改为“流程图：决策”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1548,18 +1349,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("5.4.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject result = new JObject();
-                            JArray ja = Common.GetSmartArt(docpart).GetPresetGeometry();
-                            // Index 6 is the seventh entry. Fewer than seven nodes leave the
-                            // result empty rather than throwing.
-                            if (ja.Count > 6 && ((JObject)ja[6])["shape"].ToString() == "flowChartTerminator")
-                            {
-                                result.Add("Shape", "True");
-                            }
-                            return result;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.4.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q13, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应将最后1个矩形形状更改为“流程图：终止”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1587,29 +1377,7 @@ namespace Word.Questions
                         paras.Add("家长：录入用于缴纳医保费的银行卡、折信息", 1);
                         paras.Add("是否扣款成功", 1);
                         paras.Add("是→办理结束", 1);
-                        ScorePoint sp = new ScorePoint("5.4.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject result = new JObject();
-                            JArray data = Common.GetSmartArt(docpart).GetPresetGeometry();
-                            foreach (JObject val in data)
-                            {
-                                // The four texts in paras are the nodes whose outline is changed
-                                // by 5.4.1 to 5.4.4. They are excluded here, so this point only
-                                // reports other nodes whose shape differs from their after_shape
-                                // value.
-                                if (!paras.ContainsKey(val["text"].ToString()))
-                                {
-                                    // A node is recorded only when its shape and after_shape
-                                    // values differ as strings. An empty result therefore means
-                                    // every remaining node kept the same geometry.
-                                    if (val["shape"].ToString() != val["after_shape"].ToString())
-                                    {
-                                        result.Add(val["text"].ToString(), "True");
-                                    }
-                                }
-                            }
-                            return result;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("5.4.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (ref WordprocessingDocument doc, ref JObject values) => getChainDiagramShapeWidths(ref doc, ref values, paras), CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，第1、第5、倒数第2以及最后1个矩形可适当改变形状大小");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1618,7 +1386,7 @@ namespace Word.Questions
                         JObject userData = sp.getUserData();
                         if (userData.HasValues)
                         {
-                            // Every entry added at line 1493 holds "True". The template is only
+                            // Each entry is true for a node at least 8 cm wide. The template is only
                             // replaced when some value is not "True", and if several such values
                             // exist, the last key seen wins.
                             foreach (KeyValuePair<string, JToken> val in userData)
@@ -1843,35 +1611,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("6.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            TableStyle ts = null;
-                            Body bd = docpart.Document.Body;
-                            // Only the first table at body level is used, and the loop stops
-                            // there. Nested tables and later tables are ignored.
-                            foreach (OpenXmlElement ele in bd.ChildElements)
-                            {
-                                if (ele is Table)
-                                {
-                                    Table tt = (Table)ele;
-                                    // Both First() calls throw when the table has no properties or
-                                    // no table style. That case is reported through the 6.3 catch,
-                                    // not through the wrong-info template.
-                                    ts = tt.Descendants<TableProperties>().First().Descendants<TableStyle>().First();
-                                    break;
-                                }
-                            }
-                            if (ts != null)
-                            {
-                                StyleDefinitionsPart stylesPart = docpart.StyleDefinitionsPart;
-                                // The style id is looked up in the styles part and its w:name is
-                                // compared. Two different ids that share a display name therefore
-                                // count as equal.
-                                return Common.GetAttribute(Common.GetAOpenXmlElement(stylesPart, null, ts.Val.InnerText), "w:name");
-                            }
-                            // A null return means the body has no top-level table.
-                            return null;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("6.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q15, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应套用一个合适的表格样式");
                         sp.setSolution("");
                         sp.setTotalScore(0.4);
@@ -1890,16 +1630,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("6.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            ScorePoint spp = new ScorePoint();
-                            // The table is fetched through a fresh ScorePoint. Its only role is to
-                            // give access to getAnyTable. It is not sp and has no score of its
-                            // own.
-                            Table tt = spp.getAnyTable(docpart, 1, true);
-                            JArray ja = Common.GetChildParagraphsText(tt, 1);
-                            return ja;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("6.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q16, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，应参照“通知样例3.png”修改字体、字号、颜色");
                         sp.setSolution("");
                         sp.setTotalScore(0.4);
@@ -1970,16 +1701,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("7.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            // The property path takes the form "paragraph text + property", so the
-                            // attachment heading must keep exactly this wording for the lookup to
-                            // find it.
-                            data.Add("pageBreakBefore", Common.GetPropertyValue(docpart.Document, "附件1：学校、托幼机构“一小”缴费经办流程图 + pageBreakBefore"));
-                            data.Add("keepNext", Common.GetPropertyValue(docpart.Document, "附件1：学校、托幼机构“一小”缴费经办流程图 + keepNext"));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("7.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q17, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，附件1标题所在的段落应设置“段前分页”且“与下段同页”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -1998,13 +1720,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("7.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            data.Add("pageBreakBefore", Common.GetPropertyValue(docpart.Document, "附件2：家长网上修改扣款信息操作步骤示意图 + pageBreakBefore"));
-                            data.Add("keepNext", Common.GetPropertyValue(docpart.Document, "附件2：家长网上修改扣款信息操作步骤示意图 + keepNext"));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("7.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q18, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，附件2标题所在的段落应设置“段前分页”且“与下段同页”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -2023,13 +1739,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("7.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            data.Add("pageBreakBefore", Common.GetPropertyValue(docpart.Document, "附件3：学生儿童“一小”银行缴费常见问题 + pageBreakBefore"));
-                            data.Add("keepNext", Common.GetPropertyValue(docpart.Document, "附件3：学生儿童“一小”银行缴费常见问题 + keepNext"));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("7.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q19, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，附件3标题所在的段落应设置“段前分页”且“与下段同页”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -2048,13 +1758,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("7.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            data.Add("pageBreakBefore", Common.GetPropertyValue(docpart.Document, "附件4：关于办理学生医保缴费银行卡通知的回执 + pageBreakBefore"));
-                            data.Add("keepNext", Common.GetPropertyValue(docpart.Document, "附件4：关于办理学生医保缴费银行卡通知的回执 + keepNext"));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("7.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q20, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，附件4标题所在的段落应设置“段前分页”且“与下段同页”");
                         sp.setSolution("");
                         sp.setTotalScore(0.3);
@@ -2073,20 +1777,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("7.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            ScorePoint spp = new ScorePoint();
-                            ScorePoint spr = new ScorePoint();
-                            // pp and rr come from two separate ScorePoint instances but use the
-                            // same search text, document and path. Both are passed into
-                            // GetPropertyValue together.
-                            Paragraph pp = spp.getParagraphAfterGivenPara("在这里插入有关附件的目录 附件：附件3：学生儿童“一小”银行缴费常见问题 附件1：学校……的表格.png", docpart, "/w:document[1]/w:body[1]/w:p[49]");
-                            Paragraph rr = spr.getParagraphAfterGivenPara("在这里插入有关附件的目录 附件：附件3：学生儿童“一小”银行缴费常见问题 附件1：学校……的表格.png", docpart, "/w:document[1]/w:body[1]/w:p[49]");
-                            JObject data = new JObject();
-                            data.Add("pageBreakBefore", Common.GetPropertyValue(pp, null, "pageBreakBefore", rr));
-                            data.Add("keepNext", Common.GetPropertyValue(pp, null, "keepNext", rr));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("7.5", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q21, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，在黄色底纹标示处插入有关附件的自动目录");
                         sp.setSolution("");
                         sp.setTotalScore(0.8);
@@ -2154,19 +1845,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("8.2.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            ScorePoint spp = new ScorePoint();
-                            ScorePoint spr = new ScorePoint();
-                            // As in 7.5, the same paragraph lookup is made twice through separate
-                            // ScorePoint objects. The two results are passed together as the
-                            // paragraph and its companion.
-                            Paragraph pp = spp.getParagraphAfterGivenPara("学校：", docpart);
-                            Paragraph rr = spr.getParagraphAfterGivenPara("学校：", docpart);
-                            JObject data = new JObject();
-                            data.Add("all_field_codes", Common.GetPropertyValue(pp, null, "all_field_codes", rr));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("8.2.1", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q22, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，在“学校：”后应插入相关信息");
                         sp.setSolution("");
                         sp.setTotalScore(0.8);
@@ -2175,7 +1854,7 @@ namespace Word.Questions
                         JObject userData = sp.getUserData();
                         // As in 8.1.1, the presence of any field code switches the message from
                         // "missing" to "wrong".
-                        if (userData["all_field_codes"] != null && userData["all_field_codes"].ToString() != "")
+                        if (userData["field"] != null && userData["field"].ToString() != "")
                         {
                             sp.setWrongInfoTemplet("当前“学校：”后未正确插入相关信息");
                         }
@@ -2192,23 +1871,14 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("8.2.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            ScorePoint spp = new ScorePoint();
-                            ScorePoint spr = new ScorePoint();
-                            Paragraph pp = spp.getParagraphAfterGivenPara("年级和班级：", docpart);
-                            Paragraph rr = spr.getParagraphAfterGivenPara("年级和班级：", docpart);
-                            JObject data = new JObject();
-                            data.Add("all_field_codes", Common.GetPropertyValue(pp, null, "all_field_codes", rr));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("8.2.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, q23, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，在“年级和班级：”后应插入相关信息");
                         sp.setSolution("");
                         sp.setTotalScore(0.8);
                         sp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         sp.setWrongInfoTemplet("当前“年级和班级：”后未插入相关信息");
                         JObject userData = sp.getUserData();
-                        if (userData["all_field_codes"] != null && userData["all_field_codes"].ToString() != "")
+                        if (userData["field"] != null && userData["field"].ToString() != "")
                         {
                             sp.setWrongInfoTemplet("当前“年级和班级：”后未正确插入相关信息");
                         }
@@ -2225,16 +1895,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("8.2.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            ScorePoint spp = new ScorePoint();
-                            ScorePoint spr = new ScorePoint();
-                            Paragraph pp = spp.getParagraphAfterGivenPara("学号：", docpart);
-                            Paragraph rr = spr.getParagraphAfterGivenPara("学号：", docpart);
-                            JObject data = new JObject();
-                            data.Add("all_field_codes", Common.GetPropertyValue(pp, null, "all_field_codes", rr));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("8.2.3", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, query7, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，在“学号：”后应插入相关信息");
                         sp.setSolution("");
                         sp.setTotalScore(0.8);
@@ -2244,7 +1905,7 @@ namespace Word.Questions
                         // present.
                         JObject userData = sp.getUserData();
                         sp.setWrongInfoTemplet("当前“学号：”后未插入相关信息");
-                        if (userData["all_field_codes"] != null && userData["all_field_codes"].ToString() != "")
+                        if (userData["field"] != null && userData["field"].ToString() != "")
                         {
                             sp.setWrongInfoTemplet("当前“学号：”后未正确插入相关信息");
                         }
@@ -2261,23 +1922,14 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("8.2.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            ScorePoint spp = new ScorePoint();
-                            ScorePoint spr = new ScorePoint();
-                            Paragraph pp = spp.getParagraphAfterGivenPara("学生姓名：", docpart);
-                            Paragraph rr = spr.getParagraphAfterGivenPara("学生姓名：", docpart);
-                            JObject data = new JObject();
-                            data.Add("all_field_codes", Common.GetPropertyValue(pp, null, "all_field_codes", rr));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("8.2.4", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, query, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，在“学生姓名：”后应插入相关信息");
                         sp.setSolution("");
                         sp.setTotalScore(0.8);
                         sp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         JObject userData = sp.getUserData();
                         sp.setWrongInfoTemplet("当前“学生姓名：”后未插入相关信息");
-                        if (userData["all_field_codes"] != null && userData["all_field_codes"].ToString() != "")
+                        if (userData["field"] != null && userData["field"].ToString() != "")
                         {
                             sp.setWrongInfoTemplet("当前“学生姓名：”后未正确插入相关信息");
                         }
@@ -2325,14 +1977,7 @@ namespace Word.Questions
                     }
                     try
                     {
-                        ScorePoint sp = new ScorePoint("8.3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, (MainDocumentPart docpart) =>
-                        {
-                            JObject data = new JObject();
-                            // Only pageBreakBefore is read for the receipt heading. A break placed
-                            // anywhere else does not affect this point.
-                            data.Add("pageBreakBefore", Common.GetPropertyValue(docpart.Document, "附件4：关于办理学生医保缴费银行卡通知的回执 + pageBreakBefore"));
-                            return data;
-                        }, CheckPrs.Mode.EQUAL));
+                        ScorePoint sp = new ScorePoint("8.3.2", CheckPrs.CheckCustomProperties(ref user_doc, ref ref_doc, query6, CheckPrs.Mode.EQUAL));
                         sp.setDescription("Word.docx中，两份回执应在同一页上");
                         sp.setSolution("");
                         sp.setTotalScore(0.8);
