@@ -134,7 +134,7 @@ namespace Word.Tests
                 || p["id"].ToString().StartsWith("1.3.")).ToArray();
             Assert.Equal(28, points.Length);
             Assert.Equal(new[] { "1.1.1" }, points.Where(p => p["status"].ToString() != "CORRECT").Select(p => p["id"].ToString()));
-            Assert.Contains(result["WrongInfo"], w => w.ToString() == "当前“正文”样式的中文字体为宋体");
+            Assert.Contains(result["WrongInfo"], w => w.ToString() == "(1.1.1) 当前“正文”样式的中文字体为宋体");
             Assert.Equal(before, File.ReadAllBytes(user));
             Assert.Equal(written, File.GetLastWriteTime(user));
         }
