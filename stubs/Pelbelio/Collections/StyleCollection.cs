@@ -32,7 +32,7 @@ namespace Pelbelio.Doc.Collections
             {
                 return null;
             }
-            return type == StyleType.Paragraph ? new ParagraphStyle(style, context) : new Style(style, context);
+            return type == StyleType.Paragraph ? new ParagraphStyle(style, context) : new Style();
         }
     }
 }

@@ -9,20 +9,14 @@ namespace Pelbelio.Doc.Documents
 {
     public class Style : DocumentObject
     {
-        internal Style(W.Style style, DocumentContext context)
+        internal Style()
         {
-            Element = style;
-            Context = context;
         }
-
-        internal W.Style Element { get; }
-
-        internal DocumentContext Context { get; }
     }
 
     public class ParagraphStyle : Style
     {
-        internal ParagraphStyle(W.Style style, DocumentContext context) : base(style, context)
+        internal ParagraphStyle(W.Style style, DocumentContext context)
         {
             var chain = context.StyleChain(style);
             ParagraphFormat = new ParagraphFormat(chain.Select(s => (DocumentFormat.OpenXml.OpenXmlElement)s.StyleParagraphProperties)
