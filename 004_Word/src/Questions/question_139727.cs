@@ -813,7 +813,10 @@ namespace Word.Questions
                     {
                         // Four label properties at 0.5 each give the total of 2, with each one
                         // scored on its own.
-                        ScorePoint pr = new ScorePoint(CheckPrs.CheckTableProperties(ref user_doc1, ref answer_doc1, 1, new List<string>() { "tag_row_count", "tag_column_count", "tag_h_span", "tag_v_span" }, CheckPrs.Mode.EQUAL, true));
+                        JObject tableData = CheckPrs.CheckTableProperties(ref user_doc1, ref answer_doc1, 1, new List<string>() { "tag_row_count", "tag_column_count", "tag_h_span", "tag_v_span" }, CheckPrs.Mode.EQUAL, true);
+                        // GetTableProperties also writes "isExists", which would score as a fifth step.
+                        ((JObject)tableData["result"]).Remove("isExists");
+                        ScorePoint pr = new ScorePoint(tableData);
                         pr.setDescription("①标签列数为3列、行数为5行。④纵向跨度3.5厘米、横向跨度8厘米。");
                         pr.setSolution("");
                         pr.setTotalScore(2);
