@@ -502,7 +502,7 @@ namespace ZalbeTo
             {
                 Int32 tableOrder = Int32.Parse(r["tableOrder"].ToString());
                 String value = r["value"].ToString();
-                // value1 is passed as the height string alongside the width in value.
+                // value is the width type ("pct", "dxa", "auto") and value1 the width number (w:w).
                 String heightStr = (r["value1"] == null) ? "" : r["value1"].ToString();
                 DealResult(CheckTableWidth(tableOrder, value, heightStr));
                 return;
