@@ -49,18 +49,13 @@ namespace Pelbelio.Doc.Formatting
 
         public bool Italic { get; }
 
-        // Collection initializers rather than array initializers, so that the build gets no
-        // compiler-generated type without a namespace (Worker looks types up by namespace).
-        private static readonly Dictionary<float, string> SizeNames = new Dictionary<float, string>
-        {
-            { 84, "初号" }, { 72, "小初" }, { 52, "一号" }, { 48, "小一" }, { 44, "二号" }, { 36, "小二" }, { 32, "三号" }, { 30, "小三" },
-            { 28, "四号" }, { 24, "小四" }, { 21, "五号" }, { 18, "小五" }, { 15, "六号" }, { 13, "小六" }, { 11, "七号" }, { 10, "八号" }
-        };
+        private static readonly float[] HalfPoints = { 84, 72, 52, 48, 44, 36, 32, 30, 28, 24, 21, 18, 15, 13, 11, 10 };
+        private static readonly string[] Names = { "初号", "小初", "一号", "小一", "二号", "小二", "三号", "小三", "四号", "小四", "五号", "小五", "六号", "小六", "七号", "八号" };
 
         private static string SizeName(float halfPoints)
         {
-            string name;
-            return SizeNames.TryGetValue(halfPoints, out name) ? name : (halfPoints / 2f).ToString(CultureInfo.InvariantCulture);
+            int i = System.Array.IndexOf(HalfPoints, halfPoints);
+            return i >= 0 ? Names[i] : (halfPoints / 2f).ToString(CultureInfo.InvariantCulture);
         }
     }
 }

@@ -152,11 +152,10 @@ namespace Pelbelio.Doc.Formatting
             {
                 return n.ToString(CultureInfo.InvariantCulture);
             }
-            // Roman marks and their values, largest first ("M" 1000 .. "I" 1).
-            List<string> marks = "M CM D CD C XC L XL X IX V IV I".Split(' ').ToList();
-            List<int> values = new List<int> { 1000, 900, 500, 400, 100, 90, 50, 40, 10, 9, 5, 4, 1 };
+            int[] values = { 1000, 900, 500, 400, 100, 90, 50, 40, 10, 9, 5, 4, 1 };
+            string[] marks = { "M", "CM", "D", "CD", "C", "XC", "L", "XL", "X", "IX", "V", "IV", "I" };
             StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < values.Count; i++)
+            for (int i = 0; i < values.Length; i++)
             {
                 for (; n >= values[i]; n -= values[i])
                 {
@@ -186,7 +185,7 @@ namespace Pelbelio.Doc.Formatting
                 return n.ToString(CultureInfo.InvariantCulture);
             }
             StringBuilder sb = new StringBuilder();
-            List<int> parts = new List<int> { n / 1000, n / 100 % 10, n / 10 % 10, n % 10 };
+            int[] parts = { n / 1000, n / 100 % 10, n / 10 % 10, n % 10 };
             bool zero = false;
             for (int i = 0; i < 4; i++)
             {

@@ -76,13 +76,6 @@ namespace Pelbelio.Doc.Formatting
             return (value ?? 0) / 100f;
         }
 
-        // Points per unit. A collection initializer, so that the build gets no compiler-generated
-        // type without a namespace (Worker looks types up by namespace).
-        private static readonly Dictionary<string, float> Units = new Dictionary<string, float>
-        {
-            { "pt", 1f }, { "pc", 12f }, { "pi", 12f }, { "in", 72f }, { "cm", 72f / 2.54f }, { "mm", 72f / 25.4f }
-        };
-
         /// <summary>
         /// Points from a twips measure ("240"), or from a measure with a unit ("12pt", "2cm").
         /// </summary>
@@ -92,11 +85,13 @@ namespace Pelbelio.Doc.Formatting
             {
                 return 0f;
             }
-            foreach (KeyValuePair<string, float> unit in Units)
+            string[] units = { "pt", "pc", "pi", "in", "cm", "mm" };
+            float[] points = { 1f, 12f, 12f, 72f, 72f / 2.54f, 72f / 25.4f };
+            for (int i = 0; i < units.Length; i++)
             {
-                if (value.EndsWith(unit.Key, StringComparison.OrdinalIgnoreCase))
+                if (value.EndsWith(units[i], StringComparison.OrdinalIgnoreCase))
                 {
-                    return float.Parse(value.Substring(0, value.Length - 2), CultureInfo.InvariantCulture) * unit.Value;
+                    return float.Parse(value.Substring(0, value.Length - 2), CultureInfo.InvariantCulture) * points[i];
                 }
             }
             return float.Parse(value, CultureInfo.InvariantCulture) / 20f;
