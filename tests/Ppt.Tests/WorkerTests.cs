@@ -67,6 +67,12 @@ namespace Ppt.Tests
         }
 
         [Fact]
+        public void DoWorkAnswersEmptyObject()
+        {
+            Assert.Equal("{}", new Worker().DoWork(2004, 1, root, root, root));
+        }
+
+        [Fact]
         public void CheckAllowsListedExamsOfSubject2004Only()
         {
             var worker = new Worker();

@@ -527,9 +527,10 @@ namespace Ppt.Questions
                         wrongInfo.Add("评分点3.7异常!(" + exception.Message + ")");
                     }
                     // From here on, checks that CheckPrs cannot express get their comparison from
-                    // a named getter in this class's other files. The slide and the properties that are compared
-                    // live inside that getter, not in this file.
-                    gm gmx = new gm(); QuestionChecks qcx = new QuestionChecks();
+                    // a named getter in this class's other files. The slide and the properties that
+                    // are compared live inside that getter, not in this file.
+                    gm gmx = new gm();
+                    QuestionChecks qcx = new QuestionChecks();
                     GetPrs.GetPropertiesDelegate GetProperties = CheckSlide1TitleAnimation;
                     try
                     {
