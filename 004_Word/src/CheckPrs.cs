@@ -1082,7 +1082,7 @@ namespace Word
             int tbl_index, List<string> ele_list, Mode mode = Mode.EQUAL, bool ignore_style_numbering = true, bool scanAll = false)
         {
             var obj = new JObject();
-            // ignore_style_numbering is the last parameter here but is forwarded in third place.
+            // ignore_style_numbering comes after mode here; GetTableProperties takes it after ele_list.
             // The same value is used for both documents; scanAll is passed to the table lookup.
             var user_prs = GetPrs.GetTableProperties(ref user_doc, tbl_index, ele_list, ignore_style_numbering, scanAll: scanAll);
             var ref_prs = GetPrs.GetTableProperties(ref ref_doc, tbl_index, ele_list, ignore_style_numbering, scanAll: scanAll);
