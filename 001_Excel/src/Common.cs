@@ -541,7 +541,8 @@ namespace Excel
         };
 
         /// <summary>
-        /// 主题色（默认Office主题）加上色调tint后的颜色，格式同单元格RGB颜色："#FFRRGGBB"
+        /// 主题色（默认Office主题）加上色调tint后的颜色，格式同单元格RGB颜色："#FFRRGGBB"；
+        /// 纯黑、纯白按名称返回"黑色"、"白色"（评分点以这两个名称比较字体颜色）
         /// </summary>
         public static string GetThemeColor(int themeIndex, double tint)
         {
@@ -569,7 +570,8 @@ namespace Excel
                 g = HueToRgb(p, q, h);
                 b = HueToRgb(p, q, h - 1.0 / 3);
             }
-            return "#FF" + ((int)Math.Round(r * 255)).ToString("X2") + ((int)Math.Round(g * 255)).ToString("X2") + ((int)Math.Round(b * 255)).ToString("X2");
+            string color = "#FF" + ((int)Math.Round(r * 255)).ToString("X2") + ((int)Math.Round(g * 255)).ToString("X2") + ((int)Math.Round(b * 255)).ToString("X2");
+            return color == "#FF000000" ? "黑色" : color == "#FFFFFFFF" ? "白色" : color;
         }
 
         private static double HueToRgb(double p, double q, double t)

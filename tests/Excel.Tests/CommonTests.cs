@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
@@ -6,12 +7,18 @@ using Xunit;
 
 namespace Excel.Tests
 {
-    public class CommonTests
+    public class CommonTests : IDisposable
     {
+        readonly string dir = Workbooks.NewFolder();
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
         [Fact]
         public void OpenDoc_MissingOrEmptyFile_GivesMessageAndNoDocument()
         {
-            string dir = Workbooks.NewFolder();
             SpreadsheetDocument doc = null;
 
             var missing = Common.OpenDoc(dir, "Excel.xlsx", ref doc);
@@ -35,7 +42,7 @@ namespace Excel.Tests
         [Fact]
         public void GetWorksheet_SelectsByName_ByOrderOnlyWithoutName_AndNullWhenMissing()
         {
-            string path = Workbooks.NewFolder() + "Excel.xlsx";
+            string path = dir + "Excel.xlsx";
             Workbooks.Write(path, Workbooks.Sheet("一", "A1", "first"), Workbooks.Sheet("二", "A1", "second"));
             using (var opened = SpreadsheetDocument.Open(path, false))
             {
@@ -63,6 +70,16 @@ namespace Excel.Tests
             Assert.False(Common.isInRangess("C3:C50", "C3:C94"));
             Assert.True(Common.isInRange("C3:C50", "C3:C94"));
             Assert.False(Common.isInRange("A1:B2 D1", "C1:C9"));
+        }
+
+        [Fact]
+        public void GetThemeColor_NamesPlainBlackAndWhite_GivesOtherColoursAsRgb()
+        {
+            // Graders compare font colours with "黑色" (CheckCellFontColor IsChanged) and "白色".
+            Assert.Equal("黑色", Common.GetThemeColor(1, 0));
+            Assert.Equal("白色", Common.GetThemeColor(0, 0));
+            Assert.Equal("#FFED7D31", Common.GetThemeColor(5, 0));
+            Assert.StartsWith("#FF", Common.GetThemeColor(1, 0.5));
         }
 
         [Fact]

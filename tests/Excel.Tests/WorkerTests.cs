@@ -1,10 +1,19 @@
+using System;
+using System.IO;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Excel.Tests
 {
-    public class WorkerTests
+    public class WorkerTests : IDisposable
     {
+        readonly string answer = Workbooks.NewFolder(), user = Workbooks.NewFolder(), source = Workbooks.NewFolder();
+
+        public void Dispose()
+        {
+            foreach (string dir in new[] { answer, user, source }) Directory.Delete(dir, true);
+        }
+
         // Question 154601 grades WPS表格.xlsx: sheets 成绩排序, 成绩表 and 成绩筛选.
         static void Write154601(string dir, string b1)
         {
@@ -17,7 +26,6 @@ namespace Excel.Tests
         [Fact]
         public void Score_FullMarksAgainstItself_AndLosesThePointOfAChangedCell()
         {
-            string answer = Workbooks.NewFolder(), user = Workbooks.NewFolder(), source = Workbooks.NewFolder();
             Write154601(answer, "高等数学");
             var worker = new Worker();
 
