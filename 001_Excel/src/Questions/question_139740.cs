@@ -35,7 +35,7 @@ namespace Excel.Questions
         public Newtonsoft.Json.Linq.JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
             SharedStrings shared_strings = new SharedStrings();
-            // OpenDoc returns its errors as a sequence and hands back the document through out. A
+            // OpenDoc returns its errors as a sequence and hands back the document through ref. A
             // null document means it could not be opened.
             foreach (var e in Common.OpenDoc(user_file_path, user_file, ref user_doc)) openDocErrors.Add(e);
             // The answer workbook is opened only when the candidate workbook opened. If the

@@ -45,7 +45,7 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            // OpenDoc yields its error messages and sets user_doc through the out parameter. The
+            // OpenDoc yields its error messages and sets user_doc through the ref parameter. The
             // null check that follows, not the message count, decides whether grading goes on.
             foreach (var errorMsg in Common.OpenDoc(user_file_path, this.user_file, ref this.user_doc))
             {

@@ -43,7 +43,7 @@ namespace Excel.Questions
         {
             #region 打开文件
 
-            // OpenDoc returns its error messages and sets user_doc through the out parameter. A
+            // OpenDoc returns its error messages and sets user_doc through the ref parameter. A
             // null user_doc skips all scoring, and the result then holds only OpenDocErrors, Score
             // 0 and Style.
             foreach (string docErr in Common.OpenDoc(user_file_path, user_file, ref user_doc))

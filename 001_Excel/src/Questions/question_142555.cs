@@ -73,7 +73,7 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(String user_file_path, String source_file_path, String answer_file_path)
         {
-            // OpenDoc returns an enumeration of messages and sets user_doc through the out
+            // OpenDoc returns an enumeration of messages and sets user_doc through the ref
             // parameter. The null test below is the only thing that gates whether any checking
             // happens.
             foreach (string i in Common.OpenDoc(user_file_path, user_file, ref user_doc))

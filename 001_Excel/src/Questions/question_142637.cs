@@ -47,7 +47,7 @@ namespace Excel.Questions
         {
             SharedStrings shared = new SharedStrings();
 
-            // OpenDoc reports failures as messages and hands the document back through the out
+            // OpenDoc reports failures as messages and hands the document back through the ref
             // parameter. A null document means that file could not be used.
             foreach (var e in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {

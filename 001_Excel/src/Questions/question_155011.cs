@@ -67,7 +67,7 @@ namespace Excel.Questions
         {
             SharedStrings ss = new SharedStrings();
            
-            // OpenDoc reports problems as strings rather than throwing, and leaves the out
+            // OpenDoc reports problems as strings rather than throwing, and leaves the ref
             // document null on failure. That null is what gates the checks below.
             foreach (string openDocError in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
