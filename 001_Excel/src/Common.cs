@@ -585,14 +585,15 @@ namespace Excel
         }
 
         /// <summary>
-        /// 公式中出现的A1样式单元格引用（不重复，按出现顺序），例如"B1-A1"得到B1、A1
+        /// 公式中出现的A1样式单元格引用（不重复，按出现顺序），例如"B1-A1"得到B1、A1。
+        /// 只取行号为相对引用的（"$C3"得到C3），"$G$3"、"G$3"不随公式填充而变，不计
         /// </summary>
         public static List<string> GetCellReferenceOfFormula(string formula)
         {
             // String literals are skipped; a name followed by "(" is a function, not a cell.
             string text = Regex.Replace(formula ?? "", "\"[^\"]*\"", "\"\"");
-            return Regex.Matches(text, @"(?<![A-Za-z0-9_.])\$?[A-Za-z]{1,3}\$?[0-9]+(?![A-Za-z0-9_(])")
-                .Cast<Match>().Select(m => m.Value).Distinct().ToList();
+            return Regex.Matches(text, @"(?<![A-Za-z0-9_.$])\$?([A-Za-z]{1,3}[0-9]+)(?![A-Za-z0-9_(])")
+                .Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
         }
 
         /// <summary>

@@ -73,6 +73,13 @@ namespace Excel.Tests
         }
 
         [Fact]
+        public void GetCellReferenceOfFormula_GivesTheReferencesWhoseRowFollowsAFill()
+        {
+            // GetPrs.GetCellFormula moves these to the cell's row when it reads a shared formula.
+            Assert.Equal(new[] { "C3", "F3", "G3" }, Common.GetCellReferenceOfFormula("SUM($C3:$F3)+RANK(G3,$G$3:G$24)+LOG10(2)"));
+        }
+
+        [Fact]
         public void GetThemeColor_NamesPlainBlackAndWhite_GivesOtherColoursAsRgb()
         {
             // Graders compare font colours with "黑色" (CheckCellFontColor IsChanged) and "白色".
