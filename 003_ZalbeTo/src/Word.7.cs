@@ -178,9 +178,7 @@ namespace ZalbeTo
                     }
                     if (align != "")
                     {
-                        // The element's own ToString is compared here rather than its text, so
-                        // this comparison depends on what that ToString returns.
-                        if (ha == null || (ha.ToString() != align))
+                        if (ha == null || (ha.InnerText != align))
                         {
                             continue;
                         }

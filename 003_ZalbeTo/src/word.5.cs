@@ -44,8 +44,8 @@ namespace ZalbeTo
             }
 
             // Line is in 240ths of a line for automatic spacing, so 480 gives "2" and 360 gives
-            // "1" after integer division; fractional spacing such as 1.5 cannot match.
-            var mul = (int.Parse(spacingB.Line.ToString())/240).ToString();
+            // "1.5".
+            var mul = (int.Parse(spacingB.Line.ToString())/240.0).ToString();
             return mul == value;
         }
 

@@ -25,12 +25,19 @@ namespace ZalbeTo.Tests
         [Fact]
         public void Word_PassesBorderAndTextBoxRules_ReportsFailedAlignment()
         {
-            // A paragraph with a red left border and a text box named the way Word names it, "文本框 1", rotated 90°.
+            // A paragraph at 1.5 lines with a red left border, a text box named the way Word names it, "文本框 1", rotated 90°,
+            // and a header holding the "Page Numbers (Top of Page)" building block with a centred text box.
             using (var doc = WordprocessingDocument.Create(dir + "a.docx", WordprocessingDocumentType.Document))
             {
-                doc.AddMainDocumentPart().Document = new W.Document(new W.Body(
+                var main = doc.AddMainDocumentPart();
+                main.AddNewPart<HeaderPart>().Header = new W.Header(
+                    "<w:hdr xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\">" +
+                    "<w:sdt><w:sdtPr><w:docPartObj><w:docPartGallery w:val=\"Page Numbers (Top of Page)\"/></w:docPartObj></w:sdtPr><w:sdtContent><w:p><w:r><w:drawing>" +
+                    "<wp:anchor><wp:positionH relativeFrom=\"margin\"><wp:align>center</wp:align></wp:positionH></wp:anchor></w:drawing></w:r></w:p></w:sdtContent></w:sdt></w:hdr>");
+                main.Document = new W.Document(new W.Body(
                     new W.Paragraph(
-                        new W.ParagraphProperties(new W.ParagraphBorders(new W.LeftBorder { Val = W.BorderValues.Single, Color = "FF0000" })),
+                        new W.ParagraphProperties(new W.ParagraphBorders(new W.LeftBorder { Val = W.BorderValues.Single, Color = "FF0000" }),
+                            new W.SpacingBetweenLines { Line = "360" }),
                         new W.Run(new W.Text("边框段落"))),
                     new W.Paragraph(new W.Run(new W.Drawing(
                         "<w:drawing xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:wps=\"http://schemas.microsoft.com/office/word/2010/wordprocessingShape\">" +
@@ -40,9 +47,11 @@ namespace ZalbeTo.Tests
             string rules = Rules("a.docx",
                 "{\"key\":\"paragraphBorder\",\"score\":2,\"wrongInfo\":\"边框颜色错误\",\"paraKey\":\"边框段落\",\"type\":0,\"borderColor\":\"FF0000\"}," +
                 "{\"key\":\"boxRotate\",\"score\":1,\"wrongInfo\":\"文本框未旋转\",\"value\":\"5400000\"}," +
+                "{\"key\":\"lineSpace\",\"score\":8,\"wrongInfo\":\"第1段不是1.5倍行距\",\"paraOrder\":1,\"value\":\"1.5\"}," +
+                "{\"key\":\"pageNumbers\",\"score\":16,\"wrongInfo\":\"页码未居中\",\"pageNumbersType\":\"Page Numbers (Top of Page)\",\"align\":\"center\"}," +
                 "{\"key\":\"paragraph\",\"score\":4,\"wrongInfo\":\"第1段未居中\",\"paraOrder\":1,\"type\":0,\"value\":\"center\"}");
 
-            Assert.Equal("{\"score\":3.0,\"wrongInfo\":[\"第1段未居中\"]}", new Worker().DoWork(0, rules, dir));
+            Assert.Equal("{\"score\":27.0,\"wrongInfo\":[\"第1段未居中\"]}", new Worker().DoWork(0, rules, dir));
         }
 
         [Fact]
