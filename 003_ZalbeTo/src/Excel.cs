@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json;
@@ -167,7 +166,7 @@ namespace ZalbeTo
         }
 
         /// <summary>
-        /// 获得指定的工作表，sheetOrder is one-based in the workbook's sheet (tab) order
+        /// 获得指定的工作表，sheetOrder 为工作表（标签）在工作簿中的顺序，从1开始
         /// </summary>
         private Worksheet GetSheet(int sheetOrder)
         {
