@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -56,6 +58,34 @@ namespace Ppt.Tests
 
             JObject unknown = JObject.Parse(worker.Score(2004, 156434, user, root, answer));
             Assert.Equal("该题暂不支持评分！", (string)unknown["WrongInfo"][0]);
+        }
+
+        // 142970: points 2.1 and 2.2 compare the merged slides' scheme with slide 1 of 第3-5节 and of 第1-2节.
+        [Fact]
+        public void MergedSlidesKeepTheirSourceScheme()
+        {
+            string dir = Path.Combine(root, "physics") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            foreach (string name in new[] { "第1-2节.pptx", "第3-5节.pptx", "物理课件.pptx" })
+            {
+                using (var doc = Decks.Create(dir + name))
+                {
+                    for (int i = 1; i <= 3; i++)
+                    {
+                        Decks.AddShape(Decks.AddSlide(doc), "标题 1", "Slide " + i, "ctrTitle");
+                    }
+                }
+            }
+            var worker = new Worker();
+            Func<double[]> marks = () => new[] { "2.1", "2.2" }.Select(id => (double)JObject.Parse(worker.Score(2004, 142970, dir, root, dir))["data"]
+                .Single(d => (string)d["id"] == id)["user_score"]).ToArray();
+            Assert.Equal(new[] { 1.0, 1.0 }, marks());
+
+            using (var doc = PresentationDocument.Open(dir + "第3-5节.pptx", true))
+            {
+                doc.PresentationPart.SlideMasterParts.First().ThemePart.Theme.ThemeElements.ColorScheme.Name = "华丽";
+            }
+            Assert.Equal(new[] { 0.0, 1.0 }, marks());
         }
 
         [Fact]

@@ -240,11 +240,11 @@ namespace Ppt.Questions
                         JObject tmp_results1 = tmp_scorePoint1["result"].ToObject<JObject>();
                         string main_colorScheme_name1 = "";
                         // Merged slides must keep the second source deck's theme, so their scheme
-                        // name is compared with the name taken from c2. With no name there, the
-                        // expected value is empty.
-                        if (c2["colorScheme_name"] != null)
+                        // name is compared with slide 1's name in c2. If that deck was not read,
+                        // the expected value is empty.
+                        if (c2["1_clrScheme_name"] != null)
                         {
-                            main_colorScheme_name1 = c2["colorScheme_name"].ToString();
+                            main_colorScheme_name1 = c2["1_clrScheme_name"].ToString();
                         }
                         Slide s1 = Common.GetSlide(ref user_doc, "知识点一  汽化", 1);
                         // A themeColor key is added only when its slide is found. A missing slide
@@ -340,11 +340,11 @@ namespace Ppt.Questions
                         JObject tmp_scorePoint2 = CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, f2, null);
                         JObject tmp_results2 = tmp_scorePoint2["result"].ToObject<JObject>();
                         string main_colorScheme_name2 = "";
-                        // Slides merged from the first deck are compared with that deck's scheme
-                        // name taken from c1.
-                        if (c1["colorScheme_name"] != null)
+                        // Slides merged from the first deck are compared with that deck's slide 1
+                        // scheme name in c1.
+                        if (c1["1_clrScheme_name"] != null)
                         {
-                            main_colorScheme_name2 = c1["colorScheme_name"].ToString();
+                            main_colorScheme_name2 = c1["1_clrScheme_name"].ToString();
                         }
                         // Keys follow the same rule as in 2.1: a slide that is not found adds no
                         // key.
