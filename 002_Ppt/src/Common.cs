@@ -948,7 +948,7 @@ namespace Ppt
         }
 
         /// <summary>
-        /// 形状文本是否包含指定文本。An empty text matches every shape, as in GetShape.
+        /// 形状文本是否包含指定文本。指定文本为空时匹配任何形状，与 GetShape 相同。
         /// </summary>
         public static bool IsShapeContainString(Shape shape, string text)
         {
@@ -956,8 +956,8 @@ namespace Ppt
         }
 
         /// <summary>
-        /// 组合形状中的文本是否包含指定文本。The group's text is the text of all its member shapes;
-        /// an empty text matches every group.
+        /// 组合形状中的文本是否包含指定文本。组合形状的文本为其所有成员形状的文本；
+        /// 指定文本为空时匹配任何组合形状。
         /// </summary>
         public static bool ContainsGroupShapeText(DocumentFormat.OpenXml.Presentation.GroupShape groupShape, string text)
         {

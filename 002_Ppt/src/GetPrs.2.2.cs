@@ -224,7 +224,7 @@ namespace Ppt
         *      在返回的 JObject 中,key 为 "幻灯片编号_color"。sRGB 颜色为十六进制值(如 "FF0000")，
         *      主题颜色为 val 加上其修饰(如 "accent1,lumMod=75000")
         ********************************************************************/
-        public static JObject GetColor(ref PresentationDocument doc, List<int> slideOrders, string text, string shapeType, List<string> shapeNames, int shapeOrder = 1)
+        public static JObject GetColor(ref PresentationDocument doc, List<int> slideOrders, string text, string shapeType, List<string> shapeNames, int shapeOrder)
         {
             // The colour of a solidFill: the colour element's val, then each modifier as name=val.
             string FillColor(OpenXmlCompositeElement runProps)

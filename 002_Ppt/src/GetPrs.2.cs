@@ -19,7 +19,7 @@ namespace Ppt
         /// <summary>
         /// 獲取smartart資料
         /// </summary>
-        public static JObject GetSmartArtData(ref PresentationDocument doc, int slideOrder, int tlx = 0, int tly = 0, int brx = 12192000, int bry = 9144000, int graphicFrameOrder = 1)
+        public static JObject GetSmartArtData(ref PresentationDocument doc, int slideOrder, int tlx = 0, int tly = 0, int brx = 12192000, int bry = 6858000, int graphicFrameOrder = 1)
         {
             JObject jdata = new JObject();
             DiagramDataPart dataPart = Common.GetSmartArtDataPart(ref doc, slideOrder, tlx, tly, brx, bry, graphicFrameOrder);

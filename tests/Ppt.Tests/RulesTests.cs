@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
+using Newtonsoft.Json;
 using Xunit;
 using A = DocumentFormat.OpenXml.Drawing;
 using P = DocumentFormat.OpenXml.Presentation;
@@ -37,22 +38,29 @@ namespace Ppt.Tests
             Assert.Null(doc);
         }
 
-        [Fact]
-        public void GetColorReadsRunColourElseMasterStyle()
+        // The answer's slide 2 run is accent2 where the user's is accent1; slide 3 takes the master's body colour.
+        private PresentationDocument ColourDeck(string file, A.SchemeColorValues accent)
         {
-            using (var doc = Decks.Create(dir + "PPT.pptx"))
-            {
-                Decks.AddShape(Decks.AddSlide(doc), "副标题 2", "中国汽车工业协会", "subTitle", "FF0000");
-                var run = Decks.AddShape(Decks.AddSlide(doc), "副标题 2", "中国汽车工业协会", "subTitle").Descendants<A.RunProperties>().First();
-                run.Append(new A.SolidFill(new A.SchemeColor(new A.LuminanceModulation { Val = 75000 }) { Val = A.SchemeColorValues.Accent1 }));
-                Decks.AddShape(Decks.AddSlide(doc), "副标题 2", "中国汽车工业协会", "subTitle");
-                doc.Save();
+            var doc = Decks.Create(dir + file);
+            Decks.AddShape(Decks.AddSlide(doc), "副标题 2", "中国汽车工业协会", "subTitle", "FF0000");
+            var run = Decks.AddShape(Decks.AddSlide(doc), "副标题 2", "中国汽车工业协会", "subTitle").Descendants<A.RunProperties>().First();
+            run.Append(new A.SolidFill(new A.SchemeColor(new A.LuminanceModulation { Val = 75000 }) { Val = accent }));
+            Decks.AddShape(Decks.AddSlide(doc), "副标题 2", "中国汽车工业协会", "subTitle");
+            doc.Save();
+            return doc;
+        }
 
-                var doc2 = doc;
-                var colors = GetPrs.GetColor(ref doc2, new List<int> { 1, 2, 3 }, "", "subTitle", new List<string> { "文本" });
-                Assert.Equal("FF0000", (string)colors["1_color"]);
-                Assert.Equal("accent1,lumMod=75000", (string)colors["2_color"]);
-                Assert.Equal("tx1", (string)colors["3_color"]);
+        [Fact]
+        public void CheckColorComparesRunColourElseMasterStyle()
+        {
+            using (var user = ColourDeck("user.pptx", A.SchemeColorValues.Accent1))
+            using (var answer = ColourDeck("answer.pptx", A.SchemeColorValues.Accent2))
+            {
+                var u = user;
+                var a = answer;
+                var check = CheckPrs.CheckColor(ref u, ref a, new List<int> { 1, 2, 3 }, "", "subTitle", new List<string> { "文本" });
+                Assert.Equal("{\"1_color\":\"FF0000\",\"2_color\":\"accent1,lumMod=75000\",\"3_color\":\"tx1\"}", check["user"].ToString(Formatting.None));
+                Assert.Equal("{\"1_color\":true,\"2_color\":false,\"3_color\":true}", check["result"].ToString(Formatting.None));
             }
         }
 
