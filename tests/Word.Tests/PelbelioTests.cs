@@ -1,9 +1,8 @@
 // Tests of the Pelbelio.Doc stand-in (stubs/Pelbelio) through the Word part's own callers:
-// Common.Open/ZGet, and question 154635's ZCheck points through Worker.Score.
+// Common.Open/ZGet, question 154635's ZCheck points and 154593's caption field codes through Worker.Score.
 using System;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
@@ -41,7 +40,7 @@ namespace Word.Tests
 
         /// <summary>
         /// A WPS.docx like the one question 154635 grades: Normal and heading 1-3 styles, numbered
-        /// headings, a body paragraph with direct formatting and a caption with two fields.
+        /// headings, a body paragraph with direct formatting and a caption with two fields (one 154593 reads).
         /// </summary>
         private static void MakeDocx(string path, string normalEastAsiaFont)
         {
@@ -73,7 +72,7 @@ namespace Word.Tests
                             new ParagraphMarkRunProperties(new RunFonts { EastAsia = "楷体" }, new FontSize { Val = "28" })),
                         R("正文段落")),
                     new Paragraph(R("图"), Fld(FieldCharValues.Begin), new Run(new FieldCode(" STYLEREF 1 \\s ")), Fld(FieldCharValues.Separate), R("1"),
-                        Fld(FieldCharValues.End), R("-"), new SimpleField(R("1")) { Instruction = " SEQ 图 \\* ARABIC \\s 1 " }, R(" 示例"))));
+                        Fld(FieldCharValues.End), R("-"), new SimpleField(R("1")) { Instruction = " SEQ 图 \\* ARABIC \\s 1 " }, R(" 温度场云图"))));
             }
         }
 
@@ -105,10 +104,6 @@ namespace Word.Tests
                 // List labels counted in document order; heading 2 numbering restarts under each heading 1.
                 Assert.Equal("（二）", ZGet.GetParagraphFormats(doc, "检查时间", ParagraphFormat.ListText)["编号"]);
                 Assert.Equal("二、", ZGet.GetParagraphFormats(doc, "检查内容和方式", ParagraphFormat.ListText)["编号"]);
-
-                // Field codes, and a text that shows field results, not codes.
-                Pelbelio.Doc.Documents.Paragraph caption = doc.Find("^图1-1 示例$", RegexOptions.None).Single();
-                Assert.Equal(new[] { "STYLEREF 1 \\s", "SEQ 图 \\* ARABIC \\s 1" }, caption.FieldCodes.Select(f => f.Code));
             }
             finally
             {
@@ -137,6 +132,19 @@ namespace Word.Tests
             Assert.Contains(result["WrongInfo"], w => w.ToString() == "(1.1.1) 当前“正文”样式的中文字体为宋体");
             Assert.Equal(before, File.ReadAllBytes(user));
             Assert.Equal(written, File.GetLastWriteTime(user));
+        }
+
+        [Fact]
+        public void Score154593ReadsTheCaptionsFieldCodes()
+        {
+            MakeDocx(Path.Combine(dir, "user", "WPS文字1.docx"), "仿宋");
+            MakeDocx(Path.Combine(dir, "answer", "WPS文字1.docx"), "仿宋");
+
+            JToken data = JObject.Parse(new Worker().Score(0, 154593, dir + "/user/", dir + "/user/", dir + "/answer/"))["data"];
+
+            // The caption's field codes joined (1.1), and its text with field results, not codes, starts 图1-1 (1.2).
+            Assert.Equal("STYLEREF 1 \\sSEQ 图 \\* ARABIC \\s 1", (string)data.Single(p => (string)p["id"] == "1.1")["user"]["3"]);
+            Assert.True((bool)data.Single(p => (string)p["id"] == "1.2")["user"]["3"]);
         }
     }
 }

@@ -2,16 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using Wp = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 
 namespace Word.Tests
 {
     /// <summary>
     /// Rules the grading rests on: opening the candidate's file, the key names values are read
-    /// under, and comparisons compiled at run time.
+    /// under and their units, and comparisons compiled at run time.
     /// </summary>
     public class RulesTests : IDisposable
     {
@@ -48,16 +50,34 @@ namespace Word.Tests
         {
             var sectPr = new SectionProperties(new PageSize { Width = 11906U }, new PageMargin { Left = 1814U });
             var lvlPPr = new PreviousParagraphProperties(new Indentation { Left = "420", Hanging = "420" });
-            JObject values = new JObject(), numbering = new JObject(), raw = new JObject();
+            JObject values = new JObject(), numbering = new JObject();
 
             Common.GetChildAttributes(sectPr, new List<string>(), ref values);
             Common.GetChildAttributes(lvlPPr, new List<string> { "numbering_ind_left" }, ref numbering, ele_level: 1, parent_ele: "numbering");
-            Common.GetChildAttributes(sectPr, new List<string> { "pgSz_w" }, ref raw, scale: 1, unit: "");
 
             Assert.Equal("21", (string)values["pgSz_w"]);
             Assert.Equal("3.2", (string)values["pgMar_left"]);
             Assert.Equal(new[] { "numbering_ind_left" }, numbering.Properties().Select(p => p.Name));
-            Assert.Equal("11906", (string)raw["pgSz_w"]);
+        }
+
+        [Fact]
+        public void Score143061_ComparesTheLabelWidthInRawEmu()
+        {
+            // 4680360 and 4680000 EMU both round to 13 cm; point 4.1.5 reads them unrounded.
+            Label("user", 4680360);
+            Label("answer", 4680000);
+
+            JToken point = JObject.Parse(new Worker().Score(0, 143061, root + "user/", root, root + "answer/"))["data"].Single(p => (string)p["id"] == "4.1.5");
+
+            Assert.Equal("4680360", (string)point["user"]["extent_cx"]);
+            Assert.Equal("WRONG", (string)point["status"]);
+        }
+
+        /// <summary>WPS文字2.docx with one inline drawing of the given width.</summary>
+        void Label(string dir, long cx)
+        {
+            using (var doc = WordprocessingDocument.Create(Directory.CreateDirectory(root + dir).FullName + "/WPS文字2.docx", WordprocessingDocumentType.Document))
+                doc.AddMainDocumentPart().Document = new Document(new Body(new Paragraph(new Run(new Drawing(new Wp.Inline(new Wp.Extent { Cx = cx, Cy = 1260000L }))))));
         }
 
         [Fact]
