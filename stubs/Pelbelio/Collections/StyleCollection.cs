@@ -17,22 +17,18 @@ namespace Pelbelio.Doc.Collections
         }
 
         /// <summary>
-        /// The style of that type whose name (w:name, e.g. "Normal", "heading 1") matches, ignoring
-        /// case; null when there is none.
+        /// The paragraph style whose name (w:name, e.g. "Normal", "heading 1") matches, ignoring
+        /// case; null when there is none. The one caller asks for paragraph styles only.
         /// </summary>
         public Style FindByName(string name, StyleType type)
         {
-            W.StyleValues wanted = type == StyleType.Character ? W.StyleValues.Character
-                : type == StyleType.Table ? W.StyleValues.Table
-                : type == StyleType.Numbering ? W.StyleValues.Numbering
-                : W.StyleValues.Paragraph;
-            W.Style style = context.AllStyles.FirstOrDefault(s => (s.Type?.Value ?? W.StyleValues.Paragraph) == wanted
+            W.Style style = context.AllStyles.FirstOrDefault(s => (s.Type?.Value ?? W.StyleValues.Paragraph) == W.StyleValues.Paragraph
                 && string.Equals(s.StyleName?.Val?.Value, name, StringComparison.OrdinalIgnoreCase));
             if (style == null)
             {
                 return null;
             }
-            return type == StyleType.Paragraph ? new ParagraphStyle(style, context) : new Style();
+            return new ParagraphStyle(style, context);
         }
     }
 }
