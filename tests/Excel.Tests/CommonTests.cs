@@ -1,108 +1,115 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Excel.Tests
 {
+    /// <summary>
+    /// The rules of Excel.Common, reached through the readers and checks that use them.
+    /// </summary>
     public class CommonTests : IDisposable
     {
         readonly string dir = Workbooks.NewFolder();
+        readonly List<SpreadsheetDocument> docs = new List<SpreadsheetDocument>();
 
         public void Dispose()
         {
+            docs.ForEach(d => d.Dispose());
             Directory.Delete(dir, true);
         }
 
-        [Fact]
-        public void OpenDoc_MissingOrEmptyFile_GivesMessageAndNoDocument()
+        /// <summary>
+        /// Writes the sheets, lets edit change the first one, and opens the workbook read-only.
+        /// </summary>
+        SpreadsheetDocument Book(string name, Action<WorkbookPart, Worksheet> edit, params KeyValuePair<string, Dictionary<string, string>>[] sheets)
         {
-            SpreadsheetDocument doc = null;
-
-            var missing = Common.OpenDoc(dir, "Excel.xlsx", ref doc);
-            Assert.Contains("未找到\"Excel.xlsx\"文件", missing.Single());
-            Assert.Null(doc);
-
-            File.WriteAllBytes(dir + "Excel.xlsx", new byte[0]);
-            var empty = Common.OpenDoc(dir, "Excel.xlsx", ref doc);
-            Assert.Equal("\"Excel.xlsx\"为空文件，请操作后再次评分！", empty.Single());
-            Assert.Null(doc);
-        }
-
-        [Fact]
-        public void GetCellReferences_ExpandsRowByRow_WithDollarsLongColumnsAndLists()
-        {
-            Assert.Equal(new[] { "A1", "B1", "A2", "B2" }, Common.GetCellReferences("A1:B2"));
-            Assert.Equal(new[] { "Z1", "AA1", "AB1" }, Common.GetCellReferences("$Z$1:$AB$1"));
-            Assert.Equal(new[] { "A1", "C3", "C4" }, Common.GetLongReferences("A1 C3:C4"));
-        }
-
-        [Fact]
-        public void GetWorksheet_SelectsByName_ByOrderOnlyWithoutName_AndNullWhenMissing()
-        {
-            string path = dir + "Excel.xlsx";
-            Workbooks.Write(path, Workbooks.Sheet("一", "A1", "first"), Workbooks.Sheet("二", "A1", "second"));
-            using (var opened = SpreadsheetDocument.Open(path, false))
+            Workbooks.Write(dir + name, sheets);
+            using (var doc = SpreadsheetDocument.Open(dir + name, true))
             {
-                var doc = opened;
-                Assert.Equal("second", Text(ref doc, Common.GetWorksheet(ref doc, "二", 1)));
-                Assert.Equal("second", Text(ref doc, Common.GetWorksheet(ref doc, "", 2)));
-                Assert.Null(Common.GetWorksheet(ref doc, "三"));
-                Assert.Null(Common.GetCell(ref doc, "三", "A1"));
-                Assert.Equal("", Common.GetCellText(ref doc, "一", "B9"));
+                edit?.Invoke(doc.WorkbookPart, doc.WorkbookPart.WorksheetParts.First().Worksheet);
             }
+            docs.Add(SpreadsheetDocument.Open(dir + name, false));
+            return docs.Last();
         }
 
-        static string Text(ref SpreadsheetDocument doc, DocumentFormat.OpenXml.Spreadsheet.Worksheet ws)
+        static string Values(JObject o) => string.Join(" ", o.PropertyValues());
+
+        [Fact]
+        public void Score_MissingOrEmptyFile_GivesTheOpenDocMessage()
         {
-            var cell = Common.GetCell(ref ws, "A1");
-            return Common.GetSharedStrings(ref doc, int.Parse(cell.CellValue.Text));
+            JObject missing = JObject.Parse(new Worker().Score(2004, 154601, dir, dir, dir));
+            Assert.Contains("未找到\"WPS表格.xlsx\"文件", (string)missing["WrongInfo"].Single());
+            Assert.Equal(0.0, (double)missing["Score"]);
+
+            File.WriteAllBytes(dir + "WPS表格.xlsx", new byte[0]);
+            JObject empty = JObject.Parse(new Worker().Score(2004, 154601, dir, dir, dir));
+            Assert.Equal("\"WPS表格.xlsx\"为空文件，请操作后再次评分！", (string)empty["WrongInfo"].Single());
         }
 
         [Fact]
-        public void RangeTests_ContainmentAndOverlap()
+        public void GetCellContent_SelectsSheetByNameElseOrder_ExpandsRowByRowWithDollarsLongColumnsAndLists()
         {
-            Assert.True(Common.isInRangess("A1:A24", "A5"));
-            Assert.False(Common.isInRangess("A1:A24", "B5"));
-            Assert.True(Common.isInRangess("B2:C5 D3:D94", "$D$10:$D$20"));
-            Assert.False(Common.isInRangess("C3:C50", "C3:C94"));
-            Assert.True(Common.isInRange("C3:C50", "C3:C94"));
-            Assert.False(Common.isInRange("A1:B2 D1", "C1:C9"));
+            var doc = Book("Excel.xlsx", null, Workbooks.Sheet("一", "A1", "first"),
+                Workbooks.Sheet("二", "A1", "second", "B1", "b1", "A2", "a2", "B2", "b2", "Z1", "z1", "AA1", "aa1", "AB1", "ab1"));
+
+            Assert.Equal("second b1 a2 b2 z1 aa1 ab1", Values(GetPrs.GetCellContent(ref doc, "", "A1:B2 $Z$1:$AB$1", 2)));
+            Assert.Equal("second", Values(GetPrs.GetCellContent(ref doc, "二", "A1", 1)));
+            Assert.False(GetPrs.GetCellContent(ref doc, "三", "A1").HasValues);
         }
 
         [Fact]
-        public void GetCellReferenceOfFormula_GivesTheReferencesWhoseRowFollowsAFill()
+        public void GetCellConditionalFormattingRuleExtras_TakesTheBlockWhoseRangesContainTheWholeSqref()
         {
-            // GetPrs.GetCellFormula moves these to the cell's row when it reads a shared formula.
-            Assert.Equal(new[] { "C3", "F3", "G3" }, Common.GetCellReferenceOfFormula("SUM($C3:$F3)+RANK(G3,$G$3:G$24)+LOG10(2)"));
+            Func<string, ConditionalFormatValues, ConditionalFormatting> cf = (sqref, type) => new ConditionalFormatting(
+                new ConditionalFormattingRule { Type = type, Priority = 1 }) { SequenceOfReferences = new ListValue<StringValue> { InnerText = sqref } };
+            var doc = Book("Excel.xlsx", (wb, ws) => ws.Append(cf("A1:A24", ConditionalFormatValues.CellIs), cf("B2:C5 D3:D94", ConditionalFormatValues.Expression)),
+                Workbooks.Sheet("表"));
+            Func<string, string> typeOf = sqref => (string)GetPrs.GetCellConditionalFormattingRuleExtras(ref doc, "表", sqref, false)["type"];
+
+            Assert.Equal("cellIs", typeOf("A5"));
+            Assert.Equal("expression", typeOf("$D$10:$D$20"));
+            Assert.Null(typeOf("A20:A30"));
         }
 
         [Fact]
-        public void GetThemeColor_NamesPlainBlackAndWhite_GivesOtherColoursAsRgb()
+        public void Checks_MoveSharedFormulasWithDollarsToTheRow_CompareNestedValuesPerCell_AndTwoEmptyAsEqual()
+        {
+            Func<uint, CellFormula, Row> g = (row, f) => new Row(new Cell { CellReference = "G" + row, CellFormula = f }) { RowIndex = row };
+            string g3 = "SUM($C3:$F3)+RANK(G3,$G$3:G$24)+LOG10(2)", g5 = "SUM($C5:$F5)+RANK(G5,$G$3:G$24)+LOG10(2)";
+            var user = Book("user.xlsx", (wb, ws) => ws.GetFirstChild<SheetData>().Append(
+                g(3, new CellFormula(g3) { FormulaType = CellFormulaValues.Shared, Reference = "G3:G5", SharedIndex = 0 }),
+                g(4, new CellFormula { FormulaType = CellFormulaValues.Shared, SharedIndex = 0 }),
+                g(5, new CellFormula { FormulaType = CellFormulaValues.Shared, SharedIndex = 0 })), Workbooks.Sheet("表"));
+            var answer = Book("answer.xlsx", (wb, ws) => ws.GetFirstChild<SheetData>().Append(
+                g(3, new CellFormula(g3)), g(4, new CellFormula("SUM($C4:$F4)")), g(5, new CellFormula(g5))), Workbooks.Sheet("表"));
+
+            JObject check = CheckPrs.CheckCellValueAndFormula(ref user, ref answer, "表", "G4:G5");
+            Assert.Equal(g5, (string)check["user"]["G5"]["formula"]);
+            Assert.False((bool)check["result"]["G4"]);
+            Assert.True((bool)check["result"]["G5"]);
+            Assert.True((bool)CheckPrs.CheckCellProperties(ref user, ref answer, "无", new List<string>(), "G4")["result"]["result"]);
+        }
+
+        [Fact]
+        public void GetCellFontColor_NamesPlainBlackAndWhite_GivesOtherThemeColoursAsTintedRgb()
         {
             // Graders compare font colours with "黑色" (CheckCellFontColor IsChanged) and "白色".
-            Assert.Equal("黑色", Common.GetThemeColor(1, 0));
-            Assert.Equal("白色", Common.GetThemeColor(0, 0));
-            Assert.Equal("#FFED7D31", Common.GetThemeColor(5, 0));
-            Assert.StartsWith("#FF", Common.GetThemeColor(1, 0.5));
-        }
+            // Accent 1 (4472C4) 40% lighter: HLS (218.4°, 51.8%, 52.0%), L = 0.518 * 0.6 + 0.4 = 0.711, which is 8FAADC.
+            var doc = Book("Excel.xlsx", (wb, ws) =>
+            {
+                var fonts = new[] { 1, 0, 5, 4 }.Select(theme => new Font(new Color { Theme = (uint)theme, Tint = theme == 4 ? 0.39997558519241921 : 0 }));
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new Fonts(fonts), new CellFormats(Enumerable.Range(0, 4).Select(i => new CellFormat { FontId = (uint)i })));
+                uint style = 0;
+                foreach (Cell cell in ws.Descendants<Cell>()) cell.StyleIndex = style++;
+            }, Workbooks.Sheet("表", "A1", "a", "B1", "b", "C1", "c", "D1", "d"));
 
-        [Fact]
-        public void Equals_ComparesNestedValuesPerKey_AndTwoEmptyObjectsAsTrue()
-        {
-            var user = JObject.Parse("{\"G3\":{\"value\":\"10\",\"formula\":\"SUM(C3:F3)\"},\"G4\":{\"value\":\"12\",\"formula\":\"SUM(C4:F4)\"}}");
-            var answer = JObject.Parse("{\"G3\":{\"value\":\"10\",\"formula\":\"SUM(C3:F3)\"},\"G4\":{\"value\":\"12\",\"formula\":\"\"}}");
-            var result = new JObject();
-
-            Assert.False(Common.Equals(user, answer, ref result));
-            Assert.True((bool)result["G3"]);
-            Assert.False((bool)result["G4"]);
-
-            var empty = new JObject();
-            Assert.True(Common.Equals(new JObject(), new JObject(), ref empty));
-            Assert.True((bool)empty["result"]);
+            Assert.Equal("黑色 白色 #FFED7D31 #FF8FAADC", Values(GetPrs.GetCellFontColor(ref doc, "表", "A1:D1")));
         }
     }
 }
