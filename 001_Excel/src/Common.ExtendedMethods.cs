@@ -5,7 +5,7 @@ namespace Excel
         /// <summary>
         /// 判定字符串是否匹配某正则
         /// </summary>
-        public static bool IsMatch(this string input, string pattern, System.Text.RegularExpressions.RegexOptions option = System.Text.RegularExpressions.RegexOptions.IgnoreCase)
+        public static bool IsMatch(this string input, string pattern, System.Text.RegularExpressions.RegexOptions option)
         {
             return System.Text.RegularExpressions.Regex.IsMatch(input, pattern, option);
         }
