@@ -23,7 +23,7 @@ namespace Excel
         public static List<string> OpenDoc(string fileDir, string fileName, ref SpreadsheetDocument doc)
         {
             List<string> errors = new List<string>();
-            // fileDir must end with a separator, since the path is joined by plain concatenation.
+            // 路径由fileDir与fileName直接拼接，fileDir须以路径分隔符结尾
             string fileFullName = fileDir + fileName;
             if (!File.Exists(fileFullName))
             {
@@ -39,7 +39,7 @@ namespace Excel
 
             try
             {
-                // Opens read-only; doc stays null when opening fails.
+                // 以只读方式打开；打开失败时doc仍为null
                 doc = SpreadsheetDocument.Open(fileFullName, false);
             }
             catch (Exception ex)
@@ -70,7 +70,7 @@ namespace Excel
             }
             if (checkEdited)
             {
-                // A file whose write time equals its creation time (to the second) counts as unedited.
+                // 修改时间与创建时间相同（精确到秒）的文件视为未操作
                 if (fileInfo.LastWriteTime.ToString() == fileInfo.CreationTime.ToString())
                 {
                     errors.Add("\"" + fileName + "\"未操作，请操作后再次评分！");
@@ -396,7 +396,7 @@ namespace Excel
         }
 
         /// <summary>
-        /// Every key in either object must match for true. Two empty objects count as equal.
+        /// 两个对象中出现的每个键都相等时为true，两个空对象视为相等
         /// </summary>
         public static bool Equals(JObject a, JObject b)
         {
@@ -405,9 +405,8 @@ namespace Excel
         }
 
         /// <summary>
-        /// Writes one bool per key of either side into result (nested objects compared
-        /// recursively, numbers with a 0.01 tolerance, colours as text). Two empty objects write
-        /// result["result"] = true.
+        /// 为两边出现的每个键在result中写入一个bool（嵌套对象递归比较，数值允许0.01的误差，
+        /// 颜色按文本比较）。两个空对象时写入result["result"] = true
         /// </summary>
         public static bool Equals(JObject a, JObject b, ref JObject result)
         {
@@ -531,8 +530,8 @@ namespace Excel
         }
 
         /// <summary>
-        /// Colours of the default Office theme in SpreadsheetML theme-index order: lt1, dk1, lt2,
-        /// dk2, accent1-6, hlink, folHlink.
+        /// 默认Office主题的颜色，按SpreadsheetML的主题色序号排列：lt1、dk1、lt2、dk2、
+        /// accent1-6、hlink、folHlink
         /// </summary>
         private static readonly string[] DefaultThemeColors =
         {
@@ -654,8 +653,8 @@ namespace Excel
         }
 
         /// <summary>
-        /// Column/row box {col1, row1, col2, row2} of "A1", "$A$1:$C$5", "Sheet!A1:B2", "A:C" or
-        /// "3:5"; null when the text is none of these.
+        /// "A1"、"$A$1:$C$5"、"Sheet!A1:B2"、"A:C"或"3:5"的列、行范围{起始列, 起始行, 结束列, 结束行}；
+        /// 不是其中任何一种时返回null
         /// </summary>
         private static int[] ParseRange(string range)
         {
@@ -688,7 +687,7 @@ namespace Excel
         }
 
         /// <summary>
-        /// {column, row} of a single cell such as "B5" or "$AA$10"; null when it is not one.
+        /// 单个单元格（例如"B5"或"$AA$10"）的{列号, 行号}，不是单个单元格时返回null
         /// </summary>
         private static int[] ParseCell(string cellReference)
         {
