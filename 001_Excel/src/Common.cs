@@ -332,7 +332,7 @@ namespace Excel
             }
             else if (!element.HasChildren)
             {
-                // A leaf with text is stored under "_text", an empty leaf (an on/off flag) as "true".
+                // 有文字的叶子元素记在 "_text" 下，空的叶子元素（开关标记）记为 "true"。
                 string ele_name = (parent_ele == "" ? "" : parent_ele + "_") + element.LocalName;
                 if (!ele_list.Any() || ele_list.Contains(ele_name))
                 {
@@ -349,8 +349,7 @@ namespace Excel
 
             if (element.HasChildren)
             {
-                // The top element's own name is not part of the keys; names join the prefix from
-                // the second level down.
+                // 顶层元素自身的名称不计入键名；从第二层起，名称才接到前缀上。
                 if (ele_level > 1)
                 {
                     parent_ele = parent_ele == "" ? element.LocalName : parent_ele + "_" + element.LocalName;
@@ -388,7 +387,7 @@ namespace Excel
             }
             foreach (OpenXmlElement child_ele in element.ChildElements)
             {
-                // Repeated siblings of one type get their position appended, so each path stays distinct.
+                // 同类型的重复兄弟元素在名称后加上其位置，使每条路径各不相同。
                 List<OpenXmlElement> sameElements = element.ChildElements.Where(ele => ele.GetType() == child_ele.GetType()).ToList();
                 string name = elementName + "_" + child_ele.LocalName + (sameElements.Count > 1 ? sameElements.IndexOf(child_ele).ToString() : "");
                 GetAllAttributes(child_ele, name, ref values);
@@ -475,7 +474,7 @@ namespace Excel
         /// </summary>
         public static int GetNumberOfContinuousCharacter(string formatCode, string ch)
         {
-            // Only the first section (positive numbers) counts; quoted text and [..] parts are ignored.
+            // 只看第一节（正数部分）；引号中的文字和 [..] 部分不计。
             string code = Regex.Replace((formatCode ?? "").Split(';')[0], "\"[^\"]*\"|\\[[^\\]]*\\]", "");
             int point = code.IndexOf('.');
             if (point < 0)
@@ -553,7 +552,7 @@ namespace Excel
             double r = (rgb >> 16 & 0xFF) / 255.0, g = (rgb >> 8 & 0xFF) / 255.0, b = (rgb & 0xFF) / 255.0;
             if (tint != 0)
             {
-                // The tint changes the luminance in HLS space (ECMA-376 18.8.19).
+                // tint 在 HLS 空间中改变亮度（ECMA-376 18.8.19）。
                 double max = Math.Max(r, Math.Max(g, b)), min = Math.Min(r, Math.Min(g, b));
                 double h = 0, s = 0, l = (max + min) / 2;
                 if (max != min)
@@ -589,7 +588,7 @@ namespace Excel
         /// </summary>
         public static List<string> GetCellReferenceOfFormula(string formula)
         {
-            // String literals are skipped; a name followed by "(" is a function, not a cell.
+            // 跳过字符串常量；后面跟 "(" 的名称是函数，不是单元格。
             string text = Regex.Replace(formula ?? "", "\"[^\"]*\"", "\"\"");
             return Regex.Matches(text, @"(?<![A-Za-z0-9_.$])\$?([A-Za-z]{1,3}[0-9]+)(?![A-Za-z0-9_(])")
                 .Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
