@@ -339,9 +339,13 @@ namespace Excel
                                 }
 
                             }
-                            if (pair.Key == "patternFill_Theme")
+                            else if (pair.Key == "patternFill_Theme")
                             {
                                 resultDic.Add(pair.Key, true);
+                            }
+                            else
+                            {
+                                resultDic.Add(pair.Key, false);
                             }
                         }
                         else
