@@ -360,9 +360,9 @@ namespace Excel
             JObject item = new JObject();
 
             // The expected decimal digits become a regex pattern. With digit 2 the pattern is
-            // "0.00", and a format "#,##0.00_ " is cut to "#,##0.00" and then to "0.00", which
-            // matches.
-            String d = "0.";
+            // "0\.00$", and a format "#,##0.00_ " is cut to "#,##0.00", which ends in "0.00" and
+            // matches. With digit 0 the whole part before '_' must end in "0" and hold no '.'.
+            String d = digit > 0 ? "0\\." : "^[^.]*0";
             for (int i = 0; i < digit; i++)
                 d += "0";
 
@@ -373,11 +373,9 @@ namespace Excel
                     // Split always returns at least one element, so FirstOrDefault never gives
                     // null here. It gives the whole code when there is no '_'.
                     String ufc = UserCellNumberingFormatCode[i.Key].ToString().Split('_').FirstOrDefault();
-                    // Only the last four characters are tested, so the decimals have to sit at the
-                    // end of the part before '_'. Shorter formats such as "0.0" are tested whole.
-                    if (ufc.Length >= 4)
-                        ufc = ufc.Substring(ufc.Length - 4, 4);
-                    if (System.Text.RegularExpressions.Regex.IsMatch(ufc, d))
+                    // The pattern is anchored at the end, so the decimals have to sit at the end of the
+                    // part before '_'.
+                    if (System.Text.RegularExpressions.Regex.IsMatch(ufc, d + "$"))
                         item.Add(i.Key, true);
                     else
                         item.Add(i.Key, false);
