@@ -72,8 +72,8 @@ namespace Excel
                                         var shape = ras.Elements<Shape>().FirstOrDefault();
                                         // The match is a substring search over all text of the
                                         // shape, but the colour comes only from the first run of
-                                        // the first paragraph. If several shapes match, the second
-                                        // Add of "schemeColor" throws on the duplicate key.
+                                        // the first paragraph. If several shapes match, the first
+                                        // one that yields a scheme colour is reported.
                                         if (shape.InnerText.Contains(text))
                                         {
                                             if (shape.TextBody != null)
@@ -91,7 +91,7 @@ namespace Excel
                                                                 // Only theme (scheme) colours are reported. A run
                                                                 // coloured with an RGB or other colour element
                                                                 // leaves the object empty.
-                                                                if (sf.SchemeColor != null)
+                                                                if (sf.SchemeColor != null && jo["schemeColor"] == null)
                                                                 {
                                                                     jo.Add("schemeColor", sf.SchemeColor.Val.ToString());
                                                                 }
@@ -458,10 +458,10 @@ namespace Excel
                     // wins. The break stops later rules from colliding on the same keys.
                     foreach (DataValidation dvItem in worksheet.Elements<DataValidations>().First())
                     {
-                        // The match is a plain substring test on the space-separated reference
-                        // list. Example: "A1" also matches a rule on "A10" or "BA1:BA5", so the
-                        // first rule listed may not be the one for the exact range.
-                        if (dvItem.SequenceOfReferences.ToString().Contains(sqReference))
+                        // The match is a substring test on the space-separated reference list
+                        // that must not cut into a longer cell name. Example: "J20" matches a
+                        // rule on "J2:J20", but "A1" matches no rule on "A10" or "BA1:BA5".
+                        if (System.Text.RegularExpressions.Regex.IsMatch(dvItem.SequenceOfReferences.ToString(), "(?<![A-Z0-9])" + System.Text.RegularExpressions.Regex.Escape(sqReference) + "(?![0-9])"))
                         {
                             if (dvItem.Type != null)
                             {
