@@ -424,8 +424,11 @@ namespace Excel
                     jObject.Add("HyperlinkOnClick", true);
                     // 通过 隶属关系 HyperlinkType 链接到 ID
                     string rId = drawing.HyperlinkOnClick.Id;
+                    var link = worksheet.WorksheetPart.DrawingsPart.HyperlinkRelationships.Where(c => c.Id == rId).FirstOrDefault();
+                    string target = link != null ? link.Uri.OriginalString.TrimStart('#') : "";
+                    string targetSheet = target.Contains("!") ? target.Substring(0, target.LastIndexOf('!')).Trim('\'').Replace("''", "'") : target;
                     //通过 HyperlinkType 中的 id 表示的超链接向 Sheet 发起跳转，得到链接到的工作表名
-                    var sheet = doc.WorkbookPart.Workbook.Descendants<Sheet>().Where(c => c.Id == rId).FirstOrDefault();
+                    var sheet = doc.WorkbookPart.Workbook.Descendants<Sheet>().Where(c => c.Name != null && c.Name.Value == targetSheet).FirstOrDefault();
                     if (sheet != null)
                     {
                         jObject.Add("HyperlinkOnClick_sheet", sheet.Name.ToString());
@@ -465,10 +468,9 @@ namespace Excel
                 {
                     DocumentFormat.OpenXml.Drawing.Spreadsheet.WorksheetDrawing WorksheetDrawing = worksheet.WorksheetPart.DrawingsPart.WorksheetDrawing;
 
-                    // The number of iterations comes from the drawing's hyperlink relationships,
-                    // and the i-th shape is paired with the i-th index. ElementAt throws if there
-                    // are fewer shapes than relationships.
-                    for (int i = 0; i < drawing.HyperlinkRelationships.Count(); i++)
+                    // Every shape in the drawing is examined, and the i-th shape is paired with
+                    // the i-th index.
+                    for (int i = 0; i < WorksheetDrawing.Descendants<DocumentFormat.OpenXml.Drawing.Spreadsheet.NonVisualDrawingProperties>().Count(); i++)
                     {
                         // Shapes without a click hyperlink are skipped, but they still use up an
                         // index. Because of this, the numbered keys can have gaps.
@@ -498,15 +500,16 @@ namespace Excel
         #endregion
 
         #region 【表格样式】
-        // 获取 表格样式 通过工作表中的默认表格样式获取
+        // 获取 表格样式 通过工作簿中的默认表格样式获取
         public static JObject GetTableStyle(ref SpreadsheetDocument doc, string sheetName, string reference)
         {
             JObject jObject = new JObject();
             Worksheet worksheet = Common.GetWorksheet(ref doc, sheetName);
             if (worksheet != null)
             {
-                //通过 ws 表中的默认样式获取值      
-                var tableStyles = worksheet.Descendants<TableStyles>().FirstOrDefault();
+                //通过工作簿样式表中的默认样式获取值
+                var stylesPart = doc.WorkbookPart.WorkbookStylesPart;
+                var tableStyles = stylesPart != null && stylesPart.Stylesheet != null ? stylesPart.Stylesheet.TableStyles : null;
                 if (tableStyles!=null && tableStyles.DefaultTableStyle != null)
                 {
                     jObject.Add("tableStyles", tableStyles.DefaultTableStyle.ToString());
