@@ -221,8 +221,14 @@ namespace Excel
                                         // Operator and val share the counter with plain filter
                                         // values, so a custom criterion takes the next free number
                                         // after them.
-                                        jObject.Add("Operator" + i, customFilter.Operator.ToString());
-                                        jObject.Add("val" + i, customFilter.Val.ToString());
+                                        if (customFilter.Operator != null)
+                                        {
+                                            jObject.Add("Operator" + i, customFilter.Operator.ToString());
+                                        }
+                                        if (customFilter.Val != null)
+                                        {
+                                            jObject.Add("val" + i, customFilter.Val.ToString());
+                                        }
                                         i++;
                                     }
                                 }
