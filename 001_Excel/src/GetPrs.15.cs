@@ -280,9 +280,9 @@ namespace Excel
                     {
                         // These are read before the flags are checked, so a style element without
                         // a name or header attributes is still reached here.
-                        string strStyleName = pivotTableStyle.Name.ToString();
-                        string strShowRowHeaders = pivotTableStyle.ShowRowHeaders.ToString();
-                        string strShowColHeaders = pivotTableStyle.ShowColumnHeaders.ToString();
+                        string strStyleName = pivotTableStyle.Name?.ToString() ?? "";
+                        string strShowRowHeaders = pivotTableStyle.ShowRowHeaders?.ToString() ?? "";
+                        string strShowColHeaders = pivotTableStyle.ShowColumnHeaders?.ToString() ?? "";
 
                         if (showstyleName)
                         {
