@@ -47,10 +47,13 @@ namespace Excel
                             //VTBool
                             if (isRead)
                             {
-                                // The boolean branch takes the first property that carries a
+                                // The boolean branch takes the named property that carries a
                                 // VTBool value.
-                                CustomDocumentProperty customDocumentProperty = properties.Elements<CustomDocumentProperty>().Where(n => n.VTBool != null).FirstOrDefault();
-                                retobj.Add("VTBool ", customDocumentProperty.VTBool.Text.ToString());
+                                CustomDocumentProperty customDocumentProperty = properties.Elements<CustomDocumentProperty>().Where(n => n.VTBool != null && (String)n.Name == nameStr).FirstOrDefault();
+                                if (customDocumentProperty != null)
+                                {
+                                    retobj.Add("VTBool ", customDocumentProperty.VTBool.Text.ToString());
+                                }
                             }
                             else
                             {
@@ -276,7 +279,7 @@ namespace Excel
                     // "B2", and a range ref matches only the same range text.
                     if ((String)hyperlink.Reference == reference)
                     {
-                        retObj.Add("hyperLink_Display", hyperlink.Display.ToString());
+                        retObj.Add("hyperLink_Display", (String)hyperlink.Display ?? string.Empty);
                         // The location is added only when the caller asks for it and the link has
                         // one.
                         if (hyperlink.Location != null && isLoaction)
