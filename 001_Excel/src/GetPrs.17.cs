@@ -26,7 +26,7 @@ namespace Excel
             Worksheet workSheet1 = Common.GetWorksheet(ref doc, sheetName);
             // Only the first sparkline group of the first extension list is read. A sheet without
             // sparklines gives an empty object.
-            if (workSheet1.Elements<WorksheetExtensionList>().Any())
+            if (workSheet1 != null && workSheet1.Elements<WorksheetExtensionList>().Any())
             {
                 WorksheetExtensionList wel = workSheet1.Elements<WorksheetExtensionList>().First();
                 if (wel.Descendants<O14.SparklineGroups>().Any())
