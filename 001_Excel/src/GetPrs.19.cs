@@ -373,12 +373,19 @@ namespace Excel
                         // removed.
                         if(tmpResult.Contains(":"))
                         {
-                            string[] values = tmpResult.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                            // The text before the first colon (typically the author name Excel
-                            // prefixes to a comment) is removed, then every newline and colon.
-                            // With "Ann:\nCheck totals" this yields "Check totals". Replace
-                            // removes every occurrence of that prefix, not only the leading one.
-                            jObj.Add("commentText", tmpResult.Replace(values[0], "").Replace("\n", "").Replace(":", ""));
+                            string author = "";
+                            if (comment.AuthorId != null && commentsPart.Comments.Authors != null)
+                            {
+                                Author commentAuthor = commentsPart.Comments.Authors.Elements<Author>().ElementAtOrDefault((int)comment.AuthorId.Value);
+                                if (commentAuthor != null && commentAuthor.Text != null)
+                                    author = commentAuthor.Text;
+                            }
+                            // A leading "author:" prefix (the author name Excel prefixes to a
+                            // comment) is removed, then every newline. With "Ann:\nCheck totals"
+                            // this yields "Check totals". Other colons in the text are kept.
+                            if (author != "" && tmpResult.StartsWith(author + ":", StringComparison.Ordinal))
+                                tmpResult = tmpResult.Substring(author.Length + 1);
+                            jObj.Add("commentText", tmpResult.Replace("\n", ""));
                         }
                         else
                         {
