@@ -68,7 +68,7 @@ namespace Excel
                                     var tint = 0.0;
                                     if (fontColor.Tint != null)
                                     {
-                                        tint = double.Parse(fontColor.Tint.ToString());
+                                        tint = fontColor.Tint.Value;
                                     }
                                     jsonResult.Add(cellReference, Common.GetThemeColor(theme, tint));
                                 }
@@ -110,7 +110,7 @@ namespace Excel
                                         var tint = 0.0;
                                         if (fontColor.Tint != null)
                                         {
-                                            tint = double.Parse(fontColor.Tint.ToString());
+                                            tint = fontColor.Tint.Value;
                                         }
                                         jsonResult.Add(cellReference, Common.GetThemeColor(theme, tint));
                                     }
@@ -392,10 +392,10 @@ namespace Excel
                         var stylesheet = doc.WorkbookPart.WorkbookStylesPart.Stylesheet;
 
                         var cellFormat = stylesheet.CellFormats.Elements<CellFormat>().ElementAt(styleIndex);
-                        // Only the presence of the BorderId attribute is tested, not what the
-                        // border it points to contains. A cell format that references border 0
-                        // still counts as "hasBorder".
-                        if (cellFormat.BorderId != null)
+                        // Only the BorderId attribute is tested, not what the border it points
+                        // to contains. A cell format that references border 0, the empty
+                        // default, counts as "noBorder".
+                        if (cellFormat.BorderId != null && cellFormat.BorderId.Value != 0U)
                         {
                             jsonResult.Add(cellReference, "hasBorder");
                         }
