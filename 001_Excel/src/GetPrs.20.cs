@@ -42,7 +42,7 @@ namespace Excel
 							// Only the Indexed attribute of the first colour anywhere in the
 							// comment is reported; a comment coloured by RGB or theme yields an
 							// empty string here.
-							result.Add(reference, comment.Descendants<Color>().FirstOrDefault<Color>().Indexed.ToString());
+							result.Add(reference, comment.Descendants<Color>().FirstOrDefault<Color>().Indexed?.ToString() ?? "");
 						}
 						else
 						{
