@@ -171,13 +171,13 @@ namespace Excel
             if (param != 9999)
             {
                 var headLine2 = style.CellStyleFormats.Elements<CellFormat>().ElementAt(param);
-                // The alignment keys are read only through Alignment, so the style format is
-                // expected to carry an Alignment element.
-                if (headLine2.Alignment.Horizontal != null)
+                // The alignment keys are read only through Alignment, so a style format without
+                // an Alignment element adds neither key.
+                if (headLine2.Alignment != null && headLine2.Alignment.Horizontal != null)
                 {
                     res.Add("Horizontal", headLine2.Alignment.Horizontal.ToString());
                 }
-                if (headLine2.Alignment.Vertical != null)
+                if (headLine2.Alignment != null && headLine2.Alignment.Vertical != null)
                 {
                     // Several keys keep a trailing space ("Vertical ", "Font-fontName ", "Bold ",
                     // "Italic "), so callers must look them up with that exact spelling.
@@ -311,15 +311,15 @@ namespace Excel
                         // the same as "visibility:visible".
                         if (reader.GetAttribute("style").Contains("visibility:visible"))
                         {
-                            res.Add("show", true);
+                            res["show"] = true;
                         }
                         else if (reader.GetAttribute("style").Contains("visibility:hidden"))
                         {
-                            res.Add("show", false);
+                            res["show"] = false;
                         }
                         else
                         {
-                            res.Add("show", true);
+                            res["show"] = true;
                         }
                     }
                 }
