@@ -129,7 +129,8 @@ namespace Excel
                 // The whole VBA part is read into memory in one buffer, and the stream is rewound
                 // so later readers of the part start from the beginning.
                 byte[] b = new byte[s.Length];
-                s.Read(b, 0, b.Length);
+                int n = 0, r;
+                while (n < b.Length && (r = s.Read(b, n, b.Length - n)) > 0) n += r;
                 s.Seek(0, System.IO.SeekOrigin.Begin);
                 //文本方式查字符串
                 string source = System.Text.Encoding.Default.GetString(b);
@@ -203,10 +204,10 @@ namespace Excel
                             // The MajorGridlines check covers descendants, but this reads the
                             // direct child; spPr is null when the gridlines have no shape
                             // properties.
-                            C.ChartShapeProperties spPr = valueAxis.MajorGridlines.ChartShapeProperties;
+                            C.ChartShapeProperties spPr = valueAxis.MajorGridlines?.ChartShapeProperties;
                             // NOFill is reported only when the gridline shape has an outline.
                             // Without one the key is left out of the result.
-                            if (spPr.Descendants<A.Outline>().Any())
+                            if (spPr != null && spPr.Descendants<A.Outline>().Any())
                             {
                                 if (spPr.Descendants<A.Outline>().First().Descendants<A.NoFill>().Any())
                                 {
@@ -342,14 +343,14 @@ namespace Excel
                                     if (fg.Theme != null)
                                     {
                                         // The theme index picks the child of the colour scheme by
-                                        // position, so index 0 is the first colour element in
-                                        // document order. A missing ThemePart throws here.
-                                        Common.GetChildAttributes(doc.WorkbookPart.ThemePart.Theme.ThemeElements.ColorScheme.ElementAt(int.Parse(fg.Theme)), ele_list, ref result1, 1, "fill_fgColor");
+                                        // position; indexes 0 to 3 swap each light and dark pair
+                                        // against document order. A missing ThemePart throws here.
+                                        Common.GetChildAttributes(doc.WorkbookPart.ThemePart.Theme.ThemeElements.ColorScheme.ElementAt(ThemeColorPosition(int.Parse(fg.Theme))), ele_list, ref result1, 1, "fill_fgColor");
                                     }
                                     var bg = fill.Descendants<BackgroundColor>().First();
                                     if (bg.Theme != null)
                                     {
-                                        Common.GetChildAttributes(doc.WorkbookPart.ThemePart.Theme.ThemeElements.ColorScheme.ElementAt(int.Parse(bg.Theme)), ele_list, ref result1, 1, "fill_bgColor");
+                                        Common.GetChildAttributes(doc.WorkbookPart.ThemePart.Theme.ThemeElements.ColorScheme.ElementAt(ThemeColorPosition(int.Parse(bg.Theme))), ele_list, ref result1, 1, "fill_bgColor");
                                     }
                                 }
 
@@ -392,9 +393,9 @@ namespace Excel
                     {
                         cfrs.AddRange(cf.Elements<ConditionalFormattingRule>());
                     }
-                    // Only one rule is reported per reference: the one with the largest Priority
-                    // value. A rule with no Priority attribute sorts as null and so comes last.
-                    var cfr = cfrs.OrderByDescending(c => c.Priority).FirstOrDefault();
+                    // Only one rule is reported per reference: the one with the smallest Priority
+                    // value. A rule with no Priority attribute comes last.
+                    var cfr = cfrs.OrderBy(c => c.Priority == null).ThenBy(c => c.Priority).FirstOrDefault();
                     if (cfr != null)
                     {
                         JObject result1 = new JObject();
@@ -416,6 +417,11 @@ namespace Excel
                 }
             }
             return result;
+        }
+
+        private static int ThemeColorPosition(int theme)
+        {
+            return theme < 4 ? theme ^ 1 : theme;
         }
     }
 }
