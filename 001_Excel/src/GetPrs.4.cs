@@ -3,6 +3,7 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace Excel
@@ -157,10 +158,9 @@ namespace Excel
                                     {
                                         var tint = patternFill.BackgroundColor.Tint;
                                         // Tint is rounded to two decimals, so -0.249977111117893
-                                        // becomes -0.25. Double.Parse uses the current culture,
-                                        // which can misread the decimal point under cultures that
-                                        // use a comma.
-                                        jresult.Add("patternFill_Tint", Math.Round(Double.Parse(tint), 2));
+                                        // becomes -0.25. Double.Parse uses the invariant culture,
+                                        // matching the decimal point used in the file.
+                                        jresult.Add("patternFill_Tint", Math.Round(Double.Parse(tint.InnerText, CultureInfo.InvariantCulture), 2));
                                     }
                                 }
                                 if (differential.Descendants<TopBorder>().Any())
