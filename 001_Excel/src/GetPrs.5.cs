@@ -203,7 +203,7 @@ namespace Excel
                                         // Tint is rounded to two places here, e.g.
                                         // -0.249977111117893 becomes -0.25, while the foreground
                                         // tint below is passed through unrounded.
-                                        resultJsonObj.Add("patternFill_Tint", Math.Round(double.Parse(val), 2));
+                                        resultJsonObj.Add("patternFill_Tint", Math.Round(val.Value, 2));
                                     }
 
                                     if (patternFill.PatternType != null)
