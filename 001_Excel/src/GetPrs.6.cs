@@ -152,7 +152,7 @@ namespace Excel
                                                 // Tint is rounded to two places, e.g.
                                                 // -0.249977111117893 becomes -0.25, so it compares
                                                 // stably in tests.
-                                                jsonCF.Add("patternFill_Tint", Math.Round(double.Parse(dblResult), 2));
+                                                jsonCF.Add("patternFill_Tint", Math.Round(double.Parse(dblResult, System.Globalization.CultureInfo.InvariantCulture), 2));
                                             }
                                         }
                                         if (differentialFormat.Descendants<TopBorder>().Any())
