@@ -27,10 +27,10 @@ namespace Excel
             Worksheet Worksheet = Common.GetWorksheet(ref doc, sheetName);
             if (Worksheet != null)
             {
-                // The first block whose reference list contains sqref as a substring is taken, so
-                // "A1" also matches a block covering "A10:A12". Only that block's rules are
+                // The first block whose reference list contains sqref as whole space-separated
+                // references is taken. Only that block's rules are
                 // examined.
-                ConditionalFormatting cf = Worksheet.Elements<ConditionalFormatting>().Where(c => c.SequenceOfReferences.ToString().Contains(sqref)).FirstOrDefault();
+                ConditionalFormatting cf = Worksheet.Elements<ConditionalFormatting>().Where(c => (" " + c.SequenceOfReferences.ToString() + " ").Contains(" " + sqref + " ")).FirstOrDefault();
                 if (cf != null)
                 {
                     ConditionalFormattingRule cfhrule = null;
@@ -289,7 +289,7 @@ namespace Excel
             if (Worksheet != null)
             {
                 //根据区域查找条件格式
-                ConditionalFormatting cf = (from c in Worksheet.Elements<ConditionalFormatting>() where c.SequenceOfReferences.ToString().Contains(sqref) select c).FirstOrDefault<ConditionalFormatting>();
+                ConditionalFormatting cf = (from c in Worksheet.Elements<ConditionalFormatting>() where (" " + c.SequenceOfReferences.ToString() + " ").Contains(" " + sqref + " ") select c).FirstOrDefault<ConditionalFormatting>();
                 if (cf != null)
                 {
                     //获取类型（top10）的规则
