@@ -5,7 +5,9 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Excel
 {
@@ -93,16 +95,15 @@ namespace Excel
 							foreach (var kvp in formulaJson)
 							{
 								var key = kvp.Key;
-								// Only the first character is taken as the column and the rest as
-								// the row, so this matching assumes single-letter columns (A to
-								// Z); "AA10" would split into "A" and "A10" and int.Parse would
-								// throw.
-								var first = key.Split(':').First().Substring(0, 1);
-								var last = key.Split(':').Last().Substring(0, 1);
-								var firstRow = key.Split(':').First().Substring(1);
-								var lastRow = key.Split(':').Last().Substring(1);
-								var rightCellColunm = cellReference.Substring(0, 1);
-								var rightfirstRow = cellReference.Substring(1);
+								// The leading letters are taken as the column and the trailing
+								// digits as the row, so multi-letter columns such as "AA10" split
+								// into "AA" and "10".
+								var first = key.Split(':').First().TrimEnd("0123456789".ToCharArray());
+								var last = key.Split(':').Last().TrimEnd("0123456789".ToCharArray());
+								var firstRow = key.Split(':').First().Substring(first.Length);
+								var lastRow = key.Split(':').Last().Substring(last.Length);
+								var rightCellColunm = cellReference.TrimEnd("0123456789".ToCharArray());
+								var rightfirstRow = cellReference.Substring(rightCellColunm.Length);
 								// Only the start column of the range is compared, so the cell must
 								// sit in the same column as the range's first cell and between its
 								// first and last rows inclusive.
@@ -112,19 +113,13 @@ namespace Excel
 								{
 									formUla = kvp.Value.ToString();
 									var needReplacelist = Common.GetCellReferenceOfFormula(formUla);
-									foreach (var blockA1 in needReplacelist)
-									{
-										// Keeps each reference's first character and swaps in the
-										// target cell's row, e.g. master "A1+B1" for cell "C3"
-										// becomes "A3+B3". Only the row shifts; columns are never
-										// adjusted, so this holds for formulas filled down a
-										// column.
-										var needReplace = blockA1.Replace(blockA1.Substring(1), cellReference.Substring(1));
-										// A plain string Replace changes every occurrence of the
-										// reference text, including where it is part of a longer
-										// reference such as "A1" inside "A10".
-										formUla = formUla.Replace(blockA1, needReplace);
-									}
+									// Each reference's row is shifted by the target cell's offset
+									// from the range's first row, e.g. master "A1+B1" for cell "C3"
+									// in range "C1:C5" becomes "A3+B3". Only the row shifts;
+									// columns are never adjusted, so this holds for formulas
+									// filled down a column.
+									var rowOffset = int.Parse(rightfirstRow) - int.Parse(firstRow);
+									formUla = ShiftReferenceRows(formUla, needReplacelist, rowOffset);
 									// The first matching range wins; later overlapping ranges are
 									// not examined.
 									break;
@@ -139,6 +134,23 @@ namespace Excel
 				}
 			}
 			return retObj;
+		}
+		private static string ShiftReferenceRows(string formula, IEnumerable<string> references, int rowOffset)
+		{
+			var pattern = string.Join("|", references.Distinct().OrderByDescending(r => r.Length).Select(r => Regex.Escape(r)));
+			if (pattern == "")
+			{
+				return formula;
+			}
+			return Regex.Replace(formula, "(?<![A-Za-z0-9_])(?:" + pattern + ")(?![0-9])", m =>
+			{
+				var col = m.Value.TrimEnd("0123456789".ToCharArray());
+				if (col.EndsWith("$"))
+				{
+					return m.Value;
+				}
+				return col + (int.Parse(m.Value.Substring(col.Length)) + rowOffset);
+			});
 		}
 		/// <summary>
 		/// 获取符合输入参数的单元格范围的公式
@@ -239,13 +251,14 @@ namespace Excel
 					if (tabColor.Theme != null)
 					{
 						// The theme index is used as a position among the color scheme's child
-						// elements. ElementAt throws if the index is past the end, and ThemePart
+						// elements; indexes 0 to 3 swap each light and dark pair against document
+						// order. ElementAt throws if the index is past the end, and ThemePart
 						// is dereferenced with no null check.
 						var themeColorIndex = int.Parse(tabColor.Theme.ToString());
 						var colorScheme = doc.WorkbookPart.ThemePart.Theme.ThemeElements.ColorScheme;
 						if (colorScheme != null)
 						{
-							var rgbColorModelHex = colorScheme.ElementAt(themeColorIndex).Elements<DocumentFormat.OpenXml.Drawing.RgbColorModelHex>().FirstOrDefault();
+							var rgbColorModelHex = colorScheme.ElementAt(themeColorIndex < 4 ? themeColorIndex ^ 1 : themeColorIndex).Elements<DocumentFormat.OpenXml.Drawing.RgbColorModelHex>().FirstOrDefault();
 							if (rgbColorModelHex != null)
 							{
 								var themeColor = rgbColorModelHex.Val.ToString();
@@ -257,7 +270,7 @@ namespace Excel
 					if (tabColor.Tint != null)
 					{
 						// Tint is passed through as a number, and only when present.
-						var tint = double.Parse(tabColor.Tint.ToString());
+						var tint = tabColor.Tint.Value;
 						retObj.Add("tint", tint);
 					}
 				}
