@@ -273,10 +273,10 @@ namespace Excel {
                         // an orientation child throws.
                         res.Add("orientation", scaling.Orientation.Val.ToString());
                         if (scaling.MinAxisValue != null) {
-                            res.Add("minAxisValue", scaling.MinAxisValue.ToString());
+                            res.Add("minAxisValue", scaling.MinAxisValue.Val.ToString());
                         }
                         if (scaling.MaxAxisValue != null) {
-                            res.Add("maxAxisValue", scaling.MaxAxisValue.ToString());
+                            res.Add("maxAxisValue", scaling.MaxAxisValue.Val.ToString());
                         }
                     }
                     if (valueAxis1.Elements<DGC.MajorUnit>().Count() > 0) {
