@@ -67,7 +67,7 @@ namespace Excel
             {
                 // Only the first pageSetup element is consulted. The value is the enum's ToString
                 // text, not necessarily the raw XML attribute.
-                pageOrientation = worksheet.Elements<PageSetup>().First().Orientation.ToString();
+                pageOrientation = worksheet.Elements<PageSetup>().First().Orientation?.ToString() ?? pageOrientation;
             }
             jsObj.Add("pageOrientation", pageOrientation);
             return jsObj;
