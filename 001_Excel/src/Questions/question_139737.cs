@@ -146,10 +146,9 @@ namespace Excel.Questions
                     //评分点3
                     try
                     {
-                        // Point 3 compares B2:B11 as cell text with the answer. Only the first ten
-                        // data rows are checked, although the message for this point mentions
-                        // header B1.
-                        ScorePoint scorePoint_3 = new ScorePoint(CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "品名", "B2:B11", CheckPrs.CheckMode.Equal, true));
+                        // Point 3 compares header cell B1 as cell text with the answer, matching
+                        // the message for this point.
+                        ScorePoint scorePoint_3 = new ScorePoint(CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "品名", "B1", CheckPrs.CheckMode.Equal, true));
                         scorePoint_3.setDescription("2.在工作表“年度销售汇总”右侧插入一个名为“品名”的工作表，按照下列要求对其进行整理完善：……②参照下图示例将“商品名称”分为两列显示，下划线左边为“品牌”、右边为具体的“商品名称”。图示见题目。");
                         scorePoint_3.setSolution("步骤1：选中“品名”工作表中的B列，切换到“数据”选项卡，单击“数据工具”组中的“分列”按钮。在弹出的对话框中，选择文件类型为“分隔符号”，点击“下一步”；在“其他”选项的文本框里输入“_”，点击“下一步”，点击“完成”。将B1中“商品名称”修改为“品牌”，在C1中输入“商品名称”。适当调整列的宽度。");
                         scorePoint_3.setTotalScore(0.5);
