@@ -239,7 +239,7 @@ namespace Excel.Questions
                         }
                         try
                         {
-                            ScorePoint sp_3_6 = new ScorePoint("3.6", CheckPrs.CheckCellAlignment(ref user_doc, ref answer_doc, "政策目录", "A1:E1", CheckPrs.CheckMode.Equal,true,true));
+                            ScorePoint sp_3_6 = new ScorePoint("3.6", CheckPrs.CheckCellAlignment(ref user_doc, ref answer_doc, "政策目录", "A4:E8", CheckPrs.CheckMode.Equal,true,true));
                             sp_3_6.setDescription("将工作表“代码”中第2行的标题格式应用到工作表“政策目录”单元格A1中的标题，并令其在整个数据列表上方合并居中。为整个数据列表区域A3:I641套用一个表格格式，将其字号设为9磅，其中的F:I列设为自动换行、A:E列数据垂直水平均居中对齐。");
                             sp_3_6.setSolution("“政策项目”工作表中区域A:E列设为垂直水平均居中对齐");
                             sp_3_6.setTotalScore(0.5);
