@@ -139,9 +139,9 @@ namespace Excel.Questions {
                 wrongInfo.Add("评分点3.3异常!(" + e.Message + ")");
             }
             try {
-                // Points 3.4 and 3.5 both read conditional formatting on column G, one over G2:G7
-                // and one over G2:G8. The flag and CheckMode are the same for both. Only the range
-                // differs.
+                // Point 3.4 reads conditional formatting on column G over G2:G7, and point 3.5
+                // reads the number format over G2:G8. The CheckMode is the same for both. The
+                // checks differ as well as the range.
                 ScorePoint score = new ScorePoint("3.4", CheckPrs.CheckCellConditionalFormattingRule(ref user_doc, ref answer_doc, "订单明细", "G2:G7", true, CheckPrs.CheckMode.Equal, null));
                 score.setDescription("3.在“订单明细”工作表中，完成下列任务:……②设置G列单元格格式，折扣为0的单元格显示“-”，折扣大于0的单元格显示为百分比格式，并保留0位小数(如15 %)。……");
                 score.setSolution("步骤1:选中G2:G907单元格区域，执行“开始”->“样式”->“条件格式”->“突出显示单元格规则”->“等于”命令，左侧文本框中输入“0”，右侧选择“自定义格式”，在打开的对话框中，选择“数字”选项卡，左侧选择“自定义”，右侧选择“0”，将类型处的“0”改为“-”，两次单击“确定”按钮。");
@@ -155,9 +155,9 @@ namespace Excel.Questions {
                 wrongInfo.Add("评分点3.4异常!(" + e.Message + ")");
             }
             try {
-                // The same rule check as 3.4, run over one more row, is worth 0.5 points here
-                // rather than 1.
-                ScorePoint score = new ScorePoint("3.5", CheckPrs.CheckCellConditionalFormattingRule(ref user_doc, ref answer_doc, "订单明细", "G2:G8", true, CheckPrs.CheckMode.Equal, null));
+                // A number-format check on column G, run over one more row than 3.4, is worth 0.5
+                // points here rather than 1.
+                ScorePoint score = new ScorePoint("3.5", CheckPrs.CheckCellNumberingFormatCode(ref user_doc, ref answer_doc, "订单明细", "G2:G8", CheckPrs.CheckMode.Equal, null, null));
                 score.setDescription("3.在“订单明细”工作表中，完成下列任务:……②设置G列单元格格式，折扣为0的单元格显示“-”，折扣大于0的单元格显示为百分比格式，并保留0位小数(如15 %)。……");
                 score.setSolution("步骤1:选中G2:G907单元格区域，执行“开始”->“样式”->“条件格式”->“突出显示单元格规则”->“等于”命令，左侧文本框中输入“0”，右侧选择“自定义格式”，在打开的对话框中，选择“数字”选项卡，左侧选择“自定义”，右侧选择“0”，将类型处的“0”改为“-”，两次单击“确定”按钮。步骤2:选中G列的全部内容并右击，选择“设置单元格格式”菜单项，在“数字”选项卡中，左侧选择“百分比”，小数位数为“0”。单击“确定”按钮。光标定位在H2单元格，输入公式“=E2*F2*(1-G2)”并按回车。");
                 score.setTotalScore(0.5);
