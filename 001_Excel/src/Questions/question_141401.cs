@@ -518,11 +518,11 @@ namespace Excel.Questions
                         wrongInfo.Add("评分点3.2异常(" + ex.Message + ")");
                     }
 
-                    // 评分点3.3 检查 数据 月销售合计 G1
+                    // 评分点3.3 检查 数据 月销售合计 H1
                     try
                     {
-                        // The cell passed here is G1, while the message names H1.
-                        ScorePoint point3_3 = new ScorePoint("3.3", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "月销售合计", "G1", CheckPrs.CheckMode.Equal, true));
+                        // H1 is used, not G1, because of the inserted column.
+                        ScorePoint point3_3 = new ScorePoint("3.3", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "月销售合计", "H1", CheckPrs.CheckMode.Equal, true));
                         point3_3.setDescription("3.按照下列要求对新工作表“月销售合计”中的数据进行调整、完善：①依据下表输入或修改列标题，并按“名称”升序排列数据区域。表略");
                         point3_3.setSolution("同上。");
                         point3_3.setTotalScore(0.5);
