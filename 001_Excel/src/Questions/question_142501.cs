@@ -1156,12 +1156,12 @@ namespace Excel.Questions
                     }
                 }
             }
-            // Column 10 is read again here, and its width is compared with 13.5 rather than 8.375.
+            // Column 10 is read again here, and its width is compared with 8.375.
             if (values["Col"] == null)
             {
                 foreach (var v in GetPrs.GetColumnWidth(ref doc, "全部统计结果", 10, 10, 8.375))
                 {
-                    if (double.Parse(v.Value.ToString()) != 13.5)
+                    if (double.Parse(v.Value.ToString()) != 8.375)
                     {
                         values.Add("Col", true);
                         break;
