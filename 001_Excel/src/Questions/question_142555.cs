@@ -811,10 +811,10 @@ namespace Excel.Questions
                                 }
                             }
                             JObject l = GetPrs.GetChartPosition(ref doc, "销售情况统计");
-                            // An anchor column index above 7 means the chart starts to the right
-                            // of column H when counted from zero. That is the column after the
-                            // data block.
-                            if (l["FromColId"] != null && double.Parse(l["FromColId"].ToString()) > 7)
+                            // An anchor column index of 7 or more means the chart starts at or to
+                            // the right of column H when counted from zero. That is the column
+                            // after the data block.
+                            if (l["FromColId"] != null && double.Parse(l["FromColId"].ToString()) >= 7)
                             {
                                 values.Add("PosRight", true);   // 在数据段右侧
                             }
