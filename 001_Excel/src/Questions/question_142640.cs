@@ -104,8 +104,8 @@ namespace Excel.Questions
                     /*======评分点2.2======*/
                     try
                     {
-                        // Decimal digits are compared over D2:J19 against the answer workbook.
-                        var p2_2 = new ScorePoint("2.2", CheckPrs.CheckCellDecimalDigits(ref user_doc, ref answer_doc, "第一学期期末成绩", "D2:J19"));
+                        // Decimal digits are compared over D2:L19 against the answer workbook.
+                        var p2_2 = new ScorePoint("2.2", CheckPrs.CheckCellDecimalDigits(ref user_doc, ref answer_doc, "第一学期期末成绩", "D2:L19"));
                         p2_2.setDescription("“第一学期期末成绩”工作表中D2:L19区域的数字格式应为数值且保留两位小数");
                         p2_2.setSolution("然后选中语文到平均分这几列，在“数字”组中，点击“常规”下来按钮选择数字，数字都会呈现两位小数。(注意:由于题目中要求成绩保留两位小数，总分与平均分这两列也是的，所以要一起选中),。");
                         p2_2.setTotalScore(1);
