@@ -108,8 +108,8 @@ namespace Excel.Questions
                     // document. The two resulting value sets are then compared for equality.
                     GetPrs.Func Function111 = (ref SpreadsheetDocument doc, ref JObject values) =>
                     {
-                        JObject formulas = GetPrs.GetCellFormula(ref doc, "费用报销管理", "H3:H40");
-                        JObject value = GetPrs.GetCellValue(ref doc, "费用报销管理", "H3:H40", true);
+                        JObject formulas = GetPrs.GetCellFormula(ref doc, "费用报销管理", "H3:H401");
+                        JObject value = GetPrs.GetCellValue(ref doc, "费用报销管理", "H3:H401", true);
                         foreach (KeyValuePair<string, JToken> item in value)
                         {
                             // Only cells that hold a formula are collected. A cell where a
@@ -146,8 +146,8 @@ namespace Excel.Questions
                     // Same formula-only filter as the check above, applied to column D.
                     GetPrs.Func Function312 = (ref SpreadsheetDocument doc, ref JObject values) =>
                     {
-                        JObject formulas = GetPrs.GetCellFormula(ref doc, "费用报销管理", "D3:D40");
-                        JObject value = GetPrs.GetCellValue(ref doc, "费用报销管理", "D3:D40", true);
+                        JObject formulas = GetPrs.GetCellFormula(ref doc, "费用报销管理", "D3:D401");
+                        JObject value = GetPrs.GetCellValue(ref doc, "费用报销管理", "D3:D401", true);
                         foreach (KeyValuePair<string, JToken> item in value)
                         {
                             if (formulas[item.Key] != null)
@@ -179,8 +179,8 @@ namespace Excel.Questions
                     // Column F counts a cell only if its formula contains the text "VLOOKUP".
                     GetPrs.Func Function413 = (ref SpreadsheetDocument doc, ref JObject values) =>
                     {
-                        JObject formulas = GetPrs.GetCellFormula(ref doc, "费用报销管理", "F3:F40");
-                        JObject value = GetPrs.GetCellValue(ref doc, "费用报销管理", "F3:F40", true);
+                        JObject formulas = GetPrs.GetCellFormula(ref doc, "费用报销管理", "F3:F401");
+                        JObject value = GetPrs.GetCellValue(ref doc, "费用报销管理", "F3:F401", true);
                         foreach (KeyValuePair<string, JToken> item in value)
                         {
                             if (formulas[item.Key] != null)
