@@ -760,11 +760,11 @@ namespace Excel.Questions
                             //检测剩余列宽
                             if (values["Col"] == null)
                             {
-                                // This rescans column 10 against 13.5, not 8.375. It only runs
+                                // This rescans column 10 against 8.375. It only runs
                                 // when no column in the first pass differed from 8.375.
                                 foreach (KeyValuePair<string, JToken> pair in GetPrs.GetColumnWidth(ref doc, "全部统计结果", 10, 10, 8.375))
                                 {
-                                    if (double.Parse(pair.Value.ToString()) != 13.5)
+                                    if (double.Parse(pair.Value.ToString()) != 8.375)
                                     {
                                         values.Add("Col", true);
                                         return;
