@@ -510,7 +510,7 @@ namespace Excel.Questions
 					// and the stored value is the reference formula text, not the name it resolves
 					// to.
 					LineChartSeries series = lineChart.Elements<LineChartSeries>().First();
-					if (series != null)
+					if (series != null && series.SeriesText?.StringReference?.Formula != null)
 					{
 						values.Add("reference", series.SeriesText.StringReference.Formula.InnerText);
 					}
@@ -562,8 +562,8 @@ namespace Excel.Questions
 					// Only the first bar series is examined. Its name must be a string reference,
 					// and the formula text is recorded under the same "reference" key that the
 					// line chart check uses.
-					BarChartSeries series = barChart.Elements<BarChartSeries>().First();
-					if (series != null)
+					BarChartSeries series = barChart.Elements<BarChartSeries>().FirstOrDefault();
+					if (series != null && series.SeriesText?.StringReference?.Formula != null)
 					{
 						values.Add("reference", series.SeriesText.StringReference.Formula.InnerText);
 					}
