@@ -20,6 +20,14 @@ namespace Excel.Questions
 {
 	partial class question_143452
 	{
+		private static IEnumerable<OpenXmlElement> GetCacheSourceElements(CacheSource source)
+		{
+			if (source.Consolidation != null)
+				return source.Consolidation.RangeSets;
+			if (source.WorksheetSource != null)
+				return new OpenXmlElement[] { source.WorksheetSource };
+			return Enumerable.Empty<OpenXmlElement>();
+		}
 		/// <summary>
 		/// 工作表“5月”图表的左侧数值轴数字格式不含小数
 		/// </summary>
@@ -129,7 +137,7 @@ namespace Excel.Questions
 					{
 						// Each range set is read by splitting its raw XML on spaces, so each
 						// attribute has to stay one token such as ref="A1:R17".
-						foreach (OpenXmlElement element in pivottablepart.PivotTableCacheDefinitionPart.PivotCacheDefinition.CacheSource.Consolidation.RangeSets)
+						foreach (OpenXmlElement element in GetCacheSourceElements(pivottablepart.PivotTableCacheDefinitionPart.PivotCacheDefinition.CacheSource))
 						{
 							string[] sets = element.OuterXml.Split(' ');
 							string rst = "";
@@ -223,6 +231,8 @@ namespace Excel.Questions
 						// the source column name. Column fields are recorded as col0, col1, … in
 						// their layout order.
 						int x = int.Parse(col.ElementAt(i).Index.ToString());
+						if (x < 0)
+							continue;
 						var field = cachefields.ElementAt(x);
 						values.Add("col" + i.ToString(), field.Name.ToString());
 					}
@@ -241,6 +251,8 @@ namespace Excel.Questions
 					for (int i = 0; i < count; i++)
 					{
 						int x = int.Parse(row.ElementAt(i).Index.ToString());
+						if (x < 0)
+							continue;
 						var field = cachefields.ElementAt(x);
 						values.Add("row" + i.ToString(), field.Name.ToString());
 					}
@@ -267,12 +279,12 @@ namespace Excel.Questions
 								{
 									// Hidden items are skipped, so only the labels still shown are
 									// recorded. An item's index points into that field's shared
-									// string items.
+									// items.
 									if (item.Hidden == null && item.Index != null)
 									{
 										int index = int.Parse(item.Index.ToString());
 										Console.WriteLine(index);
-										StringItem stringitem = cachefields.ElementAt(i).SharedItems.Elements<StringItem>().ElementAt(index);
+										StringItem stringitem = cachefields.ElementAt(i).SharedItems.ElementAt(index) as StringItem;
 										if (stringitem != null && stringitem.Val != null)
 										{
 											arr.Add(stringitem.Val.ToString());
@@ -313,7 +325,7 @@ namespace Excel.Questions
 									{
 										int index = int.Parse(item.Index.ToString());
 										Console.WriteLine(index);
-										StringItem stringitem = cachefields.ElementAt(i).SharedItems.Elements<StringItem>().ElementAt(index);
+										StringItem stringitem = cachefields.ElementAt(i).SharedItems.ElementAt(index) as StringItem;
 										if (stringitem != null && stringitem.Val != null)
 										{
 											arr.Add(stringitem.Val.ToString());
@@ -482,7 +494,7 @@ namespace Excel.Questions
 							}
 					if (pivottablepart != null)
 					{
-						foreach (OpenXmlElement element in pivottablepart.PivotTableCacheDefinitionPart.PivotCacheDefinition.CacheSource.Consolidation.RangeSets)
+						foreach (OpenXmlElement element in GetCacheSourceElements(pivottablepart.PivotTableCacheDefinitionPart.PivotCacheDefinition.CacheSource))
 						{
 							// The same space-split parsing is used as for the A6 table, but here
 							// the raw ref token is always recorded and no range is accepted or
