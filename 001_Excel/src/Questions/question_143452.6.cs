@@ -71,6 +71,10 @@ namespace Excel.Questions
                         // Field.Index is the position of the source field in the cache. For
                         // example, an index of 3 gives the fourth cache field's name.
                         int newIndex = int.Parse(columnFields.ElementAt<Field>(i).Index.ToString());
+                        if (newIndex < 0)
+                        {
+                            continue;
+                        }
                         CacheField field = cacheField.ElementAt<CacheField>(newIndex);
                         // Column fields are stored as "col0", "col1" and so on, in the order they
                         // appear on the column axis.
@@ -91,6 +95,10 @@ namespace Excel.Questions
                     for (int j = 0; j < rowFields.Count<Field>(); j++)
                     {
                         int newIndex = int.Parse(rowFields.ElementAt<Field>(j).Index.ToString());
+                        if (newIndex < 0)
+                        {
+                            continue;
+                        }
                         CacheField field = cacheField.ElementAt<CacheField>(newIndex);
                         // Row fields are stored as "row0", "row1" and so on, in row-axis order.
                         values.Add("row" + j.ToString(), field.Name.ToString());
@@ -121,9 +129,9 @@ namespace Excel.Questions
                                         int index = int.Parse(item.Index.ToString());
                                         Console.WriteLine(index);
                                         // Item.Index points into the cache field's shared items.
-                                        // For example, x=2 reads the third string item of cache
+                                        // For example, x=2 reads the third shared item of cache
                                         // field i.
-                                        StringItem m_item = cacheField.ElementAt<CacheField>(i).SharedItems.Elements<StringItem>().ElementAt<StringItem>(index);
+                                        StringItem m_item = cacheField.ElementAt<CacheField>(i).SharedItems.ElementAt(index) as StringItem;
                                         if (m_item != null && m_item.Val != null)
                                         {
                                             strList.Add(m_item.Val.ToString());
@@ -164,7 +172,7 @@ namespace Excel.Questions
                                     {
                                         int index = int.Parse(item.Index.ToString());
                                         Console.WriteLine(index);
-                                        StringItem m_item = cacheField.ElementAt<CacheField>(i).SharedItems.Elements<StringItem>().ElementAt<StringItem>(index);
+                                        StringItem m_item = cacheField.ElementAt<CacheField>(i).SharedItems.ElementAt(index) as StringItem;
                                         if (m_item != null && m_item.Val != null)
                                         {
                                             strList.Add(m_item.Val.ToString());
@@ -368,8 +376,9 @@ namespace Excel.Questions
                     if (pivot != null)
                     {
                         // The source is expected to be a multiple-consolidation range set. Each
-                        // rangeSet element names one sheet and one range.
-                        foreach (OpenXmlElement rangeset in pivot.PivotTableCacheDefinitionPart.PivotCacheDefinition.CacheSource.Consolidation.RangeSets)
+                        // rangeSet element names one sheet and one range; a single worksheet
+                        // source is read the same way.
+                        foreach (OpenXmlElement rangeset in GetCacheSourceElements(pivot.PivotTableCacheDefinitionPart.PivotCacheDefinition.CacheSource))
                         {
                             // Splitting the raw XML on spaces gives attribute tokens such as
                             // ref="A1:R17" and sheet="9月". The comparisons below include the
@@ -464,7 +473,7 @@ namespace Excel.Questions
                     for (int i = 0; i < columnFields.Count<Field>(); i++)
                     {
                         int newIndex = int.Parse(columnFields.ElementAt<Field>(i).Index.ToString());
-                        CacheField field = cacheField.ElementAt<CacheField>(newIndex);
+                        CacheField field = cacheField.ElementAtOrDefault<CacheField>(newIndex);
                     }
                 }
                 // Row field
@@ -475,7 +484,7 @@ namespace Excel.Questions
                     for (int j = 0; j < rowFields.Count<Field>(); j++)
                     {
                         int newIndex = int.Parse(rowFields.ElementAt<Field>(j).Index.ToString());
-                        CacheField field = cacheField.ElementAt<CacheField>(newIndex);
+                        CacheField field = cacheField.ElementAtOrDefault<CacheField>(newIndex);
                     }
                 }
                 // Pivot fields
@@ -511,7 +520,7 @@ namespace Excel.Questions
                                             IEnumerable<StringItem> sharedItems = fieldItem.SharedItems.Elements<StringItem>();
                                             if (sharedItems != null)
                                             {
-                                                StringItem stringItem = sharedItems.ElementAt<StringItem>(index);
+                                                StringItem stringItem = fieldItem.SharedItems.ElementAt(index) as StringItem;
                                                 if (stringItem != null && stringItem.Val != null)
                                                 {
                                                     strList.Add(stringItem.Val.ToString());
@@ -566,7 +575,7 @@ namespace Excel.Questions
                     for (int i = 0; i < columnFields.Count<Field>(); i++)
                     {
                         int newIndex = int.Parse(columnFields.ElementAt<Field>(i).Index.ToString());
-                        CacheField field = cacheField.ElementAt<CacheField>(newIndex);
+                        CacheField field = cacheField.ElementAtOrDefault<CacheField>(newIndex);
                     }
                 }
                 // Row field
@@ -577,7 +586,7 @@ namespace Excel.Questions
                     for (int j = 0; j < rowFields.Count<Field>(); j++)
                     {
                         int newIndex = int.Parse(rowFields.ElementAt<Field>(j).Index.ToString());
-                        CacheField field = cacheField.ElementAt<CacheField>(newIndex);
+                        CacheField field = cacheField.ElementAtOrDefault<CacheField>(newIndex);
                     }
                 }
                 // Pivot fields
@@ -613,7 +622,7 @@ namespace Excel.Questions
                                             IEnumerable<StringItem> sharedItems = fieldItem.SharedItems.Elements<StringItem>();
                                             if (sharedItems != null)
                                             {
-                                                StringItem stringItem = sharedItems.ElementAt<StringItem>(index);
+                                                StringItem stringItem = fieldItem.SharedItems.ElementAt(index) as StringItem;
                                                 if (stringItem != null && stringItem.Val != null)
                                                 {
                                                     // Only items that resolve to a string value advance
