@@ -578,12 +578,12 @@ namespace Excel.Questions
                     }
                     try
                     {
-                        // The pattern only requires the format code to start with "#,##0". It has
-                        // no end anchor, and [^.]* may match nothing, so "#,##0", "#,##0_ " and
-                        // "#,##0.00" all match. Matching cells are recorded under their address
+                        // The pattern requires the format code to start with "#,##0" and to have
+                        // no decimal point anywhere after it, so "#,##0" and "#,##0_ " match while
+                        // "#,##0.00" does not. Matching cells are recorded under their address
                         // with the fixed text "#,##0", so the comparison with the answer sees only
                         // which addresses passed, not their actual format codes.
-                        ScorePoint scorePoint_num_471 = new ScorePoint("4.7.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate(ref SpreadsheetDocument doc, ref JObject values) { Regex regex = new Regex(@"^#,##0[^.]*"); JObject CellsNumberingFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "透视分析", new string[] { "C4:C37" }); foreach (KeyValuePair<string, JToken> Cell in CellsNumberingFormat) { if (regex.IsMatch(Cell.Value.ToString())) { values.Add(Cell.Key, "#,##0"); } } }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint_num_471 = new ScorePoint("4.7.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate(ref SpreadsheetDocument doc, ref JObject values) { Regex regex = new Regex(@"^#,##0[^.]*$"); JObject CellsNumberingFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "透视分析", new string[] { "C4:C37" }); foreach (KeyValuePair<string, JToken> Cell in CellsNumberingFormat) { if (regex.IsMatch(Cell.Value.ToString())) { values.Add(Cell.Key, "#,##0"); } } }, CheckPrs.CheckMode.Equal));
                         scorePoint_num_471.setDescription("“透视分析”工作表中，C列数据格式设置为带千分位的整数");
                         scorePoint_num_471.setSolution(@" ");
                         scorePoint_num_471.setTotalScore(0.5);
@@ -603,8 +603,8 @@ namespace Excel.Questions
                     try
                     {
                         // Same prefix rule as the C column check. Any E4:E37 format code starting
-                        // with "#,##0" passes, including codes that go on to decimals.
-                        ScorePoint scorePoint_num_472 = new ScorePoint("4.7.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate(ref SpreadsheetDocument doc, ref JObject values) { Regex regex = new Regex(@"^#,##0[^.]*"); JObject CellsNumberingFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "透视分析", new string[] { "E4:E37" }); foreach (KeyValuePair<string, JToken> Cell in CellsNumberingFormat) { if (regex.IsMatch(Cell.Value.ToString())) { values.Add(Cell.Key, "#,##0"); } } }, CheckPrs.CheckMode.Equal));
+                        // with "#,##0" passes, unless it goes on to decimals.
+                        ScorePoint scorePoint_num_472 = new ScorePoint("4.7.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate(ref SpreadsheetDocument doc, ref JObject values) { Regex regex = new Regex(@"^#,##0[^.]*$"); JObject CellsNumberingFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "透视分析", new string[] { "E4:E37" }); foreach (KeyValuePair<string, JToken> Cell in CellsNumberingFormat) { if (regex.IsMatch(Cell.Value.ToString())) { values.Add(Cell.Key, "#,##0"); } } }, CheckPrs.CheckMode.Equal));
                         scorePoint_num_472.setDescription("“透视分析”工作表中，E列数据格式设置为带千分位的整数");
                         scorePoint_num_472.setSolution(@" ");
                         scorePoint_num_472.setTotalScore(0.5);
@@ -624,7 +624,7 @@ namespace Excel.Questions
                     try
                     {
                         // Same prefix rule as the C column check, applied to G4:G37.
-                        ScorePoint scorePoint_num_473 = new ScorePoint("4.7.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate(ref SpreadsheetDocument doc, ref JObject values) { Regex regex = new Regex(@"^#,##0[^.]*"); JObject CellsNumberingFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "透视分析", new string[] { "G4:G37" }); foreach (KeyValuePair<string, JToken> Cell in CellsNumberingFormat) { if (regex.IsMatch(Cell.Value.ToString())) { values.Add(Cell.Key, "#,##0"); } } }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint_num_473 = new ScorePoint("4.7.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate(ref SpreadsheetDocument doc, ref JObject values) { Regex regex = new Regex(@"^#,##0[^.]*$"); JObject CellsNumberingFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "透视分析", new string[] { "G4:G37" }); foreach (KeyValuePair<string, JToken> Cell in CellsNumberingFormat) { if (regex.IsMatch(Cell.Value.ToString())) { values.Add(Cell.Key, "#,##0"); } } }, CheckPrs.CheckMode.Equal));
                         scorePoint_num_473.setDescription("“透视分析”工作表中，G列数据格式设置为带千分位的整数");
                         scorePoint_num_473.setSolution(@" ");
                         scorePoint_num_473.setTotalScore(0.5);
