@@ -241,7 +241,7 @@ namespace Excel.Questions
                             // Each format code is reduced to a small signature. "0%" means a
                             // whole-number percent, and "-" means a dash appears somewhere in the
                             // code. For example, 0%;-0%;"-" gives "0%-", and 0.00% gives "".
-                            if (formatCode.Contains("0%") || formatCode.Contains("#%"))
+                            if ((formatCode.Contains("0%") || formatCode.Contains("#%")) && !formatCode.Contains(".0") && !formatCode.Contains(".#"))
                             {
                                 rfc += "0%";
                             }
