@@ -223,7 +223,41 @@ namespace Excel.Questions
                     try {
 
                         // 检查WPS表格.xlsx文档全部统计结果工作表中J3:J94区域单元格的值是否与参考答案一致
-                        ScorePoint point_1_4 = new ScorePoint("1.4", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "全部统计结果", "J3:J94", CheckPrs.CheckMode.Equal, true));
+                        ScorePoint point_1_4 = new ScorePoint("1.4", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
+                                            (ref SpreadsheetDocument doc, ref JObject values) => {
+
+                                                // 获取全部统计结果工作表
+                                                DocumentFormat.OpenXml.Spreadsheet.Worksheet worksheet = Common.GetWorksheet(ref doc, "全部统计结果");
+
+                                                // 遍历区域中的所有单元格
+                                                foreach (string item in Common.GetCellReferences("J3:J94")) {
+
+                                                    // 获取单元格
+                                                    var cell = Common.GetCell(ref worksheet, item);
+                                                    if (cell != null) {
+
+                                                        if (cell.CellValue != null) {
+
+                                                            // 获取单元格的值
+                                                            string value = cell.CellValue.Text;
+
+                                                            // 判断单元格类型为String(共享文本)
+                                                            if (cell.DataType != null && cell.DataType == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString) {
+                                                                value = Common.GetSharedStrings(ref doc, int.Parse(value));
+                                                            }
+
+                                                            values.Add(item, value);
+                                                        }
+
+                                                        // 如果单元格不存在公式或函数则直接判错
+                                                        if (cell.CellFormula == null) {
+                                                            values[item] = false;
+                                                        }
+                                                    }
+                                                }
+
+                                            }
+                                        , CheckPrs.CheckMode.Equal));
 
                         point_1_4.setDescription("“WPS表格.xlsx”文档的J3:J94区域单元格的值应与参考答案一致");
                         point_1_4.setSolution("");
