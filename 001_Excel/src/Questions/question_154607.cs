@@ -271,26 +271,33 @@ namespace Excel.Questions
                         wrongInfo.Add("评分点2.3异常(" + ex.Message + ")");
                     }
                     //测评点四
-                    ScorePoint SP2_4 = new ScorePoint("2.4", CheckPrs.CheckCellValue(ref user_doc_2, ref answer_doc_2, "主要城市降水量", "S3", CheckPrs.CheckMode.Equal));
+                    try
                     {
-                        SP2_4.setDescription("“主要城市降水量”工作表的S3单元格应显示为“170.3”。");
-                        SP2_4.setSolution("同上。");
-                        SP2_4.setTotalScore(10);
-                        SP2_4.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
-                    }
-                    SP2_4.setWrongInfoTemplet("当前“主要城市降水量”工作表的S3单元格显示为“{userValue}”");
-                    JObject res4 = SP2_4.getUserData();
-                    // The "not changed" message replaces the {userValue} one whenever S3 holds any
-                    // non-empty user value.
-                    if (res4["S3"] != null && res4["S3"].ToString().Length != 0)
-                    {
-                        SP2_4.setWrongInfoTemplet("当前“主要城市降水量”工作表的S3单元格的值未修改");
-                    }
+                        ScorePoint SP2_4 = new ScorePoint("2.4", CheckPrs.CheckCellValue(ref user_doc_2, ref answer_doc_2, "主要城市降水量", "S3", CheckPrs.CheckMode.Equal));
+                        {
+                            SP2_4.setDescription("“主要城市降水量”工作表的S3单元格应显示为“170.3”。");
+                            SP2_4.setSolution("同上。");
+                            SP2_4.setTotalScore(10);
+                            SP2_4.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
+                        }
+                        SP2_4.setWrongInfoTemplet("当前“主要城市降水量”工作表的S3单元格显示为“{userValue}”");
+                        JObject res4 = SP2_4.getUserData();
+                        // The "not changed" message replaces the {userValue} one whenever S3 holds any
+                        // non-empty user value.
+                        if (res4["S3"] != null && res4["S3"].ToString().Length != 0)
+                        {
+                            SP2_4.setWrongInfoTemplet("当前“主要城市降水量”工作表的S3单元格的值未修改");
+                        }
 
-                    result.Add(SP2_4.getResult());
-                    totalScore += SP2_4.getUserScore();
-                    foreach (string str in SP2_4.getWrongInfo())
-                        wrongInfo.Add(str);
+                        result.Add(SP2_4.getResult());
+                        totalScore += SP2_4.getUserScore();
+                        foreach (string str in SP2_4.getWrongInfo())
+                            wrongInfo.Add(str);
+                    }
+                    catch (Exception ex)
+                    {
+                        wrongInfo.Add("评分点2.4异常(" + ex.Message + ")");
+                    }
 
                     answer_doc_2.Close();
                     answer_doc_2 = null;
