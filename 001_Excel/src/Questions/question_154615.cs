@@ -93,11 +93,11 @@ namespace Excel.Questions
                                 {
                                     if (item.SequenceOfReferences.ToString().Contains("J2:J201"))
                                     {
-                                        // Contains("待确认") already implies Contains("确认"), so a
-                                        // list holding only "待确认" also passes. The check is a
+                                        // "确认" is looked for after every "待确认" is removed, so a
+                                        // list holding only "待确认" does not pass. The check is a
                                         // substring test on the raw list formula and does not
                                         // split it into items.
-                                        if (item.Formula1 != null && item.Formula1.Text.Contains("确认") && item.Formula1.Text.Contains("待确认"))
+                                        if (item.Formula1 != null && item.Formula1.Text.Replace("待确认", "").Contains("确认") && item.Formula1.Text.Contains("待确认"))
                                         {
                                             values.Add("formula1", true);
                                         }
