@@ -284,7 +284,7 @@ namespace Excel.Questions
                             string[] userda = ssd["J9"].ToString().Split('|');
                             // The format hint is checked before the value hint, so a student with
                             // both wrong sees only the format message.
-                            if (userda[0] != @"hh小时mm分钟")
+                            if (userda[0] != @"h小时m分钟")
                             {
                                 sPoint.setWrongInfoTemplet("当前用户对“停放时间”列设置单元格格式错误");
                             }
