@@ -133,10 +133,10 @@ namespace Excel.Questions
                         wrongInfo.Add("评分点3.1异常(" + e.Message + ")");
                     }
 
+                    try
                     {
-                        // Format codes accepted for the sequence cells in column A. This block has
-                        // no try/catch, so an exception here leaves Check without the later items
-                        // and without closing either document.
+                        // Format codes accepted for the sequence cells in column A. An exception
+                        // here is recorded like the other items, and the later items still run.
                         JObject formatCodes = new JObject();
                         formatCodes.Add("000", "1");
                         formatCodes.Add("文本", "001");
@@ -155,6 +155,10 @@ namespace Excel.Questions
                         {
                             wrongInfo.Add(wrongDescription);
                         }
+                    }
+                    catch (Exception e)
+                    {
+                        wrongInfo.Add("评分点3.2异常(" + e.Message + ")");
                     }
 
                     try
