@@ -1574,16 +1574,16 @@ namespace Excel.Questions
                             if (sheets != null)
                             {
                                 // This follows the same presence and absence pattern as 2.10,
-                                // using "Sheet1" as the absent name.
+                                // using "Sheet2" as the absent name.
                                 foreach (Sheet sheet in sheets.Elements<Sheet>())
                                 {
                                     if (sheet.Name.ToString().Equals("产品销售情况表"))
                                     {
                                         empty_b.Add("产品销售情况表", true);
                                     }
-                                    else if (sheet.Name.ToString().Equals("Sheet1"))
+                                    else if (sheet.Name.ToString().Equals("Sheet2"))
                                     {
-                                        empty_b.Add("Sheet1", true);
+                                        empty_b.Add("Sheet2", true);
                                     }
 
                                 }
@@ -1591,9 +1591,9 @@ namespace Excel.Questions
                                 {
                                     empty_b.Add("产品销售情况表", false);
                                 }
-                                if (empty_b["Sheet1"] == null)
+                                if (empty_b["Sheet2"] == null)
                                 {
-                                    empty_b.Add("Sheet1", false);
+                                    empty_b.Add("Sheet2", false);
                                 }
                             }
                         }, CheckPrs.CheckMode.Equal));
