@@ -52,7 +52,14 @@ namespace Excel.Questions
         {
             // 判断文档是否可以被打开
             if (!Common.Open(user_file_path, user_file, ref user_doc, ref openDocErrors))
+            {
+                if (openDocErrors.Any())
+                    results.Add("OpenDocErrors", openDocErrors);
+                results.Add("Score", totalScore);
+                results.Add("Count", data.Count);
+                results.Add("Style", "Table");
                 return results;
+            }
             // source_doc不是必须的,此处不进行检测
             if (!Common.Open(answer_file_path, answer_file, ref answer_doc, ref openDocErrors))
                 return results;
