@@ -99,8 +99,9 @@ namespace Excel.Questions
                     //Excel：表格操作----批量选A1:G1区域单元格-设置--单元格格式--「字号」（1.3）
                     try
                     {
-                        // The font size compared is "11", while the description asks for 14
-                        // points. Only the value passed here is used in the check.
+                        // In the default Equal mode the sizes are compared with the answer
+                        // workbook; "11" is only the origin size that the IsBigThanOrigin and
+                        // IsChanged modes use.
                         ScorePoint score1_3 = new ScorePoint("1.3", CheckPrs.CheckCellFontSize(ref user_doc, ref answer_doc, "基础数据", "A1:G1", "11"));
                         score1_3.setDescription("“基础数据”工作表中，A1:G1区域的字号应为14磅");
                         score1_3.setSolution("");
@@ -874,7 +875,7 @@ namespace Excel.Questions
                         foreach (ConditionalFormattingRule rule in rules)
                         {
                             //文本包含
-                            if (rule.Type != null && rule.Type.ToString() == "containsText" && rule.Text != null && rule.Text.ToString() == "昆山科技开发公司" && rule.Operator != null && rule.Operator.ToString() == "between" && rule.Elements<Formula>().Any())
+                            if (rule.Type != null && rule.Type.ToString() == "containsText" && rule.Text != null && rule.Text.ToString() == "昆山科技开发公司" && rule.Operator != null && (rule.Operator.ToString() == "containsText" || rule.Operator.ToString() == "between") && rule.Elements<Formula>().Any())
                             {
                                 for (int i = 0; i < rule.Elements<Formula>().Count(); i++)
                                 {
