@@ -1471,9 +1471,9 @@ namespace Excel.Questions
         ScorePoint sp4_4_6 = new ScorePoint("4.4.6",CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,(ref DocumentFormat.OpenXml.Packaging.SpreadsheetDocument doc, ref JObject values) =>
             {
                 // This assigns the ref parameter instead of adding to it. Whatever object
-                // CheckCustomProperties passed in is replaced by the cell values of F2:I2, so only
+                // CheckCustomProperties passed in is replaced by the cell values of F2:I15, so only
                 // that range is compared.
-                values = GetPrs.GetCellValue(ref doc, "平安银行数据分析", "F2:I2");
+                values = GetPrs.GetCellValue(ref doc, "平安银行数据分析", "F2:I15");
             }));
             sp4_4_6.setDescription("“平安银行数据分析”工作表中，F2:I15区域单元格的值应与参考答案一致");//评分点描述
             sp4_4_6.setSolution("");//评分点得分的解释
