@@ -897,9 +897,9 @@ namespace Excel.Questions
                     {
                         ScorePoint sp = new ScorePoint("4.12",
                              CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref SpreadsheetDocument doc, ref JObject values) => {
-                                 // The pattern is anchored only at the start. Any format code
-                                 // beginning with "#,##0" matches, whatever follows it.
-                                 Regex fmt = new Regex(@"^#,##0[^.]*");
+                                 // The pattern is anchored at both ends. A format code matches
+                                 // when it begins with "#,##0" and contains no decimal point.
+                                 Regex fmt = new Regex(@"^#,##0[^.]*$");
                                  // Columns C, E and G hold the 2000, 2010 and growth figures. All
                                  // three are read from row 4, below the header row, down to row
                                  // 37.
