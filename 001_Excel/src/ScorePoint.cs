@@ -430,6 +430,10 @@ namespace Excel
                             // totalScore_. For example, 3 true entries at 2.0 give 6.0, which is
                             // CORRECT only when totalScore_ is exactly 6.0.
                             userScore_ += singleStepScore_;
+                            if ((decimal)userScore_ == (decimal)totalScore_)
+                            {
+                                userScore_ = totalScore_;
+                            }
                         }
                         else
                         {
