@@ -2285,6 +2285,7 @@ namespace Ppt
                                 GradientStop temp = gsList[i];
                                 gsList[i] = gsList[j];
                                 gsList[j] = temp;
+                                position = int.Parse(gsList[i].Position.ToString());
                             }
                         }
                     }
