@@ -93,10 +93,10 @@ namespace Ppt
                 List<string> paths = new List<string> { };
                 foreach (KeyValuePair<string, Newtonsoft.Json.Linq.JToken> s in jdata)
                 {
-                    if (s.Key.Contains("asst"))
+                    if (s.Key.EndsWith("_asst"))
                     {
-                        // Every key containing "asst" must be made only of numeric parts once
-                        // "_asst" is removed, or int.Parse below throws.
+                        // Only the text keys of assistant nodes, which end in "_asst", are taken;
+                        // picture keys of an assistant such as "0_1_asst_blip_alphaModFix" are not.
                         paths.Add(s.Key.Replace("_asst", ""));
                     }
                 }
@@ -140,9 +140,10 @@ namespace Ppt
                     {
                         // Collects non-assistant keys at least as deep as the assistant path,
                         // counting underscores after stripping the "_pres" and "_image_hash"
-                        // suffixes. Any other suffix, such as "_blip_alphaModFix" or "_hlink",
-                        // reaches int.Parse and throws.
-                        if (word.Matches(jt.Key.Replace("_pres", "").Replace("_image_hash", "")).Count >= length && !jt.Key.Contains("asst"))
+                        // and "_blip_alphaModFix" suffixes. Keys that are not made only of
+                        // numeric parts after that, such as "dir_val", are skipped.
+                        string stripped = jt.Key.Replace("_blip_alphaModFix", "").Replace("_pres", "").Replace("_image_hash", "");
+                        if (word.Matches(stripped).Count >= length && !jt.Key.Contains("asst") && Regex.IsMatch(stripped, "^[0-9]+(_[0-9]+)*$"))
                         {
                             removeKeys.Add(jt.Key);
                         }
@@ -155,13 +156,13 @@ namespace Ppt
                         for (int j = i + 1; j < removeKeys.Count(); j++)
                         {
                             int a = 0;
-                            string[] istr = removeKeys[i].Replace("_pres", "").Replace("_image_hash", "").Split('_');
+                            string[] istr = removeKeys[i].Replace("_blip_alphaModFix", "").Replace("_pres", "").Replace("_image_hash", "").Split('_');
                             for (int k = 0; k < istr.Count(); k++)
                             {
                                 a = (a + int.Parse(istr[k]) + 1) * 10;
                             }
                             int b = 0;
-                            string[] jstr = removeKeys[j].Replace("_pres", "").Replace("_image_hash", "").Split('_');
+                            string[] jstr = removeKeys[j].Replace("_blip_alphaModFix", "").Replace("_pres", "").Replace("_image_hash", "").Split('_');
                             for (int k = 0; k < jstr.Count(); k++)
                             {
                                 b = (b + int.Parse(jstr[k]) + 1) * 10;
