@@ -448,11 +448,11 @@ namespace Ppt
                         var media = p.Descendants<Media>().FirstOrDefault();
                         // A linked medium is reported in preference to an embedded one. At most
                         // one of "media_link" and "media_embed" is set.
-                        if (media.Link != null)
+                        if (media?.Link != null)
                         {
                             voiceNav.Add("media_link", true);
                         }
-                        else if (media.Embed != null)
+                        else if (media?.Embed != null)
                         {
                             voiceNav.Add("media_embed", true);
                         }
@@ -469,9 +469,9 @@ namespace Ppt
                     // node orders, keyed by the picture's shape id.
                     jo = Common.GetAnimationAttributesR(slide.Timing, 1, null, audioShapeId, true);
                 }
-                // The audio node read here is the first one in the slide timing. The lookup does
-                // not use the shape id.
-                Audio audio = slide.Timing?.Descendants<Audio>().FirstOrDefault();
+                // The audio node read here is the first one in the slide timing whose target is
+                // this picture's shape id.
+                Audio audio = slide.Timing?.Descendants<Audio>().FirstOrDefault(a => a.Descendants<DocumentFormat.OpenXml.Presentation.ShapeTarget>().Any(st => st.ShapeId?.Value == audioShapeId));
                 if (audio != null)
                 {
                     // This step adds the audio node's attributes to the animation result, using
@@ -512,11 +512,11 @@ namespace Ppt
                     {
                         voiceNav.Add("pic_nvPicPr_cNvPr_name", p.NonVisualPictureProperties.NonVisualDrawingProperties.Name.ToString());
                         var media = p.Descendants<Media>().FirstOrDefault();
-                        if (media.Link != null)
+                        if (media?.Link != null)
                         {
                             voiceNav.Add("media_link", true);
                         }
-                        else if (media.Embed != null)
+                        else if (media?.Embed != null)
                         {
                             voiceNav.Add("media_embed", true);
                         }
@@ -531,9 +531,9 @@ namespace Ppt
                 {
                     jo = Common.GetAnimationAttributesR(slide.Timing, 1, null, audioShapeId, true);
                 }
-                // The video node read here is the first one in the slide timing. The lookup does
-                // not use the shape id.
-                Video video = slide.Timing?.Descendants<Video>().FirstOrDefault();
+                // The video node read here is the first one in the slide timing whose target is
+                // this picture's shape id.
+                Video video = slide.Timing?.Descendants<Video>().FirstOrDefault(v => v.Descendants<DocumentFormat.OpenXml.Presentation.ShapeTarget>().Any(st => st.ShapeId?.Value == audioShapeId));
                 if (video != null)
                 {
                     Common.GetAllAttributes(video, video.LocalName, ref jo);
