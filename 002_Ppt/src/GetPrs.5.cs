@@ -26,7 +26,7 @@ namespace Ppt
                 {
                     pj.Add("sp_hlink", Common.GetHyperlink(ref doc, sp, tgShape.NonVisualShapeProperties, linkType, elementOrder));
                 }
-                var ps = tgShape.TextBody.Elements<DocumentFormat.OpenXml.Drawing.Paragraph>();
+                var ps = tgShape.TextBody?.Elements<DocumentFormat.OpenXml.Drawing.Paragraph>() ?? Enumerable.Empty<DocumentFormat.OpenXml.Drawing.Paragraph>();
                 for (int pc = 0; pc < ps.Count(); pc++)
                 {
                     DocumentFormat.OpenXml.Drawing.Paragraph p = ps.ElementAt(pc) as DocumentFormat.OpenXml.Drawing.Paragraph;
@@ -337,37 +337,47 @@ namespace Ppt
                     var si = values.Descendants<DocumentFormat.OpenXml.Drawing.Charts.StringPoint>();
                     if (npvs.Any())
                     {
+                        var catVals = new List<KeyValuePair<string, string>>();
                         foreach (var np in values.Descendants<DocumentFormat.OpenXml.Drawing.Charts.NumericPoint>())
                         {
                             if (np.Index != null && retJObj[np.Index.ToString()] != null)
                             {
                                 string dataVal = retJObj[np.Index.ToString()].ToString();
-                                if (retJObj[dataVal] == null)
-                                {
-                                    retJObj.Add(dataVal, np.InnerText);
-                                }
+                                catVals.Add(new KeyValuePair<string, string>(dataVal, np.InnerText));
                                 if (retJObj[np.Index.ToString()] != null)
                                 {
                                     retJObj.Remove(np.Index.ToString());
                                 }
                             }
                         }
+                        foreach (var cv in catVals)
+                        {
+                            if (retJObj[cv.Key] == null)
+                            {
+                                retJObj.Add(cv.Key, cv.Value);
+                            }
+                        }
                     }
                     else if (si.Any())
                     {
+                        var catVals = new List<KeyValuePair<string, string>>();
                         foreach (var np in values.Descendants<DocumentFormat.OpenXml.Drawing.Charts.StringPoint>())
                         {
                             if (np.Index != null && retJObj[np.Index.ToString()] != null)
                             {
                                 string dataVal = retJObj[np.Index.ToString()].ToString();
-                                if (retJObj[dataVal] == null)
-                                {
-                                    retJObj.Add(dataVal, np.InnerText);
-                                }
+                                catVals.Add(new KeyValuePair<string, string>(dataVal, np.InnerText));
                                 if (retJObj[np.Index.ToString()] != null)
                                 {
                                     retJObj.Remove(np.Index.ToString());
                                 }
+                            }
+                        }
+                        foreach (var cv in catVals)
+                        {
+                            if (retJObj[cv.Key] == null)
+                            {
+                                retJObj.Add(cv.Key, cv.Value);
                             }
                         }
                     }
@@ -387,19 +397,24 @@ namespace Ppt
                 DocumentFormat.OpenXml.Drawing.Charts.YValues yValues = chartSer.Elements<DocumentFormat.OpenXml.Drawing.Charts.YValues>().FirstOrDefault();
                 if (yValues != null)
                 {
+                    var xyVals = new List<KeyValuePair<string, string>>();
                     foreach (DocumentFormat.OpenXml.Drawing.Charts.NumericPoint np in yValues.Descendants<DocumentFormat.OpenXml.Drawing.Charts.NumericPoint>())
                     {
                         if (np.Index != null && retJObj[np.Index.ToString()] != null)
                         {
                             string dataVal = retJObj[np.Index.ToString()].ToString();
-                            if (retJObj[dataVal] == null)
-                            {
-                                retJObj.Add(dataVal, np.InnerText);
-                            }
+                            xyVals.Add(new KeyValuePair<string, string>(dataVal, np.InnerText));
                             if (retJObj[np.Index.ToString()] != null)
                             {
                                 retJObj.Remove(np.Index.ToString());
                             }
+                        }
+                    }
+                    foreach (var xy in xyVals)
+                    {
+                        if (retJObj[xy.Key] == null)
+                        {
+                            retJObj.Add(xy.Key, xy.Value);
                         }
                     }
                 }
