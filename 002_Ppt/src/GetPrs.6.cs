@@ -203,10 +203,10 @@ namespace Ppt
 					{
 						var theme = themeP.Theme;
 						// Contains makes this a substring match; if several masters match, the
-						// second Add with the same key throws.
+						// last one is reported.
 						if (theme.Name.ToString().Contains(themeName))
 						{
-							result.Add("themeName", theme.Name.ToString());
+							result["themeName"] = theme.Name.ToString();
 						}
 					}
 				}
@@ -406,11 +406,14 @@ namespace Ppt
 					if (ho.Id != null && ho.Id.ToString().Length > 0)
 					{
 						hlinkSlideID = ho.Id.ToString();
-						// The relationship id is resolved against this slide's part, and the
-						// target is assumed to be a slide; the last URI segment gives its file
+						// The relationship id is resolved against this slide's part, and only a
+						// slide target is reported; the last URI segment gives its file
 						// name, such as slide3.xml.
-						SlidePart SPart = (SlidePart)slidePart.GetPartById(hlinkSlideID);
-						tempStr += SPart.Uri.ToString().Split('/').Last();
+						SlidePart SPart = slidePart.Parts.FirstOrDefault(p => p.RelationshipId == hlinkSlideID)?.OpenXmlPart as SlidePart;
+						if (SPart != null)
+						{
+							tempStr += SPart.Uri.ToString().Split('/').Last();
+						}
 					}
 				}
 			}
