@@ -240,7 +240,7 @@ namespace Ppt
 
          /// <summary>
          /// Unlike the slide and layout variants, this requires ShapeProperties, and a picture
-         /// without them is skipped, not matched. Transform2D is not null-checked here.
+         /// without them is skipped, not matched. A picture without Transform2D is skipped too.
          /// </summary>
          public static JObject GetPicturePropertiesInSlideMaster(ref PresentationDocument doc,
                                                                     List<string> themeNames,
@@ -256,7 +256,7 @@ namespace Ppt
 
                  foreach (var pic in pics)
                  {
-                     if (pic.ShapeProperties != null)
+                     if (pic.ShapeProperties != null && pic.ShapeProperties.Transform2D != null)
                      {
                          var offset = pic.ShapeProperties.Transform2D.Offset;
                          var extent = pic.ShapeProperties.Transform2D.Extents;
