@@ -1499,7 +1499,7 @@ namespace Ppt.Questions
             // The subtitle is animation 3 overall, so the slide-level index is 3 - par_cnt.
             if (3 - parCount > 0)
             {
-                animations = GetPrs.GetShapeAnimations(ref doc, 1, "", "ctrTitle", new List<string> { "标题", "Title" }, 1, 1, new List<int> { 3 - parCount }, true);
+                animations = GetPrs.GetShapeAnimations(ref doc, 1, "", "subTitle", new List<string> { "副标题" }, 1, 1, new List<int> { 3 - parCount }, true);
             }
             foreach (string key in keys)
             {
