@@ -708,9 +708,9 @@ namespace Ppt.Questions
             //ppt.pptx中，应设置3种以上的切换效果
             try
             {
-                // The count passed is 4 under GreaterOrEqual, so exactly three distinct
-                // transitions do not reach it.
-                ScorePoint Score6_2 = new ScorePoint("6.2", CheckPrs.CheckCountOfTransitionWay(ref user_doc, ref answer_doc, 1, 9, 4, CheckPrs.CheckMode.GreaterOrEqual));
+                // The count passed is 3 under GreaterOrEqual, so exactly three distinct
+                // transitions reach it.
+                ScorePoint Score6_2 = new ScorePoint("6.2", CheckPrs.CheckCountOfTransitionWay(ref user_doc, ref answer_doc, 1, 9, 3, CheckPrs.CheckMode.GreaterOrEqual));
                 Score6_2.setDescription("ppt.pptx中，应设置3种以上的切换效果");
                 Score6_2.setSolution("");
                 Score6_2.setTotalScore(1.0);
