@@ -852,7 +852,7 @@ namespace Ppt.Questions
                         }
                         if (pr["sp_txBody_p0_r0_rPr_sz"] != null)
                         {
-                            pr["sp_txBody_p0_r0_rPr_sz"] = true;
+                            prs["sp_txBody_p0_r0_rPr_sz"] = true;
                         }
 
                         return prs;
@@ -1572,7 +1572,7 @@ namespace Ppt.Questions
                                 "",
                                 "",
                                 new List<string> { "矩形: 棱台", "棱台", "顶点", "底面", "侧面", "高" },
-                                1);
+                                i + 1);
 
                             if (shape != null)
                             {
