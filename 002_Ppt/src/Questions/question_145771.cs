@@ -1706,10 +1706,8 @@ namespace Ppt.Questions
                     #region// 评分点6.2
                     try
                     {
-                        // Slide -2 is the second-to-last slide. The description calls it slide 11,
-                        // which holds only while the deck has 12 slides beyond slide 9. With 15
-                        // slides, -2 is slide 14.
-                        ScorePoint scorePoint_6_2 = new ScorePoint("6.2", CheckPrs.CheckSlideLayout(ref user_doc, ref answer_doc, new List<int> { -2 }, false, CheckPrs.CheckMode.Equal));
+                        // Slide 11 is checked, the slide named in the description.
+                        ScorePoint scorePoint_6_2 = new ScorePoint("6.2", CheckPrs.CheckSlideLayout(ref user_doc, ref answer_doc, new List<int> { 11 }, false, CheckPrs.CheckMode.Equal));
                         scorePoint_6_2.setDescription("PPT.pptx中，第11张幻灯片应应用”仅标题“版式");
                         scorePoint_6_2.setSolution("");
                         scorePoint_6_2.setTotalScore(0.3);
