@@ -315,6 +315,14 @@ namespace Ppt.Questions
                         {
                             properties.Add("lvl2pPr_buChar_char", arrow_bullets["3_sp_txBody_lstStyle_lvl2pPr_buChar_char"]);
                         }
+                        if (arrow_bullets["3_sp_txBody_lstStyle_lvl2pPr_buClr_srgbClr_val"] != null)
+                        {
+                            properties.Add("lvl2pPr_buClr_srgbClr_val", arrow_bullets["3_sp_txBody_lstStyle_lvl2pPr_buClr_srgbClr_val"]);
+                        }
+                        if (arrow_bullets["3_sp_txBody_lstStyle_lvl2pPr_buClr_schemeClr_val"] != null)
+                        {
+                            properties.Add("lvl2pPr_buClr_schemeClr_val", arrow_bullets["3_sp_txBody_lstStyle_lvl2pPr_buClr_schemeClr_val"]);
+                        }
 
                         return properties;
                     };
