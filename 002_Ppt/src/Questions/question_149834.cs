@@ -230,7 +230,7 @@ namespace Ppt.Questions
                                         // Horizontal distribution is judged from the gaps between
                                         // the shapes, not from the shape widths. After the pairs
                                         // are sorted, gap1 = x1 - x0 - cx0 and gap2 = x2 - x1 -
-                                        // cx1, and the expression below is gap1 - gap2, a signed
+                                        // cx1, and the expression below is |gap1 - gap2|, an unsigned
                                         // difference. For example, x0=0, cx0=100, x1=150, cx1=100
                                         // and x2=300 give gap1=50 and gap2=50, a difference of 0,
                                         // so the check passes.
@@ -238,7 +238,7 @@ namespace Ppt.Questions
                                     }
                                 }
                             }
-                            if (vcx[2]-vcx[1]-vcx[0]-vcx[4]+vcx[3]+vcx[2] < 100)
+                            if (Math.Abs(vcx[2]-vcx[1]-vcx[0]-vcx[4]+vcx[3]+vcx[2]) < 100)
                             {
                                 pr.Add("h_algn", true);
                             }
