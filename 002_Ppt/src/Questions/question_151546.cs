@@ -685,6 +685,10 @@ namespace Ppt.Questions {
                                 // properties are searched for the first scheme colour that has a
                                 // value.
                                 if (scatterChartSeries.Marker != null) {
+                                    if (scatterChartSeries.Marker.Symbol != null)
+                                        properties.Add("symbol", scatterChartSeries.Marker.Symbol.Val.ToString());
+                                    if (scatterChartSeries.Marker.Size != null)
+                                        properties.Add("size", scatterChartSeries.Marker.Size.Val.ToString());
                                     
                                     var marker = scatterChartSeries.Descendants<Marker>().First();
                                     if (marker.ChartShapeProperties != null) {
