@@ -169,11 +169,11 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        // The list of slides includes slide 1, although the description excludes
-                        // it. The expected values come from the answer deck, so slide 1 must match
+                        // The list of slides leaves out slide 1, as the description does. The
+                        // expected values come from the answer deck, so each listed slide must match
                         // whatever transition that deck gives it. The "_dir" entries compare each
                         // slide's transition direction in addition to its type.
-                        ScorePoint scorePoint =new  ScorePoint("2.2" ,CheckTransitionProperties(ref user_doc2, ref answer_doc2, new List<int>() { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 }, new List<string>() { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "1_dir", "2_dir", "3_dir", "4_dir", "5_dir", "6_dir", "7_dir", "8_dir", "9_dir", "10_dir" }));
+                        ScorePoint scorePoint =new  ScorePoint("2.2" ,CheckTransitionProperties(ref user_doc2, ref answer_doc2, new List<int>() { 2, 3, 4, 5, 6, 7, 8, 9, 10 }, new List<string>() { "2", "3", "4", "5", "6", "7", "8", "9", "10", "2_dir", "3_dir", "4_dir", "5_dir", "6_dir", "7_dir", "8_dir", "9_dir", "10_dir" }));
                         scorePoint.setDescription("PPT2.pptx中，应为演示文稿除第1张幻灯片外，所有幻灯片设置切换方式为自右侧“推进”");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(20);
