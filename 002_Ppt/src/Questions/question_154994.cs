@@ -1007,13 +1007,15 @@ namespace Ppt.Questions
                                                 return properties;
                                             }
                                             // Only the first run containing "第" is used. The text
-                                            // before the full-width colon "：" is the value
-                                            // compared with the answer.
+                                            // before the full-width colon "：" is compared with the
+                                            // answer, together with whether the first line of the
+                                            // title ends at that colon.
                                             var run = para.Elements<A.Run>().Where(r => r.InnerText.Contains("第")).FirstOrDefault();
                                             if (run != null)
                                             {
                                                 string result = run.InnerText.Split('：').FirstOrDefault().Trim();
                                                 properties.Add(i + "", result);
+                                                properties.Add(i + "_br", string.Concat(para.ChildElements.TakeWhile(e => !(e is A.Break)).Select(e => e.InnerText)).Trim().EndsWith("："));
                                             }
                                         }
                                     }
@@ -1039,6 +1041,7 @@ namespace Ppt.Questions
                                             {
                                                 string result = run.InnerText.Split('：').FirstOrDefault().Trim();
                                                 properties.Add((i - 1) + "", result);
+                                                properties.Add((i - 1) + "_br", string.Concat(para.ChildElements.TakeWhile(e => !(e is A.Break)).Select(e => e.InnerText)).Trim().EndsWith("："));
                                             }
                                         }
                                     }
