@@ -666,9 +666,9 @@ namespace Ppt.Questions
                         // which slide is read.
                         foreach (KeyValuePair<string, JToken> item in GetPrs.GetHasTextInSlide(ref doc, 1, 1, "铁观音，属于乌龙茶类", false))
                         {
-                            // The value is compared as the string "true", which is what a JSON
-                            // boolean true gives from ToString.
-                            if (item.Value.ToString() == "true")
+                            // The value is compared as the string "true" ignoring case, since a
+                            // JSON boolean true gives "True" from ToString.
+                            if (string.Equals(item.Value.ToString(), "true", StringComparison.OrdinalIgnoreCase))
                             {
                                 properties4_1 = GetPrs.GetHasTextInSlide(ref doc, 3, 3, "鉴赏茶叶外形", false);
                             }
