@@ -982,12 +982,11 @@ namespace Ppt.Questions
                         if(!result.HasValues)
                         {
                             var p = slide3.Descendants<Shape>().Where(shape => shape.InnerText.Contains("水晶饰品越来越受到人们的喜爱"));
-                            if (p != null)
+                            if (p.Any())
                             {
-                                // Takes the first Transform in the slide's shape tree, not the
-                                // transform of the matched shape. The position test applies to
-                                // whatever shape comes first.
-                                Transform transform = slide3.SlidePart.Slide.CommonSlideData.Descendants<Transform>().FirstOrDefault();
+                                // Takes the transform of the first shape that holds the text. The
+                                // position test applies to that shape.
+                                A.Transform2D transform = p.First().ShapeProperties?.Transform2D;
                                 
                                 if (transform!=null)
                                 {
