@@ -447,7 +447,7 @@ namespace Ppt.Questions
                         // Any shape still named with "内容" overrides the flag to false. The text
                         // must have been converted, not copied, with the content placeholder
                         // removed.
-                        IEnumerable<P.Shape> contentShapes = slidePart.Slide?.Elements<P.Shape>()
+                        IEnumerable<P.Shape> contentShapes = slidePart.Slide?.Descendants<P.Shape>()
                             .Where(s => s.NonVisualShapeProperties.NonVisualDrawingProperties.Name.InnerText.Contains("内容"));
                         if (contentShapes.Count() > 0)
                         {
