@@ -1940,13 +1940,13 @@ namespace Ppt.Questions
                                         {
                                             lvl1pPr_algn = tempObj["sp_txBody_p0_pPr_algn"].ToString();
                                         }
-                                        // slidePrAlgn is never cleared once set. A shape centred
-                                        // at the master or layout level stays "ctr", even if the
-                                        // slide moves it off-centre.
+                                        // When the slide sets its own position, that position
+                                        // alone decides whether the shape counts as centred.
                                         if (tempObj["sp_spPr_xfrm_off_x"] != null)
                                         {
                                             int off_x = int.Parse(tempObj["sp_spPr_xfrm_off_x"].ToString());
                                             int ext_cx = int.Parse(tempObj["sp_spPr_xfrm_ext_cx"].ToString());
+                                            slidePrAlgn = "";
                                             if (Math.Abs(2 * off_x + ext_cx - width) < 36000)
                                             {
                                                 slidePrAlgn = "ctr";
