@@ -638,7 +638,7 @@ namespace Ppt.Questions{
 
 			//评分点7.3
 			try{
-			ScorePoint sp7_3=new ScorePoint("7.3", CheckPrs.CheckCustomShow(ref user_doc,ref answer_doc,"Part2历年主题",CheckPrs.CheckMode.Equal));
+			ScorePoint sp7_3=new ScorePoint("7.3", CheckPrs.CheckCustomShow(ref user_doc,ref answer_doc,"Part2历年主题",CheckPrs.CheckMode.Has));
 			sp7_3.setDescription("WPP.pptx中，应新建一个自定义放映方案，名称为“Part2历年主题”");
 			sp7_3.setSolution("");
 			sp7_3.setTotalScore(0.5);
