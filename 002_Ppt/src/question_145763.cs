@@ -339,7 +339,7 @@ namespace Ppt
 
 							try
 							{
-								ScorePoint s1 = new ScorePoint("4.6", CheckPrs.CheckHyperlinkInSmartArt(ref user_doc,ref answer_doc,3,0,0,12552000,7218000,1,new List<string> { "0_3_hlink" }, CheckPrs.CheckMode.Equal));
+								ScorePoint s1 = new ScorePoint("4.6", CheckPrs.CheckHyperlinkInSmartArt(ref user_doc,ref answer_doc,3,0,0,12552000,7218000,1,new List<string> { "0_4_hlink" }, CheckPrs.CheckMode.Equal));
 								s1.setDescription("“PPT.pptx”中，第3张幻灯片中包含文本“绩效考核”的形状应设置超链接，链接到第8张幻灯片");
 								s1.setSolution("");
 								s1.setTotalScore(0.2);
@@ -362,7 +362,7 @@ namespace Ppt
 
 							try
 							{
-								ScorePoint s1 = new ScorePoint("4.7", CheckPrs.CheckHyperlinkInSmartArt(ref user_doc,ref answer_doc,3,0,0,12552000,7218000,1,new List<string> { "0_4_hlink" }, CheckPrs.CheckMode.Equal));
+								ScorePoint s1 = new ScorePoint("4.7", CheckPrs.CheckHyperlinkInSmartArt(ref user_doc,ref answer_doc,3,0,0,12552000,7218000,1,new List<string> { "0_5_hlink" }, CheckPrs.CheckMode.Equal));
 								s1.setDescription("“PPT.pptx”中，第3张幻灯片中包含文本“如何做好新工作”的形状应设置超链接，链接到第9张幻灯片");
 								s1.setSolution("");
 								s1.setTotalScore(0.2);
@@ -385,7 +385,7 @@ namespace Ppt
 
 							try
 							{
-								ScorePoint s1 = new ScorePoint("4.8", CheckPrs.CheckHyperlinkInSmartArt(ref user_doc,ref answer_doc,3,0,0,12552000,7218000,1,new List<string> { "0_5_hlink" }, CheckPrs.CheckMode.Equal));
+								ScorePoint s1 = new ScorePoint("4.8", CheckPrs.CheckHyperlinkInSmartArt(ref user_doc,ref answer_doc,3,0,0,12552000,7218000,1,new List<string> { "0_6_hlink" }, CheckPrs.CheckMode.Equal));
 								s1.setDescription("“PPT.pptx”中，第3张幻灯片中包含文本“经验分享”的形状应设置超链接，链接到第11张幻灯片");
 								s1.setSolution("");
 								s1.setTotalScore(0.2);
@@ -1116,9 +1116,9 @@ namespace Ppt
 
 							try
 							{
-								// Only the delay is compared for this shape, while 8.9 compares
-								// both the node type and the delay for "达到精通".
-								ScorePoint s1 = new ScorePoint("8.7", CheckPrs.CheckShapeAnimationsInSlideR(ref user_doc, ref answer_doc, 10, "开始熟悉", "", null, 1, 1, new List<int> { 1 }, new List<string> { "1_stCondLst_cond_delay" }, CheckPrs.CheckMode.Equal));
+								// Both the node type and the delay are compared for this shape,
+								// as 8.9 does for "达到精通".
+								ScorePoint s1 = new ScorePoint("8.7", CheckPrs.CheckShapeAnimationsInSlideR(ref user_doc, ref answer_doc, 10, "开始熟悉", "", null, 1, 1, new List<int> { 1 }, new List<string> { "1_cTn_nodeType", "1_stCondLst_cond_delay" }, CheckPrs.CheckMode.Equal));
 								s1.setDescription("“PPT.pptx”中，第10张幻灯片中“开始熟悉”形状的动画开始时间为“与上一动画同时”，延迟时间为“0.5秒”");
 								s1.setSolution("");
 								s1.setTotalScore(0.5);
