@@ -199,7 +199,7 @@ namespace ZalbeTo
                 // The file is opened read-only, so grading never changes the student's file.
                 this.doc = PresentationDocument.Open(filename, false);
             }
-            catch (OpenXmlPackageException e)
+            catch (Exception e)
             {
                 wrongInfo.Add("文件“" + filename + "”读取失败，请检查文件后重试，错误详情:" + e.Message);
             }
