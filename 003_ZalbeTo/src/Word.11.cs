@@ -128,7 +128,7 @@ namespace ZalbeTo
                 {
                     // Only the style id written directly on the enclosing paragraph is compared; a
                     // paragraph with no explicit style is not treated as Normal here.
-                    if (((StringType)parent.ParagraphProperties.ParagraphStyleId).Val.ToString() == styleId)
+                    if (parent.ParagraphProperties != null && parent.ParagraphProperties.ParagraphStyleId != null && ((StringType)parent.ParagraphProperties.ParagraphStyleId).Val != null && ((StringType)parent.ParagraphProperties.ParagraphStyleId).Val.ToString() == styleId)
                         return true;
                     else
                         return false;
@@ -287,9 +287,9 @@ namespace ZalbeTo
                 return false;
             // Contains means an empty value1 accepts any author or title that is present.
             if (type == 0)//作者
-                return packProp.Creator.Contains(value1);
+                return packProp.Creator != null && packProp.Creator.Contains(value1);
             else if (type == 1)
-                return packProp.Title.Contains(value1);           
+                return packProp.Title != null && packProp.Title.Contains(value1);           
             return false;
         }
 
@@ -759,17 +759,19 @@ namespace ZalbeTo
             if (paraProp == null)
                 return false;
             var paraBorders = paraProp.ParagraphBorders;
+            if (paraBorders == null || paraBorders.LeftBorder == null)
+                return false;
             // Only the left border is examined. Type 0 compares color, type 1 compares size in
             // eighths of a point ("4" is half a point), and type 2 compares the border's shadow
             // flag against borderStyle.
             if (type == 0)
             {
-                if (paraBorders.LeftBorder.Color.ToString() == borderColor)
+                if (paraBorders.LeftBorder.Color != null && paraBorders.LeftBorder.Color.ToString() == borderColor)
                     return true;
             }
             else if (type == 1)
             {
-                if (paraBorders.LeftBorder.Size.ToString() == borderSize)
+                if (paraBorders.LeftBorder.Size != null && paraBorders.LeftBorder.Size.ToString() == borderSize)
                     return true;
             }
             else if (type == 2)
