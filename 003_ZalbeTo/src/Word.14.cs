@@ -302,7 +302,7 @@ namespace ZalbeTo
                     if (h.InnerText.Contains(text))
                     {
                         //检查对齐方式
-                        if (h.Descendants<Justification>().First().Val.ToString() == jc)
+                        if (h.Descendants<Justification>().Any() && h.Descendants<Justification>().First().Val.ToString() == jc)
                         {
                             return true;
                         }
@@ -359,7 +359,7 @@ namespace ZalbeTo
                 {
                     return false;
                 }
-                if (shape.Descendants<DocumentFormat.OpenXml.Vml.Fill>().First().Opacity.ToString() != fillOpacity)
+                if (shape.Descendants<DocumentFormat.OpenXml.Vml.Fill>().First().Opacity == null || shape.Descendants<DocumentFormat.OpenXml.Vml.Fill>().First().Opacity.ToString() != fillOpacity)
                 {
                     return false;
                 }
@@ -431,6 +431,10 @@ namespace ZalbeTo
                     && d.Descendants<ShapeProperties>().FirstOrDefault().Elements<SolidFill>().FirstOrDefault() != null
                     && d.Descendants<ShapeProperties>().FirstOrDefault().Elements<SolidFill>().FirstOrDefault().RgbColorModelHex != null
                     && d.Descendants<ShapeProperties>().FirstOrDefault().Elements<SolidFill>().FirstOrDefault().RgbColorModelHex.Val.ToString() == solidFill).FirstOrDefault();
+                if (drawing == null)
+                {
+                    return false;
+                }
                 if (width != "")
                 {
                     // Extent sizes are in EMU and 360000 EMU make one centimetre, so width is
@@ -462,12 +466,19 @@ namespace ZalbeTo
             {
                 // Picks the first drawing whose outline has a solid fill with this hex RGB colour.
                 var drawing = drawings.Where(d =>
-                    d.Descendants<ShapeProperties>().FirstOrDefault().Elements<DocumentFormat.OpenXml.Drawing.Outline>().FirstOrDefault() != null
+                    d.Descendants<ShapeProperties>().FirstOrDefault() != null
+                    && d.Descendants<ShapeProperties>().FirstOrDefault().Elements<DocumentFormat.OpenXml.Drawing.Outline>().FirstOrDefault() != null
+                    && d.Descendants<ShapeProperties>().FirstOrDefault().Elements<DocumentFormat.OpenXml.Drawing.Outline>().FirstOrDefault().Elements<SolidFill>().FirstOrDefault() != null
+                    && d.Descendants<ShapeProperties>().FirstOrDefault().Elements<DocumentFormat.OpenXml.Drawing.Outline>().FirstOrDefault().Elements<SolidFill>().FirstOrDefault().RgbColorModelHex != null
                     && d.Descendants<ShapeProperties>().FirstOrDefault().Elements<DocumentFormat.OpenXml.Drawing.Outline>().FirstOrDefault().Elements<SolidFill>().FirstOrDefault().RgbColorModelHex.Val.ToString() == outLine
-                ).First();
+                ).FirstOrDefault();
+                if (drawing == null)
+                {
+                    return false;
+                }
                 if (dash != "")
                 {
-                    if (drawing.Descendants<ShapeProperties>().FirstOrDefault().Elements<DocumentFormat.OpenXml.Drawing.Outline>().First().Elements<DocumentFormat.OpenXml.Drawing.PresetDash>().First() == null)
+                    if (drawing.Descendants<ShapeProperties>().FirstOrDefault().Elements<DocumentFormat.OpenXml.Drawing.Outline>().First().Elements<DocumentFormat.OpenXml.Drawing.PresetDash>().FirstOrDefault() == null)
                     {
                         return false;
                     }
@@ -478,7 +489,7 @@ namespace ZalbeTo
             // used is the first whose text contains text.
             if (docPrName == "文本框")//检查文本框 默认是正常文本框  
             {
-                var drawing = drawings.Where(d => d.InnerText.Contains(text)).First();
+                var drawing = drawings.Where(d => d.InnerText.Contains(text)).FirstOrDefault();
                 if (drawing == null)
                 {
                     return false;
@@ -487,12 +498,12 @@ namespace ZalbeTo
                 {
                     // The shape setting is the preset text warp of the first text body properties
                     // in the text box.
-                    var tbp = drawing.Descendants<TextBodyProperties>().First();
+                    var tbp = drawing.Descendants<TextBodyProperties>().FirstOrDefault();
                     if (tbp == null)
                     {
                         return false;
                     }
-                    if (tbp.PresetTextWrap.Preset.ToString() != textShape)
+                    if (tbp.PresetTextWrap == null || tbp.PresetTextWrap.Preset.ToString() != textShape)
                     {
                         return false;
                     }
@@ -507,7 +518,7 @@ namespace ZalbeTo
                     {
                         return false;
                     }
-                    if (runProperties.Color.Val.ToString() != color)
+                    if (runProperties.Color == null || runProperties.Color.Val.ToString() != color)
                     {
                         return false;
                     }
