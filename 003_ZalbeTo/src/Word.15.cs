@@ -19,6 +19,7 @@ namespace ZalbeTo
             if (!WinAPI.GetFileExists(rootPath))
             {
                 wrongInfo.Add("文件不存在!(" + rootPath + ")");
+                return;
             }
             doc = WordprocessingDocument.Open(rootPath, false);
             if (doc.MainDocumentPart == null)
