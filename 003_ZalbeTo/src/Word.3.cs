@@ -47,8 +47,9 @@ namespace ZalbeTo
         {
             DocumentBackground bg = doc.MainDocumentPart.Document.DocumentBackground;
             if (bg == null) return false;
-            // First() throws when the background holds no VML background element.
-            DocumentFormat.OpenXml.Vml.Background v =  bg.Elements<DocumentFormat.OpenXml.Vml.Background>().First();
+            // The check fails when the background holds no VML background element.
+            DocumentFormat.OpenXml.Vml.Background v =  bg.Elements<DocumentFormat.OpenXml.Vml.Background>().FirstOrDefault();
+            if (v == null) return false;
             DocumentFormat.OpenXml.Vml.Fill fill = v.Fill;
             if(fill==null)return false;
             // The fill title carries the image name, and it must equal the expected name exactly.
@@ -81,6 +82,7 @@ namespace ZalbeTo
                     // A match on either the ASCII or the East Asian font passes.
                     if (p.Ascii == value || p.EastAsia == value) return true;
                 } 
+                if (para.ParagraphProperties == null || para.ParagraphProperties.ParagraphStyleId == null) return false;
                 string pId = para.ParagraphProperties.ParagraphStyleId.Val;
                 Style sty = GetStyleById(pId); 
                 if (sty.StyleRunProperties.RunFonts.EastAsia == value) return true; 
@@ -159,7 +161,7 @@ namespace ZalbeTo
                     // here.
                     var styles = new Style();
                     var allStyles = doc.MainDocumentPart.StyleDefinitionsPart.Styles.Elements<Style>();
-                    if (para.ParagraphProperties.ParagraphStyleId != null)
+                    if (para.ParagraphProperties != null && para.ParagraphProperties.ParagraphStyleId != null)
                     {
                         string paraStyleId =  para.ParagraphProperties.ParagraphStyleId.Val.ToString();
                         foreach (var style in allStyles)
@@ -188,9 +190,8 @@ namespace ZalbeTo
                         } 
                     }
                      
-                    // This return ends the loop after the first paragraph, so for fonts only that
-                    // paragraph is checked.
-                    return false;
+                    // When this paragraph does not match, the next paragraph is checked.
+                    continue;
                 }
                 else if (type == 1)//字号
                 {
@@ -259,7 +260,7 @@ namespace ZalbeTo
             // Offset counts the paragraphs before the wanted section. A section ends at the
             // paragraph that holds its section properties.
             int offset = 0;
-            if(sectionOrder>0)
+            if(sectionOrder>1)
             {   
                 int sectionMatch = 0;
                 var paragraphs = doc.MainDocumentPart.Document.Body.Elements<Paragraph>();
@@ -269,9 +270,8 @@ namespace ZalbeTo
                     if(p.Descendants<SectionProperties>().Count()>0)
                     {
                         sectionMatch ++;
-                        // The count stops at the paragraph that closes section sectionOrder-1. If
-                        // sectionOrder is 1 this never matches, so offset becomes the number of
-                        // all paragraphs.
+                        // The count stops at the paragraph that closes section sectionOrder-1.
+                        // Section 1 has no paragraphs before it, so it is not counted.
                         if(sectionMatch == sectionOrder-1)
                         {
                             break;
