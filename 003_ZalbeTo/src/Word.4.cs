@@ -109,7 +109,7 @@ namespace ZalbeTo {
                         else if (compare == 4)
                         {
                             string[] limits = value1.Split(';');
-                            if (spaceBetweenLines.AfterLines != null && double.Parse(spaceBetweenLines.AfterLines.ToString()) > double.Parse(limits[0]) && double.Parse(spaceBetweenLines.AfterLines.ToString()) < double.Parse(limits[1]))
+                            if (spaceBetweenLines.AfterLines != null && double.Parse(spaceBetweenLines.AfterLines.ToString()) >= double.Parse(limits[0]) && double.Parse(spaceBetweenLines.AfterLines.ToString()) <= double.Parse(limits[1]))
                             {
                                 return true;
                             }
@@ -313,7 +313,7 @@ namespace ZalbeTo {
                             else if (compare == 4)
                             {
                                 string[] limits = value1.Split(';');
-                                if (spaceBetweenLines.AfterLines != null && double.Parse(spaceBetweenLines.AfterLines.ToString()) > double.Parse(limits[0]) && double.Parse(spaceBetweenLines.AfterLines.ToString()) < double.Parse(limits[1]))
+                                if (spaceBetweenLines.AfterLines != null && double.Parse(spaceBetweenLines.AfterLines.ToString()) >= double.Parse(limits[0]) && double.Parse(spaceBetweenLines.AfterLines.ToString()) <= double.Parse(limits[1]))
                                 {
                                     return true;
                                 }
@@ -454,7 +454,7 @@ namespace ZalbeTo {
             // SectionProperties.
             int offset = 0;
             //是否获取节的前置段落段落数
-            if (sectionOrder > 0)
+            if (sectionOrder > 1)
             {
                 int current = 0;
                 // Only direct children of the body are counted, so paragraphs inside tables take
@@ -618,7 +618,7 @@ namespace ZalbeTo {
             // including the one that ends section sectionOrder-1.
             int offset = 0;
             //是否获取节的前置段落段落数
-            if (sectionOrder > 0)
+            if (sectionOrder > 1)
             {
                 int current = 0;
                 var paras = doc.MainDocumentPart.Document.Body.Elements<Paragraph>();
