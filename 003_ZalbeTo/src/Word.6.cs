@@ -63,21 +63,22 @@ namespace ZalbeTo
                 return false;
             }
             int row = 0, col = 0;
-            // row and col come back 1-based, matching the ElementAt(row - 1) and ElementAt(col -
-            // 1) lookups below.
+            // row and col come back 1-based. They are matched against the row index and the cell
+            // reference's column, or taken by position when the sheet omits them.
             GetOrderByRange(range, ref row, ref col);
             //取得range单元格
             var rows = sheetData.Elements<Row>();
-            if (rows.Count() < row)
+            var rowElement = rows.Any(r => r.RowIndex != null) ? rows.FirstOrDefault(r => r.RowIndex != null && r.RowIndex.Value == row) : rows.ElementAtOrDefault(row - 1);
+            if (rowElement == null)
             {
                 return false;
             }
-            var cells = rows.ElementAt(row - 1).Elements<Cell>();
-            if (cells.Count() < col)
+            var cells = rowElement.Elements<Cell>();
+            var cell = cells.Any(c => c.CellReference != null) ? cells.FirstOrDefault(c => c.CellReference != null && ColumnOfReference(c.CellReference.Value) == col) : cells.ElementAtOrDefault(col - 1);
+            if (cell == null)
             {
                 return false;
             }
-            var cell = cells.ElementAt(col - 1);
             if (cell.DataType != null && cell.DataType == CellValues.SharedString)
             {
                 //读取共享字符串表值
@@ -96,6 +97,20 @@ namespace ZalbeTo
                 return cell.CellValue.InnerText == value;
             }
 
+        }
+
+        private static int ColumnOfReference(string reference)
+        {
+            int index = 0;
+            foreach (char ch in reference.ToUpperInvariant())
+            {
+                if (ch < 'A' || ch > 'Z')
+                {
+                    break;
+                }
+                index = index * 26 + (ch - 'A' + 1);
+            }
+            return index;
         }
         //检查添加分区文本,1表示检测不含text
         private bool CheckSectionText(int sectionOrder, string text, int type = 0)
@@ -139,15 +154,11 @@ namespace ZalbeTo
                     {
                         return false;
                     }
-                    else
-                    {
-                        return true;
-                    }
                 }
                 // The scan runs to the end of the body, past the section's own end.
                 paragraph = paragraph.NextSibling<Paragraph>();
             }
-            return false;
+            return type == 1;
         }
 
         //超链接字符
@@ -224,7 +235,7 @@ namespace ZalbeTo
                 //分割线
                 if (columns == null || columns.Separator == null)
                 {
-                    return value == "1";
+                    return value == "0";
                 }
                 return columns.Separator.ToString() == value;
             }
