@@ -123,8 +123,8 @@ namespace ZalbeTo
                 // This compares the cell's vertical alignment together with the first FontSize
                 // found anywhere inside the cell. FontSize is counted in half-points, so 24 means
                 // 12 pt.
-                if (cell.TableCellProperties.TableCellVerticalAlignment.Val.ToString() == value1 &&
-                    fontsize.Val.ToString() == value2)
+                if (cell.TableCellProperties.TableCellVerticalAlignment?.Val?.ToString() == value1 &&
+                    fontsize?.Val?.ToString() == value2)
                     return true;
                 return false;
             }
@@ -194,29 +194,30 @@ namespace ZalbeTo
             if (cell.TableCellProperties != null && cell.TableCellProperties.TableCellBorders != null)
             {
                 TableCellBorders borders = cell.TableCellProperties.TableCellBorders;
-                // Types 1 to 5 return here before side is looked at. Only the top and
+                // Types 1 to 5 return here, before side is looked at, when the cell has the edge
+                // and attribute; otherwise the table-level borders below decide. Only the top and
                 // inside-horizontal borders are consulted, so side matters only for types 6 and 7.
-                if (type == 1)
+                if (type == 1 && borders.TopBorder?.Color != null)
                 {
                     //边框颜色
                     return borders.TopBorder.Color.ToString() == value1 ? true : false;
                 }
-                if (type == 2)
+                if (type == 2 && borders.TopBorder?.Val != null)
                 {
                     //边框类型
                     return borders.TopBorder.Val.ToString() == value1 ? true : false;
                 }
-                if (type == 3)
+                if (type == 3 && borders.InsideHorizontalBorder?.Color != null)
                 {
                     //内边框颜色
                     return borders.InsideHorizontalBorder.Color.ToString() == value1 ? true : false;
                 }
-                if (type == 4)
+                if (type == 4 && borders.InsideHorizontalBorder?.Size != null)
                 {
                     //内边框尺寸
                     return borders.InsideHorizontalBorder.Size.ToString() == value1 ? true : false;
                 }
-                if (type == 5)
+                if (type == 5 && borders.InsideHorizontalBorder?.Val != null)
                 {
                     //内边框类型
                     return borders.InsideHorizontalBorder.Val.ToString() == value1 ? true : false;
@@ -298,27 +299,27 @@ namespace ZalbeTo
                 if (type == 1)
                 {
                     //边框颜色
-                    return borders.TopBorder.Color.ToString() == value1 ? true : false;
+                    return borders.TopBorder?.Color?.ToString() == value1 ? true : false;
                 }
                 if (type == 2)
                 {
                     //边框类型
-                    return borders.TopBorder.Val.ToString() == value1 ? true : false;
+                    return borders.TopBorder?.Val?.ToString() == value1 ? true : false;
                 }
                 if (type == 3)
                 {
                     //内边框颜色
-                    return borders.InsideHorizontalBorder.Color.ToString() == value1 ? true : false;
+                    return borders.InsideHorizontalBorder?.Color?.ToString() == value1 ? true : false;
                 }
                 if (type == 4)
                 {
                     //内边框尺寸
-                    return borders.InsideHorizontalBorder.Size.ToString() == value1 ? true : false;
+                    return borders.InsideHorizontalBorder?.Size?.ToString() == value1 ? true : false;
                 }
                 if (type == 5)
                 {
                     //内边框类型
-                    return borders.InsideHorizontalBorder.Val.ToString() == value1 ? true : false;
+                    return borders.InsideHorizontalBorder?.Val?.ToString() == value1 ? true : false;
                 }
                 // At table level only type 0 compares an edge size. Types 6 and 7 end as false
                 // here.
