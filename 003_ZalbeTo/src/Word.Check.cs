@@ -261,6 +261,7 @@ namespace ZalbeTo
             }
             else
             {
+                if (doc.MainDocumentPart.EndnotesPart == null) return false;
                 IEnumerable<Endnote> listFoot = doc.MainDocumentPart.EndnotesPart.Endnotes.Elements<Endnote>();
                 foreach (Endnote f in listFoot)
                 {
