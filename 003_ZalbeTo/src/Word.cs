@@ -307,7 +307,7 @@ namespace ZalbeTo
                 // Opened read-only; grading never changes the answer file.
                 doc = WordprocessingDocument.Open(filename, false);
             }
-            catch (OpenXmlPackageException e)
+            catch (Exception e)
             {
                 this.wrongInfo.Add("文件“" + filename + "”读取失败，请检查文件后重试，错误详情:" + e.Message);
             }
