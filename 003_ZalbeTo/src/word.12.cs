@@ -23,9 +23,8 @@ namespace ZalbeTo
                 if (sp == null)
                 {
                     // A paragraph that ends a section may carry no section properties of its own,
-                    // so the next paragraph is tried as well. If there is no next paragraph, this
-                    // call is made on null.
-                    sp = p.NextSibling<W.Paragraph>().Descendants<W.SectionProperties>().FirstOrDefault();
+                    // so the next paragraph is tried as well, when there is one.
+                    sp = p.NextSibling<W.Paragraph>()?.Descendants<W.SectionProperties>().FirstOrDefault();
                 }
 
                 if (sp != null)
@@ -327,18 +326,18 @@ namespace ZalbeTo
                 // The theme colour is read only from this style, so a colour that comes from a
                 // base style fails here.
                 if (style.Descendants<W.Color>().Count() == 0) return false;        // 这样的话，根据前面的基础设置的颜色可能会出问题
-                if (style.StyleRunProperties.Color.ThemeColor.ToString() != themeColor) return false;
+                if (style.StyleRunProperties.Color.ThemeColor == null || style.StyleRunProperties.Color.ThemeColor.ToString() != themeColor) return false;
             }
             // As with runs, only the presence of Bold is checked.
             if (bold != "" && style.Descendants<W.Bold>().Count() == 0) return false;
             if (shadingFill != "")
             {
-                if (style.Descendants<W.Shading>().Count() == 0) return false;
+                if (style.StyleParagraphProperties == null || style.StyleParagraphProperties.Shading == null) return false;
                 if (style.StyleParagraphProperties.Shading.Fill.ToString() != shadingFill) return false;
             }
             if (shadingThemeFill != "")
             {
-                if (style.Descendants<W.Shading>().Count() == 0) return false;
+                if (style.StyleParagraphProperties == null || style.StyleParagraphProperties.Shading == null) return false;
                 if (style.StyleParagraphProperties.Shading.ThemeFill.ToString() != shadingThemeFill) return false;
             }
             if (leftBorderSize != "")
@@ -366,7 +365,7 @@ namespace ZalbeTo
                 if (style.Descendants<W.Indentation>().Count() == 0) return false;
                 // The first-line check compares FirstLineChars, which is in hundredths of a
                 // character, not a twip value. For example, "200" means two characters.
-                if (style.StyleParagraphProperties.Indentation.FirstLineChars.ToString() != firstLineIndentation) return false;
+                if (style.StyleParagraphProperties.Indentation.FirstLineChars == null || style.StyleParagraphProperties.Indentation.FirstLineChars.ToString() != firstLineIndentation) return false;
             }
             if (justification != "")
             {
