@@ -329,6 +329,7 @@ namespace Word
                         // user value "Sales 2023" against a reference "Sales" passes, and so does
                         // the reverse.
                         if (user_style[item.Key] != null 
+                            && (user_style[item.Key].ToString() != "" || item.Value.ToString() == "")
                             && (user_style[item.Key].ToString().Contains(item.Value.ToString())
                             || item.Value.ToString().Contains(user_style[item.Key].ToString()))     //判断是否包含或者被包含，兼容年份不同问题
                             )
@@ -3013,8 +3014,12 @@ namespace Word
                     Smaller(user_prs, ref_prs, ref result);
                     break;
                 case Mode.GREATER:
+                    // Numbers are compared by size; other values (e.g. the flags of 154998's 9.1)
+                    // must equal the reference value.
                     foreach (var item in ref_prs) {
-                        if (user_prs[item.Key] != null && user_prs[item.Key].ToString() == item.Value.ToString())
+                        if (user_prs[item.Key] != null && (double.TryParse(user_prs[item.Key].ToString(), out var userValue)
+                            && double.TryParse(item.Value.ToString(), out var refValue)
+                            ? userValue > refValue : user_prs[item.Key].ToString() == item.Value.ToString()))
                         {
                             result.Add(item.Key, true);
                         }
