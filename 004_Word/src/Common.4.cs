@@ -279,12 +279,12 @@ namespace Word
                 foreach (Paragraph p in paraAll)
                 {
                     // A section break stored inside a paragraph closes its section. The first one
-                    // found after the target paragraph owns that paragraph, so the scan stops
+                    // found at or after the target paragraph owns that paragraph, so the scan stops
                     // there with done_flag2 set.
                     if (p.Descendants<SectionProperties>().Any())
                     {
                         sectPrs.Add(p.Descendants<SectionProperties>().First());
-                        if (done_flag)
+                        if (done_flag || p == para)
                         {
                             done_flag2 = true;
                             break;
