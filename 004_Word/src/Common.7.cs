@@ -131,8 +131,9 @@ namespace Word
                 // treat an empty string as not similar.
                 return "";
             }
-            Image img = Image.FromFile(file_path).GetThumbnailImage(8, 8, () => false, IntPtr.Zero);
-            Bitmap bitMap = new Bitmap(img);
+            using Image sourceImg = Image.FromFile(file_path);
+            using Image img = sourceImg.GetThumbnailImage(8, 8, () => false, IntPtr.Zero);
+            using Bitmap bitMap = new Bitmap(img);
             byte[] GrayValues = new byte[img.Width * img.Height];
             for (int i = 0; i < img.Width; i++)
             {
