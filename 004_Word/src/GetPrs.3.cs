@@ -23,6 +23,10 @@ namespace Word
             JObject jret = new JObject();
             // Takes the first footnote whose full text contains the key. Only the first paragraph
             // of that footnote is read.
+            if (doc.MainDocumentPart.FootnotesPart == null || doc.MainDocumentPart.FootnotesPart.Footnotes == null)
+            {
+                return jret;
+            }
             Footnote footnote = doc.MainDocumentPart.FootnotesPart.Footnotes.Elements<Footnote>().Where(f => f.InnerText.Contains(footnote_key)).FirstOrDefault();
             if (footnote == null)
             {
@@ -148,10 +152,10 @@ namespace Word
                 return props;
             }
             Common.GetParagraphStyleProperties(ref doc, para, ele_list, ref props);
-            // para_key is used as a regular expression here whatever the match mode, so characters
-            // such as "(" or "." in the key act as pattern syntax. If no run matches, only
-            // paragraph properties are returned.
-            Run run = para.Elements<Run>().Where(r => Regex.IsMatch(r.InnerText, para_key)).FirstOrDefault();
+            // In text mode para_key is matched literally; in other modes it is used as a regular
+            // expression, so characters such as "(" or "." act as pattern syntax. If no run
+            // matches, only paragraph properties are returned.
+            Run run = para.Elements<Run>().Where(r => Regex.IsMatch(r.InnerText, mode == Common.MatchMode.Text ? Regex.Escape(para_key) : para_key)).FirstOrDefault();
             if (run != null && run.RunProperties != null)
             {
                 Common.GetChildAttributes(run.RunProperties, ele_list, ref props);
