@@ -111,9 +111,9 @@ namespace Word
                 Common.GetChildAttributes(ewps, ele_list, ref ep_properties, 1);
 
             }
-            // Last() throws when the body has no direct SectionProperties child. The null check
-            // below never catches that case, because Last() either returns an element or throws.
-            SectionProperties sectProps = doc.MainDocumentPart.Document.Body.Elements<SectionProperties>().Last();
+            // LastOrDefault() returns null when the body has no direct SectionProperties child.
+            // The null check below skips the section-level step in that case.
+            SectionProperties sectProps = doc.MainDocumentPart.Document.Body.Elements<SectionProperties>().LastOrDefault();
             if (sectProps != null)
             {
                 if (sectProps.Elements<EndnoteProperties>().Count() > 0)
