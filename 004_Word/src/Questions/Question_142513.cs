@@ -1111,9 +1111,9 @@ namespace Word.Questions
                     }
                     try
                     {
-                        // The title check also compares the overlay flag, so 6.4 and 6.5 both
-                        // depend on title_overlay_val.
-                        ScorePoint scorePoint6_4 = new ScorePoint("6.4", CheckPrs.CheckChartProperties(ref user_doc, ref answer_doc, 1, new List<string>() { "title", "title_overlay_val" }));
+                        // The title check compares only the title. The overlay flag is judged by
+                        // 6.5 alone.
+                        ScorePoint scorePoint6_4 = new ScorePoint("6.4", CheckPrs.CheckChartProperties(ref user_doc, ref answer_doc, 1, new List<string>() { "title" }));
                         scorePoint6_4.setDescription("“Word.docx”中，图表的标题应为“中国网民规模和互联网普及率”，并适当调整图表标题的字体字号");
                         scorePoint6_4.setSolution("");
                         scorePoint6_4.setTotalScore(0.5);
