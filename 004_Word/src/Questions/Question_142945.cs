@@ -1119,9 +1119,9 @@ namespace Word.Questions
                         }
                         try
                         {
-                            // "title_overlay_val" is also compared here, so the title point
-                            // depends on the overlay setting as well as the text.
-                            ScorePoint scorePoint_6_4 = new ScorePoint("6.4", CheckPrs.CheckChartProperties(ref user_doc, ref answer_doc, 1, new List<string> { "title", "title_overlay_val" }));
+                            // Only the title is compared here; the overlay setting is
+                            // judged separately in 6.5.
+                            ScorePoint scorePoint_6_4 = new ScorePoint("6.4", CheckPrs.CheckChartProperties(ref user_doc, ref answer_doc, 1, new List<string> { "title" }));
                             scorePoint_6_4.setDescription("“WPS文字.docx”中，图表的标题应为“中国网民规模和互联网普及率”，并适当调整图表标题的字体字号");
                             scorePoint_6_4.setSolution("");
                             scorePoint_6_4.setTotalScore(0.5);
