@@ -1076,15 +1076,15 @@ namespace Word.Questions
                             // 引用文本
                             foreach (var item in paras)
                             {
+                                JObject v = new JObject();
                                 Paragraph p = Common.GetParagraph(ref doc, item.Key, (int)item.Value, Common.MatchMode.Text);
-                                Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val", "ind_firstLineChars", "ind_left", "ind_right", "spacing_beforeLines", "spacing_afterLines" }), ref values);
-                                // values is shared across the three quotation paragraphs, so each
-                                // call overwrites the same keys. The loop checks that all of them
-                                // yield the same final set of values.
-                                if (values["outlineLvl_val"] == null)
+                                Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val", "ind_firstLineChars", "ind_left", "ind_right", "spacing_beforeLines", "spacing_afterLines" }), ref v);
+                                // Each quotation paragraph gets its own nested object keyed by its text.
+                                if (v["outlineLvl_val"] == null)
                                 {
-                                    values["outlineLvl_val"] = "9";
+                                    v["outlineLvl_val"] = "9";
                                 }
+                                values.Add(item.Key, v);
                             }
                         }, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("7.18", prs);
@@ -1924,14 +1924,15 @@ namespace Word.Questions
                             paras.Add("语义性、普适性、网格三者间的关系", 1);
                             foreach (var item in paras)
                             {
+                                JObject v = new JObject();
                                 Paragraph p = Common.GetParagraph(ref doc, item.Key, int.Parse(item.Value.ToString()), Common.MatchMode.Text);
-                                Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val", "spacing_beforeLines", "spacing_afterLines", "ind_left", "ind_right", "ind_firstLine", "ind_hanging", "ind_firstLineChars", "ind_hangingChars" }), ref values);
-                                // values is shared across the four captions, so later captions
-                                // overwrite earlier keys.
-                                if (values["outlineLvl_val"] == null)
+                                Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val", "spacing_beforeLines", "spacing_afterLines", "ind_left", "ind_right", "ind_firstLine", "ind_hanging", "ind_firstLineChars", "ind_hangingChars" }), ref v);
+                                // Each caption gets its own nested object keyed by its text.
+                                if (v["outlineLvl_val"] == null)
                                 {
-                                    values["outlineLvl_val"] = "9";
+                                    v["outlineLvl_val"] = "9";
                                 }
+                                values.Add(item.Key, v);
                             }
                         }, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.5", prs);
@@ -2088,14 +2089,15 @@ namespace Word.Questions
                         {
                             foreach (var item in paras)
                             {
+                                JObject v = new JObject();
                                 Paragraph p = Common.GetParagraph(ref doc, item.Key, int.Parse(item.Value.ToString()), Common.MatchMode.Text);
-                                Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val" }), ref values);
-                                // Same shared values object across references, so later paragraphs
-                                // overwrite earlier ones.
-                                if (values["outlineLvl_val"] == null)
+                                Common.GetParagraphStyleProperties(ref doc, p, new List<string>(new string[] { "outlineLvl_val", "jc_val" }), ref v);
+                                // Each reference gets its own nested object keyed by its text.
+                                if (v["outlineLvl_val"] == null)
                                 {
-                                    values["outlineLvl_val"] = "9";
+                                    v["outlineLvl_val"] = "9";
                                 }
+                                values.Add(item.Key, v);
                             }
                         }, CheckPrs.Mode.EQUAL);
                         ScorePoint scorePoint = new ScorePoint("10.10", prs);
