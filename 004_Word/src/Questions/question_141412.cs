@@ -220,9 +220,9 @@ namespace Word.Questions
                                         }
                                     }
                                     // Falls back to a plain text search through the document, and
-                                    // only while values is still null. This covers documents where
+                                    // only while values is still empty. This covers documents where
                                     // the paragraph was never moved into a text box.
-                                    if (values == null) //没有文本框
+                                    if (values == null || !values.HasValues) //没有文本框
                                     {
                                         values = GetPrs.GetParagraphStyleProperties(ref doc, "粤港澳译为：朱古力", 1, new List<string> { "rFonts_eastAsia", "sz_val" }, Common.MatchMode.Text);
                                     }
