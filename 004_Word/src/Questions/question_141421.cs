@@ -535,6 +535,7 @@ namespace Word.Questions
                     }
 
 
+                    try
                     {
                         ScorePoint scorepoint = new ScorePoint("1.6.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                             (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) =>
@@ -586,6 +587,10 @@ namespace Word.Questions
                         totalScore += scorepoint.getUserScore();
                         foreach (string wrongitem in scorepoint.getWrongInfo())
                             wrongInfo.Add(wrongitem);
+                    }
+                    catch (Exception e)
+                    {
+                        wrongInfo.Add("评分点1.6.2异常!(" + e.Message + ")");
                     }
 
 
