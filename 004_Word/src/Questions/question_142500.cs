@@ -870,11 +870,11 @@ namespace Word.Questions
                                         {
                                             values["sz_val"] = r.FontSize.Val.ToString();
                                         }
-                                        // The title passes only when its run size is strictly
-                                        // larger than the document default paragraph size. A
-                                        // missing size on the first RunProperties leaves sz_val
-                                        // null, so the check ends false.
-                                        if(values["sz_val"] != null && new SharedStrings().GetFontSize(values["sz_val"].ToString()) <= default_fs)
+                                        // The title passes only when its run size (half-points,
+                                        // halved to points) is strictly larger than the document
+                                        // default paragraph size. A missing size on the first
+                                        // RunProperties leaves sz_val null, so the check ends false.
+                                        if(values["sz_val"] != null && double.Parse(values["sz_val"].ToString()) / 2 > default_fs)
                                         {
                                             values["sz_val"] = true;
                                             return;
