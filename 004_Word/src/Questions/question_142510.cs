@@ -600,12 +600,12 @@ namespace Word.Questions
                         {
                             #region
                             // The first page's default, first-page and even-page headers must all
-                            // have empty text before the "header" flag is set.
+                            // be absent or have empty text before the "header" flag is set.
                             Header h1 = Common.GetHeader(ref doc, "年度报告");
                             Header h2 = Common.GetHeader(ref doc, "年度报告", 1, "first");
                             Header h3 = Common.GetHeader(ref doc, "年度报告", 1, "even");
-                            if (h1.InnerText.ToString() == "" && h2.InnerText.ToString() == ""
-                                & h3.InnerText.ToString() == "")
+                            if ((h1 == null || h1.InnerText.ToString() == "") && (h2 == null || h2.InnerText.ToString() == "")
+                                && (h3 == null || h3.InnerText.ToString() == ""))
                             {
                                 values["header"] = true;
                             }
