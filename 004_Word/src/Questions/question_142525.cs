@@ -232,10 +232,8 @@ namespace Word.Questions
                                             else
                                             {
                                                 // Marking "rect" false here does not stop the loop.
-                                                // A later anchor that sets flag still reaches
-                                                // values.Add("rect", ...), and Add throws if the key
-                                                // already exists, which the surrounding catch
-                                                // reports as an exception.
+                                                // A later anchor that sets flag still reaches the
+                                                // assignment below, which sets "rect" to true.
                                                 values["rect"] = false;
                                             }
                                         }
@@ -339,10 +337,9 @@ namespace Word.Questions
                                 }
                                 if (flag)
                                 {
-                                    // Add throws if "rect" was already set to false by an earlier
-                                    // page-relative check, so the first passing anchor can end in
-                                    // the exception path rather than a score.
-                                    values.Add("rect", true);
+                                    // This overwrites a "rect" value set to false by an earlier
+                                    // page-relative check, so the first passing anchor is scored.
+                                    values["rect"] = true;
                                     break;
                                 }
 
