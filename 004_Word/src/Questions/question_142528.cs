@@ -371,7 +371,7 @@ namespace Word.Questions
                                             normalCount++;
                                     }
                                 }
-                                else if (para.ParagraphProperties != null && para.ParagraphProperties.ParagraphStyleId == null)
+                                else
                                 {
                                     normalCount++;
                                 }
