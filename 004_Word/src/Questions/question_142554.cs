@@ -498,7 +498,7 @@ namespace Word.Questions
                                                 // If the instance has no startOverride, the value
                                                 // added is null rather than left out. The key is
                                                 // still present and is compared against the answer.
-                                                values.Add(v.Key, (numberingInstance.Descendants<StartOverrideNumberingValue>().FirstOrDefault()).Val?.ToString());
+                                                values.Add(v.Key, (numberingInstance.Descendants<StartOverrideNumberingValue>().FirstOrDefault())?.Val?.ToString());
                                             }
                                         }
                                     }
