@@ -276,7 +276,10 @@ namespace Word.Questions
                                                 // fallback branch below.
                                                 if (prop.FontSize?.Val?.ToString() == "28")
                                                 {
-                                                    values["sz_val"] = true;
+                                                    if (values["sz_val"] == null || values["sz_val"].Type == JTokenType.Boolean)
+                                                    {
+                                                        values["sz_val"] = true;
+                                                    }
                                                     continue;
                                                 }
                                             }
@@ -588,6 +591,10 @@ namespace Word.Questions
                                             curFooter = curSectPr.Elements<FooterReference>().Where((FooterReference f) => f.Type != null && f.Type.ToString().Equals("even")).FirstOrDefault();
                                         }
                                     }
+                                    else if (evenAndOddHeaders == null || !evenAndOddHeaders.Any())
+                                    {
+                                        curFooter = curSectPr.Elements<FooterReference>().Where((FooterReference f) => f.Type != null && f.Type.ToString().Equals("default")).FirstOrDefault();
+                                    }
                                 }
                                 else
                                 {
@@ -849,12 +856,12 @@ namespace Word.Questions
                         ScorePoint sp = new ScorePoint("6.6",
                             CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) => {
                                 string headerId = "";
-                                // Only the last section in the body is read. The header type is
-                                // compared with the literal "odd".
+                                // Only the last section in the body is read. The odd-page header is
+                                // the one of type "default".
                                 SectionProperties lastSectPr = doc.MainDocumentPart.Document.Body.Descendants<SectionProperties>().LastOrDefault();
                                 if (lastSectPr != null)
                                 {
-                                    var oddHeaders = lastSectPr.Elements<HeaderReference>().Where((HeaderReference hdr) => hdr.Type != null && hdr.Type.ToString() == "odd");
+                                    var oddHeaders = lastSectPr.Elements<HeaderReference>().Where((HeaderReference hdr) => hdr.Type != null && hdr.Type.ToString() == "default");
                                     if (oddHeaders.Any())
                                     {
                                         HeaderReference oddHeader = oddHeaders.First();
