@@ -295,7 +295,8 @@ namespace Word.Questions
                                }
                                if (values["sz_val"] != null)
                                {
-                                   if (new SharedStrings().GetFontSize(values["sz_val"].ToString()) <= doc_defaultFontSize)
+                                   // sz_val is in half-points; the default size is in points.
+                                   if (double.Parse(values["sz_val"].ToString()) / 2 > doc_defaultFontSize)
                                    {
                                        values["sz_val"] = true;
                                    }
