@@ -384,12 +384,11 @@ namespace Word.Questions
                                         fillsPage = true;
                                     }
                                 }
-                                // The first anchor that fills the page ends the search. A key
-                                // written by an earlier failed check makes this Add throw, which
-                                // is caught and reported as an error of this point.
+                                // The first anchor that fills the page ends the search. It
+                                // overwrites any key written by an earlier failed check.
                                 if (fillsPage)
                                 {
-                                    values.Add("rect", true);
+                                    values["rect"] = true;
                                     break;
                                 }
                             }
