@@ -552,11 +552,11 @@ namespace Word.Questions
                                 // The font is named only when it is neither "楷体" nor the target
                                 // "微软雅黑". The same rule applies to the size below, with "一号" and
                                 // "三号".
-                                if (data["rFonts_eastAsia"].ToString() != "楷体" && data["rFonts_eastAsia"].ToString()!="微软雅黑")
+                                if (data["rFonts_eastAsia"] != null && data["rFonts_eastAsia"].ToString() != "楷体" && data["rFonts_eastAsia"].ToString()!="微软雅黑")
                                 {
                                     info_template += string.Format(",中文字体为{0}",data["rFonts_eastAsia"]);
                                 }
-                                if (data["sz_val"].ToString() != "一号" && data["sz_val"].ToString()!= "三号")
+                                if (data["sz_val"] != null && data["sz_val"].ToString() != "一号" && data["sz_val"].ToString()!= "三号")
                                 {
                                     info_template += string.Format(",字号为{0}", data["sz_val"]);
                                 }
@@ -604,7 +604,7 @@ namespace Word.Questions
                                 }
                                 // A colour is reported only when it is neither "FF0000" nor the
                                 // target "000000".
-                                if (data["color_val"].ToString() != "FF0000" && data["color_val"].ToString() != "000000")
+                                if (data["color_val"] != null && data["color_val"].ToString() != "FF0000" && data["color_val"].ToString() != "000000")
                                 {
                                     info_template += ",字体颜色未设置为黑色";
                                 }
@@ -1347,6 +1347,7 @@ namespace Word.Questions
                     }
 
                     //----------新建scorePoint对象，处理评分点4.2（基本功能）
+                    try
                     {
                         // Declared outside the lambda so the lambda can capture paras.
                         ScorePoint scorePoint5_2;
@@ -1420,6 +1421,10 @@ namespace Word.Questions
                             wrongInfo.Add(wr);
                         }
                         /********四、(一)2.评分点结束***********/
+                    }
+                    catch (Exception e)
+                    {
+                        wrongInfo.Add("评分点5.1.2异常" + e.Message);
                     }
 
 
@@ -2229,8 +2234,8 @@ namespace Word.Questions
                                 // Looks at the first paragraph after the first "目录" paragraph.
                                 var element = Common.GetElementStartWithParagraph(ref doc, "目录", 1, "p", 1, Common.Direction.Down, Common.MatchMode.Text);
                                 // It must hold a TOC field whose text contains "1-3". It must not
-                                // contain the two characters backslash-l.
-                                values["result"] = element != null && element.InnerText.Contains("TOC") && element.InnerText.Contains("1-3") && !element.InnerText.Contains("\\l");
+                                // contain the two characters backslash-h.
+                                values["result"] = element != null && element.InnerText.Contains("TOC") && element.InnerText.Contains("1-3") && !element.InnerText.Contains("\\h");
                             }, CheckPrs.Mode.EQUAL));
                             //----------设置评分点描述
                             scorePoint9_1.setDescription("在“WPS.docx”中，“目录”文字后应存在级别为“3”的目录，且“不使用超链接”");
