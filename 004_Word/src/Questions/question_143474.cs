@@ -504,7 +504,7 @@ namespace Word.Questions
                         {
                             // This call passes its footer type argument exactly as written. The
                             // even-page footer uses "even" on line 436.
-                            Footer f1p1 = Common.GetFooter(ref doc, -1, "defalut");
+                            Footer f1p1 = Common.GetFooter(ref doc, -1, "default");
                             if (f1p1 != null)
                             {
                                 Shape pgNum = f1p1.Descendants<Shape>().FirstOrDefault();
