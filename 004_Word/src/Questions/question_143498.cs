@@ -685,8 +685,8 @@ namespace Word.Questions
                         };
                         ScorePoint p = new ScorePoint("8.4", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate (ref WordprocessingDocument doc, ref JObject values)
                         {
-                            // 获取第1个段落
-                            Paragraph paragraph = Common.GetParagraph(ref doc, "参考文献", 1, Common.MatchMode.Text);
+                            // 获取最后一个匹配的段落
+                            Paragraph paragraph = Common.GetParagraph(ref doc, "参考文献", -1, Common.MatchMode.Text);
                             if (paragraph != null && paragraph.Descendants<LastRenderedPageBreak>().Any())
                             {
                                 values["参考文献"] = true;
@@ -737,8 +737,8 @@ namespace Word.Questions
                         };
                         ScorePoint p = new ScorePoint("8.5", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, delegate (ref WordprocessingDocument doc, ref JObject values)
                         {
-                            // 获取第1个段落
-                            Paragraph paragraph = Common.GetParagraph(ref doc, "致谢", 1, Common.MatchMode.Text);
+                            // 获取最后一个匹配的段落
+                            Paragraph paragraph = Common.GetParagraph(ref doc, "致谢", -1, Common.MatchMode.Text);
                             if (paragraph != null && paragraph.Descendants<LastRenderedPageBreak>().Any())
                             {
                                 values["致谢"] = true;
