@@ -910,7 +910,7 @@ namespace Word.Questions
                             // pictures.
                             IEnumerable<Drawing> imagesByUser = doc.MainDocumentPart.Document.Body.Descendants<Drawing>().Where(d => d.Descendants<DocProperties>().Any()
                                               && d.Descendants<DocProperties>().First().Name.InnerText.Contains("图片"));
-                            Drawing firstImageByUser = imagesByUser.ElementAt(0);
+                            Drawing firstImageByUser = imagesByUser.FirstOrDefault();
                             foreach (Drawing image in imagesByUser)
                             {
                                 JObject styleValuesByUser = new JObject();
@@ -1457,7 +1457,7 @@ namespace Word.Questions
                             // Sections are reversed, so index 0 is the document's final,
                             // body-level section. The loop starts from index 1.
                             IEnumerable<SectionProperties> sectionsByUser = doc.MainDocumentPart.Document.Body.Descendants<SectionProperties>().Reverse();
-                            for (int sectionIndex = 1; sectionIndex <= sectionsByUser.Count(); sectionIndex++)
+                            for (int sectionIndex = 1; sectionIndex < sectionsByUser.Count(); sectionIndex++)
                             {
                                 SectionProperties sectionPropertiesByUser = sectionsByUser.ElementAt(sectionIndex);
                                 if (sectionPropertiesByUser.Elements<PageNumberType>().Any())
