@@ -517,8 +517,8 @@ namespace Word.Questions
 						ScorePoint scorePoint = new ScorePoint("8.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref DocumentFormat.OpenXml.Packaging.WordprocessingDocument doc, ref JObject values) => {
 
 							// i starts at 1 and moves only for pictures whose aspect ratio is
-							// locked. The break at 10 means keys "1" to "9" are filled and the
-							// tenth locked picture is never read. Unlocked pictures are skipped
+							// locked. The break after the tenth locked picture means keys "1" to
+							// "10" are filled. Unlocked pictures are skipped
 							// without taking a number.
 							IEnumerable<Word.Utils.MyDrawing> allDrawings = Word.Utils.MyDrawing.GetAll(ref doc).Where(d => d.Name.Contains("图片"));
 							int i = 1;
@@ -530,7 +530,7 @@ namespace Word.Questions
 									++i;
 								}
 
-								if (i == 10)
+								if (i == 11)
 									break;
 							}
 						},
