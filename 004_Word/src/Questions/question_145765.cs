@@ -1068,10 +1068,10 @@ namespace Word.Questions
                             {
                                 for (int col = 1; col <= 6; col++)
                                 {
-                                    // This reads table index 1 again, although 6.4.4 treats the
-                                    // chapter 4 table as table 2. The loop covers rows 1 to 2 and
+                                    // This reads table index 2, the chapter 4 table, as 6.4.4
+                                    // does. The loop covers rows 1 to 2 and
                                     // columns 1 to 6.
-                                    JObject tempValues = GetPrs.GetTableCellParagraphProperties(ref doc, 1, row, col, new List<string> { "color_val" }, 1);
+                                    JObject tempValues = GetPrs.GetTableCellParagraphProperties(ref doc, 2, row, col, new List<string> { "color_val" }, 1);
                                     if (tempValues["color_val"] != null && tempValues["color_val"].ToString() == "000000") values.Add(string.Format("{0}行{1}列", row, col), true);
                                     else if (tempValues["color_val"] == null) values.Add(string.Format("{0}行{1}列", row, col), true);
                                 }
