@@ -2999,7 +2999,7 @@ namespace Word.Questions
                                 // The text must start with the PAGE field and may have anything
                                 // after it. For example, "{PAGE}  title" passes, while "title
                                 // {PAGE}" does not.
-                                if (values["text_with_field_codes"] == null || !Regex.IsMatch(values["text_with_field_codes"].ToString(), "{PAGE}.*"))
+                                if (values["text_with_field_codes"] == null || !Regex.IsMatch(values["text_with_field_codes"].ToString(), "^{PAGE}.*"))
                                 {
                                     break;
                                 }
@@ -3261,7 +3261,7 @@ namespace Word.Questions
                     {
                         // Reads the header of this type through GetHeader, then takes the text
                         // after the right tab.
-                        Header header = Common.GetHeader(ref doc, -1, "defalut");
+                        Header header = Common.GetHeader(ref doc, -1, "default");
                         if (header != null && header.Descendants<Run>().Any())
                         {
                             string headText = "";
