@@ -267,7 +267,7 @@ namespace Word.Questions
                                 foreach (Run run in doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => p.InnerText.Equals("柏林")).FirstOrDefault().Elements<Run>().Where(r => r.Elements<Text>().Any()))
                                 {
                                     string theRunFontsEastAsia = run.RunProperties?.RunFonts?.EastAsia?.ToString();
-                                    if (theRunFontsEastAsia == null )
+                                    if (theRunFontsEastAsia != "微软雅黑")
                                     {
                                         values.Add(run.InnerText,theRunFontsEastAsia);
                                     }
@@ -499,13 +499,13 @@ namespace Word.Questions
                                 {
                                     IEnumerable<Run> theruns = doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Where(p => p.InnerText.Any()).FirstOrDefault().Elements<Run>().Where(r => r.Elements<Text>().Any());
                                     // The pattern matches any text containing an ASCII letter or
-                                    // digit. Runs that do not match are treated as the Chinese
-                                    // part of the title, and 2.4 takes the matching runs as the
-                                    // Latin part.
+                                    // digit. Runs that do not match, or that also contain Chinese
+                                    // characters, are treated as the Chinese part of the title,
+                                    // and 2.4 takes the matching runs as the Latin part.
                                     Regex reg = new Regex(@".*[0-9A-Za-z].*");
                                     foreach (Run run in theruns)
                                     {
-                                        if (!reg.IsMatch(run.InnerText))
+                                        if (!reg.IsMatch(run.InnerText) || Regex.IsMatch(run.InnerText, @"[\u4e00-\u9fa5]"))
                                         {
                                             string theRunFontsEastAsia = run.RunProperties?.RunFonts?.EastAsia?.ToString();
                                             if (theRunFontsEastAsia != "微软雅黑")
