@@ -500,9 +500,9 @@ namespace Word.Questions
                                             string symbol = marker.Symbol.Val.ToString();
                                             string size = marker.Size.Val.ToString();
 
-                                            // Several built-in marker shapes are accepted besides
-                                            // square. Any of them adds "symbol": true.
-                                            if (symbol == "square" || symbol == "x" || symbol == "star" || symbol == "plus")
+                                            // Only the built-in square marker is accepted. It adds
+                                            // "symbol": true.
+                                            if (symbol == "square")
                                             {
                                                 values.Add("symbol", true);
                                             }
@@ -703,9 +703,9 @@ namespace Word.Questions
                     //题号5
                     try
                     {
-                        // Only autoTitleDeleted is compared. The legend deletion named in the
-                        // description is covered only through the per-key message map.
-                        ScorePoint sp2dot5 = new ScorePoint("2.5", CheckPrs.CheckChartProperties(ref user_doc_2, ref answer_doc_2, 1, new List<string> { "autoTitleDeleted_val" }));
+                        // Both autoTitleDeleted and the legend position are compared, so the
+                        // title and the legend must both be deleted as in the answer.
+                        ScorePoint sp2dot5 = new ScorePoint("2.5", CheckPrs.CheckChartProperties(ref user_doc_2, ref answer_doc_2, 1, new List<string> { "autoTitleDeleted_val", "legendPos_val" }));
                         sp2dot5.setDescription("Word2.docx中，删除图表的标题和图例");
                         sp2dot5.setTotalScore(8);
                         sp2dot5.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_ALL_FALSE_PROPERTIES);
