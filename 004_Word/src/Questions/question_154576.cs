@@ -134,6 +134,7 @@ namespace Word.Questions
                         // message goes into the hints, and the later points still run.
                         wrongInfo.Add("评分点1.1异常!(" + e.Message + ")");
                     }
+                    try
                     {
                         ScorePoint scorePoint1 = new ScorePoint("1.2.1",
                            CheckPrs.CheckCustomProperties(
@@ -160,7 +161,7 @@ namespace Word.Questions
                                                string glow_Blur_radius = run.RunProperties?.Reflection?.BlurRadius?.ToString();
                                                string scheme_color= run.RunProperties?.FillTextEffect?.GradientFillProperties?.GradientStopList?.
                                                     Descendants<SchemeColor>().Where<SchemeColor>(sc => (string)sc.Val == "accent5").
-                                                    LastOrDefault().Val;
+                                                    LastOrDefault()?.Val;
                                                
                                                // A run passes only with all three parts of the
                                                // preset: a glow colour of 000000, a reflection blur
@@ -200,6 +201,10 @@ namespace Word.Questions
                         {
                             wrongInfo.Add(item);
                         }
+                    }
+                    catch (Exception e)
+                    {
+                        wrongInfo.Add("评分点1.2.1异常!(" + e.Message + ")");
                     }
                     try
                     {
