@@ -160,7 +160,7 @@ internal class question_154586
 						 {
 							 // Only anchored drawings whose DocProperties name contains
 							 // "Watermark" count. Only the first such drawing is used.
-							 Drawing drawing = header.Descendants<Drawing>().Where(d => d.Anchor.Elements<DocProperties>().Any() && d.Anchor.Elements<DocProperties>().First().Name.ToString().Contains("Watermark")).FirstOrDefault();
+							 Drawing drawing = header.Descendants<Drawing>().Where(d => d.Anchor != null && d.Anchor.Elements<DocProperties>().Any() && d.Anchor.Elements<DocProperties>().First().Name.ToString().Contains("Watermark")).FirstOrDefault();
 							 if (drawing != null)
 							 {
 								 Anchor anchor = drawing.Anchor;
@@ -175,7 +175,7 @@ internal class question_154586
 						 Footer footer = Common.GetFooter(ref doc, -1, "default");
 						 if (footer != null)
 						 {
-							 Drawing drawing = footer.Descendants<Drawing>().Where(d => d.Anchor.Elements<DocProperties>().Any() && d.Anchor.Elements<DocProperties>().First().Name.ToString().Contains("Watermark")).FirstOrDefault();
+							 Drawing drawing = footer.Descendants<Drawing>().Where(d => d.Anchor != null && d.Anchor.Elements<DocProperties>().Any() && d.Anchor.Elements<DocProperties>().First().Name.ToString().Contains("Watermark")).FirstOrDefault();
 							 if (drawing != null)
 							 {
 								 Anchor anchor = drawing.Anchor;
