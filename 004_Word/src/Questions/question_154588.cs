@@ -34,6 +34,19 @@ namespace Word.Questions
         {
             return "available";
         }
+
+        /// <summary>
+        /// Returns the sectPr of the section that begins right after the given paragraph.
+        /// </summary>
+        private static SectionProperties GetFollowingSectionProperties(Paragraph breakParagraph)
+        {
+            foreach (Paragraph p in breakParagraph.ElementsAfter().OfType<Paragraph>())
+            {
+                SectionProperties sp = p.Descendants<SectionProperties>().FirstOrDefault();
+                if (sp != null) return sp;
+            }
+            return breakParagraph.Parent?.Elements<SectionProperties>().LastOrDefault();
+        }
         /// <summary>
         /// The user document is opened first and the answer document only if that succeeds. If
         /// either fails to open, the error goes into openDocErrors, no score point runs, and the
@@ -51,11 +64,11 @@ namespace Word.Questions
                     {
                         // Section checks walk backwards from a heading paragraph. A section break
                         // is stored in the sectPr of the last paragraph of the section it closes.
-                        // The first one met that is not continuous starts the heading on a new
-                        // page. CheckCustomProperties then compares the keys recorded for the user
-                        // document with those for the answer document. A key is added only when
-                        // such a break is found, so a missing key and a true key are the two
-                        // outcomes being compared.
+                        // The first one met whose following section is not continuous starts the
+                        // heading on a new page. CheckCustomProperties then compares the keys
+                        // recorded for the user document with those for the answer document. A
+                        // key is added only when such a break is found, so a missing key and a
+                        // true key are the two outcomes being compared.
                         ScorePoint sp1_1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                             delegate (ref WordprocessingDocument doc, ref JObject values)
                             {
@@ -79,8 +92,10 @@ namespace Word.Questions
                                             {
                                                 // A sectPr with no type element gives null here.
                                                 // Null never equals "continuous", so a break with no
-                                                // type counts as a page-starting break.
-                                                var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                                // type counts as a page-starting break. The type is
+                                                // read from the sectPr of the section that follows
+                                                // the break, since it describes how that section starts.
+                                                var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                                 return _tmp != null ? (string)_tmp : null;
                                             }).Invoke() != "continuous")
                                         {
@@ -135,7 +150,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                             {
-                                                var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                                var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                                 return _tmp != null ? (string)_tmp : null;
                                             }).Invoke() != "continuous")
                                         {
@@ -159,7 +174,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -213,7 +228,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -239,7 +254,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -287,7 +302,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -311,7 +326,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -360,7 +375,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -381,7 +396,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -432,7 +447,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -456,7 +471,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -506,7 +521,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -555,7 +570,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -580,7 +595,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -601,7 +616,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -622,7 +637,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
@@ -646,7 +661,7 @@ namespace Word.Questions
                                         //若在前几节中发现任意一个段落不是连续分节，则记录失败
                                         if (new Func<string>(() =>
                                         {
-                                            var _tmp = sectionProperties01.Elements<SectionType>()?.FirstOrDefault()?.Val;
+                                            var _tmp = GetFollowingSectionProperties(firstPargpGraph)?.Elements<SectionType>()?.FirstOrDefault()?.Val;
                                             return _tmp != null ? (string)_tmp : null;
                                         }).Invoke() != "continuous")
                                         {
