@@ -128,9 +128,9 @@ namespace Word.Questions
                                     // Removes the DOCPROPERTY field instruction text exactly as
                                     // written here, so only the literal header words are compared,
                                     // not the field code.
-                                    if (tmp.Contains(@"DOCPROPERTYTitle\\*MERGEFORMAT"))
+                                    if (tmp.Contains(@"DOCPROPERTYTitle\*MERGEFORMAT"))
                                     {
-                                        tmp = tmp.Replace(@"DOCPROPERTYTitle\\*MERGEFORMAT", "");
+                                        tmp = tmp.Replace(@"DOCPROPERTYTitle\*MERGEFORMAT", "");
                                     }
                                     values["目录"] = tmp;
                                 }
@@ -165,9 +165,9 @@ namespace Word.Questions
                                 if (values["text"] != null)
                                 {
                                     string tmp = values["text"].ToString();
-                                    if (tmp.Contains(@"DOCPROPERTYTitle\\*MERGEFORMAT"))
+                                    if (tmp.Contains(@"DOCPROPERTYTitle\*MERGEFORMAT"))
                                     {
-                                        tmp = tmp.Replace(@"DOCPROPERTYTitle\\*MERGEFORMAT", "");
+                                        tmp = tmp.Replace(@"DOCPROPERTYTitle\*MERGEFORMAT", "");
                                     }
                                     values["text"] = tmp;
                                 }
