@@ -171,11 +171,11 @@ namespace Word.Questions
                                 Run tempRun = paragraph?.Elements<Run>().Where(r => r.InnerText.Contains(kp.Key)).FirstOrDefault();
                                 if (tempRun != null)
                                 {
-                                    if (tempRun.RunProperties.RunFonts?.EastAsia != null)
+                                    if (tempRun.RunProperties?.RunFonts?.EastAsia != null)
                                     {
                                         tempValues.Add("rFonts_eastAsia", tempRun.RunProperties.RunFonts.EastAsia.ToString());
                                     }
-                                    if (tempRun.RunProperties.RunFonts?.Ascii != null)
+                                    if (tempRun.RunProperties?.RunFonts?.Ascii != null)
                                     {
                                         tempValues.Add("rFonts_ascii", tempRun.RunProperties.RunFonts.Ascii.ToString());
                                     }
@@ -498,11 +498,11 @@ namespace Word.Questions
                                 Run tempRun = paragraph?.Elements<Run>().Where(r => r.InnerText.Contains(kp.Key)).FirstOrDefault();
                                 if (tempRun != null)
                                 {
-                                    if (tempRun.RunProperties.RunFonts?.EastAsia != null)
+                                    if (tempRun.RunProperties?.RunFonts?.EastAsia != null)
                                     {
                                         tempValues.Add("rFonts_eastAsia", tempRun.RunProperties.RunFonts.EastAsia.ToString());
                                     }
-                                    if (tempRun.RunProperties.RunFonts?.Ascii != null)
+                                    if (tempRun.RunProperties?.RunFonts?.Ascii != null)
                                     {
                                         tempValues.Add("rFonts_ascii", tempRun.RunProperties.RunFonts.Ascii.ToString());
                                     }
