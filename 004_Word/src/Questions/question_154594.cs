@@ -55,7 +55,7 @@ namespace Word.Questions
                                 // right before the title, or a section break right before it. Any
                                 // one of them sets "result" to true. If none matches, the key is
                                 // never added.
-                                if (para_index_title.Descendants<Break>().Any() && para_index_title.Descendants<Break>().First().Type.Value == BreakValues.Page)
+                                if (para_index_title.Descendants<Break>().Any() && para_index_title.Descendants<Break>().First().Type != null && para_index_title.Descendants<Break>().First().Type.Value == BreakValues.Page)
                                 {
                                     Break br = para_index_title.Descendants<Break>().First();
                                     // This is the run that holds the title text. The break only
@@ -67,7 +67,7 @@ namespace Word.Questions
                                         values["result"] = true;
                                     }
                                 }
-                                if (para_index_title.PreviousElementExactly<Break>() != null && para_index_title.PreviousElementExactly<Break>().Type.Value == BreakValues.Page)
+                                if (para_index_title.PreviousElementExactly<Break>() != null && para_index_title.PreviousElementExactly<Break>().Type != null && para_index_title.PreviousElementExactly<Break>().Type.Value == BreakValues.Page)
                                 {
                                     values["result"] = true;
                                 }
