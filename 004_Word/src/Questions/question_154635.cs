@@ -1817,7 +1817,7 @@ namespace Word.Questions
                             {
                                 // 查找包含手动换行符的Break元素
                                 var targetRun = titleParagraph.Elements<Run>()
-                                    .Where(r => r.Elements<Break>().Any() && r.Elements<Break>().First().Type != null && r.Elements<Break>().First().Type.Value == BreakValues.TextWrapping)
+                                    .Where(r => r.Elements<Break>().Any() && (r.Elements<Break>().First().Type == null || r.Elements<Break>().First().Type.Value == BreakValues.TextWrapping))
                                     .FirstOrDefault();
                                 if (targetRun != null)
                                 {
