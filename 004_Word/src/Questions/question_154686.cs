@@ -937,10 +937,9 @@ namespace Word.Questions
                             for (int i = 2; i <= sectionPropertyses.Count(); i++)
                             {
                                 JObject footer = GetPrs.GetFooterProperties(ref doc, i, "default", new List<string> { "all_field_codes" });
-                                // A footer with no field codes at all is skipped, not failed. Only
-                                // a footer whose codes are something other than exactly "{PAGE}"
-                                // adds the failing key.
-                                if (footer["all_field_codes"] != null && footer["all_field_codes"].ToString() != "{PAGE}")
+                                // A footer with no field codes at all, or whose codes are something
+                                // other than exactly "{PAGE}", adds the failing key.
+                                if (footer["all_field_codes"] == null || footer["all_field_codes"].ToString() != "{PAGE}")
                                 {
                                     // Values stay empty when every checked footer is acceptable.
                                     // The EQUAL comparison then passes as long as the reference is
