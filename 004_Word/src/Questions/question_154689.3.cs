@@ -70,13 +70,14 @@ namespace Word.Questions
             {
                 // Only the first header paragraph that has text is examined, and only its first
                 // run; a paragraph whose text sits solely in content controls has no Run child, so
-                // FirstOrDefault returns null and the next step throws.
+                // no text is recorded for it.
                 var ppr = header.Elements<Paragraph>().Where(p => p.InnerText.ToString().Length>0).FirstOrDefault();
 
                 if (ppr != null)
                 {
-                    var tmp = ppr.Elements<Run>().FirstOrDefault().InnerText?.ToString();
-                    values.Add("text", tmp);
+                    var tmp = ppr.Elements<Run>().FirstOrDefault()?.InnerText?.ToString();
+                    if (tmp != null)
+                        values.Add("text", tmp);
                 }
             }
         }
@@ -146,7 +147,8 @@ namespace Word.Questions
                 if (ppr != null)
                 {
                     // The first paragraph's textAlignment value is read, not its justification
-                    // (jc), and the result is recorded under the key "algnment".
+                    // (jc), and the result is recorded under the key "algnment". Point 3.5 asks
+                    // for the picture to be centred vertically along the paragraph.
                     var tmp = ppr.ParagraphProperties?.TextAlignment?.Val?.ToString();
                     if (tmp != null)
                         values.Add("algnment", tmp);
@@ -306,6 +308,7 @@ namespace Word.Questions
                             var point = dataPart.DataModelRoot.PointList.Elements<DocumentFormat.OpenXml.Drawing.Diagrams.Point>().Where(pi => pi.InnerText.Contains(p.Key.ToString())).FirstOrDefault();
                             if (point != null)
                             {
+                                attrs = new JObject();
                                 // When a point has several run property sets, each call is handed
                                 // the same attrs object, so which size is kept depends on how
                                 // GetChildAttributes merges repeated entries.
@@ -338,6 +341,7 @@ namespace Word.Questions
                             var point = dataPart.DataModelRoot.PointList.Elements<DocumentFormat.OpenXml.Drawing.Diagrams.Point>().Where(pi => pi.InnerText.Contains(p.Key.ToString())).FirstOrDefault();
                             if (point != null)
                             {
+                                attrs = new JObject();
                                 foreach (DocumentFormat.OpenXml.Drawing.ParagraphProperties pPr in point.Descendants<DocumentFormat.OpenXml.Drawing.ParagraphProperties>())
                                     Common.GetChildAttributes(pPr, new List<string> { "pPr_algn" }, ref attrs, 1, "");
 
