@@ -262,13 +262,13 @@ namespace Word.Questions
 
                 // Direct paragraph settings are checked first; either one is enough to record its
                 // key.
-                if (pp.KeepNext != null)
+                if (pp?.KeepNext != null)
                     values.Add("keepnext", true);
-                if (pp.PageBreakBefore != null)
+                if (pp?.PageBreakBefore != null)
                     values.Add("pagebreak", true);
                 // The paragraph style is consulted only when neither setting is written on the
                 // paragraph itself, so the same key is never added twice.
-                if (pp.KeepNext == null && pp.PageBreakBefore == null)
+                if (pp?.KeepNext == null && pp?.PageBreakBefore == null)
                 {
                     var style_id = p.ParagraphProperties?.ParagraphStyleId;
                     if (style_id != null)
@@ -301,11 +301,11 @@ namespace Word.Questions
                 var pp = p.ParagraphProperties;
 
 
-                if (pp.KeepNext != null)
+                if (pp?.KeepNext != null)
                     values.Add("keepnext", true);
-                if (pp.PageBreakBefore != null)
+                if (pp?.PageBreakBefore != null)
                     values.Add("pagebreak", true);
-                if (pp.KeepNext == null && pp.PageBreakBefore == null)
+                if (pp?.KeepNext == null && pp?.PageBreakBefore == null)
                 {
                     var style_id = p.ParagraphProperties?.ParagraphStyleId;
                     if (style_id != null)
@@ -338,11 +338,11 @@ namespace Word.Questions
                 var pp = p.ParagraphProperties;
 
 
-                if (pp.KeepNext != null)
+                if (pp?.KeepNext != null)
                     values.Add("keepnext", true);
-                if (pp.PageBreakBefore != null)
+                if (pp?.PageBreakBefore != null)
                     values.Add("pagebreak", true);
-                if (pp.KeepNext == null && pp.PageBreakBefore == null)
+                if (pp?.KeepNext == null && pp?.PageBreakBefore == null)
                 {
                     var style_id = p.ParagraphProperties?.ParagraphStyleId;
                     if (style_id != null)
@@ -375,11 +375,11 @@ namespace Word.Questions
                 var pp = p.ParagraphProperties;
 
 
-                if (pp.KeepNext != null)
+                if (pp?.KeepNext != null)
                     values.Add("keepnext", true);
-                if (pp.PageBreakBefore != null)
+                if (pp?.PageBreakBefore != null)
                     values.Add("pagebreak", true);
-                if (pp.KeepNext == null && pp.PageBreakBefore == null)
+                if (pp?.KeepNext == null && pp?.PageBreakBefore == null)
                 {
                     var style_id = p.ParagraphProperties?.ParagraphStyleId;
                     if (style_id != null)
