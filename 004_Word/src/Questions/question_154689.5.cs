@@ -19,6 +19,10 @@ namespace Word.Questions
             var MatchMode = Common.MatchMode.Text;
 
             var paragraph = Common.GetParagraph(ref doc, "学  号：", 1, MatchMode);
+            if (paragraph == null)
+            {
+                return;
+            }
             List<Run> Run = new List<Run>();
 
             var reverseElements = paragraph.Elements<Run>();
@@ -50,6 +54,10 @@ namespace Word.Questions
             var MatchMode = Common.MatchMode.Text;
 
             var paragraph = Common.GetParagraph(ref doc, "学生姓名：", 1, MatchMode);
+            if (paragraph == null)
+            {
+                return;
+            }
             List<Run> Run = new List<Run>();
             // Runs are read from the end back to the label run, so only text after "学生姓名" is kept.
             var reverseElements = paragraph.Elements<Run>().Reverse();
