@@ -1945,16 +1945,18 @@ namespace Word.Questions
                                                                     values = GetPrs.GetCatalogFieldCodes(ref doc, "TOC", 1);
                                                                     if (values["field_codes"] != null)
                                                                     {
-                                                                        // The TOC field code must contain both "1-1" and
-                                                                        // "1-2". If either is missing, the field code is
-                                                                        // replaced by true, so a plain text string in the
-                                                                        // answer can never match it.
-                                                                        if (!values["field_codes"].ToString().Contains("1-1") ||
-                                                                            !values["field_codes"].ToString().Contains("1-2"))
+                                                                        // The TOC field code must contain the level range
+                                                                        // "1-3". The field code is replaced by whether it
+                                                                        // does, so only a TOC with levels 1-3 matches the
+                                                                        // answer.
+                                                                        if (!values["field_codes"].ToString().Contains("1-3"))
                                                                         {
-                                                                            // Replacing the code with true makes the comparison
-                                                                            // fail. A field code that holds both ranges is kept
-                                                                            // as its own text and compared with the answer's.
+                                                                            // Replacing the code with false makes the comparison
+                                                                            // fail against an answer that holds the range.
+                                                                            values["field_codes"] = false;
+                                                                        }
+                                                                        else
+                                                                        {
                                                                             values["field_codes"] = true;
                                                                         }
                                                                     }
