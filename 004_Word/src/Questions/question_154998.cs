@@ -876,15 +876,16 @@ namespace Word.Questions
                         wrongInfo.Add("评分点7.2.2异常(" + ex.Message + ")");
                     }
 
-                    // This is the only scoring point with no try/catch around it. An exception in
-                    // the lambda or in ScorePoint leaves Check without scoring the later documents
-                    // and without returning a result.
+                    // An exception in the lambda or in ScorePoint is recorded in wrongInfo, and
+                    // Check goes on to score the later documents and return a result.
+                    try
+                    {
                     ScorePoint scorePoint7_3_1 = new ScorePoint("7.3.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, (ref WordprocessingDocument doc, ref JObject values) =>
                      {
                          // The first section in the body is taken as the page whose text width is
                          // used below. First() throws when the body has no section, and
-                         // double.Parse throws when size or margins are missing. No try block
-                         // wraps this scoring point, so such a failure ends all of Check.
+                         // double.Parse throws when size or margins are missing. Such a failure
+                         // is caught around this scoring point and recorded in wrongInfo.
                          var sectionPr = doc.MainDocumentPart.Document.Body.Descendants<SectionProperties>().First();
 
                          double pgWidth = double.Parse(sectionPr.Descendants<PageSize>().FirstOrDefault()?.Width?.ToString()); //纸张宽度
@@ -958,6 +959,11 @@ namespace Word.Questions
 
                     foreach (var item in scorePoint7_3_1.getWrongInfo())
                         wrongInfo.Add(item);
+                    }
+                    catch (Exception ex)
+                    {
+                        wrongInfo.Add("评分点7.3.1异常(" + ex.Message + ")");
+                    }
                     #endregion
                     #region 8
 
