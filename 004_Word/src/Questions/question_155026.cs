@@ -870,11 +870,10 @@ namespace Word.Questions
 									// content is not found.
 									if (sdtBlock.Descendants<DocPartGallery>().First().Val.ToString() == "Cover Pages")
 									{
-										// The image is found by a drawing name containing "图片". A
-										// floating drawing has no Inline element, and
-										// dereferencing it throws. The exception reaches the catch
-										// for 2.14, and no score is added.
-										Drawing image = sdtBlock.Descendants<Drawing>().Where(s => s.Inline.DocProperties.Name.ToString().Contains("图片")).FirstOrDefault();
+										// The image is found by a drawing name containing "图片". The
+										// name is read from the drawing's properties, whether the
+										// drawing is inline or floating.
+										Drawing image = sdtBlock.Descendants<Drawing>().Where(s => s.Descendants<DW.DocProperties>().Any(p => p.Name.ToString().Contains("图片"))).FirstOrDefault();
 										if (image == null)
 										{
 											return;
