@@ -1504,7 +1504,7 @@ namespace Word.Questions
                         // format whose level text is "(1)" in ASCII or in full-width parentheses.
                         if (xmlAttributes["numFmt_val"].ToString() == "decimal")
                         {
-                            if (xmlAttributes["lvlText_val"].ToString() == "(1)" || xmlAttributes["lvlText_val"].ToString() == "&#65288;1&#65289;")
+                            if (xmlAttributes["lvlText_val"].ToString() == "(1)" || xmlAttributes["lvlText_val"].ToString() == "（1）")
                                 xmlAttributes[checkString] = true;
                         }
                     }
