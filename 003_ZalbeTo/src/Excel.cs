@@ -118,7 +118,7 @@ namespace ZalbeTo
                 // Opened read-only, so grading never changes the student's file.
                 this.doc = SpreadsheetDocument.Open(filename, false);
             }
-            catch (OpenXmlPackageException e)
+            catch (Exception e)
             {
                 wrongInfo.Add("文件“" + filename + "”读取失败，请检查文件后重试，错误详情:" + e.Message);
             }
