@@ -32,14 +32,14 @@ namespace Word
                 bool is_get_header = false;
                 bool is_break = false;
                 // Collects every section break up to and including the first one at or after the
-                // selected paragraph. The check for a break comes before the equality test, so a
-                // break inside the selected paragraph itself also ends the search.
+                // selected paragraph. A break inside the selected paragraph itself also ends the
+                // search.
                 foreach (Paragraph p in paras)
                 {
                     if (p.Descendants<SectionProperties>().Any())
                     {
                         sps.Add(p.Descendants<SectionProperties>().First());
-                        if (is_get_header)
+                        if (is_get_header || p == select_para)
                         {
                             is_break = true;
                             break;
