@@ -637,7 +637,8 @@ namespace Word.Questions
                                     if (runProperty != null && runProperty.FontSize != null)
                                         values["sz_val"] = runProperty.FontSize.Val.ToString();
                                     var sharedStrings = new SharedStrings();
-                                    if (values["sz_val"] != null && sharedStrings.GetFontSize(values["sz_val"].ToString()) <= defaultFontSize)
+                                    // sz_val is in half-points; enlarged means above the default size in points.
+                                    if (values["sz_val"] != null && double.Parse(values["sz_val"].ToString()) / 2 > defaultFontSize)
                                         values["sz_val"] = true;
                                     else
                                         values["sz_val"] = false;
