@@ -7,6 +7,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 using S = DocumentFormat.OpenXml.Spreadsheet;
 using P = DocumentFormat.OpenXml.Presentation;
 using A = DocumentFormat.OpenXml.Drawing;
+using C = DocumentFormat.OpenXml.Drawing.Charts;
 
 namespace ZalbeTo.Tests
 {
@@ -93,6 +94,101 @@ namespace ZalbeTo.Tests
                 "{\"key\":\"slideCount\",\"score\":1,\"wrongInfo\":\"幻灯片数量不是2\",\"type\":0,\"count\":2}");
 
             Assert.Equal("{\"score\":3.0,\"wrongInfo\":[\"幻灯片数量不是2\"]}", new Worker().DoWork(2, rules, dir));
+        }
+
+        [Fact]
+        public void Word_FirstSectionRangeEndsAndLaterParagraphs_AreGraded()
+        {
+            // One section with centred paragraph 1 (after-spacing 1 line), two "关键" paragraphs of which only the second
+            // has the 黑体 font, "删除词" still in paragraph 4, and columns without a separator line.
+            using (var doc = WordprocessingDocument.Create(dir + "a.docx", WordprocessingDocumentType.Document))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new W.Styles(
+                    new W.Style(new W.StyleName { Val = "Normal" }) { Type = W.StyleValues.Paragraph, StyleId = "a" });
+                main.Document = new W.Document(new W.Body(
+                    new W.Paragraph(new W.ParagraphProperties(new W.SpacingBetweenLines { AfterLines = 100 },
+                        new W.Justification { Val = W.JustificationValues.Center }), new W.Run(new W.Text("第一节标题"))),
+                    new W.Paragraph(new W.Run(new W.RunProperties(new W.RunFonts { Ascii = "Arial" }), new W.Text("正文关键"))),
+                    new W.Paragraph(new W.Run(new W.RunProperties(new W.RunFonts { EastAsia = "黑体" }), new W.Text("正文关键"))),
+                    new W.Paragraph(new W.Run(new W.Text("删除词"))),
+                    new W.SectionProperties(new W.Columns { Space = "425" })));
+            }
+            string rules = Rules("a.docx",
+                "{\"key\":\"paragraph\",\"score\":1,\"wrongInfo\":\"第1节第1段未居中\",\"paraOrder\":1,\"type\":0,\"value\":\"center\",\"sectionOrder\":1}," +
+                "{\"key\":\"textContent\",\"score\":2,\"wrongInfo\":\"第1节第1段文字错误\",\"paraOrder\":1,\"text\":\"第一节标题\",\"sectionOrder\":1}," +
+                "{\"key\":\"paragraphEx\",\"score\":4,\"wrongInfo\":\"段后不在0.5到1行\",\"paraKey\":\"第一节标题\",\"type\":1,\"compare\":4,\"value1\":\"50;100\"}," +
+                "{\"key\":\"fontEx\",\"score\":8,\"wrongInfo\":\"关键段落不是黑体\",\"paraKey\":\"关键\",\"type\":0,\"compare\":0,\"value1\":\"黑体\"}," +
+                "{\"key\":\"sectionText\",\"score\":16,\"wrongInfo\":\"删除词未删除\",\"sectionOrder\":1,\"text\":\"删除词\",\"type\":1}," +
+                "{\"key\":\"textColumn\",\"score\":32,\"wrongInfo\":\"分栏线错误\",\"sectionOrder\":1,\"type\":1,\"value\":\"0\"}");
+
+            Assert.Equal("{\"score\":47.0,\"wrongInfo\":[\"删除词未删除\"]}", new Worker().DoWork(0, rules, dir));
+        }
+
+        [Fact]
+        public void Word_ChartData_FindsCellsWhenTheBlankCornerCellIsOmitted()
+        {
+            // The chart's data sheet leaves out A1, as Excel does for the blank corner of a chart table.
+            var xlsx = new MemoryStream();
+            using (var book = SpreadsheetDocument.Create(xlsx, SpreadsheetDocumentType.Workbook))
+            {
+                var wb = book.AddWorkbookPart();
+                var ws = wb.AddNewPart<WorksheetPart>();
+                ws.Worksheet = new S.Worksheet(new S.SheetData(
+                    new S.Row(new S.Cell { CellReference = "B1", DataType = S.CellValues.String, CellValue = new S.CellValue("销售额") }) { RowIndex = 1 },
+                    new S.Row(new S.Cell { CellReference = "A2", DataType = S.CellValues.String, CellValue = new S.CellValue("一月") },
+                        new S.Cell { CellReference = "B2", CellValue = new S.CellValue("120") }) { RowIndex = 2 }));
+                wb.Workbook = new S.Workbook(new S.Sheets(new S.Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "Sheet1" }));
+            }
+            using (var doc = WordprocessingDocument.Create(dir + "a.docx", WordprocessingDocumentType.Document))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.Document = new W.Document(new W.Body(new W.Paragraph()));
+                var chart = main.AddNewPart<ChartPart>();
+                chart.ChartSpace = new C.ChartSpace();
+                xlsx.Position = 0;
+                chart.AddEmbeddedPackagePart(EmbeddedPackagePartType.Xlsx).FeedData(xlsx);
+            }
+            string rules = Rules("a.docx",
+                "{\"key\":\"chartData\",\"score\":2,\"wrongInfo\":\"B1错误\",\"chartOrder\":1,\"sheetOrder\":1,\"range\":\"B1\",\"value\":\"销售额\"}," +
+                "{\"key\":\"chartData\",\"score\":4,\"wrongInfo\":\"B2错误\",\"chartOrder\":1,\"sheetOrder\":1,\"range\":\"B2\",\"value\":\"130\"}");
+
+            Assert.Equal("{\"score\":2.0,\"wrongInfo\":[\"B2错误\"]}", new Worker().DoWork(0, rules, dir));
+        }
+
+        [Fact]
+        public void FileThatIsNotAPackage_IsReportedAndLaterFilesAreGraded()
+        {
+            using (var doc = WordprocessingDocument.Create(dir + "b.docx", WordprocessingDocumentType.Document))
+            {
+                doc.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("正文")))));
+            }
+            using (var doc = SpreadsheetDocument.Create(dir + "b.xlsx", SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                var ws = wb.AddNewPart<WorksheetPart>();
+                ws.Worksheet = new S.Worksheet(new S.SheetData(new S.Row(new S.Cell { CellReference = "A1", CellValue = new S.CellValue("5") }) { RowIndex = 1 }));
+                wb.Workbook = new S.Workbook(new S.Sheets(new S.Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "Sheet1" }));
+            }
+            using (var doc = PresentationDocument.Create(dir + "b.pptx", PresentationDocumentType.Presentation))
+            {
+                doc.AddPresentationPart().Presentation = new P.Presentation(new P.SlideIdList());
+            }
+            string[] exts = { "docx", "xlsx", "pptx" };
+            string[] rules = {
+                "{\"key\":\"textContent\",\"score\":3,\"wrongInfo\":\"正文错误\",\"paraOrder\":1,\"text\":\"正文\"}",
+                "{\"key\":\"cellValue\",\"score\":3,\"wrongInfo\":\"A1错误\",\"sheetOrder\":1,\"range\":\"A1\",\"value\":\"5\"}",
+                "{\"key\":\"slideCount\",\"score\":3,\"wrongInfo\":\"幻灯片数量错误\",\"type\":0,\"count\":0}" };
+            for (int type = 0; type < 3; type++)
+            {
+                // A text file saved under an Office name, before a good file in the same rules string.
+                File.WriteAllText(dir + "a." + exts[type], "hello");
+                string json = "[{\"file\":\"a." + exts[type] + "\",\"rules\":[" + rules[type] + "]},{\"file\":\"b." + exts[type] + "\",\"rules\":[" + rules[type] + "]}]";
+
+                string reply = new Worker().DoWork(type, json, dir);
+
+                Assert.StartsWith("{\"score\":3.0,\"wrongInfo\":[\"文件“" + dir + "a." + exts[type] + "”读取失败", reply);
+            }
         }
 
         [Fact]
