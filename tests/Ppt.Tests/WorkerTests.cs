@@ -88,6 +88,45 @@ namespace Ppt.Tests
             Assert.Equal(new[] { 0.0, 1.0 }, marks());
         }
 
+        // 142632 point 4.2: slide 6 of 新员工入职培训.pptx needs an animation; a title with none gets no mark.
+        [Fact]
+        public void SlideWithoutAnimationLosesPoint42()
+        {
+            Func<string, bool, string> deck = (folder, animated) =>
+            {
+                string dir = Path.Combine(root, folder) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(dir);
+                using (var doc = Decks.Create(dir + "新员工入职培训.pptx"))
+                {
+                    SlidePart slide = null;
+                    for (int i = 1; i <= 6; i++)
+                    {
+                        slide = Decks.AddSlide(doc);
+                        Decks.AddShape(slide, "标题 1", "Slide " + i, "title");
+                    }
+                    if (animated)
+                    {
+                        string spTgt = "<p:tgtEl><p:spTgt spid=\"2\"/></p:tgtEl>";
+                        slide.Slide.Append(new DocumentFormat.OpenXml.Presentation.Timing("<p:timing xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\"><p:tnLst><p:par>"
+                            + "<p:cTn id=\"1\" dur=\"indefinite\" restart=\"never\" nodeType=\"tmRoot\"><p:childTnLst><p:seq concurrent=\"1\" nextAc=\"seek\"><p:cTn id=\"2\" dur=\"indefinite\" nodeType=\"mainSeq\"><p:childTnLst>"
+                            + "<p:par><p:cTn id=\"3\" fill=\"hold\"><p:childTnLst><p:par><p:cTn id=\"4\" fill=\"hold\"><p:childTnLst>"
+                            + "<p:par><p:cTn id=\"5\" presetID=\"10\" presetClass=\"entr\" fill=\"hold\" nodeType=\"clickEffect\"><p:childTnLst>"
+                            + "<p:animEffect transition=\"in\" filter=\"fade\"><p:cBhvr><p:cTn id=\"6\" dur=\"500\"/>" + spTgt + "</p:cBhvr></p:animEffect>"
+                            + "</p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par>"
+                            + "</p:childTnLst></p:cTn></p:seq></p:childTnLst></p:cTn></p:par></p:tnLst></p:timing>"));
+                    }
+                }
+                return dir;
+            };
+            string answer = deck("answer", true);
+            string user = deck("user", false);
+            var worker = new Worker();
+            Func<string, double> mark = folder => (double)JObject.Parse(worker.Score(2004, 142632, folder, root, answer))["data"]
+                .Single(d => (string)d["id"] == "4.2")["user_score"];
+            Assert.Equal(2.0, mark(answer));
+            Assert.Equal(0.0, mark(user));
+        }
+
         [Fact]
         public void AvailabilityOfKnownAndUnknownId()
         {
