@@ -321,7 +321,7 @@ namespace Excel
                                         var tint = patternFill.BackgroundColor.Tint;
                                         // The tint is parsed as a double and rounded to two
                                         // places, so -0.249977 becomes -0.25.
-                                        newJO.Add("patternFill_Tint", Math.Round(double.Parse(tint), 2));
+                                        newJO.Add("patternFill_Tint", Math.Round(tint.Value, 2));
                                     }
                                 }
                             }
