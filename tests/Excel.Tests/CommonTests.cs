@@ -97,6 +97,72 @@ namespace Excel.Tests
         }
 
         [Fact]
+        public void Readers_TakeOmittedOptionalAttributesAsDefaults_InsteadOfThrowing()
+        {
+            // A page setup without orientation, a built-in heading style without alignment and an
+            // "equals" custom filter (no operator attribute) are what office programs write by default.
+            var doc = Book("Excel.xlsx", (wb, ws) =>
+            {
+                ws.Append(new AutoFilter(new FilterColumn(new CustomFilters(new CustomFilter { Val = "二班" })) { ColumnId = 1 }) { Reference = "A1:B3" },
+                    new PageSetup { PaperSize = 9 });
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(
+                    new Fonts(new Font(), new Font(new Bold(), new FontSize { Val = 15 }, new FontName { Val = "微软雅黑" })),
+                    new CellStyleFormats(new CellFormat { NumberFormatId = 0, FontId = 0, FillId = 0, BorderId = 0 },
+                        new CellFormat { NumberFormatId = 0, FontId = 1, FillId = 0, BorderId = 0 }),
+                    new CellStyles(new CellStyle { Name = "常规", FormatId = 0, BuiltinId = 0 }, new CellStyle { Name = "标题 1", FormatId = 1, BuiltinId = 16 }));
+            }, Workbooks.Sheet("名单", "A1", "学号", "B1", "班级", "B2", "二班", "B3", "一班"));
+
+            Assert.Equal("portrait", (string)GetPrs.GetSheetDirection(ref doc, "名单")["pageOrientation"]);
+            Assert.Equal("微软雅黑", (string)GetPrs.GetSheetTitleStyle(ref doc, "名单", "标题 1")["Font-fontName "]);
+            Assert.Equal("{\"val1\":\"二班\"}", GetPrs.GetSheetFilters(ref doc, "名单", true, new List<int> { 1 }).ToString(Newtonsoft.Json.Formatting.None));
+        }
+
+        [Fact]
+        public void GetCellBorder_BorderZeroIsNoBorder()
+        {
+            // Cell formats of plain styled cells (here: centred) point at border 0, the empty default.
+            var doc = Book("Excel.xlsx", (wb, ws) =>
+            {
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new Fonts(new Font()), new Fills(new Fill()),
+                    new Borders(new Border(), new Border(new LeftBorder { Style = BorderStyleValues.Thin })),
+                    new CellFormats(new CellFormat(), new CellFormat(new Alignment { Horizontal = HorizontalAlignmentValues.Center }) { BorderId = 0, ApplyAlignment = true },
+                        new CellFormat { BorderId = 1, ApplyBorder = true }));
+                ws.Descendants<Cell>().First(c => c.CellReference == "A2").StyleIndex = 1;
+                ws.Descendants<Cell>().First(c => c.CellReference == "B2").StyleIndex = 2;
+            }, Workbooks.Sheet("表", "A2", "a", "B2", "b"));
+
+            Assert.Equal("noBorder hasBorder", Values(GetPrs.GetCellBorder(ref doc, "表", "A2:B2")));
+        }
+
+        [Fact]
+        public void GetCellFormula_ShiftsSharedFormulaRowsByTheOffset_AlsoInLongColumns()
+        {
+            Func<string, uint, CellFormula, Row> cell = (col, row, f) => new Row(new Cell { CellReference = col + row, CellFormula = f }) { RowIndex = row };
+            Func<uint, CellFormula> shared = si => new CellFormula { FormulaType = CellFormulaValues.Shared, SharedIndex = si };
+            var doc = Book("Excel.xlsx", (wb, ws) => ws.GetFirstChild<SheetData>().Append(
+                cell("C", 3, new CellFormula("C2+B3") { FormulaType = CellFormulaValues.Shared, Reference = "C3:C5", SharedIndex = 0 }),
+                cell("C", 4, shared(0)), cell("C", 5, shared(0)),
+                cell("AA", 7, new CellFormula("Z7*2") { FormulaType = CellFormulaValues.Shared, Reference = "AA7:AA8", SharedIndex = 1 }),
+                cell("AA", 8, shared(1))), Workbooks.Sheet("表"));
+
+            Assert.Equal("C2+B3 C3+B4 C4+B5", Values(GetPrs.GetCellFormula(ref doc, "表", "C3:C5")));
+            Assert.Equal("Z7*2 Z8*2", Values(GetPrs.GetCellFormula(ref doc, "表", "AA7:AA8")));
+        }
+
+        [Fact]
+        public void GetSheetDataValidation_TakesTheRuleOfTheNamedCells_NotOfALongerCellName()
+        {
+            Func<string, DataValidationValues, DataValidation> dv = (sqref, type) => new DataValidation(new Formula1("1")) { Type = type, SequenceOfReferences = new ListValue<StringValue> { InnerText = sqref } };
+            var doc = Book("Excel.xlsx", (wb, ws) => ws.Append(new DataValidations(
+                dv("A10", DataValidationValues.Decimal), dv("A1", DataValidationValues.Whole), dv("J2:J20", DataValidationValues.List))), Workbooks.Sheet("表"));
+            Func<string, string> typeOf = sqref => (string)GetPrs.GetSheetDataValidation(ref doc, "表", sqref)["type"];
+
+            Assert.Equal("whole", typeOf("A1"));
+            // Question 143429 asks for the rule of J2:J20 by its last cell J20.
+            Assert.Equal("list", typeOf("J20"));
+        }
+
+        [Fact]
         public void GetCellFontColor_NamesPlainBlackAndWhite_GivesOtherThemeColoursAsTintedRgb()
         {
             // Graders compare font colours with "黑色" (CheckCellFontColor IsChanged) and "白色".
