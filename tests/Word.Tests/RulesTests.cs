@@ -81,6 +81,116 @@ namespace Word.Tests
         }
 
         [Fact]
+        public void GetHeaderAndFooter_TakeTheSectionThatTheParagraphItselfEnds()
+        {
+            // "封面" carries the break that ends section 1; "正文" lies in the last section.
+            string path = root + "sections.docx";
+            using (var doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.Document = new Document(new Body(
+                    new Paragraph(new ParagraphProperties(Section(main, "封面")), new Run(new Text("封面"))),
+                    new Paragraph(new Run(new Text("正文"))),
+                    Section(main, "正文")));
+            }
+            using (var doc = WordprocessingDocument.Open(path, false))
+            {
+                var d = doc;
+                Assert.Equal("封面页眉", Common.GetHeader(ref d, "封面").InnerText);
+                Assert.Equal("封面页脚", Common.GetFooter(ref d, "封面").InnerText);
+                Assert.Equal("正文页眉", Common.GetHeader(ref d, "正文").InnerText);
+            }
+        }
+
+        static SectionProperties Section(MainDocumentPart main, string name)
+        {
+            var header = main.AddNewPart<HeaderPart>();
+            header.Header = new Header(new Paragraph(new Run(new Text(name + "页眉"))));
+            var footer = main.AddNewPart<FooterPart>();
+            footer.Footer = new Footer(new Paragraph(new Run(new Text(name + "页脚"))));
+            return new SectionProperties(
+                new HeaderReference { Type = HeaderFooterValues.Default, Id = main.GetIdOfPart(header) },
+                new FooterReference { Type = HeaderFooterValues.Default, Id = main.GetIdOfPart(footer) });
+        }
+
+        [Fact]
+        public void CheckTableRowData_FailsAnEmptyCellAgainstAnsweredText()
+        {
+            // 141421 3.2.x and 139730 read table rows this way: an empty cell is not the answer's text.
+            WordprocessingDocument user = Table("user", ""), answer = Table("answer", "单位名称");
+            try
+            {
+                JObject result = (JObject)CheckPrs.CheckTableRowData(ref user, ref answer, "", 1, 1)["result"];
+                Assert.False((bool)result["1"]);
+                Assert.True((bool)result["2"]);
+            }
+            finally
+            {
+                user.Dispose();
+                answer.Dispose();
+            }
+        }
+
+        WordprocessingDocument Table(string name, string text)
+        {
+            var doc = WordprocessingDocument.Create(root + name + ".docx", WordprocessingDocumentType.Document);
+            doc.AddMainDocumentPart().Document = new Document(new Body(new Table(new TableRow(
+                new TableCell(new Paragraph(new Run(new Text(text)))), new TableCell(new Paragraph(new Run(new Text("电话"))))))));
+            return doc;
+        }
+
+        [Theory]
+        [InlineData("48", "CORRECT")]
+        [InlineData("21", "WRONG")]
+        public void Score142630_PassesTheTitleOnlyWhenEnlarged(string size, string status)
+        {
+            // Point 2.3: the title "请柬" must be larger than the default 10.5 pt; the answer's is 22 pt.
+            Invitation("answer", "44");
+            Invitation("user", size);
+
+            JToken point = JObject.Parse(new Worker().Score(0, 142630, root + "user/", root, root + "answer/"))["data"].Single(p => (string)p["id"] == "2.3");
+
+            Assert.Equal(status, (string)point["status"]);
+        }
+
+        void Invitation(string dir, string size)
+        {
+            using (var doc = WordprocessingDocument.Create(Directory.CreateDirectory(root + dir).FullName + "/请柬1.docx", WordprocessingDocumentType.Document))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles();
+                main.Document = new Document(new Body(new Paragraph(new Run(new RunProperties(new FontSize { Val = size }), new Text("请柬")))));
+            }
+        }
+
+        [Fact]
+        public void Score142525_PassesAFullPageRectangleAlignedToThePageEdge()
+        {
+            // Point 2.2: a page-relative, left-aligned rectangle of A4 size fills the page as the
+            // answer's centred one does.
+            Rectangle("answer", "<wp:align>center</wp:align>");
+            Rectangle("user", "<wp:align>left</wp:align>");
+
+            JToken point = JObject.Parse(new Worker().Score(0, 142525, root + "user/", root, root + "answer/"))["data"].Single(p => (string)p["id"] == "2.2");
+
+            Assert.Equal("CORRECT", (string)point["status"]);
+        }
+
+        void Rectangle(string dir, string horizontal)
+        {
+            using (var doc = WordprocessingDocument.Create(Directory.CreateDirectory(root + dir).FullName + "/WORD.docx", WordprocessingDocumentType.Document))
+            {
+                var anchor = new Wp.Anchor("<wp:anchor xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:wps=\"http://schemas.microsoft.com/office/word/2010/wordprocessingShape\" distT=\"0\" distB=\"0\" distL=\"0\" distR=\"0\" simplePos=\"0\" relativeHeight=\"1\" behindDoc=\"1\" locked=\"0\" layoutInCell=\"1\" allowOverlap=\"1\">"
+                    + "<wp:simplePos x=\"0\" y=\"0\"/><wp:positionH relativeFrom=\"page\">" + horizontal + "</wp:positionH>"
+                    + "<wp:positionV relativeFrom=\"page\"><wp:posOffset>0</wp:posOffset></wp:positionV><wp:extent cx=\"7560000\" cy=\"10692000\"/><wp:wrapNone/><wp:docPr id=\"1\" name=\"矩形 1\"/>"
+                    + "<a:graphic><a:graphicData uri=\"http://schemas.microsoft.com/office/word/2010/wordprocessingShape\"><wps:wsp><wps:spPr><a:prstGeom prst=\"rect\"><a:avLst/></a:prstGeom>"
+                    + "<a:solidFill><a:srgbClr val=\"FFC000\"/></a:solidFill></wps:spPr><wps:bodyPr/></wps:wsp></a:graphicData></a:graphic></wp:anchor>");
+                doc.AddMainDocumentPart().Document = new Document(new Body(new Paragraph(new Run(new Drawing(anchor))),
+                    new SectionProperties(new PageSize { Width = 11906U, Height = 16838U })));
+            }
+        }
+
+        [Fact]
         public void CustomCompare_CompilesAtRunTimeFromAnotherFolder()
         {
             string cwd = Environment.CurrentDirectory;
