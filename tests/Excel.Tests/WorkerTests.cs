@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -37,6 +40,59 @@ namespace Excel.Tests
             JObject changed = JObject.Parse(worker.Score(2004, 154601, user, source, answer));
             Assert.Equal(95.0, (double)changed["Score"]);
             Assert.Equal(new[] { "(1.3.5) 当前“成绩筛选”工作表中B1单元格输入的文字为“线性代数”" }, changed["WrongInfo"].ToObject<string[]>());
+        }
+
+        // The user's workbook differs from the answer in one cell that the point's message names.
+        [Theory]
+        [InlineData(139737, "Excel.xlsx", "品名", "B1", "品牌", "商品名称", "“品名”表中“B1”单元格内容未修改为“品牌”。")]
+        [InlineData(156433, "ET.xlsx", "平安银行数据分析", "G9", "1250", "1520", "(4.4.6) 当前“平安银行数据分析”工作表中，F2:I15区域单元格的值应与参考答案一致")]
+        public void Score_LosesThePointOfAWrongCellInItsRange(int id, string file, string sheet, string cell, string right, string wrong, string line)
+        {
+            Workbooks.Write(answer + file, Workbooks.Sheet(sheet, "F2", "行标签", cell, right));
+            Workbooks.Write(user + file, Workbooks.Sheet(sheet, "F2", "行标签", cell, wrong));
+            var worker = new Worker();
+
+            JObject same = JObject.Parse(worker.Score(2004, id, answer, source, answer));
+            JObject changed = JObject.Parse(worker.Score(2004, id, user, source, answer));
+            Assert.DoesNotContain(line, same["WrongInfo"]?.ToObject<string[]>() ?? new string[0]);
+            Assert.Contains(line, changed["WrongInfo"].ToObject<string[]>());
+        }
+
+        // 155016: 2.10 asks to rename Sheet1, 3.6 to rename Sheet2 to 产品销售情况表.
+        [Fact]
+        public void Score_155016_GradesTheSheet2RenameApartFromSheet1()
+        {
+            Workbooks.Write(answer + "Excel.xlsx", Workbooks.Sheet("某单位人员工资统计表", "A1", "姓名"), Workbooks.Sheet("产品销售情况表", "A1", "产品"));
+            Workbooks.Write(user + "Excel.xlsx", Workbooks.Sheet("Sheet1", "A1", "姓名"), Workbooks.Sheet("产品销售情况表", "A1", "产品"));
+
+            string[] wrong = JObject.Parse(new Worker().Score(2004, 155016, user, source, answer))["WrongInfo"].ToObject<string[]>();
+            Assert.Contains("(2.10) 当前未将工作表Sheet1重命名为“某单位人员工资统计表”(需将该点完成后才能检测到前面的操作)", wrong);
+            Assert.DoesNotContain("(3.6) 当前未将工作表Sheet2重命名为“产品销售情况表”(需将该点完成后才能检测到前面的操作)", wrong);
+        }
+
+        // 154604: J3:J94 must hold formulas (point 1.4, 40 of 100), like I3:I94.
+        [Fact]
+        public void Score_154604_TypedValuesInPlaceOfFormulasLosePoint14()
+        {
+            Workbooks.Write(answer + "WPS表格.xlsx", Workbooks.Sheet("全部统计结果", "J2", "报告奖金", "J3", "800"));
+            Workbooks.Write(user + "WPS表格.xlsx", Workbooks.Sheet("全部统计结果", "J2", "报告奖金", "J3", "800"));
+            using (var doc = SpreadsheetDocument.Open(answer + "WPS表格.xlsx", true))
+                doc.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<Cell>().Single(c => c.CellReference == "J3").CellFormula = new CellFormula("IF(H3>=3,800,0)");
+
+            JObject reply = JObject.Parse(new Worker().Score(2004, 154604, user, source, answer));
+            Assert.Equal(60.0, (double)reply["Score"]);
+            Assert.Equal(new[] { "(1.4) 当前J3:J94区域单元格的值与参考答案不一致" }, reply["WrongInfo"].ToObject<string[]>());
+        }
+
+        // 155027: a missing user file still gives a reply with a score and the open error.
+        [Fact]
+        public void Score_155027_MissingUserFileRepliesWithScoreAndError()
+        {
+            Workbooks.Write(answer + "Excel.xlsx", Workbooks.Sheet("员工销售情况表", "A1", "员工"));
+
+            JObject reply = JObject.Parse(new Worker().Score(2004, 155027, user, source, answer));
+            Assert.Equal(0.0, (double)reply["Score"]);
+            Assert.StartsWith("未找到\"Excel.xlsx\"文件", (string)reply["OpenDocErrors"][0]);
         }
 
         [Fact]
