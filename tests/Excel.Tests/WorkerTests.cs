@@ -95,6 +95,36 @@ namespace Excel.Tests
             Assert.StartsWith("未找到\"Excel.xlsx\"文件", (string)reply["OpenDocErrors"][0]);
         }
 
+        // 143452: with two value fields the pivot at A6 gets the Values field (index -2) on an axis.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Score_143452_ReadsAPivotWithTwoValueFields(bool valuesOnRows)
+        {
+            foreach (string dir in new[] { answer, user })
+            {
+                Workbooks.Write(dir + "ET.xlsx", Workbooks.Sheet("工资数据分析", "A6", "行标签"));
+                using (var doc = SpreadsheetDocument.Open(dir + "ET.xlsx", true))
+                {
+                    var pivot = doc.WorkbookPart.WorksheetParts.First().AddNewPart<PivotTablePart>();
+                    var values = new Field { Index = -2 };
+                    pivot.PivotTableDefinition = new PivotTableDefinition(
+                        new Location { Reference = "A6:C8", FirstHeaderRow = 1, FirstDataRow = 2, FirstDataColumn = 1 },
+                        new PivotFields(new PivotField(new Items(new Item { Index = 0 })) { Axis = PivotTableAxisValues.AxisRow }, new PivotField { DataField = true }, new PivotField { DataField = true }),
+                        valuesOnRows ? new RowFields(new Field { Index = 0 }, values) : new RowFields(new Field { Index = 0 }),
+                        valuesOnRows ? null : new ColumnFields(values)) { Name = "数据透视表1", CacheId = 1, DataCaption = "值" };
+                    pivot.AddNewPart<PivotTableCacheDefinitionPart>().PivotCacheDefinition = new PivotCacheDefinition(
+                        new CacheSource(new WorksheetSource { Reference = "A1:C2", Sheet = "9月" }) { Type = SourceValues.Worksheet },
+                        new CacheFields(new CacheField(new SharedItems(new StringItem { Val = "张三" })) { Name = "姓名" },
+                            new CacheField(new SharedItems()) { Name = "基本工资" }, new CacheField(new SharedItems()) { Name = "奖金" }));
+                }
+            }
+
+            File.SetLastWriteTime(user + "ET.xlsx", DateTime.Now.AddMinutes(1)); // 143452 skips a file never saved after it was made
+            JObject reply = JObject.Parse(new Worker().Score(2004, 143452, user, source, answer));
+            Assert.Contains(reply["data"], point => (string)point["id"] == "5.1.2" && (double)point["user_score"] == 0.4);
+        }
+
         [Fact]
         public void UnknownId_AnswersInsteadOfThrowing()
         {
