@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -47,6 +50,126 @@ namespace Word.Tests
             Assert.Null(full["WrongInfo"]);
             Assert.Equal(29.5, (double)lost["Score"]);
             Assert.Equal("(2.4) 当前【页面左边距】设置错误,当前为3cm", (string)lost["WrongInfo"].Single());
+        }
+
+        /// <summary>
+        /// Writes a document with the given body (and optional styles and numbering) as the file
+        /// <paramref name="name"/> in <paramref name="dir"/>, with a write time that reads as edited.
+        /// </summary>
+        static void Write(string dir, string name, Body body, Styles styles = null, Numbering numbering = null)
+        {
+            string path = Path.Combine(dir, name);
+            using (var doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.AddNewPart<StyleDefinitionsPart>().Styles = styles ?? new Styles();
+                if (numbering != null)
+                {
+                    main.AddNewPart<NumberingDefinitionsPart>().Numbering = numbering;
+                }
+                main.Document = new Document(body);
+            }
+            File.SetLastWriteTime(path, DateTime.Now.AddMinutes(2));
+        }
+
+        static Paragraph Text(string text)
+        {
+            return new Paragraph(new Run(new Text(text)));
+        }
+
+        static JObject Point(JObject result, string id)
+        {
+            return result["data"].Children<JObject>().SingleOrDefault(d => (string)d["id"] == id);
+        }
+
+        [Fact]
+        public void Score_154588_ReadsTheTypeOfTheSectionThatTheBreakStarts()
+        {
+            // A section's w:type tells how that section starts, and it sits in the sectPr that
+            // closes it: for the break before 目录 the next paragraph's sectPr, for the break before
+            // 摘要 the body's final one.
+            Func<SectionType, SectionType, Body> make = (contentsType, summaryType) => new Body(Text("封面"),
+                new Paragraph(new ParagraphProperties(new SectionProperties(new PageSize { Width = 11906U, Height = 16838U }))),
+                Text("目录"),
+                new Paragraph(new ParagraphProperties(new SectionProperties(contentsType, new PageSize { Width = 11906U, Height = 16838U }))),
+                Text("摘要"),
+                new SectionProperties(summaryType, new PageSize { Width = 11906U, Height = 16838U }));
+            string answer = Dir("answer"), page = Dir("page"), contents = Dir("contents"), summary = Dir("summary");
+            Write(answer, "WPS文字.docx", make(null, null));
+            Write(page, "WPS文字.docx", make(null, null));
+            Write(contents, "WPS文字.docx", make(new SectionType { Val = SectionMarkValues.Continuous }, null));
+            Write(summary, "WPS文字.docx", make(null, new SectionType { Val = SectionMarkValues.Continuous }));
+
+            JObject right = JObject.Parse(new Worker().Score(2004, 154588, page, Dir("source"), answer));
+            JObject contentsContinuous = JObject.Parse(new Worker().Score(2004, 154588, contents, Dir("source"), answer));
+            JObject summaryContinuous = JObject.Parse(new Worker().Score(2004, 154588, summary, Dir("source"), answer));
+
+            Assert.Equal("CORRECT", (string)Point(right, "1.1")?["status"]);
+            Assert.Equal("CORRECT", (string)Point(right, "1.2")?["status"]);
+            Assert.Equal("WRONG", (string)Point(contentsContinuous, "1.1")?["status"]);
+            Assert.Equal("WRONG", (string)Point(summaryContinuous, "1.2")?["status"]);
+        }
+
+        [Fact]
+        public void Score_TypelessLineBreaksAndBareParagraphsAreGradedNotThrown()
+        {
+            // 154594 1.1: a soft line break (w:br with no type) in the index title and in the blank
+            // line above it.
+            string index = Dir("index");
+            Write(index, "WPS文字.docx", new Body(new Paragraph(new Run(new Break())),
+                new Paragraph(new Run(new Break()), new Run(new Text("画家与作品名称索引"))),
+                new Paragraph(new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }), new Run(new FieldCode(" INDEX ")),
+                    new Run(new FieldChar { FieldCharType = FieldCharValues.End })),
+                new SectionProperties()));
+            JObject indexResult = JObject.Parse(new Worker().Score(2004, 154594, index, Dir("source"), index));
+            Assert.Equal("CORRECT", (string)Point(indexResult, "1.1")?["status"]);
+
+            // 154689 7.1-7.4: appendix headings typed as plain paragraphs, with no w:pPr.
+            string appendix = Dir("appendix");
+            Write(appendix, "Word.docx", new Body(Text("附件1：学校、托幼机构“一小”缴费经办流程图"),
+                Text("附件2：家长网上修改扣款信息操作步骤示意图"), Text("附件3：学生儿童“一小”银行缴费常见问题"),
+                Text("附件4：关于办理学生医保缴费银行卡通知的回执"), new SectionProperties()));
+            JObject appendixResult = JObject.Parse(new Worker().Score(2004, 154689, appendix, Dir("source"), appendix));
+            foreach (string id in new[] { "7.1", "7.2", "7.3", "7.4" })
+            {
+                Assert.Equal("CORRECT", (string)Point(appendixResult, id)?["status"]);
+            }
+        }
+
+        [Fact]
+        public void Score_154995_NumberPositionOfHeading1IsLeftMinusHangingInCentimetres()
+        {
+            // Left 432/hanging 432 and left 567/hanging 567 both put the number at 0 cm.
+            string answer = Dir("answer"), user = Dir("user");
+            Write(answer, "Word.docx", HeadingDoc(), HeadingStyles(), HeadingNumbering("432"));
+            Write(user, "Word.docx", HeadingDoc(), HeadingStyles(), HeadingNumbering("567"));
+
+            JObject result = JObject.Parse(new Worker().Score(2004, 154995, user, Dir("source"), answer));
+
+            Assert.Equal("CORRECT", (string)Point(result, "4.1.3")?["status"]);
+        }
+
+        static Body HeadingDoc()
+        {
+            return new Body(new Paragraph(new ParagraphProperties(new ParagraphStyleId { Val = "1" }), new Run(new Text("第一章"))),
+                new SectionProperties());
+        }
+
+        static Styles HeadingStyles()
+        {
+            return new Styles(new Style(new StyleName { Val = "heading 1" },
+                new StyleParagraphProperties(new NumberingProperties(new NumberingLevelReference { Val = 0 }, new NumberingId { Val = 1 })))
+            { Type = StyleValues.Paragraph, StyleId = "1" });
+        }
+
+        static Numbering HeadingNumbering(string indent)
+        {
+            return new Numbering(
+                new AbstractNum(new Level(new StartNumberingValue { Val = 1 }, new NumberingFormat { Val = NumberFormatValues.Decimal },
+                    new ParagraphStyleIdInLevel { Val = "1" }, new LevelText { Val = "%1" }, new LevelJustification { Val = LevelJustificationValues.Left },
+                    new PreviousParagraphProperties(new Indentation { Left = indent, Hanging = indent })) { LevelIndex = 0 })
+                { AbstractNumberId = 0 },
+                new NumberingInstance(new AbstractNumId { Val = 0 }) { NumberID = 1 });
         }
 
         [Fact]
