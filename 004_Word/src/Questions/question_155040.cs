@@ -1599,9 +1599,9 @@ namespace Word.Questions
                                         // when the cell's left border style exists and is not
                                         // "nil". A cleared edge therefore stays without a width
                                         // instead of picking up the table default.
-                                        if (v["tcBorders_left_sz"] == null && result2["tblBorders_insideH_sz"] != null && result["tcBorders_left_val"] != null && result["tcBorders_left_val"].ToString() != "nil")
+                                        if (v["tcBorders_left_sz"] == null && result2["tblBorders_insideV_sz"] != null && result["tcBorders_left_val"] != null && result["tcBorders_left_val"].ToString() != "nil")
                                         {
-                                            v["tcBorders_left_sz"] = Common.String2Double(result2["tblBorders_insideH_sz"].ToString()) / 8;
+                                            v["tcBorders_left_sz"] = Common.String2Double(result2["tblBorders_insideV_sz"].ToString()) / 8;
                                         }
                                         values.Add(row.ToString() + "行" + col.ToString() + "列", v);
                                     }
@@ -1615,13 +1615,13 @@ namespace Word.Questions
                                     {
                                         v = GetPrs.GetTableCellProperties(ref doc, 1, row, col, new List<string> { "tcBorders_left_sz" });
                                         result = GetPrs.GetTableCellProperties(ref doc, 1, row, col, new List<string> { "tcBorders_left_val" });
-                                        if (result["tcBorders_left_val"] == null && result3["tblBorders_insideH_val"] != null)
+                                        if (result["tcBorders_left_val"] == null && result3["tblBorders_insideV_val"] != null)
                                         {
-                                            result["tcBorders_left_val"] = result3["tblBorders_insideH_val"];
+                                            result["tcBorders_left_val"] = result3["tblBorders_insideV_val"];
                                         }
-                                        if (v["tcBorders_left_sz"] == null && result2["tblBorders_insideH_sz"] != null && result["tcBorders_left_val"] != null && result["tcBorders_left_val"].ToString() != "nil")
+                                        if (v["tcBorders_left_sz"] == null && result2["tblBorders_insideV_sz"] != null && result["tcBorders_left_val"] != null && result["tcBorders_left_val"].ToString() != "nil")
                                         {
-                                            v["tcBorders_left_sz"] = Common.String2Double(result2["tblBorders_insideH_sz"].ToString()) / 8;
+                                            v["tcBorders_left_sz"] = Common.String2Double(result2["tblBorders_insideV_sz"].ToString()) / 8;
                                         }
                                         values.Add(row.ToString() + "行" + col.ToString() + "列", v);
                                     }
@@ -1666,9 +1666,9 @@ namespace Word.Questions
                                         {
                                             v["tcBorders_top_color"] = result2["tblBorders_insideH_color"];
                                         }
-                                        if (v["tcBorders_left_color"] == null && result2["tblBorders_insideH_color"] != null)
+                                        if (v["tcBorders_left_color"] == null && result2["tblBorders_insideV_color"] != null)
                                         {
-                                            v["tcBorders_left_color"] = result2["tblBorders_insideH_color"];
+                                            v["tcBorders_left_color"] = result2["tblBorders_insideV_color"];
                                         }                                    
                                         values.Add(row.ToString() + "行" + col.ToString() + "列", v);
                                     }
@@ -1682,9 +1682,9 @@ namespace Word.Questions
                                         // style lookup here does not take part in the result.
                                         result = GetPrs.GetTableCellProperties(ref doc, 1, row, col, new List<string> { "tcBorders_left_val", "tcBorders_left_val" });
                             
-                                        if (v["tcBorders_left_color"] == null && result2["tblBorders_insideH_color"] != null)
+                                        if (v["tcBorders_left_color"] == null && result2["tblBorders_insideV_color"] != null)
                                         {
-                                            v["tcBorders_left_color"] = result2["tblBorders_insideH_color"];
+                                            v["tcBorders_left_color"] = result2["tblBorders_insideV_color"];
                                         }
                                         values.Add(row.ToString() + "行" + col.ToString() + "列", v);
                                     }
