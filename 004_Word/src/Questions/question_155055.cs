@@ -1143,7 +1143,7 @@ namespace Word.Questions
                         // Both reference paragraphs must exist, and the break's position relative
                         // to them decides whether "pageBreak" is recorded.
                         if(p1!=null && p2!=null){
-                            if (p.IsAfter(p1) || p.IsBefore(p2))
+                            if ((p == p1 || p.IsAfter(p1)) && (p == p2 || p.IsBefore(p2)))
                             {
                                 values.Add("pageBreak",true);
                             }
