@@ -1071,9 +1071,9 @@ class question_155060
                                     // A left-border size is filled from the table only when the
                                     // cell's left border is present and not "nil". A removed line
                                     // therefore does not get a size.
-                                    if (tableSizes["tblBorders_insideH_sz"] != null && needCheckProperties1["tcBorders_left_val"] != null && needCheckProperties1["tcBorders_left_val"].ToString() != "nil")
+                                    if (tableSizes["tblBorders_insideV_sz"] != null && needCheckProperties1["tcBorders_left_val"] != null && needCheckProperties1["tcBorders_left_val"].ToString() != "nil")
                                     {
-                                        needCheckProperties["tcBorders_left_sz"] = Common.String2Double(tableSizes["tblBorders_insideH_sz"].ToString())/8;
+                                        needCheckProperties["tcBorders_left_sz"] = Common.String2Double(tableSizes["tblBorders_insideV_sz"].ToString())/8;
                                     }
                                 }
                                 values.Add(row.ToString() + "行" + column.ToString() + "列", needCheckProperties);
@@ -1089,16 +1089,16 @@ class question_155060
                                 needCheckProperties1 = GetPrs.GetTableCellProperties(ref doc,1, row, column, new List<string>{ "tcBorders_left_val"});
                                 if (needCheckProperties1["tcBorders_left_val"] == null)
                                 {
-                                    if (tableValues["tblBorders_insideH_val"] != null)
+                                    if (tableValues["tblBorders_insideV_val"] != null)
                                     {
-                                        needCheckProperties1["tcBorders_left_val"] = tableValues["tblBorders_insideH_val"];
+                                        needCheckProperties1["tcBorders_left_val"] = tableValues["tblBorders_insideV_val"];
                                     }
                                 }
                                 if (needCheckProperties["tcBorders_left_sz"] == null)
                                 {
-                                    if (tableSizes["tblBorders_insideH_sz"] != null && needCheckProperties1["tcBorders_left_val"] != null && needCheckProperties1["tcBorders_left_val"].ToString() != "nil")
+                                    if (tableSizes["tblBorders_insideV_sz"] != null && needCheckProperties1["tcBorders_left_val"] != null && needCheckProperties1["tcBorders_left_val"].ToString() != "nil")
                                     {
-                                        needCheckProperties["tcBorders_left_sz"] = Common.String2Double(tableSizes["tblBorders_insideH_sz"].ToString())/8;
+                                        needCheckProperties["tcBorders_left_sz"] = Common.String2Double(tableSizes["tblBorders_insideV_sz"].ToString())/8;
                                     }
                                 }
                                 // The row 2 keys differ from the row 3 to 9 keys, so values.Add
@@ -1124,8 +1124,9 @@ class question_155060
                         JObject needCheckProperties1 = new JObject();
                         var tableColors = GetPrs.GetTableProperties(ref doc,1, new List<string>{"tblBorders_insideH_color", "tblBorders_insideV_color"}, true);
                         needCheckProperties1 = GetPrs.GetTableProperties(ref doc,1, new List<string>{"tblBorders_insideH_val", "tblBorders_insideV_val"}, true);
-                        // Colours follow the same cell grid as point 5.5. Missing cell colours
-                        // fall back to the table's inside-horizontal colour.
+                        // Colours follow the same cell grid as point 5.5. Missing top colours
+                        // fall back to the table's inside-horizontal colour, and missing left
+                        // colours to its inside-vertical colour.
                         for (int row = 3; row <= 9; row++)
                         {
                             for (int column = 2; column <= 8; column++)
@@ -1141,9 +1142,9 @@ class question_155060
                                 }
                                 if (needCheckProperties["tcBorders_left_color"] == null)
                                 {
-                                    if (tableColors["tblBorders_insideH_color"] != null)
+                                    if (tableColors["tblBorders_insideV_color"] != null)
                                     {
-                                        needCheckProperties["tcBorders_left_color"] = tableColors["tblBorders_insideH_color"];
+                                        needCheckProperties["tcBorders_left_color"] = tableColors["tblBorders_insideV_color"];
                                     }
                                 }
                                 values.Add(row.ToString() + "行" + column.ToString() + "列", needCheckProperties);
@@ -1158,9 +1159,9 @@ class question_155060
                                 needCheckProperties1 = GetPrs.GetTableCellProperties(ref doc,1, row, column, new List<string>{ "tcBorders_left_val","tcBorders_left_val"});
                                 if (needCheckProperties["tcBorders_left_color"] == null)
                                 {
-                                    if (tableColors["tblBorders_insideH_color"] != null)
+                                    if (tableColors["tblBorders_insideV_color"] != null)
                                     {
-                                        needCheckProperties["tcBorders_left_color"] = tableColors["tblBorders_insideH_color"];
+                                        needCheckProperties["tcBorders_left_color"] = tableColors["tblBorders_insideV_color"];
                                     }
                                 }
                                 values.Add(row.ToString() + "行" + column.ToString() + "列", needCheckProperties);
