@@ -756,7 +756,7 @@ namespace Word.Questions
                                 if (p1 == null) return;
                                 if (p2 != null && p3 != null)
                                 {
-                                    if (p1.IsAfter(p2) || p1.IsBefore(p3))
+                                    if ((p1 == p2 || p1.IsAfter(p2)) && (p1 == p3 || p1.IsBefore(p3)))
                                     {
                                         values.Add("pageBreak", true);
                                     }
