@@ -1464,14 +1464,14 @@ namespace Word.Questions
                                                  // whose left border is switched off therefore stays
                                                  // without a width, rather than picking up the
                                                  // table's inside width.
-                                                 if (props["tcBorders_left_sz"] == null && props3["tblBorders_insideH_sz"] != null
+                                                 if (props["tcBorders_left_sz"] == null && props3["tblBorders_insideV_sz"] != null
                                                      && propsTop["tcBorders_left_val"] != null && propsTop["tcBorders_left_val"].ToString() != "nil")
                                                  {
-                                                     // The inherited value comes from insideH sz, divided
+                                                     // The inherited value comes from insideV sz, divided
                                                      // by 8 into points. For example, 6 gives 0.75, which
                                                      // matches the 0.75 pt single line in the
                                                      // description.
-                                                     props["tcBorders_left_sz"] = Common.String2Double(props3["tblBorders_insideH_sz"].ToString()) / 8;
+                                                     props["tcBorders_left_sz"] = Common.String2Double(props3["tblBorders_insideV_sz"].ToString()) / 8;
                                                  }
                                                  // props holds only the width keys, so the style
                                                  // lookups in propsTop decide which widths are filled
@@ -1495,16 +1495,16 @@ namespace Word.Questions
                                                  new List<string>() { "tcBorders_left_val" });
 
                                                  // In these rows, a missing left style falls back to
-                                                 // the table's insideH style.
-                                                 if (propsTop["tcBorders_left_val"] == null && props4["tblBorders_insideH_val"] != null)
+                                                 // the table's insideV style.
+                                                 if (propsTop["tcBorders_left_val"] == null && props4["tblBorders_insideV_val"] != null)
                                                  {
-                                                     propsTop["tcBorders_left_val"] = props4["tblBorders_insideH_val"];
+                                                     propsTop["tcBorders_left_val"] = props4["tblBorders_insideV_val"];
                                                  }
 
-                                                 if (props["tcBorders_left_sz"] == null && props3["tblBorders_insideH_sz"] != null
+                                                 if (props["tcBorders_left_sz"] == null && props3["tblBorders_insideV_sz"] != null
                                                      && propsTop["tcBorders_left_val"] != null && propsTop["tcBorders_left_val"].ToString() != "nil")
                                                  {
-                                                     props["tcBorders_left_sz"] = Common.String2Double(props3["tblBorders_insideH_sz"].ToString()) / 8;
+                                                     props["tcBorders_left_sz"] = Common.String2Double(props3["tblBorders_insideV_sz"].ToString()) / 8;
                                                  }
                                                  values.Add(r.ToString() + "行" + c.ToString() + "列", props);
                                              }
@@ -1550,17 +1550,17 @@ namespace Word.Questions
                                                  propsTop = GetPrs.GetTableCellProperties(ref doc, 1, r, c,
                                                  new List<string>() { "tcBorders_top_val", "tcBorders_left_val" });
 
-                                                 // Colour falls back to the table's insideH colour
-                                                 // for both the top and the left edges. No "nil" test
+                                                 // Top colour falls back to the table's insideH colour
+                                                 // and left colour to its insideV colour. No "nil" test
                                                  // applies here, so a switched-off border still gets
                                                  // a colour.
                                                  if (props["tcBorders_top_color"] == null && props3["tblBorders_insideH_color"] != null)
                                                  {
                                                      props["tcBorders_top_color"] = props3["tblBorders_insideH_color"];
                                                  }
-                                                 if (props["tcBorders_left_color"] == null && props3["tblBorders_insideH_color"] != null)
+                                                 if (props["tcBorders_left_color"] == null && props3["tblBorders_insideV_color"] != null)
                                                  {
-                                                     props["tcBorders_left_color"] = props3["tblBorders_insideH_color"];
+                                                     props["tcBorders_left_color"] = props3["tblBorders_insideV_color"];
                                                  }
                                                  values.Add(r.ToString() + "行" + c.ToString() + "列", props);
                                              }
@@ -1581,9 +1581,9 @@ namespace Word.Questions
                                                  new List<string>() { "tcBorders_left_val", "tcBorders_left_val" });
 
 
-                                                 if (props["tcBorders_left_color"] == null && props3["tblBorders_insideH_color"] != null)
+                                                 if (props["tcBorders_left_color"] == null && props3["tblBorders_insideV_color"] != null)
                                                  {
-                                                     props["tcBorders_left_color"] = props3["tblBorders_insideH_color"];
+                                                     props["tcBorders_left_color"] = props3["tblBorders_insideV_color"];
                                                  }
                                                  values.Add(r.ToString() + "行" + c.ToString() + "列", props);
                                              }
