@@ -19,7 +19,7 @@ namespace Word.Utils
             List<MyParagraph> list = new List<MyParagraph>();
             // Elements only yields direct child paragraphs, so paragraphs inside a nested table
             // are never counted and do not shift the index.
-            foreach (Paragraph paragraph in element_.Elements<Paragraph>())
+            foreach (Paragraph paragraph in element_ == null ? new Paragraph[0] : element_.Elements<Paragraph>())
             {
                 list.Add(new MyParagraph(paragraph));
             }
