@@ -352,7 +352,7 @@ namespace Word
                                     if (drawing != null)
                                     {
                                         //start to find whether contains vertical-ideographic
-                                        if (drawing.Descendants<DocumentFormat.OpenXml.Office2010.Word.DrawingShape.TextBodyProperties>().Any() && drawing.Descendants<DocumentFormat.OpenXml.Office2010.Word.DrawingShape.TextBodyProperties>().First().Vertical != null)
+                                        if (drawing.Descendants<DocumentFormat.OpenXml.Office2010.Word.DrawingShape.TextBodyProperties>().Any() && drawing.Descendants<DocumentFormat.OpenXml.Office2010.Word.DrawingShape.TextBodyProperties>().First().Vertical != null && drawing.Descendants<DocumentFormat.OpenXml.Office2010.Word.DrawingShape.TextBodyProperties>().First().Vertical.Value != DocumentFormat.OpenXml.Drawing.TextVerticalValues.Horizontal)
                                         {
                                             values["vertical"] = "vertical-ideographic";
                                         }
@@ -577,11 +577,10 @@ namespace Word
 												// no margins. The catch for 4.8 then records it as
 												// an exception for this point only.
 												DocumentFormat.OpenXml.Wordprocessing.PageMargin pageMargin = sectionProperties.Elements<DocumentFormat.OpenXml.Wordprocessing.PageMargin>().First();
-												// Converts twips to EMU through whole centimetres,
-												// and the integer division drops the fraction first.
-												// Example: 11906 − 1701 − 1701 = 8504 twips, 8504 /
-												// 567 = 14, 14 × 360000 = 5040000 EMU.
-												sectWidth = (Int32.Parse(pageSize.Width.ToString()) - Int32.Parse(pageMargin.Left.ToString()) - Int32.Parse(pageMargin.Right.ToString())) / 567 * 360000;//应为节内的可用尺寸
+												// Converts twips to EMU, 635 EMU to a twip.
+												// Example: 11906 − 1701 − 1701 = 8504 twips, 8504 ×
+												// 635 = 5400040 EMU.
+												sectWidth = (Int32.Parse(pageSize.Width.ToString()) - Int32.Parse(pageMargin.Left.ToString()) - Int32.Parse(pageMargin.Right.ToString())) * 635;//应为节内的可用尺寸
 
 												if (horizontalPosition != null && horizontalPosition.PositionOffset != null)
 												{
@@ -604,12 +603,12 @@ namespace Word
 												if (horizontalPosition != null && horizontalPosition.RelativeFrom != null && horizontalPosition.RelativeFrom.InnerText == "page")
 												{
 													//相对于页面定位时，以页面宽度判断文本框中心横向坐标
-													sectWidth = Int32.Parse(pageSize.Width.ToString()) / 567 * 360000;
+													sectWidth = Int32.Parse(pageSize.Width.ToString()) * 635;
 													// The box counts as centred when twice its left
 													// offset plus its width is within 1 cm (360000 EMU)
-													// of the reference width. Example: offset 2000000,
-													// cx 1000000 gives 5000000, which is within 360000
-													// of 5040000. An explicit alignment stored above
+													// of the reference width. Example: offset 3300000,
+													// cx 1000000 gives 7600000, which is within 360000
+													// of 7560310 (11906 × 635). An explicit alignment stored above
 													// always takes precedence over this test.
 													if (values["会议秩序册"] == null && Math.Abs(xPosition * 2 + cx - sectWidth) < 360000)
 													{
