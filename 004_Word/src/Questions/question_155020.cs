@@ -1537,11 +1537,10 @@ namespace Word.Questions
                                        {
                                            jne["tcBorders_top_val"] = tblBorders["tblBorders_insideH_val"];
                                        }
-                                       // The left border also falls back to the horizontal insideH
-                                       // value, not to insideV.
-                                       if (jne["tcBorders_left_val"] == null && tblBorders["tblBorders_insideH_val"] != null)
+                                       // The left border falls back to the vertical insideV value.
+                                       if (jne["tcBorders_left_val"] == null && tblBorders["tblBorders_insideV_val"] != null)
                                        {
-                                           jne["tcBorders_left_val"] = tblBorders["tblBorders_insideH_val"];
+                                           jne["tcBorders_left_val"] = tblBorders["tblBorders_insideV_val"];
                                        }
                                        values.Add(i.ToString() + "行" + j.ToString() + "列", jne);
                                    }
@@ -1586,9 +1585,9 @@ namespace Word.Questions
                                        {
                                            jne2["tcBorders_top_val"] = tblBorders2["tblBorders_insideH_val"];
                                        }
-                                       if (jne2["tcBorders_left_val"] == null && tblBorders2["tblBorders_insideH_val"] != null)
+                                       if (jne2["tcBorders_left_val"] == null && tblBorders2["tblBorders_insideV_val"] != null)
                                        {
-                                           jne2["tcBorders_left_val"] = tblBorders2["tblBorders_insideH_val"];
+                                           jne2["tcBorders_left_val"] = tblBorders2["tblBorders_insideV_val"];
                                        }
                                        if (jne1["tcBorders_top_sz"] == null && tblBorders["tblBorders_insideH_sz"] != null)
                                        {
@@ -1597,9 +1596,9 @@ namespace Word.Questions
                                        // The left size is filled from the table only when the left
                                        // style is known and is not "nil". A cell whose left border
                                        // is explicitly removed therefore stays without a size.
-                                       if (jne1["tcBorders_left_sz"] == null && tblBorders["tblBorders_insideH_sz"] != null && jne2["tcBorders_left_val"] != null && jne2["tcBorders_left_val"].ToString() != "nil")
+                                       if (jne1["tcBorders_left_sz"] == null && tblBorders["tblBorders_insideV_sz"] != null && jne2["tcBorders_left_val"] != null && jne2["tcBorders_left_val"].ToString() != "nil")
                                        {
-                                           jne1["tcBorders_left_sz"] = Common.String2Double(tblBorders["tblBorders_insideH_sz"].ToString()) / 8;
+                                           jne1["tcBorders_left_sz"] = Common.String2Double(tblBorders["tblBorders_insideV_sz"].ToString()) / 8;
                                        }
                                        values.Add(i.ToString() + "行" + j.ToString() + "列", jne1);
                                    }
@@ -1645,9 +1644,9 @@ namespace Word.Questions
                                        {
                                            jne2["tcBorders_top_val"] = tblBorders2["tblBorders_insideH_val"];
                                        }
-                                       if (jne2["tcBorders_left_val"] == null && tblBorders2["tblBorders_insideH_val"] != null)
+                                       if (jne2["tcBorders_left_val"] == null && tblBorders2["tblBorders_insideV_val"] != null)
                                        {
-                                           jne2["tcBorders_left_val"] = tblBorders2["tblBorders_insideH_val"];
+                                           jne2["tcBorders_left_val"] = tblBorders2["tblBorders_insideV_val"];
                                        }
                                        if (jne1["tcBorders_top_color"] == null && tblBorders["tblBorders_insideH_color"] != null)
                                        {
@@ -1655,9 +1654,9 @@ namespace Word.Questions
                                        }
                                        // The same rule as for size applies here: colour is filled
                                        // in only for a left border that exists and is not "nil".
-                                       if (jne1["tcBorders_left_color"] == null && tblBorders["tblBorders_insideH_color"] != null && jne2["tcBorders_left_val"] != null && jne2["tcBorders_left_val"].ToString() != "nil")
+                                       if (jne1["tcBorders_left_color"] == null && tblBorders["tblBorders_insideV_color"] != null && jne2["tcBorders_left_val"] != null && jne2["tcBorders_left_val"].ToString() != "nil")
                                        {
-                                           jne1["tcBorders_left_color"] = tblBorders["tblBorders_insideH_color"];
+                                           jne1["tcBorders_left_color"] = tblBorders["tblBorders_insideV_color"];
                                        }
                                        values.Add(i.ToString() + "行" + j.ToString() + "列", jne1);
                                    }
