@@ -1548,9 +1548,9 @@ namespace Word.Questions
                                     // The left size is filled from the table only when the left
                                     // style is present and is not "nil". A "nil" left edge means
                                     // no line there, so giving it a size would wrongly report a
-                                    // border. Example: insideH sz 6 becomes 0.75.
-                                    if (targetObj["tcBorders_left_sz"] == null && myTableProperties4["tblBorders_insideH_sz"] != null && myTableProperties3["tcBorders_left_val"] != null && myTableProperties3["tcBorders_left_val"].ToString() != "nil")
-                                        targetObj["tcBorders_left_sz"] = Common.String2Double(myTableProperties4["tblBorders_insideH_sz"].ToString()) / 8;
+                                    // border. Example: insideV sz 6 becomes 0.75.
+                                    if (targetObj["tcBorders_left_sz"] == null && myTableProperties4["tblBorders_insideV_sz"] != null && myTableProperties3["tcBorders_left_val"] != null && myTableProperties3["tcBorders_left_val"].ToString() != "nil")
+                                        targetObj["tcBorders_left_sz"] = Common.String2Double(myTableProperties4["tblBorders_insideV_sz"].ToString()) / 8;
                                     values.Add(i + "行" + j + "列", targetObj);
                                 }
                             }
@@ -1563,10 +1563,10 @@ namespace Word.Questions
                                 {
                                     targetObj = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<string>() { "tcBorders_left_sz" });
                                     myTableProperties3 = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<string>() { "tcBorders_left_val" });
-                                    if (myTableProperties3["tcBorders_left_val"] == null && myTableProperties5["tblBorders_insideH_val"] != null)
-                                        myTableProperties3["tcBorders_left_val"] = myTableProperties5["tblBorders_insideH_val"];
-                                    if (targetObj["tcBorders_left_sz"] == null && myTableProperties4["tblBorders_insideH_sz"] != null && myTableProperties3["tcBorders_left_val"] != null && myTableProperties3["tcBorders_left_val"].ToString() != "nil")
-                                        targetObj["tcBorders_left_sz"] = Common.String2Double(myTableProperties4["tblBorders_insideH_sz"].ToString()) / 8;
+                                    if (myTableProperties3["tcBorders_left_val"] == null && myTableProperties5["tblBorders_insideV_val"] != null)
+                                        myTableProperties3["tcBorders_left_val"] = myTableProperties5["tblBorders_insideV_val"];
+                                    if (targetObj["tcBorders_left_sz"] == null && myTableProperties4["tblBorders_insideV_sz"] != null && myTableProperties3["tcBorders_left_val"] != null && myTableProperties3["tcBorders_left_val"].ToString() != "nil")
+                                        targetObj["tcBorders_left_sz"] = Common.String2Double(myTableProperties4["tblBorders_insideV_sz"].ToString()) / 8;
                                     // Row 2 keys such as "2行2列" never collide with rows 3 to 16.
                                     // The two loops can therefore add to the same values object
                                     // without a duplicate-key exception.
@@ -1609,10 +1609,10 @@ namespace Word.Questions
                                     targetObj = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<string>() { "tcBorders_top_color", "tcBorders_left_color" });
                                     if (targetObj["tcBorders_top_color"] == null && myTableProperties4["tblBorders_insideH_color"] != null)
                                         targetObj["tcBorders_top_color"] = myTableProperties4["tblBorders_insideH_color"];
-                                    // The left-edge color also falls back to the insideH color.
+                                    // The left-edge color falls back to the insideV color.
                                     // This mirrors how check 5.5 fills in missing sizes.
-                                    if (targetObj["tcBorders_left_color"] == null && myTableProperties4["tblBorders_insideH_color"] != null)
-                                        targetObj["tcBorders_left_color"] = myTableProperties4["tblBorders_insideH_color"];
+                                    if (targetObj["tcBorders_left_color"] == null && myTableProperties4["tblBorders_insideV_color"] != null)
+                                        targetObj["tcBorders_left_color"] = myTableProperties4["tblBorders_insideV_color"];
                                     values.Add(i + "行" + j + "列", targetObj);
                                 }
                             }
@@ -1624,8 +1624,8 @@ namespace Word.Questions
                                 for (int j = 2; j <= 3; j++)
                                 {
                                     targetObj = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<string>() { "tcBorders_left_color" });
-                                    if (targetObj["tcBorders_left_color"] == null && myTableProperties4["tblBorders_insideH_color"] != null)
-                                        targetObj["tcBorders_left_color"] = myTableProperties4["tblBorders_insideH_color"];
+                                    if (targetObj["tcBorders_left_color"] == null && myTableProperties4["tblBorders_insideV_color"] != null)
+                                        targetObj["tcBorders_left_color"] = myTableProperties4["tblBorders_insideV_color"];
                                     values.Add(i + "行" + j + "列", targetObj);
                                 }
                             }
