@@ -1417,9 +1417,9 @@ namespace Word.Questions
                                     // A size is filled in from the table only when the cell's edge
                                     // actually has a line, so a removed edge is not reported as
                                     // having the inner-line width.
-                                    if (a["tcBorders_left_sz"] == null && prs["tblBorders_insideH_sz"] != null && a1["tcBorders_left_val"] != null && a1["tcBorders_left_val"].ToString() != "nil")
+                                    if (a["tcBorders_left_sz"] == null && prs["tblBorders_insideV_sz"] != null && a1["tcBorders_left_val"] != null && a1["tcBorders_left_val"].ToString() != "nil")
                                     {
-                                        a["tcBorders_left_sz"] = Common.String2Double(prs["tblBorders_insideH_sz"].ToString()) / 8;
+                                        a["tcBorders_left_sz"] = Common.String2Double(prs["tblBorders_insideV_sz"].ToString()) / 8;
                                     }
                                     values.Add(i.ToString() + "行" + j.ToString() + "列", a);
                                 }
@@ -1433,15 +1433,15 @@ namespace Word.Questions
                                 {
                                     JObject a = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<String> { "tcBorders_left_sz" });
                                     JObject a1 = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<String> { "tcBorders_left_val" });
-                                    if (a1["tcBorders_left_val"] == null && prsValue["tblBorders_insideH_val"] != null)
+                                    if (a1["tcBorders_left_val"] == null && prsValue["tblBorders_insideV_val"] != null)
                                     {
-                                        a1["tcBorders_left_val"] = prsValue["tblBorders_insideH_val"];
+                                        a1["tcBorders_left_val"] = prsValue["tblBorders_insideV_val"];
                                     }
                                     // Same rule as above: no fallback size is given to an edge
                                     // whose border value is "nil".
-                                    if (a["tcBorders_left_sz"] == null && prs["tblBorders_insideH_sz"] != null && a1["tcBorders_left_val"] != null && a1["tcBorders_left_val"].ToString() != "nil")
+                                    if (a["tcBorders_left_sz"] == null && prs["tblBorders_insideV_sz"] != null && a1["tcBorders_left_val"] != null && a1["tcBorders_left_val"].ToString() != "nil")
                                     {
-                                        a["tcBorders_left_sz"] = Common.String2Double(prs["tblBorders_insideH_sz"].ToString()) / 8;
+                                        a["tcBorders_left_sz"] = Common.String2Double(prs["tblBorders_insideV_sz"].ToString()) / 8;
                                     }
                                     values.Add(i.ToString() + "行" + j.ToString() + "列", a);
                                 }
@@ -1479,9 +1479,9 @@ namespace Word.Questions
                                     {
                                         a["tcBorders_top_color"] = prs["tblBorders_insideH_color"];
                                     }
-                                    if (a["tcBorders_left_color"] == null && prs["tblBorders_insideH_color"] != null)
+                                    if (a["tcBorders_left_color"] == null && prs["tblBorders_insideV_color"] != null)
                                     {
-                                        a["tcBorders_left_color"] = prs["tblBorders_insideH_color"];
+                                        a["tcBorders_left_color"] = prs["tblBorders_insideV_color"];
                                     }                                    
                                     values.Add(i.ToString() + "行" + j.ToString() + "列", a);
                                 }
@@ -1495,9 +1495,9 @@ namespace Word.Questions
                                 {
                                     JObject a = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<String> { "tcBorders_left_color" });
                                     JObject a1 = GetPrs.GetTableCellProperties(ref doc, 1, i, j, new List<String> { "tcBorders_left_val","tcBorders_left_val" });
-                                    if (a["tcBorders_left_color"] == null && prs["tblBorders_insideH_color"] != null)
+                                    if (a["tcBorders_left_color"] == null && prs["tblBorders_insideV_color"] != null)
                                     {
-                                        a["tcBorders_left_color"] = prs["tblBorders_insideH_color"];
+                                        a["tcBorders_left_color"] = prs["tblBorders_insideV_color"];
                                     }
                                     values.Add(i.ToString() + "行" + j.ToString() + "列", a);
                                 }
