@@ -659,11 +659,11 @@ namespace Word.Questions
                                 // paragraph is missing, nothing is recorded for that document.
                                 if (p == null) return;
                                 if (firstpara != null && nextpara != null) {
-                                    // The flag is set when the break paragraph comes after
-                                    // "北京动漫游戏产业联盟" or before "课题选取…". The answer document sets the
+                                    // The flag is set when the break paragraph lies from
+                                    // "北京动漫游戏产业联盟" through "课题选取…". The answer document sets the
                                     // same flag, so the user only scores by matching the answer's
                                     // placement.
-                                    if (p.IsAfter(firstpara) || p.IsBefore(nextpara)) {
+                                    if ((p == firstpara || p.IsAfter(firstpara)) && (p == nextpara || p.IsBefore(nextpara))) {
                                         values.Add("pageBreak", true);
                                     }
                                 }
