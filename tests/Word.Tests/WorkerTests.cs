@@ -173,6 +173,86 @@ namespace Word.Tests
         }
 
         [Fact]
+        public void Score_155055_PageBreakMustFallBetweenTheTwoParagraphs()
+        {
+            Func<Body> make = () => new Body(Text("wind数据库以及国泰安数据库"), Text("本文选取145家软件"), Text("其后"), new SectionProperties());
+            string answer = Dir("answer"), late = Dir("late");
+            Body answerBody = make(), lateBody = make();
+            answerBody.Elements<Paragraph>().ElementAt(1).PrependChild(new Run(new Break { Type = BreakValues.Page }));
+            lateBody.Elements<Paragraph>().ElementAt(2).PrependChild(new Run(new Break { Type = BreakValues.Page }));
+            Write(answer, "WORD.docx", answerBody);
+            Write(late, "WORD.docx", lateBody);
+
+            Assert.Equal("CORRECT", (string)Point(JObject.Parse(new Worker().Score(2004, 155055, answer, Dir("source"), answer)), "3.6")?["status"]);
+            Assert.Equal("WRONG", (string)Point(JObject.Parse(new Worker().Score(2004, 155055, late, Dir("source"), answer)), "3.6")?["status"]);
+        }
+
+        [Fact]
+        public void Score_155060_VerticalInnerLinesTakeTheInsideVerticalWidth()
+        {
+            // Cells with no borders of their own take the table's inside borders: the top edges
+            // insideH, the left edges insideV.
+            Func<uint, Body> make = insideV =>
+            {
+                var table = new Table(new TableProperties(new TableBorders(
+                    new InsideHorizontalBorder { Val = BorderValues.Single, Size = 6U },
+                    new InsideVerticalBorder { Val = BorderValues.Single, Size = insideV })));
+                for (int row = 0; row < 9; row++)
+                {
+                    table.Append(new TableRow(Enumerable.Range(0, 8).Select(c => new TableCell(Text("格")))));
+                }
+                return new Body(table, new SectionProperties());
+            };
+            string answer = Dir("answer"), user = Dir("user");
+            Write(answer, "Word.docx", make(6U));
+            Write(user, "Word.docx", make(4U));
+
+            JObject result = JObject.Parse(new Worker().Score(2004, 155060, user, Dir("source"), answer));
+
+            Assert.Equal("WRONG", (string)Point(result, "5.5")?["status"]);
+        }
+
+        [Fact]
+        public void Score_142624_TextBoxDirectionAndCentring()
+        {
+            // An A4 page with 3 cm margins: 8504 twips between them, 5400040 EMU. A box 1800000
+            // wide centred there has its left edge 1800020 from the margin, 2880155 from the page.
+            Func<string, string, string, Body> make = (from, offset, vert) => new Body(
+                new Paragraph(new Run(new Drawing("<w:drawing xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main' " +
+                    "xmlns:wp='http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing' xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main' " +
+                    "xmlns:wps='http://schemas.microsoft.com/office/word/2010/wordprocessingShape'><wp:anchor distT='0' distB='0' distL='0' distR='0' simplePos='0' " +
+                    "relativeHeight='1' behindDoc='0' locked='0' layoutInCell='1' allowOverlap='1'><wp:simplePos x='0' y='0'/><wp:positionH relativeFrom='" + from +
+                    "'><wp:posOffset>" + offset + "</wp:posOffset></wp:positionH><wp:positionV relativeFrom='paragraph'><wp:posOffset>0</wp:posOffset></wp:positionV>" +
+                    "<wp:extent cx='1800000' cy='3000000'/><wp:wrapNone/><wp:docPr id='1' name='文本框 1'/><a:graphic><a:graphicData " +
+                    "uri='http://schemas.microsoft.com/office/word/2010/wordprocessingShape'><wps:wsp><wps:cNvSpPr txBox='1'/><wps:spPr/><wps:txbx><w:txbxContent>" +
+                    "<w:p><w:r><w:t>会议秩序册</w:t></w:r></w:p></w:txbxContent></wps:txbx><wps:bodyPr vert='" + vert + "'/></wps:wsp></a:graphicData></a:graphic>" +
+                    "</wp:anchor></w:drawing>"))),
+                Text("二〇一三年三月"),
+                new SectionProperties(new PageSize { Width = 11906U, Height = 16838U }, new PageMargin { Top = 1440, Bottom = 1440, Left = 1701U, Right = 1701U }));
+            string answer = Dir("answer"), margin = Dir("margin"), page = Dir("page"), horizontal = Dir("horizontal");
+            Write(answer, "Word.docx", make("margin", "1800020", "eaVert"));
+            Write(margin, "Word.docx", make("margin", "1800020", "eaVert"));
+            Write(page, "Word.docx", make("page", "2880155", "eaVert"));
+            Write(horizontal, "Word.docx", make("margin", "1800020", "horz"));
+            // The answer names its box centred; the user boxes are measured.
+            using (var doc = WordprocessingDocument.Open(Path.Combine(answer, "Word.docx"), true))
+            {
+                var position = doc.MainDocumentPart.Document.Descendants<DocumentFormat.OpenXml.Drawing.Wordprocessing.HorizontalPosition>().Single();
+                position.RemoveAllChildren();
+                position.Append(new DocumentFormat.OpenXml.Drawing.Wordprocessing.HorizontalAlignment("center"));
+            }
+
+            JObject byMargin = JObject.Parse(new Worker().Score(2004, 142624, margin, Dir("source"), answer));
+            JObject byPage = JObject.Parse(new Worker().Score(2004, 142624, page, Dir("source"), answer));
+            JObject horizontalText = JObject.Parse(new Worker().Score(2004, 142624, horizontal, Dir("source"), answer));
+
+            Assert.Equal("CORRECT", (string)Point(byMargin, "4.3")?["status"]);
+            Assert.Equal("CORRECT", (string)Point(byMargin, "4.8")?["status"]);
+            Assert.Equal("CORRECT", (string)Point(byPage, "4.8")?["status"]);
+            Assert.Equal("WRONG", (string)Point(horizontalText, "4.3")?["status"]);
+        }
+
+        [Fact]
         public void Availability_KnowsQuestionIdsOnly()
         {
             var worker = new Worker();
