@@ -14,14 +14,14 @@ namespace Word.Questions
 	/// </summary>
 	partial class question_156432
 	{
-		private sealed partial class my
+		private sealed partial class ContentsListChecks
 		{
 			/// <summary>
 			///是否设置超链接_目录
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void euh(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckContentsHyperlink(ref WordprocessingDocument doc, ref JObject values)
 			{
 				// The contents heading is matched as plain text. The figure list and table list
 				// below use an anchored regex, so only a paragraph whose whole text is the heading
@@ -48,7 +48,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void eui(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckFigureListTocField(ref WordprocessingDocument doc, ref JObject values)
 			{
 				// The pattern ends in \z, so trailing text after the heading, even a space, stops
 				// the match.
@@ -69,7 +69,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void euj(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckFigureListPageRef(ref WordprocessingDocument doc, ref JObject values)
 			{
 				Paragraph para = Common.GetParagraph(ref doc, @"^图目录\z", 1, Common.MatchMode.Regex);
 				while (para != null)
@@ -86,7 +86,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void euk(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckFigureListTab(ref WordprocessingDocument doc, ref JObject values)
 			{
 				Paragraph para = Common.GetParagraph(ref doc, @"^图目录\z", 1, Common.MatchMode.Regex);
 				while (para != null)
@@ -105,7 +105,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void eul(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckFigureListHyperlink(ref WordprocessingDocument doc, ref JObject values)
 			{
 				Paragraph para = Common.GetParagraph(ref doc, @"^图目录\z", 1, Common.MatchMode.Regex);
 				while (para != null)
@@ -122,7 +122,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void eum(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckTableListTocField(ref WordprocessingDocument doc, ref JObject values)
 			{
 				// The table-list checks repeat the figure-list checks, with the heading set to the
 				// table list.
@@ -141,7 +141,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void eun(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckTableListPageRef(ref WordprocessingDocument doc, ref JObject values)
 			{
 				Paragraph para = Common.GetParagraph(ref doc, @"^表目录\z", 1, Common.MatchMode.Regex);
 				while (para != null)
@@ -158,7 +158,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void euo(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckTableListTab(ref WordprocessingDocument doc, ref JObject values)
 			{
 				Paragraph para = Common.GetParagraph(ref doc, @"^表目录\z", 1, Common.MatchMode.Regex);
 				while (para != null)
@@ -175,7 +175,7 @@ namespace Word.Questions
 			/// </summary>
 			/// <param name="doc">文档对象</param>
 			/// <param name="values">检测时可能需要的配置信息</param>
-			internal void eup(ref WordprocessingDocument doc, ref JObject values)
+			internal void CheckTableListHyperlink(ref WordprocessingDocument doc, ref JObject values)
 			{
 				Paragraph para = Common.GetParagraph(ref doc, @"^表目录\z", 1, Common.MatchMode.Regex);
 				while (para != null)

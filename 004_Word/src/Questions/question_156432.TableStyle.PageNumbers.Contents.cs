@@ -13,7 +13,7 @@ namespace Word.Questions
 {
     partial class question_156432
     {
-        public void etl(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadTableStyleBasedOn(ref WordprocessingDocument doc, ref JObject values)
         {
             // Reads basedOn from the style named "表格". The id is then mapped back to that style's
             // display name so the name can be compared directly.
@@ -32,7 +32,7 @@ namespace Word.Questions
 
 
 
-        public void etm(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadTableStyleIndent(ref WordprocessingDocument doc, ref JObject values)
         {
             List<string> paths = new List<string> { "ind_left", "ind_hanging", "ind_firstLineChars", "ind_hangingChars" };
             JObject pPrObj = new JObject();
@@ -49,7 +49,7 @@ namespace Word.Questions
             }
         }
 
-        public void etn(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadTableParagraphStyles(ref WordprocessingDocument doc, ref JObject values)
         {
             var styles = doc.MainDocumentPart.StyleDefinitionsPart.Styles.Elements<Style>();
             // Only top-level body tables are searched. A table is picked by the first one whose
@@ -84,7 +84,7 @@ namespace Word.Questions
             }
         }
 
-        public void eto(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadTableJustification(ref WordprocessingDocument doc, ref JObject values)
         {
             var styles = doc.MainDocumentPart.StyleDefinitionsPart.Styles.Elements<Style>();
             var tables = doc.MainDocumentPart.Document.Body.Elements<Table>();
@@ -107,7 +107,7 @@ namespace Word.Questions
             }
         }
 
-        public void etp(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadTableWidthTypes(ref WordprocessingDocument doc, ref JObject values)
         {
             var styles = doc.MainDocumentPart.StyleDefinitionsPart.Styles.Elements<Style>();
             var tables = doc.MainDocumentPart.Document.Body.Elements<Table>();
@@ -131,7 +131,7 @@ namespace Word.Questions
         }
 
 
-        public void etq(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadCoverSectionHeaderFooterText(ref WordprocessingDocument doc, ref JObject values)
         {
             var table = doc.MainDocumentPart.Document.Body.Elements<Table>().Where(t => t.InnerText.Contains("分类号")).FirstOrDefault();
             if (table != null)
@@ -218,14 +218,14 @@ namespace Word.Questions
 
 
 
-        public void etw(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadAbstractHeaderBorder(ref WordprocessingDocument doc, ref JObject values)
         {
             // This replaces the caller's object outright and does not merge into it, so anything
             // already in values is lost.
             values = GetPrs.GetHeaderProperties(ref doc, "摘要", 1, "default", new List<string> { "pBdr_bottom_val" });
         }
 
-        public void etx(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadHeaderStyleIndent(ref WordprocessingDocument doc, ref JObject values)
         {
             List<string> paths = new List<string> { "ind_left", "ind_hanging", "ind_firstLineChars", "ind_hangingChars" };
             JObject pPrObj = new JObject();
@@ -242,7 +242,7 @@ namespace Word.Questions
             }
         }
 
-        public void ety(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadFooterStyleIndent(ref WordprocessingDocument doc, ref JObject values)
         {
             List<string> paths = new List<string> { "ind_left", "ind_hanging", "ind_firstLineChars", "ind_hangingChars" };
             JObject pPrObj = new JObject();
@@ -261,7 +261,7 @@ namespace Word.Questions
 
 
 
-        public void etz(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadFrontMatterPageNumbers(ref WordprocessingDocument doc, ref JObject values)
         {
             List<string> texts = new List<string> { "摘要","目录","图目录","表目录" };
             foreach (var text in texts)
@@ -292,7 +292,7 @@ namespace Word.Questions
             }
         }
 
-        public void eub(ref WordprocessingDocument doc, ref JObject values)
+        public void ReadChapterPageNumbers(ref WordprocessingDocument doc, ref JObject values)
         {
             // Each phrase is the opening text of a different body section. Those phrases become
             // the JSON key names, so changing one changes the expected keys.
@@ -325,7 +325,7 @@ namespace Word.Questions
         /// non-whitespace text. InnerText includes field instruction text, so a TOC field code can
         /// be matched even though it is never displayed.
         /// </summary>
-        public void eud(ref WordprocessingDocument doc, ref JObject values)
+        public void CheckContentsTocField(ref WordprocessingDocument doc, ref JObject values)
         {
             Paragraph para = Common.GetParagraph(ref doc, "目录", 1, Common.MatchMode.Text);
             while (para != null)
@@ -336,7 +336,7 @@ namespace Word.Questions
             values["result"] = para != null && para.InnerText.Contains("TOC");
         }
 
-        public void eue(ref WordprocessingDocument doc, ref JObject values)
+        public void CheckContentsLevels(ref WordprocessingDocument doc, ref JObject values)
         {
             Paragraph para = Common.GetParagraph(ref doc, "目录", 1, Common.MatchMode.Text);
             while (para != null)
@@ -349,7 +349,7 @@ namespace Word.Questions
             values["result"] = para != null && para.InnerText.Contains("1-3");
         }
 
-        public void euf(ref WordprocessingDocument doc, ref JObject values)
+        public void CheckContentsPageRef(ref WordprocessingDocument doc, ref JObject values)
         {
             Paragraph para = Common.GetParagraph(ref doc, "目录", 1, Common.MatchMode.Text);
             while (para != null)
@@ -362,7 +362,7 @@ namespace Word.Questions
             values["result"] = para != null && para.InnerText.Contains("PAGEREF");
         }
 
-        public void eug(ref WordprocessingDocument doc, ref JObject values)
+        public void CheckContentsTab(ref WordprocessingDocument doc, ref JObject values)
         {
             Paragraph para = Common.GetParagraph(ref doc, "目录", 1, Common.MatchMode.Text);
             while (para != null)
