@@ -2779,13 +2779,13 @@ namespace ZalbeTo
         /// </summary>
         private bool CheckDifferentTransition(string slideOrderList)
         {
-            string[] sliderOrderArr = slideOrderList.Split(',');
-            for (int i = 0; i < sliderOrderArr.Length; i++)
+            string[] slideOrderArr = slideOrderList.Split(',');
+            for (int i = 0; i < slideOrderArr.Length; i++)
             {
-                string transType = this.GetSlide(int.Parse(sliderOrderArr[i])).Descendants<Transition>().First<Transition>().FirstChild.LocalName.ToString();
-                for (int j = i + 1; j < sliderOrderArr.Length; j++)
+                string transType = this.GetSlide(int.Parse(slideOrderArr[i])).Descendants<Transition>().First<Transition>().FirstChild.LocalName.ToString();
+                for (int j = i + 1; j < slideOrderArr.Length; j++)
                 {
-                    string transTypeA = this.GetSlide(int.Parse(sliderOrderArr[j])).Descendants<Transition>().First<Transition>().FirstChild.LocalName.ToString();
+                    string transTypeA = this.GetSlide(int.Parse(slideOrderArr[j])).Descendants<Transition>().First<Transition>().FirstChild.LocalName.ToString();
                     if (transType == transTypeA)
                     {
                         return false;

@@ -378,14 +378,14 @@ namespace ZalbeTo
             }
             else if (type == 3)
             {
-                var blods = run.Descendants<Bold>();
+                var bolds = run.Descendants<Bold>();
                 if (value == "1")
                 {
-                    return blods.Count() > 0;
+                    return bolds.Count() > 0;
                 }
                 else
                 {
-                    return blods.Count() == 0;
+                    return bolds.Count() == 0;
                 }
             }
 

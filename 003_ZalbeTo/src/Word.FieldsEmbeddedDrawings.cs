@@ -587,13 +587,13 @@ namespace ZalbeTo
               return false;
             }
         }
-        private bool CheckEmbeddedObject(int paraOrder, string type, string drawAspcet, float width, float height, string fileName)
+        private bool CheckEmbeddedObject(int paraOrder, string type, string drawAspect, float width, float height, string fileName)
         {
             IEnumerable<DocumentFormat.OpenXml.Wordprocessing.Paragraph> paraList = doc.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>();
             if (paraList.Count() >= paraOrder)
             {
                 float flWidth = 0, flHeight = 0;
-                string stype = "", sdrawAspcet = "", srId="", sfileName="";
+                string stype = "", sdrawAspect = "", srId="", sfileName="";
 
                 DocumentFormat.OpenXml.Wordprocessing.Paragraph para = paraList.ElementAt(paraOrder - 1);
                 if (para.Descendants<DocumentFormat.OpenXml.Vml.Shape>().Count() > 0)
@@ -635,7 +635,7 @@ namespace ZalbeTo
                     }
                     if (ole.DrawAspect != null)
                     {
-                        sdrawAspcet = ole.DrawAspect.ToString();
+                        sdrawAspect = ole.DrawAspect.ToString();
                     }
                     if (ole.Id != null)
                     {
@@ -656,7 +656,7 @@ namespace ZalbeTo
                 }
                 // Width may differ by less than 1.55 and height by less than 3.3 in the units of
                 // the style string. Type, draw aspect and file name must match exactly.
-                if (type == stype && drawAspcet == sdrawAspcet && (Math.Abs(flWidth - width) < 1.55) && (Math.Abs(flHeight - height) < 3.3) && fileName == sfileName)
+                if (type == stype && drawAspect == sdrawAspect && (Math.Abs(flWidth - width) < 1.55) && (Math.Abs(flHeight - height) < 3.3) && fileName == sfileName)
                 {
                     return true;
                 }

@@ -141,9 +141,9 @@ namespace ZalbeTo
     private bool CheckHeaderText(string text, int headerOrder = 0)
     {
         // headerOrder is not used; every header part is searched for the text.
-        foreach (var hear in doc.MainDocumentPart.HeaderParts)
+        foreach (var headerPart in doc.MainDocumentPart.HeaderParts)
         {
-            var h = hear.Header;
+            var h = headerPart.Header;
             if (h != null && h.InnerText.Contains(text)) {
                 return true;
             }
@@ -456,9 +456,9 @@ namespace ZalbeTo
             }
 
             var fields = doc.MainDocumentPart.Document.Body.Descendants<FieldCode>();
-            foreach (var filed in fields)
+            foreach (var field in fields)
             {
-                if (filed.InnerText.Contains(value))
+                if (field.InnerText.Contains(value))
                 {
                     return true;
                 }

@@ -130,9 +130,9 @@ namespace ZalbeTo
                 if (dpg == null || (dpg.Val == null || !(dpg.Val.ToString().Contains("Page Numbers"))))
                 {
                     bool fieldCodeFind = false;
-                    foreach (var fieldCord in fp.Footer.Descendants<FieldCode>())
+                    foreach (var fieldCode in fp.Footer.Descendants<FieldCode>())
                     {
-                        if (fieldCord.InnerText.Contains("PAGE"))
+                        if (fieldCode.InnerText.Contains("PAGE"))
                         {
                             fieldCodeFind = true;
                         }

@@ -239,10 +239,9 @@ namespace ZalbeTo
         public void Calc(string rules,string rootPath)
         {
             filePath = rootPath;
-            var jsonResult = JsonConvert.DeserializeObject(rules);
-            var rofiles = ((JArray)jsonResult);
+            var profiles = (JArray)JsonConvert.DeserializeObject(rules);
 
-            foreach (var t in rofiles)
+            foreach (var t in profiles)
             {
                 JObject profile = (JObject)t;
                 if (profile["file"] != null && profile["rules"] != null)
