@@ -135,8 +135,7 @@ namespace ZalbeTo
                 // properties. The final section's properties are a direct child of the body and
                 // have no paragraph ancestor.
                 var pSection = sectionList.ElementAt(sectionOrder - 2);
-                var prior = pSection.Ancestors<Paragraph>().First();
-                paragraph = prior;
+                paragraph = pSection.Ancestors<Paragraph>().First();
             }
             while(paragraph != null)
             {
@@ -345,12 +344,12 @@ namespace ZalbeTo
             {
                 return false;
             }
-            // This is the paragraph, so the first matching property anywhere in it is used,
+            // The whole paragraph is searched, so the first matching property anywhere in it is used,
             // whether from paragraph mark or run properties.
-            var run = paras.ElementAt(paraOrder - 1);
+            var para = paras.ElementAt(paraOrder - 1);
             if (type == 0)
             {
-                var fonts = run.Descendants<RunFonts>();
+                var fonts = para.Descendants<RunFonts>();
                 if (fonts.Count() == 0)
                 {
                     return false;
@@ -359,7 +358,7 @@ namespace ZalbeTo
             }
             else if (type == 1)
             {
-                var sizes = run.Descendants<FontSize>();
+                var sizes = para.Descendants<FontSize>();
                 if (sizes.Count() == 0)
                 {
                     return false;
@@ -369,7 +368,7 @@ namespace ZalbeTo
             }
             else if (type == 2)
             {
-                var colors = run.Descendants<Color>();
+                var colors = para.Descendants<Color>();
                 if (colors.Count() == 0)
                 {
                     return false;
@@ -378,7 +377,7 @@ namespace ZalbeTo
             }
             else if (type == 3)
             {
-                var bolds = run.Descendants<Bold>();
+                var bolds = para.Descendants<Bold>();
                 if (value == "1")
                 {
                     return bolds.Count() > 0;

@@ -821,24 +821,24 @@ namespace ZalbeTo
                 {
                     // Only the first shading inside the paragraph properties is read. Fill and
                     // color are compared as stored, normally six-digit hex or "auto".
-                    Shading bd = paraPr.Descendants<Shading>().FirstOrDefault();
-                    if (bd == null)
+                    Shading shading = paraPr.Descendants<Shading>().FirstOrDefault();
+                    if (shading == null)
                         continue;
                     // Type 0 compares fill, type 1 the pattern value, and type 2 the pattern
                     // color. Any matching paragraph is enough.
                     if (type == 0)
                     {
-                        if (bd.Fill != null && bd.Fill.ToString() == value)
+                        if (shading.Fill != null && shading.Fill.ToString() == value)
                             return true;
                     }
                     else if (type == 1)
                     {
-                        if (bd.Val != null && bd.Val.ToString() == value)
+                        if (shading.Val != null && shading.Val.ToString() == value)
                             return true;
                     }
                     else if (type == 2)
                     {
-                        if (bd.Color != null && bd.Color.ToString() == value)
+                        if (shading.Color != null && shading.Color.ToString() == value)
                             return true;
                     }
                 }

@@ -26,8 +26,8 @@ namespace ZalbeTo
                 // width is not checked.
                 foreach (var item in GetParagraphsByKey(paraKey))
                 {
-                    DocumentFormat.OpenXml.Wordprocessing.FitText amt = item.Descendants<DocumentFormat.OpenXml.Wordprocessing.FitText>().FirstOrDefault<DocumentFormat.OpenXml.Wordprocessing.FitText>();
-                    if (amt != null)
+                    DocumentFormat.OpenXml.Wordprocessing.FitText fitText = item.Descendants<DocumentFormat.OpenXml.Wordprocessing.FitText>().FirstOrDefault<DocumentFormat.OpenXml.Wordprocessing.FitText>();
+                    if (fitText != null)
                     {
                         return true;
                     }
@@ -121,9 +121,9 @@ namespace ZalbeTo
                 // All header parts are searched, and a field code containing value anywhere in its
                 // text counts. Fields stored as simple fields are not FieldCode elements and are
                 // not seen here.
-                foreach (var fldSimple in head.Header.Descendants<DocumentFormat.OpenXml.Wordprocessing.FieldCode>())
+                foreach (var fieldCode in head.Header.Descendants<DocumentFormat.OpenXml.Wordprocessing.FieldCode>())
                 {
-                    if (fldSimple.InnerText.Contains(value))
+                    if (fieldCode.InnerText.Contains(value))
                     {
                         return true;
                     }
@@ -139,13 +139,13 @@ namespace ZalbeTo
         {
             if (locate == 0)
             {
-                foreach (var fldSimple in doc.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.FieldCode>())
+                foreach (var fieldCode in doc.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.FieldCode>())
                 {
                     if (type == 0)
                     {
                         // This is a substring test, so any field code whose text contains "TIME"
                         // passes.
-                        if (fldSimple.InnerText.Contains("TIME"))
+                        if (fieldCode.InnerText.Contains("TIME"))
                         {
                             return true;
                         }
@@ -154,7 +154,7 @@ namespace ZalbeTo
                     {
                         // This is a substring test, so any field code whose text contains "DATE"
                         // passes.
-                        if (fldSimple.InnerText.Contains("DATE"))
+                        if (fieldCode.InnerText.Contains("DATE"))
                         {
                             return true;
                         }
@@ -166,18 +166,18 @@ namespace ZalbeTo
             {
                 foreach (var foot in doc.MainDocumentPart.FooterParts)
                 {
-                    foreach (var fldSimple in foot.Footer.Descendants<DocumentFormat.OpenXml.Wordprocessing.FieldCode>())
+                    foreach (var fieldCode in foot.Footer.Descendants<DocumentFormat.OpenXml.Wordprocessing.FieldCode>())
                     {
                         if (type == 0)
                         {
-                            if (fldSimple.InnerText.Contains("TIME"))
+                            if (fieldCode.InnerText.Contains("TIME"))
                             {
                                 return true;
                             }
                         }
                         if (type == 1)
                         {
-                            if (fldSimple.InnerText.Contains("DATE"))
+                            if (fieldCode.InnerText.Contains("DATE"))
                             {
                                 return true;
                             }
@@ -379,15 +379,15 @@ namespace ZalbeTo
                 }
                 if (type == 2)
                 {
-                    PresetDash TBox;
-                    TBox = item.Descendants<PresetDash>().FirstOrDefault<PresetDash>();
-                    if (TBox != null)
+                    PresetDash dash;
+                    dash = item.Descendants<PresetDash>().FirstOrDefault<PresetDash>();
+                    if (dash != null)
                     {
-                        if (TBox.Val != null)
+                        if (dash.Val != null)
                         {
                             // Any preset dash other than "solid" passes, so value1 plays no part
                             // when type is 2.
-                            if (TBox.Val.ToString() != "solid")
+                            if (dash.Val.ToString() != "solid")
                             {
                                 return true;
                             }

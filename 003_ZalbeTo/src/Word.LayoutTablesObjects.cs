@@ -552,9 +552,9 @@ namespace ZalbeTo
             }
 
             var styleId = tableProps.TableStyle.Val.ToString();
-            Style sheetStyle = GetStyleById(styleId);
+            Style tableStyle = GetStyleById(styleId);
             // A missing style definition passes only when no specific style was asked for.
-            if (sheetStyle == null)
+            if (tableStyle == null)
             {
                 if (style == "")
                 {
@@ -563,7 +563,7 @@ namespace ZalbeTo
                 return false;
             }
 
-            var sName = sheetStyle.Elements<StyleName>().FirstOrDefault();
+            var sName = tableStyle.Elements<StyleName>().FirstOrDefault();
             if (sName == null)
             {
                 if (style == "")

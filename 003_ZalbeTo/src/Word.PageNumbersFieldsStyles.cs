@@ -164,10 +164,10 @@ namespace ZalbeTo
         /// </summary>
         private bool CheckPageNumbers(string pageNumbersType, string align)
         {
-            IEnumerable<HeaderPart> fps = this.doc.MainDocumentPart.HeaderParts;
-            foreach (HeaderPart fp in fps)
+            IEnumerable<HeaderPart> headerParts = this.doc.MainDocumentPart.HeaderParts;
+            foreach (HeaderPart headerPart in headerParts)
             {
-                Header h = fp.Header;
+                Header h = headerPart.Header;
                 DocPartGallery dpg = h.Descendants<DocPartGallery>().FirstOrDefault();
                 DocumentFormat.OpenXml.Drawing.Wordprocessing.HorizontalAlignment ha = h.Descendants<DocumentFormat.OpenXml.Drawing.Wordprocessing.HorizontalAlignment>().FirstOrDefault();
                 if (pageNumbersType != "")

@@ -582,14 +582,14 @@ namespace ZalbeTo {
             //key方式优先
             if (paraKey != "")
             {
-                foreach (var range in GetParagraphsByKey(paraKey))
+                foreach (var paragraph in GetParagraphsByKey(paraKey))
                 {
                     // Only a style id set directly on the paragraph counts. There is no fallback
                     // to "Normal" here, unlike in CheckParagraphEx.
-                    var para = range.ParagraphProperties;
-                    if (para != null)
+                    var paraPr = paragraph.ParagraphProperties;
+                    if (paraPr != null)
                     {
-                        var keyStyle = para.ParagraphStyleId;
+                        var keyStyle = paraPr.ParagraphStyleId;
                         if (keyStyle != null && keyStyle.Val != null)
                         {
                             // Throws if the document has no styles part.

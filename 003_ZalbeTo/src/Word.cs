@@ -47,9 +47,9 @@ namespace ZalbeTo
             {
                 return false;
             }
-            ArrayList newsitem = new ArrayList() { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" };
+            ArrayList columnLetters = new ArrayList() { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" };
             string sCol = range.Substring(0, 1);
-            colOrder = newsitem.IndexOf(sCol) + 1;
+            colOrder = columnLetters.IndexOf(sCol) + 1;
             // int.Parse throws if anything after the first character is not a number.
             rowOrder = int.Parse(range.Substring(1));
             return true;
@@ -106,12 +106,12 @@ namespace ZalbeTo
             {
                 return null;
             }
-            var tables = allTable.ElementAt(tableOrder - 1).Elements<TableRow>();
-            if (tables.Count() < rowOrder)
+            var rows = allTable.ElementAt(tableOrder - 1).Elements<TableRow>();
+            if (rows.Count() < rowOrder)
             {
                 return null;
             }
-            return tables.ElementAt(rowOrder - 1);
+            return rows.ElementAt(rowOrder - 1);
         }
         private TableCell GetCell(int tableOrder, int rowOrder, int colOrder)
         {
