@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.IO;
 using CS = DocumentFormat.OpenXml.Packaging;
-using Xdr = DocumentFormat.OpenXml.Office2010.PowerPoint;
+using P14 = DocumentFormat.OpenXml.Office2010.PowerPoint;
 using Dgm = DocumentFormat.OpenXml.Drawing.Diagrams;
 
 namespace ZalbeTo
@@ -1749,23 +1749,23 @@ namespace ZalbeTo
             int slideCount = ids.Count();
             // Sections are stored in an extension element under the presentation, so Descendants
             // is used instead of a direct child.
-            IEnumerable<Xdr.Section> sections = doc.PresentationPart.Presentation.Descendants<Xdr.Section>();
+            IEnumerable<P14.Section> sections = doc.PresentationPart.Presentation.Descendants<P14.Section>();
             if (sections.Count() == 0)
             {
                 return false;
             }
-            foreach (Xdr.Section section in sections)
+            foreach (P14.Section section in sections)
             {
                 if ((string)section.Name == sectionName)
                 {
-                    IEnumerable<Xdr.SectionSlideIdListEntry> entries = section.Descendants<Xdr.SectionSlideIdListEntry>();
+                    IEnumerable<P14.SectionSlideIdListEntry> entries = section.Descendants<P14.SectionSlideIdListEntry>();
                     if (entries.Count() != idArr.Count())
                     {
                         return false;
                     }
                     int i = 0;
                     int count = 0;
-                    foreach (Xdr.SectionSlideIdListEntry entry in entries)
+                    foreach (P14.SectionSlideIdListEntry entry in entries)
                     {
                         if (slideCount < int.Parse(idArr[i]))
                         {
@@ -1931,7 +1931,7 @@ namespace ZalbeTo
                 }
                 else if (value1 == "vortex")
                 {
-                    Xdr.VortexTransition vortex = trans.Elements<Xdr.VortexTransition>().FirstOrDefault<Xdr.VortexTransition>();
+                    P14.VortexTransition vortex = trans.Elements<P14.VortexTransition>().FirstOrDefault<P14.VortexTransition>();
                     if (vortex == null)
                     {
                         return false;
@@ -1947,7 +1947,7 @@ namespace ZalbeTo
                 }
                 else if (value1 == "honeycomb")
                 {
-                    if (trans.Elements<Xdr.HoneycombTransition>().FirstOrDefault<Xdr.HoneycombTransition>() == null)
+                    if (trans.Elements<P14.HoneycombTransition>().FirstOrDefault<P14.HoneycombTransition>() == null)
                     {
                         return false;
                     }
@@ -1971,7 +1971,7 @@ namespace ZalbeTo
                 }
                 else if (value1 == "wheelReverse")
                 {
-                    Xdr.WheelReverseTransition wheelReverseTrans = trans.Elements<Xdr.WheelReverseTransition>().FirstOrDefault<Xdr.WheelReverseTransition>();
+                    P14.WheelReverseTransition wheelReverseTrans = trans.Elements<P14.WheelReverseTransition>().FirstOrDefault<P14.WheelReverseTransition>();
                     if (wheelReverseTrans == null)
                     {
                         return false;
@@ -1987,7 +1987,7 @@ namespace ZalbeTo
                 }
                 else if (value1 == "prism")
                 {
-                    Xdr.PrismTransition prismTrans = trans.Elements<Xdr.PrismTransition>().FirstOrDefault<Xdr.PrismTransition>();
+                    P14.PrismTransition prismTrans = trans.Elements<P14.PrismTransition>().FirstOrDefault<P14.PrismTransition>();
                     if (prismTrans == null)
                     {
                         return false;
@@ -2019,7 +2019,7 @@ namespace ZalbeTo
                 }
                 else if (value1 == "ferris")
                 {
-                    Xdr.FerrisTransition ferrisTrans = trans.Elements<Xdr.FerrisTransition>().FirstOrDefault<Xdr.FerrisTransition>();
+                    P14.FerrisTransition ferrisTrans = trans.Elements<P14.FerrisTransition>().FirstOrDefault<P14.FerrisTransition>();
                     if (ferrisTrans == null)
                     {
                         return false;
@@ -2053,7 +2053,7 @@ namespace ZalbeTo
                 }
                 else if (value1 == "doors")
                 {
-                    if (trans.Elements<Xdr.DoorsTransition>().FirstOrDefault<Xdr.DoorsTransition>() == null)
+                    if (trans.Elements<P14.DoorsTransition>().FirstOrDefault<P14.DoorsTransition>() == null)
                     {
                         return false;
                     }
@@ -2068,7 +2068,7 @@ namespace ZalbeTo
                 }
                 else if (value1 == "ripple")
                 {
-                    if (trans.Elements<Xdr.RippleTransition>().Count() > 0)
+                    if (trans.Elements<P14.RippleTransition>().Count() > 0)
                     {
                         return true;
                     }
