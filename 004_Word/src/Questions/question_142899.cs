@@ -451,7 +451,7 @@ namespace Word.Questions
                         // when its value falls inside the A4 band, so a missing key means the
                         // check was not met. A missing orientation attribute is treated as
                         // portrait.
-                        void __GetTestFileFormat_1(ref WordprocessingDocument doc, ref JObject values)
+                        void CheckPage2A4Size(ref WordprocessingDocument doc, ref JObject values)
                         {
                             JObject q1 = GetPrs.GetSectionProperties(ref doc, 2, new System.Collections.Generic.List<string> { "pgSz_w", "pgSz_h", "pgSz_orient" });
 
@@ -493,7 +493,7 @@ namespace Word.Questions
 
                         // CheckCustomProperties runs the same helper on both documents and
                         // compares the resulting objects with EQUAL.
-                        var point_52 = new ScorePoint("5.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_1, CheckPrs.Mode.EQUAL));
+                        var point_52 = new ScorePoint("5.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckPage2A4Size, CheckPrs.Mode.EQUAL));
                         point_52.setDescription("Word.docx中，第2页的页面纸张大小应为A4篇幅");
                         point_52.setSolution("");
                         point_52.setTotalScore(1);
@@ -556,7 +556,7 @@ namespace Word.Questions
                         // field-code paragraph that names the workbook and the range. The other is
                         // a linked OLE object whose external relationship URI holds the range.
                         // Either one records the same string, so both documents compare equal.
-                        void __GetTestFileFormat_2(ref WordprocessingDocument doc, ref JObject values)
+                        void FindLinkedScheduleSheet(ref WordprocessingDocument doc, ref JObject values)
                         {
                             var p_paths = doc.MainDocumentPart.Document.Body.Descendants<Paragraph>().Where(p => p.InnerText.Contains("Word-活动日程安排.xlsx"));
                             if (p_paths.Any())
@@ -613,7 +613,7 @@ namespace Word.Questions
 
                         }
 
-                        var point_61 = new ScorePoint("6.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_2, CheckPrs.Mode.EQUAL));
+                        var point_61 = new ScorePoint("6.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, FindLinkedScheduleSheet, CheckPrs.Mode.EQUAL));
                         point_61.setDescription("Word.docx中，第2页页面的“日程安排”段落下面，链接Excel对象应为“Word-活动日程安排.xlsx”");
                         point_61.setSolution("");
                         point_61.setTotalScore(2);
@@ -639,7 +639,7 @@ namespace Word.Questions
                         // The first drawing found by Common.GetDrawing with "图示" counts as a
                         // diagram only when it carries SmartArt relationship ids. A missing
                         // drawing leaves values empty.
-                        void __GetTestFileFormat_3(ref WordprocessingDocument doc, ref JObject values)
+                        void FindSmartArt(ref WordprocessingDocument doc, ref JObject values)
                         {
                             Drawing find_drawing_1_1 = Common.GetDrawing(ref doc, "图示", 1);
                             if (find_drawing_1_1 != null)
@@ -650,7 +650,7 @@ namespace Word.Questions
                             }
                         }
 
-                        var point_71 = new ScorePoint("7.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_3, CheckPrs.Mode.EQUAL));
+                        var point_71 = new ScorePoint("7.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, FindSmartArt, CheckPrs.Mode.EQUAL));
 
                         point_71.setDescription("Word.docx中，“报名流程：”下方应存在一个智能图形");
                         point_71.setSolution("");
@@ -698,7 +698,7 @@ namespace Word.Questions
                         // This reads the text of the diagram node at child position 0. Position 0
                         // is the first shape, and 7.4–7.6 use 1, 2 and 3 for the second to fourth
                         // shapes.
-                        void __GetTestFileFormat_4(ref WordprocessingDocument doc, ref JObject values)
+                        void ReadSmartArtNode1Text(ref WordprocessingDocument doc, ref JObject values)
                         {
                             string get_id = "";
                             Drawing find_drawing_1_1 = Common.GetDrawing(ref doc, "图示", 1);
@@ -747,7 +747,7 @@ namespace Word.Questions
                         }
 
 
-                        var point_73 = new ScorePoint("7.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_4, CheckPrs.Mode.EQUAL));
+                        var point_73 = new ScorePoint("7.3", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, ReadSmartArtNode1Text, CheckPrs.Mode.EQUAL));
 
                         point_73.setDescription("Word.docx中，智能图形的第1个形状中的文字应为“学工处报名”");
                         point_73.setSolution("");
@@ -767,7 +767,7 @@ namespace Word.Questions
 
                     try
                     {
-                        void __GetTestFileFormat_5(ref WordprocessingDocument doc, ref JObject values)
+                        void ReadSmartArtNode2Text(ref WordprocessingDocument doc, ref JObject values)
                         {
                             string get_id = "";
                             Drawing find_drawing_1_1 = Common.GetDrawing(ref doc, "图示", 1);
@@ -802,7 +802,7 @@ namespace Word.Questions
                         }
 
 
-                        var point_74 = new ScorePoint("7.4", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_5, CheckPrs.Mode.EQUAL));
+                        var point_74 = new ScorePoint("7.4", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, ReadSmartArtNode2Text, CheckPrs.Mode.EQUAL));
 
                         point_74.setDescription("Word.docx中，智能图形的第2个形状中的文字应为“确认坐席”");
                         point_74.setSolution("");
@@ -823,7 +823,7 @@ namespace Word.Questions
 
                     try
                     {
-                        void __GetTestFileFormat_6(ref WordprocessingDocument doc, ref JObject values)
+                        void ReadSmartArtNode3Text(ref WordprocessingDocument doc, ref JObject values)
                         {
                             string get_id = "";
                             Drawing find_drawing_1_1 = Common.GetDrawing(ref doc, "图示", 1);
@@ -858,7 +858,7 @@ namespace Word.Questions
                         }
 
 
-                        var point_75 = new ScorePoint("7.5", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_6, CheckPrs.Mode.EQUAL));
+                        var point_75 = new ScorePoint("7.5", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, ReadSmartArtNode3Text, CheckPrs.Mode.EQUAL));
 
                         point_75.setDescription("Word.docx中，智能图形的第3个形状中的文字应为“领取资料”");
                         point_75.setSolution("");
@@ -878,7 +878,7 @@ namespace Word.Questions
 
                     try
                     {
-                        void __GetTestFileFormat_7(ref WordprocessingDocument doc, ref JObject values)
+                        void ReadSmartArtNode4Text(ref WordprocessingDocument doc, ref JObject values)
                         {
                             string get_id = "";
                             Drawing find_drawing_1_1 = Common.GetDrawing(ref doc, "图示", 1);
@@ -913,7 +913,7 @@ namespace Word.Questions
                         }
 
 
-                        var point_76 = new ScorePoint("7.6", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_7, CheckPrs.Mode.EQUAL));
+                        var point_76 = new ScorePoint("7.6", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, ReadSmartArtNode4Text, CheckPrs.Mode.EQUAL));
 
                         point_76.setDescription("Word.docx中，智能图形的第4个形状中的文字应为“领取门票”");
                         point_76.setSolution("");
@@ -988,7 +988,7 @@ namespace Word.Questions
                         // produces a value to compare. "wrapNone" is added as false only for a
                         // picture with no text wrapping. Against an answer without that key, that
                         // picture fails.
-                        void __GetTestFileFormat_9(ref WordprocessingDocument doc, ref JObject values)
+                        void CheckPictureWrap(ref WordprocessingDocument doc, ref JObject values)
                         {
                             Drawing find_drawing_1_1 = Common.GetDrawing(ref doc, "图片", 1);
                             if (find_drawing_1_1 != null)
@@ -1006,7 +1006,7 @@ namespace Word.Questions
                         }
 
 
-                        var point_92 = new ScorePoint("9.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_9, CheckPrs.Mode.EQUAL));
+                        var point_92 = new ScorePoint("9.2", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckPictureWrap, CheckPrs.Mode.EQUAL));
 
                         point_92.setDescription("Word.docx中应适当调整插入的图片大小并放于适当的位置，使其不遮挡文档中的文字内容");
                         point_92.setSolution("");
@@ -1033,7 +1033,7 @@ namespace Word.Questions
                         // Any grayscale, black-and-white, or luminance effect on the picture
                         // counts as a colour change. If no picture or drawing is found, no "Blip"
                         // key is added at all.
-                        void __GetTestFileFormat_10(ref WordprocessingDocument doc, ref JObject values)
+                        void CheckPictureRecolour(ref WordprocessingDocument doc, ref JObject values)
                         {
                             Drawing find_drawing_1_1 = Common.GetDrawing(ref doc, "图片", 1);
                             if (find_drawing_1_1 != null)
@@ -1052,7 +1052,7 @@ namespace Word.Questions
                             }
                         }
 
-                        var point_101 = new ScorePoint("10.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, __GetTestFileFormat_10, CheckPrs.Mode.EQUAL));
+                        var point_101 = new ScorePoint("10.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckPictureRecolour, CheckPrs.Mode.EQUAL));
                         point_101.setDescription("Word.docx中，应适当调整插入的图片颜色");
                         point_101.setSolution("");
                         // This point carries the largest weight of the task, 3.
