@@ -68,8 +68,7 @@ namespace Word
             var drawing=GetDrawing(ref doc, drawing_type, drawing_index);
             if (drawing != null)
             {
-                var pic = drawing.Descendants<D.Pictures.Picture>().FirstOrDefault();
-                return pic;
+                return drawing.Descendants<D.Pictures.Picture>().FirstOrDefault();
             }
             return null;
         }

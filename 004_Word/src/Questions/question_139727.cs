@@ -57,8 +57,7 @@ namespace Word.Questions
         public string Availability()
         {
             // This method does no checking and always reports "available".
-            string canreadresult = "available";
-            return canreadresult;
+            return "available";
         }
 
         /// <summary>

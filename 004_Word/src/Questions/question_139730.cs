@@ -60,8 +60,7 @@ namespace Word.Questions
         public string Availability()
         {
             //只有当该方法返回值为"available"时，该题库才为可用状态，否则为不可用状态，
-            string Available = "available";
-            return Available;
+            return "available";
         }
 
         /// <summary>

@@ -38,8 +38,7 @@ namespace Word.Questions
         public string Availability()
         {
             // Fixed to "available". The caller runs Check only when this returns that value.
-            string availability = "available";
-            return availability;
+            return "available";
         }
         #region "权威处理程序"
         /// <summary>

@@ -64,8 +64,7 @@ namespace Word.Questions
 
         public string Availability()
         {
-            string res = "available";
-            return res;
+            return "available";
         }
 
         /// <summary>

@@ -155,7 +155,7 @@ namespace Word.Questions
                         {
                             // Only a missing drawing picks the "position not adjusted" message. A
                             // WrapNone false keeps the default text.
-                            if ((string)item.Key == "drawing" && item.Value.ToString() == "False")
+                            if (item.Key == "drawing" && item.Value.ToString() == "False")
                             {
                                 sp.setWrongInfoTemplet("当前插入的图片位置未调整");
                                 break;

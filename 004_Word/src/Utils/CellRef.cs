@@ -19,8 +19,7 @@ namespace Word.Utils
 		public override string ToString()
 		{
             // Formats as, for example, "[2,3]".
-            string s = string.Format("[{0},{1}]",Row,Column);
-			return s;
+			return string.Format("[{0},{1}]",Row,Column);
 		}
 
 	}
