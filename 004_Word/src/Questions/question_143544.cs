@@ -2345,7 +2345,7 @@ namespace Word.Questions
                                 {
                                     // Walks up from table 1 to the nearest paragraph, which is
                                     // expected to be the table caption.
-                                    Paragraph header = (OpenXmlElement)Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 1, Common.Direction.Up) as Paragraph;
+                                    Paragraph header = Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 1, Common.Direction.Up) as Paragraph;
                                     if (header != null)
                                     {
                                         values["题注“表1”"] = Common.GetParagraphAllFieldCodes(header);
@@ -2381,7 +2381,7 @@ namespace Word.Questions
                                     // Walks down from table 1 to the nearest paragraph. Since the
                                     // chart paragraph follows the table, the caption must come
                                     // right after it for the codes to match.
-                                    Paragraph footer = (OpenXmlElement)Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 1, Common.Direction.Down) as Paragraph;
+                                    Paragraph footer = Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 1, Common.Direction.Down) as Paragraph;
 
                                     if (footer != null)
                                     {
@@ -2421,8 +2421,8 @@ namespace Word.Questions
                                     // The 3rd and 2nd paragraphs above the table are the text that
                                     // holds the cross-references. Their run order is kept: p1
                                     // first, then p2.
-                                    Paragraph p1 = (OpenXmlElement)Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 3, Common.Direction.Up) as Paragraph;
-                                    Paragraph p2 = (OpenXmlElement)Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 2, Common.Direction.Up) as Paragraph;
+                                    Paragraph p1 = Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 3, Common.Direction.Up) as Paragraph;
+                                    Paragraph p2 = Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 2, Common.Direction.Up) as Paragraph;
                                     if (p1 == null || p2 == null)
                                     {
                                         return;
@@ -2468,7 +2468,7 @@ namespace Word.Questions
                         ScorePoint scorePoint = new ScorePoint("7.4.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,
                                 (ref WordprocessingDocument doc, ref Newtonsoft.Json.Linq.JObject values) =>
                                 {
-                                    Paragraph caption = (OpenXmlElement)Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 1, Common.Direction.Up) as Paragraph;
+                                    Paragraph caption = Common.GetElementStartWithElement(ref doc, Common.GetTable(ref doc, 1), "p", 1, Common.Direction.Up) as Paragraph;
                                     if (caption != null)
                                     {
                                         Word.Utils.MyOpenXmlElement paragraph = new Word.Utils.MyOpenXmlElement(caption);
