@@ -243,15 +243,15 @@ namespace ZalbeTo
                 List<Paragraph> listPara = GetParagraphsByKey(paraKey).ToList();
                 foreach (Paragraph p in listPara)
                 {
-                    IEnumerable<EndnoteReference> listFoot = p.Descendants<EndnoteReference>();
-                    if (listFoot.Count() == 0)
+                    IEnumerable<EndnoteReference> listEndnote = p.Descendants<EndnoteReference>();
+                    if (listEndnote.Count() == 0)
                         continue;
-                    Endnotes footnotes = doc.MainDocumentPart.EndnotesPart.Endnotes;
-                    foreach (EndnoteReference fr in listFoot)
+                    Endnotes endnotes = doc.MainDocumentPart.EndnotesPart.Endnotes;
+                    foreach (EndnoteReference er in listEndnote)
                     {
                         // Each reference is resolved to its endnote by id, and the first endnote
                         // with that id is used.
-                        if (footnotes.Elements<Endnote>().Where(s => s.Id.ToString() == fr.Id.ToString()).FirstOrDefault().InnerText.Contains(text))
+                        if (endnotes.Elements<Endnote>().Where(s => s.Id.ToString() == er.Id.ToString()).FirstOrDefault().InnerText.Contains(text))
                         {
                             return true;
                         }
@@ -262,8 +262,8 @@ namespace ZalbeTo
             else
             {
                 if (doc.MainDocumentPart.EndnotesPart == null) return false;
-                IEnumerable<Endnote> listFoot = doc.MainDocumentPart.EndnotesPart.Endnotes.Elements<Endnote>();
-                foreach (Endnote f in listFoot)
+                IEnumerable<Endnote> listEndnote = doc.MainDocumentPart.EndnotesPart.Endnotes.Elements<Endnote>();
+                foreach (Endnote f in listEndnote)
                 {
                     if (f.InnerText.Contains(text)) return true;
                 }
@@ -297,14 +297,14 @@ namespace ZalbeTo
         private bool CheckHasToc(int num = 0)
         {
             IEnumerable<FieldCode> r = doc.MainDocumentPart.Document.Body.Descendants<FieldCode>();
-            int aa = 0;
+            int count = 0;
             foreach (FieldCode f in r)
             {
-                if (f.InnerText.Contains("TOC")) aa++;
+                if (f.InnerText.Contains("TOC")) count++;
             }
             if (num == 0)
-                return aa > 0;
-            return aa == num;
+                return count > 0;
+            return count == num;
         }
         /// <summary>
         /// Counts field codes containing text, for example index entry fields. type 0 needs the

@@ -454,7 +454,7 @@ namespace ZalbeTo
                 // The content value is read into a local that goes out of scope at once. CheckLine
                 // always receives "" as its last argument.
                 if (r["content"] != null)
-                { String run = r["content"].ToString(); }
+                { String content = r["content"].ToString(); }
                 DealResult(CheckLine(paraOrder, type, value, ""));
                 return;
             }
@@ -503,8 +503,8 @@ namespace ZalbeTo
                 Int32 tableOrder = Int32.Parse(r["tableOrder"].ToString());
                 String value = r["value"].ToString();
                 // value is the width type ("pct", "dxa", "auto") and value1 the width number (w:w).
-                String heightStr = (r["value1"] == null) ? "" : r["value1"].ToString();
-                DealResult(CheckTableWidth(tableOrder, value, heightStr));
+                String widthStr = (r["value1"] == null) ? "" : r["value1"].ToString();
+                DealResult(CheckTableWidth(tableOrder, value, widthStr));
                 return;
             }
 

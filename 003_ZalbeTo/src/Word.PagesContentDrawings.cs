@@ -57,21 +57,21 @@ namespace ZalbeTo
 
             Console.WriteLine("paragraphs in one page count:{0}", pageParas.Count());
             //在段落中查找节属性
-            SectionProperties some = new SectionProperties();
+            SectionProperties sectPr = new SectionProperties();
             foreach (var p in pageParas)
             {
                 if (p.Descendants<SectionProperties>().Count() > 0)
                 {
-                    some = p.Descendants<SectionProperties>().First();
+                    sectPr = p.Descendants<SectionProperties>().First();
                     Console.WriteLine("has founded the sectionProperties");
                     break;
                 }
             }
 
             //检查节属性类里是否包含纸张大小属性
-            if (some.Elements<PageSize>().Count() > 0)
+            if (sectPr.Elements<PageSize>().Count() > 0)
             {
-                PageSize ps = some.Elements<PageSize>().First();
+                PageSize ps = sectPr.Elements<PageSize>().First();
                 // Orient is optional on PageSize; when it is absent the orientation cannot match
                 // and the check fails.
                 if (ps.Orient != null && ps.Orient.ToString() == orientation)
@@ -248,8 +248,8 @@ namespace ZalbeTo
         {
             // Counts comment references in the body, so each comment anchored in the main text
             // adds one.
-            var dconts = doc.MainDocumentPart.Document.Body.Descendants<CommentReference>();
-            return dconts.Count() == count;
+            var commentRefs = doc.MainDocumentPart.Document.Body.Descendants<CommentReference>();
+            return commentRefs.Count() == count;
         }
 
         #endregion
