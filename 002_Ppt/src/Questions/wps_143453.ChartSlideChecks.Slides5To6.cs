@@ -13,13 +13,13 @@ namespace Ppt.Questions
 {
     internal partial class wps_143453
     {
-        private sealed partial class gm
+        private sealed partial class ChartSlideChecks
         {
             /// <summary>
             /// Reports the font size of the first category axis's default run properties on the
             /// slide 5 chart; the value is in hundredths of a point, so 1800 means 18 pt.
             /// </summary>
-            internal JObject eqr(ref PresentationDocument doc)
+            internal JObject CheckSlide5CategoryAxisFontSize(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 // Every slide 5 reader looks up the chart with the same arguments, so all of them
@@ -46,7 +46,7 @@ namespace Ppt.Questions
             /// Reports the number format code of the right-hand value axis of the slide 5 chart,
             /// keyed by the element name "numFmt".
             /// </summary>
-            internal JObject eqs(ref PresentationDocument doc)
+            internal JObject CheckSlide5RightValueAxisNumberFormat(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 5, 0, 0, 12192000, 6858000, 1);
@@ -67,7 +67,7 @@ namespace Ppt.Questions
             /// Reports the data label position of the first series of the first line chart, keyed
             /// by the element name "dLblPos".
             /// </summary>
-            internal JObject equ(ref PresentationDocument doc)
+            internal JObject CheckSlide5LineLabelPosition(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 5, 0, 0, 12192000, 6858000, 1);
@@ -89,7 +89,7 @@ namespace Ppt.Questions
             /// Reports the data label number format of the first line chart series; only
             /// series-level labels are read, not labels set on single points.
             /// </summary>
-            internal JObject eqv(ref PresentationDocument doc)
+            internal JObject CheckSlide5LineLabelNumberFormat(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 5, 0, 0, 12192000, 6858000, 1);
@@ -110,7 +110,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Same as the line chart position reader, but for the first bar chart series.
             /// </summary>
-            internal JObject eqw(ref PresentationDocument doc)
+            internal JObject CheckSlide5BarLabelPosition(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 5, 0, 0, 12192000, 6858000, 1);
@@ -132,7 +132,7 @@ namespace Ppt.Questions
             /// Reports "0.00" only when the first bar series' label format shows exactly two
             /// decimals and no percent, otherwise reports nothing.
             /// </summary>
-            internal JObject eqx(ref PresentationDocument doc)
+            internal JObject CheckSlide5BarLabelTwoDecimals(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 5, 0, 0, 12192000, 6858000, 1);
@@ -164,7 +164,7 @@ namespace Ppt.Questions
             /// Reports the id of the first chart style part, keyed "chartStyle_id"; a chart without
             /// a style part gives an empty result.
             /// </summary>
-            internal JObject eqy(ref PresentationDocument doc)
+            internal JObject CheckSlide5ChartStyle(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 5, 0, 0, 12192000, 6858000, 1);
@@ -178,7 +178,7 @@ namespace Ppt.Questions
             /// Reports whether the automatic title is deleted and where the legend sits, each
             /// included only when its element is present in the chart.
             /// </summary>
-            internal JObject eqz(ref PresentationDocument doc)
+            internal JObject CheckSlide5TitleDeletedAndLegend(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 5, 0, 0, 12192000, 6858000, 1);
@@ -197,7 +197,7 @@ namespace Ppt.Questions
                 }
                 return result;
             }
-            internal JObject era(ref PresentationDocument doc)
+            internal JObject CheckSlide5ChartAnimation(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 // Reads the first effect of the chart on slide 5; the keys checked below are
@@ -221,7 +221,7 @@ namespace Ppt.Questions
             /// Maps pie category labels to their values for the first series of the first pie chart
             /// on slide 6.
             /// </summary>
-            internal JObject erb(ref PresentationDocument doc)
+            internal JObject CheckSlide6PieData(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var justSources = new JObject();
@@ -265,7 +265,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Same chart style reader as for slide 5, applied to the slide 6 chart.
             /// </summary>
-            internal JObject erc(ref PresentationDocument doc)
+            internal JObject CheckSlide6ChartStyle(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 6, 0, 0, 12192000, 6858000, 1);
@@ -278,7 +278,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Same title and legend reader as for slide 5, applied to the slide 6 chart.
             /// </summary>
-            internal JObject erd(ref PresentationDocument doc)
+            internal JObject CheckSlide6TitleDeletedAndLegend(ref PresentationDocument doc)
             {
                 var result = new JObject();
                 var cPart = Common.GetChartPart(ref doc, 6, 0, 0, 12192000, 6858000, 1);

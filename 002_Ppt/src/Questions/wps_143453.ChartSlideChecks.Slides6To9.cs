@@ -11,14 +11,14 @@ namespace Ppt.Questions
 {
     partial class wps_143453
     {
-        private sealed partial class gm
+        private sealed partial class ChartSlideChecks
         {
             /// <summary>
             /// Reads the label position of the first series in the first pie chart on slide 6. Each
             /// step of the chain tolerates a missing element, and the result is an empty object
             /// when anything along the way is absent.
             /// </summary>
-            internal JObject ere(ref PresentationDocument doc)
+            internal JObject CheckSlide6PieLabelPosition(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -38,7 +38,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject erf(ref PresentationDocument doc)
+            internal JObject CheckSlide6PieLabelNumberFormat(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -61,7 +61,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject erg(ref PresentationDocument doc)
+            internal JObject CheckSlide6ChartAnimation(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -81,7 +81,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject erh(ref PresentationDocument doc)
+            internal JObject CheckSlide6ContentAnimation(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -115,7 +115,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject eri(ref PresentationDocument doc)
+            internal JObject CheckSlide6AnimationOrder(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -142,7 +142,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject erj(ref PresentationDocument doc)
+            internal JObject CheckSlide7ChartDataAndAreaChart(ref PresentationDocument doc)
             {
                 // Chart data from slide 7 starts the result, so its keys sit beside the area-chart
                 // flag below.
@@ -171,7 +171,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject erk(ref PresentationDocument doc)
+            internal JObject CheckSlide7ChartStyle(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -186,7 +186,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject erl(ref PresentationDocument doc)
+            internal JObject CheckSlide7TitleAndLegend(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -222,7 +222,7 @@ namespace Ppt.Questions
                 }
                 return jo;
             }
-            internal JObject erm(ref PresentationDocument doc)
+            internal JObject CheckSlide7AreaLabelCategoryName(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -242,7 +242,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject ern(ref PresentationDocument doc)
+            internal JObject CheckSlide7AreaLabelNumberFormat(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -272,7 +272,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject ero(ref PresentationDocument doc)
+            internal JObject CheckSlide7ContentAnimation(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -291,7 +291,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject erp(ref PresentationDocument doc)
+            internal JObject CheckSlide8LayoutAndTitle(ref PresentationDocument doc)
             {
                 var jo = GetPrs.GetSlideLayout(ref doc, new List<int>() { 8 }, false);
                 // Shape properties are merged into the layout result with Add, which throws on a
@@ -304,7 +304,7 @@ namespace Ppt.Questions
 
             }
 
-            internal JObject erq(ref PresentationDocument doc)
+            internal JObject CheckSlide8PictureAnimation(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -335,7 +335,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject err(ref PresentationDocument doc)
+            internal JObject CheckSlide8TextAnimation(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -362,7 +362,7 @@ namespace Ppt.Questions
                 return jo;
             }
 
-            internal JObject ers(ref PresentationDocument doc)
+            internal JObject CheckSlide8AnimationOrder(ref PresentationDocument doc)
             {
                 var jo = new JObject();
 
@@ -380,7 +380,7 @@ namespace Ppt.Questions
                 }
                 return jo;
             }
-            internal JObject ert(ref PresentationDocument doc)
+            internal JObject CheckSlide9BarGrouping(ref PresentationDocument doc)
             {
                 var jo = new JObject();
                 var chartPart = Common.GetChartPart(ref doc, 9, 0, 0, 12192000, 6858000, 1);

@@ -529,7 +529,7 @@ namespace Ppt.Questions
                     // From here on, checks that CheckPrs cannot express get their comparison from
                     // a named getter in this class's other files. The slide and the properties that
                     // are compared live inside that getter, not in this file.
-                    gm gmx = new gm();
+                    ChartSlideChecks chartSlideChecks = new ChartSlideChecks();
                     QuestionChecks qcx = new QuestionChecks();
                     GetPrs.GetPropertiesDelegate GetProperties = CheckSlide1TitleAnimation;
                     try
@@ -1068,7 +1068,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties9 = gmx.eqr;
+                    GetPrs.GetPropertiesDelegate GetProperties9 = chartSlideChecks.CheckSlide5CategoryAxisFontSize;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties9));
@@ -1088,7 +1088,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.7异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties10 = gmx.eqs;
+                    GetPrs.GetPropertiesDelegate GetProperties10 = chartSlideChecks.CheckSlide5RightValueAxisNumberFormat;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.8", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties10));
@@ -1108,7 +1108,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.8异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties11 = gmx.equ;
+                    GetPrs.GetPropertiesDelegate GetProperties11 = chartSlideChecks.CheckSlide5LineLabelPosition;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.9", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties11));
@@ -1128,7 +1128,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.9异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties12 = gmx.eqv;
+                    GetPrs.GetPropertiesDelegate GetProperties12 = chartSlideChecks.CheckSlide5LineLabelNumberFormat;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties12));
@@ -1148,7 +1148,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.10异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties13 = gmx.eqw;
+                    GetPrs.GetPropertiesDelegate GetProperties13 = chartSlideChecks.CheckSlide5BarLabelPosition;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.11", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties13));
@@ -1168,7 +1168,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.11异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties14 = gmx.eqx;
+                    GetPrs.GetPropertiesDelegate GetProperties14 = chartSlideChecks.CheckSlide5BarLabelTwoDecimals;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties14));
@@ -1188,7 +1188,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.12异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties15 = gmx.eqy;
+                    GetPrs.GetPropertiesDelegate GetProperties15 = chartSlideChecks.CheckSlide5ChartStyle;
                     try
                     {
                         // CheckMode.Has only requires the property to be present. Any chart style
@@ -1210,7 +1210,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.13异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties16 = gmx.eqz;
+                    GetPrs.GetPropertiesDelegate GetProperties16 = chartSlideChecks.CheckSlide5TitleDeletedAndLegend;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.14", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties16));
@@ -1230,7 +1230,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点6.14异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties17 = gmx.era;
+                    GetPrs.GetPropertiesDelegate GetProperties17 = chartSlideChecks.CheckSlide5ChartAnimation;
                     try
                     {
                         ScorePoint sp = new ScorePoint("6.15", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties17));
@@ -1317,7 +1317,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.2异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties18 = gmx.erb;
+                    GetPrs.GetPropertiesDelegate GetProperties18 = chartSlideChecks.CheckSlide6PieData;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties18));
@@ -1337,7 +1337,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.3异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties19 = gmx.erc;
+                    GetPrs.GetPropertiesDelegate GetProperties19 = chartSlideChecks.CheckSlide6ChartStyle;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties19, null, CheckPrs.CheckMode.Has));
@@ -1357,7 +1357,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.4异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties20 = gmx.erd;
+                    GetPrs.GetPropertiesDelegate GetProperties20 = chartSlideChecks.CheckSlide6TitleDeletedAndLegend;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties20));
@@ -1377,7 +1377,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.5异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties21 = gmx.ere;
+                    GetPrs.GetPropertiesDelegate GetProperties21 = chartSlideChecks.CheckSlide6PieLabelPosition;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties21));
@@ -1397,7 +1397,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties22 = gmx.erf;
+                    GetPrs.GetPropertiesDelegate GetProperties22 = chartSlideChecks.CheckSlide6PieLabelNumberFormat;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties22));
@@ -1417,7 +1417,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.7异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties23 = gmx.erg;
+                    GetPrs.GetPropertiesDelegate GetProperties23 = chartSlideChecks.CheckSlide6ChartAnimation;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.8", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties23));
@@ -1500,7 +1500,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.11异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties24 = gmx.erh;
+                    GetPrs.GetPropertiesDelegate GetProperties24 = chartSlideChecks.CheckSlide6ContentAnimation;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties24));
@@ -1541,7 +1541,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.13异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties25 = gmx.eri;
+                    GetPrs.GetPropertiesDelegate GetProperties25 = chartSlideChecks.CheckSlide6AnimationOrder;
                     try
                     {
                         ScorePoint sp = new ScorePoint("7.14", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties25));
@@ -1605,7 +1605,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.2异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties26 = gmx.erj;
+                    GetPrs.GetPropertiesDelegate GetProperties26 = chartSlideChecks.CheckSlide7ChartDataAndAreaChart;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties26));
@@ -1625,7 +1625,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.3异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties27 = gmx.erk;
+                    GetPrs.GetPropertiesDelegate GetProperties27 = chartSlideChecks.CheckSlide7ChartStyle;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties27, null, CheckPrs.CheckMode.Has));
@@ -1645,7 +1645,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.4异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties28 = gmx.erl;
+                    GetPrs.GetPropertiesDelegate GetProperties28 = chartSlideChecks.CheckSlide7TitleAndLegend;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties28));
@@ -1665,7 +1665,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.5异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties29 = gmx.erm;
+                    GetPrs.GetPropertiesDelegate GetProperties29 = chartSlideChecks.CheckSlide7AreaLabelCategoryName;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties29));
@@ -1685,7 +1685,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties30 = gmx.ern;
+                    GetPrs.GetPropertiesDelegate GetProperties30 = chartSlideChecks.CheckSlide7AreaLabelNumberFormat;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties30));
@@ -1748,7 +1748,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.9异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties31 = gmx.ero;
+                    GetPrs.GetPropertiesDelegate GetProperties31 = chartSlideChecks.CheckSlide7ContentAnimation;
                     try
                     {
                         ScorePoint sp = new ScorePoint("8.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties31));
@@ -1809,7 +1809,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点8.12异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties32 = gmx.erp;
+                    GetPrs.GetPropertiesDelegate GetProperties32 = chartSlideChecks.CheckSlide8LayoutAndTitle;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties32));
@@ -1929,7 +1929,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点9.6异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties33 = gmx.erq;
+                    GetPrs.GetPropertiesDelegate GetProperties33 = chartSlideChecks.CheckSlide8PictureAnimation;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties33));
@@ -1993,7 +1993,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点9.9异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties34 = gmx.err;
+                    GetPrs.GetPropertiesDelegate GetProperties34 = chartSlideChecks.CheckSlide8TextAnimation;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties34));
@@ -2036,7 +2036,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点9.11异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties35 = gmx.ers;
+                    GetPrs.GetPropertiesDelegate GetProperties35 = chartSlideChecks.CheckSlide8AnimationOrder;
                     try
                     {
                         ScorePoint sp = new ScorePoint("9.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties35));
@@ -2078,7 +2078,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点10.1异常!(" + exception.Message + ")");
                     }
-                    GetPrs.GetPropertiesDelegate GetProperties36 = gmx.ert;
+                    GetPrs.GetPropertiesDelegate GetProperties36 = chartSlideChecks.CheckSlide9BarGrouping;
                     try
                     {
                         ScorePoint sp = new ScorePoint("10.2", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, GetProperties36));
