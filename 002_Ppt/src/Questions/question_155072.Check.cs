@@ -53,7 +53,7 @@ namespace Ppt.Questions
                     // compile error. Every method assigned to it must match
                     // GetPrs.GetPropertiesDelegate.
                     GetPrs.GetPropertiesDelegate getPrs = J17;
-                    bv bvx = new bv();
+                    SlideChecks slideChecks = new SlideChecks();
 
                     // Each point runs in its own try, so a failing check costs only that point.
                     // The check runs as a constructor argument, so if it throws, the point is
@@ -1075,7 +1075,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.15异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajn;
+                    getPrs = slideChecks.CheckSlide4TitleStart;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("4.16", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1098,7 +1098,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.16异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajo;
+                    getPrs = slideChecks.CheckSlide4TitleDuration;
                     try
                     {
                         // 1 s of duration is dur = 1000 in milliseconds.
@@ -1121,7 +1121,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.10异常" + e.Message);
                     }
-                    getPrs = bvx.ajp;
+                    getPrs = slideChecks.CheckSlide4TitleDelay;
                     try
                     {
                         // A 0.5 s delay is 500 in milliseconds.
@@ -1144,7 +1144,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点7.10异常" + e.Message);
                     }
-                    getPrs = bvx.ajq;
+                    getPrs = slideChecks.CheckSlide4TextEffect;
                     try
                     {
 
@@ -1167,7 +1167,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.19异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajr;
+                    getPrs = slideChecks.CheckSlide4TextBuild;
                     try
                     {
 
@@ -1190,7 +1190,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.19异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajs;
+                    getPrs = slideChecks.CheckSlide4TextStart;
                     try
                     {
 
@@ -1213,7 +1213,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajt;
+                    getPrs = slideChecks.CheckSlide4AnimationOrder;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("4.22", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1280,7 +1280,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.2异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.aju;
+                    getPrs = slideChecks.CheckSlide5LeftSubtitle;
                     try
                     {
                         // Slide 5 is checked with a mix of extractors. The heading and body points
@@ -1305,7 +1305,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajv;
+                    getPrs = slideChecks.CheckSlide5LeftContent;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1327,7 +1327,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.3异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajw;
+                    getPrs = slideChecks.CheckSlide5LeftEffect;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1349,7 +1349,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajx;
+                    getPrs = slideChecks.CheckSlide5LeftDirection;
                     try
                     {
 
@@ -1372,7 +1372,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajy;
+                    getPrs = slideChecks.CheckSlide5LeftShape;
                     try
                     {
 
@@ -1395,7 +1395,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ajz;
+                    getPrs = slideChecks.CheckSlide5LeftStart;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.8", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1417,7 +1417,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.aka;
+                    getPrs = slideChecks.CheckSlide5RightSubtitle;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.9", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1440,7 +1440,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akb;
+                    getPrs = slideChecks.CheckSlide5RightContent;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1462,7 +1462,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.3异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akc;
+                    getPrs = slideChecks.CheckSlide5RightEffect;
                     try
                     {
 
@@ -1485,7 +1485,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akd;
+                    getPrs = slideChecks.CheckSlide5RightDirection;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.12", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1507,7 +1507,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ake;
+                    getPrs = slideChecks.CheckSlide5RightStart;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("5.13", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1578,7 +1578,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.2异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akf;
+                    getPrs = slideChecks.CheckSlide6Content;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1600,7 +1600,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akg;
+                    getPrs = slideChecks.CheckSlide6TextEffect;
                     try
                     {
 
@@ -1624,7 +1624,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akh;
+                    getPrs = slideChecks.CheckSlide6TextDirection;
                     try
                     {
 
@@ -1648,7 +1648,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.aki;
+                    getPrs = slideChecks.CheckSlide6TitleEffect;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.6", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1671,7 +1671,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akj;
+                    getPrs = slideChecks.CheckSlide6TitleStart;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.7", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1694,7 +1694,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akk;
+                    getPrs = slideChecks.CheckSlide6TitleDuration;
                     try
                     {
 
@@ -1718,7 +1718,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akl;
+                    getPrs = slideChecks.CheckSlide6TitleDelay;
                     try
                     {
                         // 0.5 s is 500 ms.
@@ -1741,7 +1741,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.21异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akm;
+                    getPrs = slideChecks.CheckSlide6AnimationOrder;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("6.10", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));
@@ -1812,7 +1812,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.2异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akn;
+                    getPrs = slideChecks.CheckSlide2ContentTitles;
                     try
                     {
                         // The expected text is whatever the answer's slide 2 holds. That it equals
@@ -1836,7 +1836,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点5.3异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.ako;
+                    getPrs = slideChecks.CheckSlide2OverviewLink;
                     try
                     {
                         // The target slide of each link (3, 4, 5, 6) is not passed in. Each of the
@@ -1862,7 +1862,7 @@ namespace Ppt.Questions
                     {
                         wrongInfo.Add("评分点4.10异常!(" + e.Message + ")");
                     }
-                    getPrs = bvx.akr;
+                    getPrs = slideChecks.CheckSlide2SalesDropLink;
                     try
                     {
                         ScorePoint scorePoint = new ScorePoint("7.5", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, getPrs));

@@ -11,14 +11,14 @@ namespace Ppt.Questions
 {
     internal partial class question_155072
     {
-        private sealed partial class bv
+        private sealed partial class SlideChecks
         {
             /// <summary>
             /// Reads the node type of the first animation on the fifth slide's title shape (slide
             /// index 4 is zero-based). The formatted reader is tried first, and the other reader is
             /// used only when it reports fewer than one paragraph.
             /// </summary>
-            internal JObject ajn(ref PresentationDocument doc)
+            internal JObject CheckSlide4TitleStart(ref PresentationDocument doc)
             {
                 JObject values = new JObject();
                 JObject temp = new JObject();
@@ -58,7 +58,7 @@ namespace Ppt.Questions
             /// Reads the duration of the first behaviour of the fifth slide's title animation. A
             /// name that is not found is simply absent from the result, not set to false.
             /// </summary>
-            internal JObject ajo(ref PresentationDocument doc)
+            internal JObject CheckSlide4TitleDuration(ref PresentationDocument doc)
             {
                 JObject values = new JObject();
                 JObject temp = new JObject();
@@ -88,10 +88,10 @@ namespace Ppt.Questions
             }
 
             /// <summary>
-            /// Same lookup and fallback as ajo. It returns the same duration key, so each caller
+            /// Same lookup and fallback as CheckSlide4TitleDuration. It returns the same duration key, so each caller
             /// can compare it against its own expected value.
             /// </summary>
-            internal JObject ajp(ref PresentationDocument doc)
+            internal JObject CheckSlide4TitleDelay(ref PresentationDocument doc)
             {
                 JObject values = new JObject();
                 JObject temp = new JObject();
@@ -123,7 +123,7 @@ namespace Ppt.Questions
             /// <summary>
             /// 第五页正文文字进入方式错误
             /// </summary>
-            internal JObject ajq(ref PresentationDocument doc)
+            internal JObject CheckSlide4TextEffect(ref PresentationDocument doc)
             {
                 // The fallback first asks for animation 1. A result with at most one entry means
                 // nothing was found. It then tries animations 2 to 4, in case the body text is
@@ -172,11 +172,11 @@ namespace Ppt.Questions
             /// <summary>
             /// 第五页正文文字进入方式错误
             /// </summary>
-            internal JObject ajr(ref PresentationDocument doc)
+            internal JObject CheckSlide4TextBuild(ref PresentationDocument doc)
             {
                 JObject values = new JObject();
                 JObject temp = new JObject();
-                // Reads the build setting of the body text. Unlike ajq, a key that is not found is
+                // Reads the build setting of the body text. Unlike CheckSlide4TextEffect, a key that is not found is
                 // left absent here.
                 List<string> _names = new List<string>() { "bldP_bld" };
                 temp = GetPrs.GetShapeAnimationsInFormat(ref doc, 4, "", "", new List<string>() { "文本", "内容" }, 1, 1, new List<int>() { 1 }, true);
@@ -210,12 +210,12 @@ namespace Ppt.Questions
             /// <summary>
             /// 第五页正文文字进入方式错误
             /// </summary>
-            internal JObject ajs(ref PresentationDocument doc)
+            internal JObject CheckSlide4TextStart(ref PresentationDocument doc)
             {
                 JObject values = new JObject();
                 JObject temp = new JObject();
                 // Reads the node type of the body text's animation, using the same three-stage
-                // lookup as ajq.
+                // lookup as CheckSlide4TextEffect.
                 List<string> _names = new List<string>() { "cTn_nodeType" };
                 temp = GetPrs.GetShapeAnimationsInFormat(ref doc, 4, "", "", new List<string>() { "文本", "内容" }, 1, 1, new List<int>() { 1 }, true);
                 int count = 0;
@@ -249,7 +249,7 @@ namespace Ppt.Questions
             /// True only when both the title (animation 1) and the content shape (animation 2)
             /// return more than one entry. A single entry is treated as no animation.
             /// </summary>
-            internal JObject ajt(ref PresentationDocument doc)
+            internal JObject CheckSlide4AnimationOrder(ref PresentationDocument doc)
             {
                 JObject values = new JObject();
                 JObject title_ani = GetPrs.GetShapeAnimations(ref doc, 4, "", "", new List<string>() { "标题" }, 1, 1, new List<int>() { 1 }, true);
@@ -268,7 +268,7 @@ namespace Ppt.Questions
             /// <summary>
             /// 第六页左文框位置
             /// </summary>
-            internal JObject aju(ref PresentationDocument doc)
+            internal JObject CheckSlide5LeftSubtitle(ref PresentationDocument doc)
             {
                 // Every sentence of the box text, split on the full-width full stop with spaces
                 // removed, becomes a true key. A caller can then confirm which box was found. The
@@ -297,7 +297,7 @@ namespace Ppt.Questions
                         {
                             // Offsets are in EMU. An x below 4000000 counts as the left side.
                             // Exactly 4000000 passes neither this test nor the right-side test in
-                            // aka.
+                            // CheckSlide5RightSubtitle.
                             if (int.Parse(tempValues["sp_spPr_xfrm_off_x"].ToString()) < 4000000)
                             {
                                 result.Add("sp_spPr_xfrm_off_x", true);
@@ -331,9 +331,9 @@ namespace Ppt.Questions
             /// <summary>
             /// 第六页左文框位置
             /// </summary>
-            internal JObject ajv(ref PresentationDocument doc)
+            internal JObject CheckSlide5LeftContent(ref PresentationDocument doc)
             {
-                // Same left-side position test as aju, but it locates the content shape through
+                // Same left-side position test as CheckSlide5LeftSubtitle, but it locates the content shape through
                 // different search text and a different type filter.
                 JObject result = new JObject();
                 JObject tempValues = new JObject();
@@ -377,7 +377,7 @@ namespace Ppt.Questions
             /// <summary>
             /// 第六页左文框进入方式错误
             /// </summary>
-            internal JObject ajw(ref PresentationDocument doc)
+            internal JObject CheckSlide5LeftEffect(ref PresentationDocument doc)
             {
                 // Reads the target shape, the preset ID and the preset class of the left box's
                 // first animation on the sixth slide. The fallback searches animations 2 to 4.
@@ -418,9 +418,9 @@ namespace Ppt.Questions
             /// <summary>
             /// 第六页左文框进入方式错误
             /// </summary>
-            internal JObject ajx(ref PresentationDocument doc)
+            internal JObject CheckSlide5LeftDirection(ref PresentationDocument doc)
             {
-                // The fallback here searches only animation 2, unlike ajw which also searches 3
+                // The fallback here searches only animation 2, unlike CheckSlide5LeftEffect which also searches 3
                 // and 4.
                 JObject values = new JObject();
                 JObject temp = new JObject();
@@ -462,9 +462,9 @@ namespace Ppt.Questions
             /// <summary>
             /// 第六页左文框进入方式错误
             /// </summary>
-            internal JObject ajy(ref PresentationDocument doc)
+            internal JObject CheckSlide5LeftShape(ref PresentationDocument doc)
             {
-                // Same lookup as ajx, but the filter is collapsed to true when it contains "plus".
+                // Same lookup as CheckSlide5LeftDirection, but the filter is collapsed to true when it contains "plus".
                 JObject values = new JObject();
                 JObject temp = new JObject();
                 List<string> _names = new List<string>() { "animEffect_filter", "set_cBhvr_tgtEl_spTgt" };
@@ -505,7 +505,7 @@ namespace Ppt.Questions
             /// <summary>
             /// 第六页左文框进入方式错误
             /// </summary>
-            internal JObject ajz(ref PresentationDocument doc)
+            internal JObject CheckSlide5LeftStart(ref PresentationDocument doc)
             {
                 // Collects only the node type. The filter check below reads a key this method
                 // never fills.
@@ -546,9 +546,9 @@ namespace Ppt.Questions
            /// <summary>
            /// 第六页右文框位置
            /// </summary>
-            internal JObject aka(ref PresentationDocument doc)
+            internal JObject CheckSlide5RightSubtitle(ref PresentationDocument doc)
             {
-                // Right-side counterpart of aju. It passes only when the offset is strictly
+                // Right-side counterpart of CheckSlide5LeftSubtitle. It passes only when the offset is strictly
                 // greater than 4000000 EMU, read from the shape itself or else from the matching
                 // layout placeholder.
                 JObject result = new JObject();
@@ -595,9 +595,9 @@ namespace Ppt.Questions
             /// <summary>
             /// 第六页右文框位置
             /// </summary>
-            internal JObject akb(ref PresentationDocument doc)
+            internal JObject CheckSlide5RightContent(ref PresentationDocument doc)
             {
-                // Right-side check for the content box on the sixth slide. The logic matches aka,
+                // Right-side check for the content box on the sixth slide. The logic matches CheckSlide5RightSubtitle,
                 // with different search text and type filter.
                 JObject result = new JObject();
                 JObject tempValues = new JObject();

@@ -14,14 +14,14 @@ namespace Ppt.Questions
 {
     internal partial class question_155072
     {
-        private sealed partial class bv
+        private sealed partial class SlideChecks
         {
             /// <summary>
             /// Collects the animation settings on slide 5 for the shape found by the given name and
             /// placeholder filters. Each name in ls is copied to the result only when some returned
             /// key contains it; names that are not found are left out instead of being set to null.
             /// </summary>
-            internal JObject akc(ref PresentationDocument doc)
+            internal JObject CheckSlide5RightEffect(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -68,10 +68,10 @@ namespace Ppt.Questions
             }
 
             /// <summary>
-            /// Same lookup as akc, but the first call passes only index 1 and two other tav value
+            /// Same lookup as CheckSlide5RightEffect, but the first call passes only index 1 and two other tav value
             /// names are read.
             /// </summary>
-            internal JObject akd(ref PresentationDocument doc)
+            internal JObject CheckSlide5RightDirection(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -103,7 +103,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Same lookup on slide 5, but only cTn_nodeType is copied into jo.
             /// </summary>
-            internal JObject ake(ref PresentationDocument doc)
+            internal JObject CheckSlide5RightStart(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -142,7 +142,7 @@ namespace Ppt.Questions
             /// Splits the text of the first matching body shape on slide 6 into sentences. Each
             /// sentence becomes a key whose value is true.
             /// </summary>
-            internal JObject akf(ref PresentationDocument doc)
+            internal JObject CheckSlide6Content(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -172,7 +172,7 @@ namespace Ppt.Questions
             /// Reads animEffect_filter of the content shape on slide 6. No title filter is passed
             /// here.
             /// </summary>
-            internal JObject akg(ref PresentationDocument doc)
+            internal JObject CheckSlide6TextEffect(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -208,9 +208,9 @@ namespace Ppt.Questions
             }
 
             /// <summary>
-            /// Same lookup as akg, but the check below is for "left".
+            /// Same lookup as CheckSlide6TextEffect, but the check below is for "left".
             /// </summary>
-            internal JObject akh(ref PresentationDocument doc)
+            internal JObject CheckSlide6TextDirection(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -247,7 +247,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Reads the preset class and the set value of the title shape on slide 6.
             /// </summary>
-            internal JObject aki(ref PresentationDocument doc)
+            internal JObject CheckSlide6TitleEffect(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -280,7 +280,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Reads cTn_nodeType of the title shape on slide 6.
             /// </summary>
-            internal JObject akj(ref PresentationDocument doc)
+            internal JObject CheckSlide6TitleStart(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -312,7 +312,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Reads the duration of the set behaviour on the title shape on slide 6.
             /// </summary>
-            internal JObject akk(ref PresentationDocument doc)
+            internal JObject CheckSlide6TitleDuration(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -344,7 +344,7 @@ namespace Ppt.Questions
             /// <summary>
             /// Reads the start-condition delay of the title shape on slide 6.
             /// </summary>
-            internal JObject akl(ref PresentationDocument doc)
+            internal JObject CheckSlide6TitleDelay(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -378,7 +378,7 @@ namespace Ppt.Questions
             /// Reports only whether the title shape on slide 6 returned more than one key for index
             /// 1. This is the same threshold the other methods use for an empty result.
             /// </summary>
-            internal JObject akm(ref PresentationDocument doc)
+            internal JObject CheckSlide6AnimationOrder(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = GetPrs.GetShapeAnimations(ref doc, 6, "", "", new List<string>() { "标题" }, 1, 1, new List<int>() { 1 }, true);
@@ -394,9 +394,9 @@ namespace Ppt.Questions
             }
 
             /// <summary>
-            /// Same sentence split as akf, applied to slide 2.
+            /// Same sentence split as CheckSlide6Content, applied to slide 2.
             /// </summary>
-            internal JObject akn(ref PresentationDocument doc)
+            internal JObject CheckSlide2ContentTitles(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
                 JObject jo2 = new JObject();
@@ -419,7 +419,7 @@ namespace Ppt.Questions
             /// Looks for the hyperlink on the fixed text, first on slide 2 and then by rebuilding
             /// the linked text from the runs on slide 3.
             /// </summary>
-            internal JObject ako(ref PresentationDocument doc)
+            internal JObject CheckSlide2OverviewLink(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
 
@@ -500,11 +500,11 @@ namespace Ppt.Questions
             }
 
             /// <summary>
-            /// Same two-step hyperlink lookup as ako, for the text about the sales drop, anchored
-            /// on the first run containing "下降". Unlike ako, the found value is returned raw with
+            /// Same two-step hyperlink lookup as CheckSlide2OverviewLink, for the text about the sales drop, anchored
+            /// on the first run containing "下降". Unlike CheckSlide2OverviewLink, the found value is returned raw with
             /// no conversion to true.
             /// </summary>
-            internal JObject akr(ref PresentationDocument doc)
+            internal JObject CheckSlide2SalesDropLink(ref PresentationDocument doc)
             {
                 JObject jo = new JObject();
 
@@ -522,7 +522,7 @@ namespace Ppt.Questions
                     Shape shape = Common.GetShapeInSlide(ref doc, 3, "", "body", new List<string>() { "内容", "文本" }, 1);
                     if (shape != null)
                     {
-                        // Evaluated lazily inside the loop below, like the same sequence in ako.
+                        // Evaluated lazily inside the loop below, like the same sequence in CheckSlide2OverviewLink.
                         IEnumerable<Run> allTxt = shape.TextBody.Descendants<Run>().Where(r => r.InnerText.Length > 0);
                         Run run = shape.TextBody.Descendants<Run>().Where(r => r.InnerText.Contains("下降")).FirstOrDefault();
                         string hPath = "";
