@@ -2588,17 +2588,17 @@ namespace Ppt
             // 标题-目标点文本
             if (destPoint.Type != null)
             {
-                values[nodeLayer + "_" + destPoint.Type] = ((OpenXmlElement)destPoint).InnerText;
+                values[nodeLayer + "_" + destPoint.Type] = destPoint.InnerText;
             }
             else
             {
-                values[nodeLayer] = ((OpenXmlElement)destPoint).InnerText;
+                values[nodeLayer] = destPoint.InnerText;
             }
 
             // 标题-目标节点图片hash值
-            if (((OpenXmlElement)destPoint).Descendants<Blip>().Any())
+            if (destPoint.Descendants<Blip>().Any())
             {
-                string destEmbedId = ((OpenXmlElement)destPoint).Descendants<Blip>().First().Embed?.ToString();
+                string destEmbedId = destPoint.Descendants<Blip>().First().Embed?.ToString();
                 if (destEmbedId != null)
                 {
                     ImagePart destImagePart = diagramDataPart.GetPartById(destEmbedId) as ImagePart;

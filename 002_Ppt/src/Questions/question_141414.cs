@@ -239,7 +239,7 @@ namespace Ppt.Questions
                     {
                         // Frames are searched within the full 16:9 slide area in EMU (12192000 by
                         // 6858000), starting at the origin.
-                        ScorePoint scorePoint4_1 = new ScorePoint("4.1", CheckPrs.CheckSmartArtLayoutPart(ref user_doc, ref answer_doc, 2, 0, 0, (int)12192000, (int)6858000, 1, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint4_1 = new ScorePoint("4.1", CheckPrs.CheckSmartArtLayoutPart(ref user_doc, ref answer_doc, 2, 0, 0, 12192000, 6858000, 1, CheckPrs.CheckMode.Equal));
                         scorePoint4_1.setDescription(@"PPT.pptx中，第2张幻灯片中应存在“带形箭头”的SmartArt图形");
                         scorePoint4_1.setSolution("");
                         scorePoint4_1.setTotalScore(0.4);
@@ -258,7 +258,7 @@ namespace Ppt.Questions
                         // This rectangle starts 360000 EMU left of and above the slide. With
                         // extent 12552000 by 7218000, its right and bottom edges still end at
                         // 12192000 and 6858000.
-                        ScorePoint scorePoint4_2 = new ScorePoint("4.2", CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, 2, -360000, -360000, (int)12552000, (int)7218000, 1, new List<string>() { "0_doc_pres_image_hash", "0_doc_blip_alphaModFix" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint4_2 = new ScorePoint("4.2", CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, 2, -360000, -360000, 12552000, 7218000, 1, new List<string>() { "0_doc_pres_image_hash", "0_doc_blip_alphaModFix" }, CheckPrs.CheckMode.Equal));
                         scorePoint4_2.setDescription(@"PPT.pptx中，第2张幻灯片中SmartArt图形的背景应为“意大利面.jpg”图片，且图片透明度为“15%”");
                         scorePoint4_2.setSolution("");
                         scorePoint4_2.setTotalScore(0.4);
@@ -276,7 +276,7 @@ namespace Ppt.Questions
                     {
                         // "0_0" and "0_1" are the texts of the first and second nodes. Per the
                         // descriptions, these are the left and right shapes.
-                        ScorePoint scorePoint4_3 = new ScorePoint("4.3", CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, 2, -360000, -360000, (int)12552000, (int)7218000, 1, new List<string>() { "0_0" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint4_3 = new ScorePoint("4.3", CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, 2, -360000, -360000, 12552000, 7218000, 1, new List<string>() { "0_0" }, CheckPrs.CheckMode.Equal));
                         scorePoint4_3.setDescription(@"PPT.pptx中，第2张幻灯片中SmartArt图形左侧形状中应为第3张幻灯片中的文字");
                         scorePoint4_3.setSolution("");
                         scorePoint4_3.setTotalScore(0.4);
@@ -292,7 +292,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint4_4 = new ScorePoint("4.4", CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, 2, -360000, -360000, (int)12552000, (int)7218000, 1, new List<string>() { "0_1" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint4_4 = new ScorePoint("4.4", CheckPrs.CheckSmartArtData(ref user_doc, ref answer_doc, 2, -360000, -360000, 12552000, 7218000, 1, new List<string>() { "0_1" }, CheckPrs.CheckMode.Equal));
                         scorePoint4_4.setDescription(@"PPT.pptx中，第2张幻灯片中SmartArt图形右侧形状中应为第8张幻灯片中的文字");
                         scorePoint4_4.setSolution("");
                         scorePoint4_4.setTotalScore(0.4);
@@ -406,7 +406,7 @@ namespace Ppt.Questions
                     {
                         // The search area starts at x = 3000000, so only a picture to the right of
                         // that line is matched.
-                        ScorePoint scorePoint6_3 = new ScorePoint("6.3", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 5, 3000000, 0, (int)12192000, (int)6858000, new List<string>() { "image_hash" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint6_3 = new ScorePoint("6.3", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 5, 3000000, 0, 12192000, 6858000, new List<string>() { "image_hash" }, CheckPrs.CheckMode.Equal));
                         scorePoint6_3.setDescription(@"PPT.pptx中，第5张幻灯片右侧应存在“冰箱中的食品.jpg”图片");
                         scorePoint6_3.setSolution("");
                         scorePoint6_3.setTotalScore(0.4);
@@ -422,7 +422,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint6_4 = new ScorePoint("6.4", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 3000000, 0, (int)12192000, (int)6858000, new List<string>() { "image_hash" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint6_4 = new ScorePoint("6.4", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 3000000, 0, 12192000, 6858000, new List<string>() { "image_hash" }, CheckPrs.CheckMode.Equal));
                         scorePoint6_4.setDescription(@"PPT.pptx中，第10张幻灯片右侧应存在“揉面.jpg”图片");
                         scorePoint6_4.setSolution("");
                         scorePoint6_4.setTotalScore(0.4);
@@ -438,7 +438,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint6_5 = new ScorePoint("6.5", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 5, 3000000, 0, (int)12192000, (int)6858000, new List<string>() { "pic_spPr_prstGeom_prst", "pic_spPr_ln_solidFill_srgbClr_val" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint6_5 = new ScorePoint("6.5", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 5, 3000000, 0, 12192000, 6858000, new List<string>() { "pic_spPr_prstGeom_prst", "pic_spPr_ln_solidFill_srgbClr_val" }, CheckPrs.CheckMode.Equal));
                         scorePoint6_5.setDescription(@"PPT.pptx中，第5张幻灯片中右侧图片样式应修改为“圆形对角，白色”");
                         scorePoint6_5.setSolution("");
                         scorePoint6_5.setTotalScore(0.4);
@@ -456,7 +456,7 @@ namespace Ppt.Questions
                     {
                         // All five style attributes must equal the answer file's values for the
                         // point to score.
-                        ScorePoint scorePoint6_6 = new ScorePoint("6.6", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 3000000, 0, (int)12192000, (int)6858000, new List<string>() { "pic_spPr_solidFill_srgbClr_val", "pic_spPr_solidFill_srgbClr_shade_val", "pic_spPr_effectLst_outerShdw_blurRad", "pic_spPr_ln_w", "pic_spPr_ln_solidFill_srgbClr_val" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint6_6 = new ScorePoint("6.6", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 3000000, 0, 12192000, 6858000, new List<string>() { "pic_spPr_solidFill_srgbClr_val", "pic_spPr_solidFill_srgbClr_shade_val", "pic_spPr_effectLst_outerShdw_blurRad", "pic_spPr_ln_w", "pic_spPr_ln_solidFill_srgbClr_val" }, CheckPrs.CheckMode.Equal));
                         scorePoint6_6.setDescription(@"PPT.pptx中，第10张幻灯片中右侧图片样式应修改为“旋转，白色”");
                         scorePoint6_6.setSolution("");
                         scorePoint6_6.setTotalScore(0.4);
@@ -472,7 +472,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint6_7 = new ScorePoint("6.7", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 3000000, 0, (int)12192000, (int)6858000, new List<string>() { "pic_spPr_xfrm_rot" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint6_7 = new ScorePoint("6.7", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 3000000, 0, 12192000, 6858000, new List<string>() { "pic_spPr_xfrm_rot" }, CheckPrs.CheckMode.Equal));
                         scorePoint6_7.setDescription(@"PPT.pptx中，第10张幻灯片中右侧图片的旋转角度应修改为“6°”");
                         scorePoint6_7.setSolution("");
                         scorePoint6_7.setTotalScore(0.4);
@@ -489,13 +489,13 @@ namespace Ppt.Questions
                     try
                     {
                         ScorePoint scorePoint7_1_1 = new ScorePoint("7.1.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
-                            JObject properties = GetPrs.GetChartSeriesLayout(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1, "", 0);
+                            JObject properties = GetPrs.GetChartSeriesLayout(ref doc, 6, 0, 0, 12192000, 6858000, 1, "", 0);
                             JObject newProp = new JObject();
                             // Only the series and scatter-style entries are kept from the layout
                             // reading. The full chart data is then merged in.
                             if (properties["0_ser"] != null) newProp.Add("0_ser", properties["0_ser"]);
                             if (properties["0_scatterStyle_val"] != null) newProp.Add("0_scatterStyle_val", properties["0_scatterStyle_val"]);
-                            properties = GetPrs.GetChartData(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1, "", 0);
+                            properties = GetPrs.GetChartData(ref doc, 6, 0, 0, 12192000, 6858000, 1, "", 0);
                             // Add throws if the chart-data keys repeat "0_ser" or
                             // "0_scatterStyle_val". The catch would then report an exception for
                             // this point.
@@ -520,7 +520,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_2_1 = new ScorePoint("7.2.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -558,7 +558,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_2_2 = new ScorePoint("7.2.2", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -596,7 +596,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_2_3 = new ScorePoint("7.2.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -628,7 +628,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_2_4 = new ScorePoint("7.2.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -659,7 +659,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_3_1 = new ScorePoint("7.3.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -694,7 +694,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint7_3_2 = new ScorePoint("7.3.2", CheckPrs.CheckChartDataLabels(ref user_doc, ref answer_doc, 6, 0, 0, (int)12192000, (int)6858000, 1, "", 0, new List<string>() { "showSerName_val", "showVal_val" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint7_3_2 = new ScorePoint("7.3.2", CheckPrs.CheckChartDataLabels(ref user_doc, ref answer_doc, 6, 0, 0, 12192000, 6858000, 1, "", 0, new List<string>() { "showSerName_val", "showVal_val" }, CheckPrs.CheckMode.Equal));
                         scorePoint7_3_2.setDescription(@"PPT.pptx中，应为第6张幻灯片中图表数据标签应包括“系列名称”，且不包括“Y值”");
                         scorePoint7_3_2.setSolution("");
                         scorePoint7_3_2.setTotalScore(0.4);
@@ -713,7 +713,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_3_3 = new ScorePoint("7.3.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -758,7 +758,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_4_1 = new ScorePoint("7.4.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             C.Chart chart = chartSpace?.Elements<C.Chart>().FirstOrDefault();
                             if (chart != null)
                             {
@@ -787,7 +787,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_4_2 = new ScorePoint("7.4.2", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             C.Chart chart = chartSpace?.Elements<C.Chart>().FirstOrDefault();
                             if (chart != null)
                             {
@@ -816,7 +816,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_4_3 = new ScorePoint("7.4.3", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -847,7 +847,7 @@ namespace Ppt.Questions
                         ScorePoint scorePoint7_4_4 = new ScorePoint("7.4.4", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, (ref PresentationDocument doc) => {
                             JObject properties = new JObject();
                             JObject newProp = new JObject();
-                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, (int)12192000, (int)6858000, 1);
+                            C.ChartSpace chartSpace = Common.GetChartSpace(ref doc, 6, 0, 0, 12192000, 6858000, 1);
                             if (chartSpace != null)
                             {
                                 if (chartSpace.Descendants<C.PlotArea>().Any())
@@ -880,7 +880,7 @@ namespace Ppt.Questions
                     try
                     {
                         // Step 1 must use the answer's transition and filter.
-                        ScorePoint scorePoint7_5_1 = new ScorePoint("7.5.1", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 6, -360000, -360000, (int)12552000, (int)7218000, 1, 1, new List<int>() { 1 }, new List<string>() { "1_animEffect_transition", "1_animEffect_filter" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint7_5_1 = new ScorePoint("7.5.1", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 6, -360000, -360000, 12552000, 7218000, 1, 1, new List<int>() { 1 }, new List<string>() { "1_animEffect_transition", "1_animEffect_filter" }, CheckPrs.CheckMode.Equal));
                         scorePoint7_5_1.setDescription(@"PPT.pptx中，应为第6张幻灯片中图表添加“淡出”的进入动画");
                         scorePoint7_5_1.setSolution("");
                         scorePoint7_5_1.setTotalScore(0.4);
@@ -896,7 +896,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint7_5_2 = new ScorePoint("7.5.2", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 6, -360000, -360000, (int)12552000, (int)7218000, 1, 1, new List<int>() { 2 }, new List<string>() { "2_bldGraphic_bldSub_bldChart_bld" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint7_5_2 = new ScorePoint("7.5.2", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 6, -360000, -360000, 12552000, 7218000, 1, 1, new List<int>() { 2 }, new List<string>() { "2_bldGraphic_bldSub_bldChart_bld" }, CheckPrs.CheckMode.Equal));
                         scorePoint7_5_2.setDescription(@"PPT.pptx中，第6张幻灯片中图表的动画效果选项应修改为“按类别”");
                         scorePoint7_5_2.setSolution("");
                         scorePoint7_5_2.setTotalScore(0.4);
@@ -914,7 +914,7 @@ namespace Ppt.Questions
                     {
                         // "par_cnt" compares the number of parallel animation groups. The five bld
                         // keys compare the build setting of steps 1 to 5.
-                        ScorePoint scorePoint7_5_3 = new ScorePoint("7.5.3", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 6, -360000, -360000, (int)12552000, (int)7218000, 1, 1, new List<int>() { 1, 2, 3, 4, 5 }, new List<string>() { "par_cnt", "1_bldGraphic_bldSub_bldChart_bld", "2_bldGraphic_bldSub_bldChart_bld", "3_bldGraphic_bldSub_bldChart_bld", "4_bldGraphic_bldSub_bldChart_bld", "5_bldGraphic_bldSub_bldChart_bld" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint7_5_3 = new ScorePoint("7.5.3", CheckPrs.CheckChartAnimationsInSlide(ref user_doc, ref answer_doc, 6, -360000, -360000, 12552000, 7218000, 1, 1, new List<int>() { 1, 2, 3, 4, 5 }, new List<string>() { "par_cnt", "1_bldGraphic_bldSub_bldChart_bld", "2_bldGraphic_bldSub_bldChart_bld", "3_bldGraphic_bldSub_bldChart_bld", "4_bldGraphic_bldSub_bldChart_bld", "5_bldGraphic_bldSub_bldChart_bld" }, CheckPrs.CheckMode.Equal));
                         scorePoint7_5_3.setDescription(@"PPT.pptx中，第6张幻灯片中图表的坐标轴动画效果应设置为“无”");
                         scorePoint7_5_3.setSolution("");
                         scorePoint7_5_3.setTotalScore(0.4);
@@ -930,7 +930,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint7_5_4 = new ScorePoint("7.5.4", CheckPrs.CheckChartData(ref user_doc, ref answer_doc, 6, -360000, -360000, (int)12552000, (int)7218000, 1, "", 0, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint7_5_4 = new ScorePoint("7.5.4", CheckPrs.CheckChartData(ref user_doc, ref answer_doc, 6, -360000, -360000, 12552000, 7218000, 1, "", 0, CheckPrs.CheckMode.Equal));
                         scorePoint7_5_4.setDescription(@"PPT.pptx中，第6张幻灯片中图表的数据点的动画开始方式应为“从右向左依次出现”");
                         scorePoint7_5_4.setSolution("");
                         scorePoint7_5_4.setTotalScore(0.4);
@@ -1080,7 +1080,7 @@ namespace Ppt.Questions
                     {
                         // Here the search area starts at the origin, so any picture on the slide
                         // can match.
-                        ScorePoint scorePoint10_1 = new ScorePoint("10.1", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 5, 0, 0, (int)12192000, (int)6858000, new List<string>() { "pic_spPr_bwMode" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint10_1 = new ScorePoint("10.1", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 5, 0, 0, 12192000, 6858000, new List<string>() { "pic_spPr_bwMode" }, CheckPrs.CheckMode.Equal));
                         scorePoint10_1.setDescription(@"PPT.pptx中，第5张幻灯片中的图片在黑白模式下应修改为“不显示”");
                         scorePoint10_1.setSolution("");
                         scorePoint10_1.setTotalScore(0.4);
@@ -1096,7 +1096,7 @@ namespace Ppt.Questions
                     }
                     try
                     {
-                        ScorePoint scorePoint10_2 = new ScorePoint("10.2", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 0, 0, (int)12192000, (int)6858000, new List<string>() { "pic_spPr_bwMode" }, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint10_2 = new ScorePoint("10.2", CheckPrs.CheckPicturePropertiesInSlide(ref user_doc, ref answer_doc, 10, 0, 0, 12192000, 6858000, new List<string>() { "pic_spPr_bwMode" }, CheckPrs.CheckMode.Equal));
                         scorePoint10_2.setDescription(@"PPT.pptx中，第10张幻灯片中的图片在黑白模式下应修改为“不显示”");
                         scorePoint10_2.setSolution("");
                         scorePoint10_2.setTotalScore(0.4);

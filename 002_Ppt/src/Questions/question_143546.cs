@@ -820,7 +820,7 @@ namespace Ppt.Questions
                     {
                         // Looks for a SmartArt on slide 4 inside the bounds passed here. The final
                         // 1 is passed through as the occurrence argument.
-                        ScorePoint sp5_2_1 = new ScorePoint("5.2.1", CheckPrs.CheckSmartArtLayoutPart(ref user_doc, ref answer_doc, 4, 0, 0, (int)12192000, (int)6858000, 1));
+                        ScorePoint sp5_2_1 = new ScorePoint("5.2.1", CheckPrs.CheckSmartArtLayoutPart(ref user_doc, ref answer_doc, 4, 0, 0, 12192000, 6858000, 1));
                         sp5_2_1.setDescription("PPT.pptx中，第4张幻灯片中应存在布局为“循环列”中的“多向循环”的SmartArt图形");
                         sp5_2_1.setSolution("");
                         sp5_2_1.setTotalScore(1);
@@ -1107,7 +1107,7 @@ namespace Ppt.Questions
                     {
                         // Looks for the table on slide 8 within the given bounds, then compares
                         // the listed cells against the answer. Cell 1_1 is not in the list.
-                        ScorePoint sp6_3 = new ScorePoint("6.3", CheckPrs.CheckTablePropertiesInSlide(ref user_doc, ref answer_doc, 8, "", (int)-360000, (int)-360000, (int)12552000, (int)7128000, 1,
+                        ScorePoint sp6_3 = new ScorePoint("6.3", CheckPrs.CheckTablePropertiesInSlide(ref user_doc, ref answer_doc, 8, "", -360000, -360000, 12552000, 7128000, 1,
                                                                                                                                                                   new List<string>() { "1_2tc", "1_3tc", "1_4tc", "2_1tc", "2_2tc", "2_3tc", "2_4tc", "3_1tc", "3_2tc", "3_3tc", "3_4tc", "4_1tc", "4_2tc", "4_3tc", "4_4tc", "5_1tc", "5_2tc", "5_3tc", "5_4tc", "6_1tc", "6_2tc", "6_3tc", "6_4tc" }));
                         sp6_3.setDescription("PPT.pptx中，第8张幻灯片中应存在一个表格");
                         sp6_3.setSolution("");
@@ -1131,7 +1131,7 @@ namespace Ppt.Questions
                     {
                         // CheckMode.Has means only the presence of an animation is checked, not
                         // any particular effect.
-                        ScorePoint sp6_4 = new ScorePoint("6.4", CheckPrs.CheckTableAnimationsInSlide(ref user_doc, ref answer_doc, 8, "", (int)-360000, (int)-360000, (int)12552000, (int)7218000, 1, 1, new List<int>() { 1 }, null, CheckPrs.CheckMode.Has));
+                        ScorePoint sp6_4 = new ScorePoint("6.4", CheckPrs.CheckTableAnimationsInSlide(ref user_doc, ref answer_doc, 8, "", -360000, -360000, 12552000, 7218000, 1, 1, new List<int>() { 1 }, null, CheckPrs.CheckMode.Has));
                         sp6_4.setDescription("PPT.pptx中，第8张幻灯片中的表格应设置一种动画效果");
                         sp6_4.setSolution("");
                         sp6_4.setTotalScore(0.5);

@@ -242,14 +242,14 @@ namespace Ppt.Questions
                     {
                         // Add throws on a repeated idx, so a cache holding two points with the
                         // same index makes this method fail rather than skip the duplicate.
-                        justSources.Add(((StringPoint)i).Index.ToString(), ((OpenXmlElement)i).InnerText);
+                        justSources.Add(((StringPoint)i).Index.ToString(), i.InnerText);
                     }
                 }
                 if (values is not null)
                 {
                     foreach(OpenXmlElement i in values.Descendants<NumericPoint>())
                     {
-                        justRes.Add(((NumericPoint)i).Index.ToString(), ((OpenXmlElement)i).InnerText);
+                        justRes.Add(((NumericPoint)i).Index.ToString(), i.InnerText);
                     }
                 }
                 // Pairs each category name with the value at the same idx, so the result maps
