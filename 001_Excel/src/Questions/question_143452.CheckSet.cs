@@ -3,7 +3,7 @@ namespace Excel.Questions
     partial class question_143452
     {
         /// <summary>
-        /// The check methods of question_143452.3 to .7 under the names that Check uses
+        /// The check methods of the other question_143452 files under the names that Check uses
         /// (2.1.x Formula1 = columns B:C, 2.4.x Formula2 = column P, 2.5.x Formula3 = column O,
         /// 2.6.x Formula4 = column Q, then the chart, statistics and pivot table points). The
         /// methods keep no state, so one shared instance of the class and one of hd serve them all.
