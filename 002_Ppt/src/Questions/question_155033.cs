@@ -70,10 +70,10 @@ namespace Ppt.Questions
                     #region 评分点1.1
                     try
                     {
-                        // gz is passed as the property getter, so 1.1 passes exactly when the
-                        // user-side and answer-side objects are equal. See gz for how both are
+                        // CheckNoOpenErrors is passed as the property getter, so 1.1 passes exactly when the
+                        // user-side and answer-side objects are equal. See CheckNoOpenErrors for how both are
                         // built.
-                        ScorePoint s = new ScorePoint("1.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, gz, null, CheckPrs.CheckMode.Equal));
+                        ScorePoint s = new ScorePoint("1.1", CheckPrs.CheckOpenXmlElementProperties(ref user_doc, ref answer_doc, CheckNoOpenErrors, null, CheckPrs.CheckMode.Equal));
 
                         s.setDescription("考生文件夹中应存在yswg.pptx");
                         s.setSolution("");
@@ -1456,7 +1456,7 @@ namespace Ppt.Questions
         /// openDocErrors list. Both calls therefore return the same object: {"true": true} when no
         /// open errors were recorded, otherwise an empty object.
         /// </summary>
-        private JObject gz(ref PresentationDocument doc) {
+        private JObject CheckNoOpenErrors(ref PresentationDocument doc) {
             JObject test = new JObject();
             // By the time this runs, both documents have already been opened, so any error from
             // either OpenDoc call makes the object empty.
