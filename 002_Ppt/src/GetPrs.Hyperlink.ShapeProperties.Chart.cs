@@ -176,11 +176,11 @@ namespace Ppt
             {
                 JObject ptp_jOjb = new JObject();
                 JObject mstr_jOjb = new JObject();
-                Common.GetAllAttributes(sl_layout_Phob_shape, (sl_layout_Phob_shape as OpenXmlElement).LocalName, ref ptp_jOjb);
+                Common.GetAllAttributes(sl_layout_Phob_shape, sl_layout_Phob_shape.LocalName, ref ptp_jOjb);
                 Shape sl_master_Phob_shape = Common.GetShapeInSlideMaster(ref doc, themeNames, text, ph_type, elementNames, shapeOrder);
                 if (sl_master_Phob_shape != null)
                 {
-                    Common.GetAllAttributes(sl_master_Phob_shape, (sl_master_Phob_shape as OpenXmlElement).LocalName, ref mstr_jOjb);
+                    Common.GetAllAttributes(sl_master_Phob_shape, sl_master_Phob_shape.LocalName, ref mstr_jOjb);
                     foreach (KeyValuePair<string, JToken> kp in mstr_jOjb)
                     {
                         if (ptp_jOjb[kp.Key] == null)
@@ -215,7 +215,7 @@ namespace Ppt
             if (sl_master_Phob_shape != null)
             {
                 JObject ptp_jOjb = new JObject();
-                Common.GetAllAttributes(sl_master_Phob_shape, (sl_master_Phob_shape as OpenXmlElement).LocalName, ref ptp_jOjb);
+                Common.GetAllAttributes(sl_master_Phob_shape, sl_master_Phob_shape.LocalName, ref ptp_jOjb);
                 if (ele_list != null)
                 {
                     foreach (string str in ele_list)

@@ -17,9 +17,7 @@ namespace Ppt
         public string DoWork(int subjectId, int examId, string user_file_path, string source_file_path, string answer_file_path)
         {
             JObject total_result = new JObject();
-            string result = JsonConvert.SerializeObject(total_result);
-
-            return result;
+            return JsonConvert.SerializeObject(total_result);
         }
 
         public string Check(int subjectId, int examId)

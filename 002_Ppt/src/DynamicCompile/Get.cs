@@ -14,9 +14,7 @@ namespace DynamicCompile
         public JObject get(PresentationDocument doc, List<string> ele_list)
         {
             // Always returns an empty object; ele_list and doc are not read here.
-            JObject result = new JObject();
-
-            return result;
+            return new JObject();
         }
     }
 }

@@ -557,7 +557,7 @@ namespace Ppt.Questions
                                         string relId = "";
                                         // The relationship id maps the slide id to its SlidePart;
                                         // GetPartById resolves it against this presentation part.
-                                        relId = (string)slideid.ElementAt((int)i - 1).RelationshipId;
+                                        relId = (string)slideid.ElementAt(i - 1).RelationshipId;
                                         if (relId.Length > 0)
                                         {
                                             IEnumerable<DocumentFormat.OpenXml.Presentation.Picture> pictures = ((DocumentFormat.OpenXml.Packaging.SlidePart)doc.PresentationPart.GetPartById(relId)).Slide.Descendants<DocumentFormat.OpenXml.Presentation.Picture>();

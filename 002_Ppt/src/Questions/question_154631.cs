@@ -45,8 +45,7 @@ namespace Ppt.Questions
         /// </summary>
         public string Availability()
         {
-            string availability = "available";
-            return availability;
+            return "available";
         }
 
         /// <summary>

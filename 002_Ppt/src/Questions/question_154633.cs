@@ -28,9 +28,7 @@ namespace Ppt.Questions
 
         public string Availability()
         {
-            string available = "available";
-
-            return available;
+            return "available";
         }
 
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
