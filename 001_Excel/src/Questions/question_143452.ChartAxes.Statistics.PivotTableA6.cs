@@ -33,7 +33,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dpx(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CheckLeftAxisNumberFormat(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			JObject arrydata = new JObject();
 			var worksheet = Common.GetWorksheet(ref doc, "5月");
@@ -45,7 +45,7 @@ namespace Excel.Questions
 					var plotarea = chartpart.ChartSpace.Descendants<PlotArea>().First();
 					ValueAxis valueaxis = null;
 					// Only the axis drawn on the left is checked; the dual-axis chart's right axis
-					// is handled in dpz.
+					// is handled in CollectRightAxisScaling.
 					valueaxis = plotarea.Elements<ValueAxis>().Where<ValueAxis>(c => c.AxisPosition.Val.ToString() == "l").FirstOrDefault();
 					// A format code with no "." is treated as showing no decimals, so "0" or
 					// "#,##0" passes and "0.0" does not. The key is added only on success, so its
@@ -58,7 +58,7 @@ namespace Excel.Questions
 			}
 		}
 
-		internal void dpz(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectRightAxisScaling(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			WorksheetPart worksheetpart = Common.GetWorksheetPart(ref doc, "5月");
 			DocumentFormat.OpenXml.Drawing.Charts.Chart chart = null;
@@ -99,7 +99,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dqb(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectSeptemberStatistics(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			var expression = GetPrs.GetCellFormula(ref doc, "9月", "C26:C29");
 			var retValue = GetPrs.GetCellValue(ref doc, "9月", "C26:C29", true);
@@ -117,7 +117,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dqc(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectPivotTableA6Source(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			var sheet = Common.GetWorksheet(ref doc, "工资数据分析");
 			if (sheet != null)
@@ -170,7 +170,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dqd(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectPivotTableA6Fields(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			var runKeyValues1 = GetPrs.GetCellValue(ref doc, "工资数据分析", "A7:G7", true);
 			WorksheetPart wsPart = Common.GetWorksheetPart(ref doc, "工资数据分析");
@@ -356,7 +356,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dqe(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectPivotTableA6CellA6(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			var sheet = Common.GetWorksheet(ref doc, "工资数据分析");
 
@@ -383,7 +383,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dqf(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectPivotTableA6CellA7(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			var sheet = Common.GetWorksheet(ref doc, "工资数据分析");
 
@@ -411,7 +411,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dqg(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectPivotTableA6CellB6(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			var sheet = Common.GetWorksheet(ref doc, "工资数据分析");
 
@@ -434,7 +434,7 @@ namespace Excel.Questions
 			}
 		}
 
-		internal void dqh(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectPivotTableA6SubTotal(ref SpreadsheetDocument doc, ref JObject values)
 		{
 
 			var sheet = Common.GetWorksheet(ref doc, "工资数据分析");
@@ -476,7 +476,7 @@ namespace Excel.Questions
 		/// </summary>
 		/// <param name="doc"></param>
 		/// <param name="values"></param>
-		internal void dqi(ref SpreadsheetDocument doc, ref JObject values)
+		internal void CollectPivotTableH6Source(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			var sheet = Common.GetWorksheet(ref doc, "工资数据分析");
 			if (sheet != null)

@@ -6,12 +6,12 @@ namespace Excel.Questions
         /// The check methods of the other question_143452 files under the names that Check uses
         /// (2.1.x Formula1 = columns B:C, 2.4.x Formula2 = column P, 2.5.x Formula3 = column O,
         /// 2.6.x Formula4 = column Q, then the chart, statistics and pivot table points). The
-        /// methods keep no state, so one shared instance of the class and one of hd serve them all.
+        /// methods keep no state, so one shared instance of the class and one of Checks serve them all.
         /// </summary>
         private static class CheckSet
         {
             private static readonly question_143452 q = new question_143452();
-            private static readonly hd h = new hd();
+            private static readonly Checks h = new Checks();
 
             internal static readonly GetPrs.Func Formula1_Sheet1 = q.CheckJanuaryFormulas;
             internal static readonly GetPrs.Func Formula1_Sheet2 = q.CheckFebruaryFormulas;
@@ -77,33 +77,33 @@ namespace Excel.Questions
             internal static readonly GetPrs.Func ComboPlot_Sheet6 = h.CheckLineChartOnRightAxis;
             internal static readonly GetPrs.Func ComboPlot_Sheet5 = h.CheckBarChartOnLeftAxis;
             internal static readonly GetPrs.Func Style_Sheet5 = h.CheckChartStyle;
-            internal static readonly GetPrs.Func AllStyle_Sheet5_leftaxis = q.dpx;
-            internal static readonly GetPrs.Func AllStyle_Sheet5_rightaxis = q.dpz;
-            internal static readonly GetPrs.Func Statistics_Sheet9 = q.dqb;
-            internal static readonly GetPrs.Func PivotTable1Info_Sheet13 = q.dqc;
-            internal static readonly GetPrs.Func PivotTable1RowCol_Sheet13 = q.dqd;
-            internal static readonly GetPrs.Func FieldList_Sheet13_A6 = q.dqe;
-            internal static readonly GetPrs.Func FieldList_Sheet13_A7 = q.dqf;
-            internal static readonly GetPrs.Func FieldList_Sheet13_B6 = q.dqg;
-            internal static readonly GetPrs.Func FieldList_Sheet13_sum = q.dqh;
-            internal static readonly GetPrs.Func PivotTable2Info_Sheet13 = q.dqi;
-            internal static readonly GetPrs.Func PivotTable2RowCol_Sheet13 = q.question_143452_G2_5;
-            internal static readonly GetPrs.Func PivotTable2Row_Sheet13 = q.question_143452_G2_6;
-            internal static readonly GetPrs.Func PivotTable2Value_Sheet13 = q.question_143452_G2_7;
-            internal static readonly GetPrs.Func FieldList_Sheet13_H4 = q.question_143452_G2_8;
-            internal static readonly GetPrs.Func FieldList_Sheet13_H6 = q.question_143452_G2_9;
-            internal static readonly GetPrs.Func FieldList_Sheet13_I6 = q.question_143452_G2_10;
-            internal static readonly GetPrs.Func FieldList_Sheet13_J6 = q.question_143452_G2_13;
-            internal static readonly GetPrs.Func PivotTable3Info_Sheet13 = q.question_143452_G2_14;
-            internal static readonly GetPrs.Func PivotTable3RowCol_Sheet13 = q.question_143452_G2_15;
-            internal static readonly GetPrs.Func PivotTable3Row_Sheet13 = q.question_143452_G2_16;
-            internal static readonly GetPrs.Func PivotTable3Value_Sheet13 = h.dqt;
-            internal static readonly GetPrs.Func FieldList_Sheet13_L6 = h.dqu;
-            internal static readonly GetPrs.Func FieldList_Sheet13_L7 = h.dqv;
-            internal static readonly GetPrs.Func FieldList_Sheet13_N6 = h.dqw;
-            internal static readonly GetPrs.Func DataField_Sheet13_A6 = h.dqx;
-            internal static readonly GetPrs.Func DataField_Sheet13_H6 = h.dqy;
-            internal static readonly GetPrs.Func DataField_Sheet13_L6 = h.dqz;
+            internal static readonly GetPrs.Func AllStyle_Sheet5_leftaxis = q.CheckLeftAxisNumberFormat;
+            internal static readonly GetPrs.Func AllStyle_Sheet5_rightaxis = q.CollectRightAxisScaling;
+            internal static readonly GetPrs.Func Statistics_Sheet9 = q.CollectSeptemberStatistics;
+            internal static readonly GetPrs.Func PivotTable1Info_Sheet13 = q.CollectPivotTableA6Source;
+            internal static readonly GetPrs.Func PivotTable1RowCol_Sheet13 = q.CollectPivotTableA6Fields;
+            internal static readonly GetPrs.Func FieldList_Sheet13_A6 = q.CollectPivotTableA6CellA6;
+            internal static readonly GetPrs.Func FieldList_Sheet13_A7 = q.CollectPivotTableA6CellA7;
+            internal static readonly GetPrs.Func FieldList_Sheet13_B6 = q.CollectPivotTableA6CellB6;
+            internal static readonly GetPrs.Func FieldList_Sheet13_sum = q.CollectPivotTableA6SubTotal;
+            internal static readonly GetPrs.Func PivotTable2Info_Sheet13 = q.CollectPivotTableH6Source;
+            internal static readonly GetPrs.Func PivotTable2RowCol_Sheet13 = q.CollectPivotTableH6Fields;
+            internal static readonly GetPrs.Func PivotTable2Row_Sheet13 = q.CollectPivotTableH6Rows;
+            internal static readonly GetPrs.Func PivotTable2Value_Sheet13 = q.CollectPivotTableH6SubTotal;
+            internal static readonly GetPrs.Func FieldList_Sheet13_H4 = q.CollectPivotTableH6CellH4;
+            internal static readonly GetPrs.Func FieldList_Sheet13_H6 = q.CollectPivotTableH6CellH6;
+            internal static readonly GetPrs.Func FieldList_Sheet13_I6 = q.CollectPivotTableH6CellI6;
+            internal static readonly GetPrs.Func FieldList_Sheet13_J6 = q.CollectPivotTableH6CellJ6;
+            internal static readonly GetPrs.Func PivotTable3Info_Sheet13 = q.CollectPivotTableL6Source;
+            internal static readonly GetPrs.Func PivotTable3RowCol_Sheet13 = q.CollectPivotTableL6Fields;
+            internal static readonly GetPrs.Func PivotTable3Row_Sheet13 = q.CollectPivotTableL6ColumnItems;
+            internal static readonly GetPrs.Func PivotTable3Value_Sheet13 = h.CollectPivotTableL6SubTotal;
+            internal static readonly GetPrs.Func FieldList_Sheet13_L6 = h.CollectPivotTableL6CellL6;
+            internal static readonly GetPrs.Func FieldList_Sheet13_L7 = h.CollectPivotTableL6CellL7;
+            internal static readonly GetPrs.Func FieldList_Sheet13_N6 = h.CheckPivotTableL6CellN6;
+            internal static readonly GetPrs.Func DataField_Sheet13_A6 = h.MarkNumberFormatB8ToF23;
+            internal static readonly GetPrs.Func DataField_Sheet13_H6 = h.MarkNumberFormatJ7ToJ86;
+            internal static readonly GetPrs.Func DataField_Sheet13_L6 = h.MarkNumberFormatM8ToO10;
         }
     }
 }

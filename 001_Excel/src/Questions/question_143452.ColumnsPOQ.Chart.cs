@@ -10,7 +10,7 @@ namespace Excel.Questions
 {
 	internal partial class question_143452
 	{
-		private sealed partial class hd
+		private sealed partial class Checks
 		{
 			internal void CollectColumnPFebruary(ref SpreadsheetDocument doc, ref JObject values)
 			{

@@ -9,7 +9,7 @@ namespace Excel.Questions
 {
     partial class question_143452
     {
-        private sealed partial class hd
+        private sealed partial class Checks
         {
             #region 143452
 
@@ -18,7 +18,7 @@ namespace Excel.Questions
             /// under "dataFieldSubTotal". Nothing is added when the sheet or a matching pivot table
             /// is missing.
             /// </summary>
-            internal void dqt(ref SpreadsheetDocument doc, ref JObject values)
+            internal void CollectPivotTableL6SubTotal(ref SpreadsheetDocument doc, ref JObject values)
             {
                 var worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
                 if (worksheet != null)
@@ -67,7 +67,7 @@ namespace Excel.Questions
             /// Copies the value of L6, the pivot table's top-left header cell, into the results
             /// under whatever keys GetCellValue returns.
             /// </summary>
-            internal void dqu(ref SpreadsheetDocument doc, ref JObject values)
+            internal void CollectPivotTableL6CellL6(ref SpreadsheetDocument doc, ref JObject values)
             {
                 var worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
                 if (worksheet != null)
@@ -96,7 +96,7 @@ namespace Excel.Questions
             /// Copies the value of L7, the row below the pivot table's anchor, so the grader can
             /// check the next header line.
             /// </summary>
-            internal void dqv(ref SpreadsheetDocument doc, ref JObject values)
+            internal void CollectPivotTableL6CellL7(ref SpreadsheetDocument doc, ref JObject values)
             {
                 var worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
                 if (worksheet != null)
@@ -124,7 +124,7 @@ namespace Excel.Questions
             /// Adds "N6" = true only when a cell in N6:M6 holds the average-salary label. When the
             /// label is not found, the key is left absent rather than set to false.
             /// </summary>
-            internal void dqw(ref SpreadsheetDocument doc, ref JObject values)
+            internal void CheckPivotTableL6CellN6(ref SpreadsheetDocument doc, ref JObject values)
             {
                 var worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
                 if (worksheet != null)
@@ -161,7 +161,7 @@ namespace Excel.Questions
             /// two-decimal pattern. Non-matching cells get no key, so the grader treats absence as
             /// failure.
             /// </summary>
-            internal void dqx(ref SpreadsheetDocument doc, ref JObject values)
+            internal void MarkNumberFormatB8ToF23(ref SpreadsheetDocument doc, ref JObject values)
             {
                 JObject allFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "工资数据分析", new string[] { "B8:F23" });
 
@@ -182,7 +182,7 @@ namespace Excel.Questions
             /// <summary>
             /// Same format check as above, applied to the J7:J86 column.
             /// </summary>
-            internal void dqy(ref SpreadsheetDocument doc, ref JObject values)
+            internal void MarkNumberFormatJ7ToJ86(ref SpreadsheetDocument doc, ref JObject values)
             {
 
                 JObject allFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "工资数据分析", new string[] { "J7:J86" });
@@ -203,7 +203,7 @@ namespace Excel.Questions
             /// <summary>
             /// Same format check, applied to the M8:O10 block inside the pivot area.
             /// </summary>
-            internal void dqz(ref SpreadsheetDocument doc, ref JObject values)
+            internal void MarkNumberFormatM8ToO10(ref SpreadsheetDocument doc, ref JObject values)
             {
 
                 JObject allFormat = GetPrs.GetCellsNumberingFormatCode(ref doc, "工资数据分析", new string[] { "M8:O10" });

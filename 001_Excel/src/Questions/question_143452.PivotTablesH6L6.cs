@@ -11,7 +11,7 @@ namespace Excel.Questions
 {
     partial class question_143452
     {
-        public void question_143452_G2_5(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableH6Fields(ref SpreadsheetDocument doc, ref JObject values)
         {
             // The sheet name must match the analysis sheet's tab name exactly, because every later
             // lookup in this class uses the same literal.
@@ -195,7 +195,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_6(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableH6Rows(ref SpreadsheetDocument doc, ref JObject values)
         {
             Worksheet worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
             if (worksheet != null)
@@ -219,7 +219,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_7(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableH6SubTotal(ref SpreadsheetDocument doc, ref JObject values)
         {
             Worksheet worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
             if (worksheet != null)
@@ -257,7 +257,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_8(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableH6CellH4(ref SpreadsheetDocument doc, ref JObject values)
         {
             Worksheet worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
             if (worksheet != null)
@@ -281,7 +281,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_9(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableH6CellH6(ref SpreadsheetDocument doc, ref JObject values)
         {
             Worksheet worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
             if (worksheet != null)
@@ -305,7 +305,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_10(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableH6CellI6(ref SpreadsheetDocument doc, ref JObject values)
         {
             Worksheet worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
             if (worksheet != null)
@@ -328,7 +328,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_13(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableH6CellJ6(ref SpreadsheetDocument doc, ref JObject values)
         {
             Worksheet worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
             if (worksheet != null)
@@ -351,7 +351,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_14(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableL6Source(ref SpreadsheetDocument doc, ref JObject values)
         {
             Worksheet worksheet = Common.GetWorksheet(ref doc, "工资数据分析");
             if (worksheet != null)
@@ -426,7 +426,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_15(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableL6Fields(ref SpreadsheetDocument doc, ref JObject values)
         {
             var worksheet = Common.GetWorksheetPart(ref doc, "工资数据分析");
 
@@ -543,7 +543,7 @@ namespace Excel.Questions
             }
         }
 
-        public void question_143452_G2_16(ref SpreadsheetDocument doc, ref JObject values)
+        public void CollectPivotTableL6ColumnItems(ref SpreadsheetDocument doc, ref JObject values)
         {
             var worksheet = Common.GetWorksheetPart(ref doc, "工资数据分析");
 
