@@ -65,10 +65,10 @@ namespace Excel.Questions
                     // its message and skips that point's score, and the later points still run.
                     try
                     {
-                        // jc runs against both documents. Both get "File": true only when neither
+                        // CheckFileOpened runs against both documents. Both get "File": true only when neither
                         // file reported an open error, so a failed open of either file makes this
                         // point fail.
-                        ScorePoint scorePoint1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, jc, CheckPrs.CheckMode.Equal));
+                        ScorePoint scorePoint1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileOpened, CheckPrs.CheckMode.Equal));
                         scorePoint1.setDescription("“Excel素材.xlsx”文件应另存为“Excel.xlsx”");
                         scorePoint1.setSolution("");
                         scorePoint1.setTotalScore(0.5);
@@ -1354,7 +1354,7 @@ namespace Excel.Questions
         /// Records whether both files opened. "File" is true only when no open errors were
         /// collected before this point ran.
         /// </summary>
-        private void jc(ref SpreadsheetDocument doc, ref JObject values)
+        private void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
         {
             if (openDocErrors.Any())
             {

@@ -57,9 +57,9 @@ namespace Excel.Questions
 
             try
             {
-                // Both documents are graded through jd. The "File" key becomes false for either
+                // Both documents are graded through CheckFileOpened. The "File" key becomes false for either
                 // one if any open error has been recorded.
-                ScorePoint sp1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, jd, CheckPrs.CheckMode.Equal)); sp1.setDescription("应存在“Excel.xlsx”文件"); sp1.setSolution(""); sp1.setTotalScore(0.3); sp1.setWrongInfoTemplet("当前不存在“Excel.xlsx”文档"); sp1.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY); result.Add(sp1.getResult()); totalScore += sp1.getUserScore();
+                ScorePoint sp1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileOpened, CheckPrs.CheckMode.Equal)); sp1.setDescription("应存在“Excel.xlsx”文件"); sp1.setSolution(""); sp1.setTotalScore(0.3); sp1.setWrongInfoTemplet("当前不存在“Excel.xlsx”文档"); sp1.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY); result.Add(sp1.getResult()); totalScore += sp1.getUserScore();
                 foreach (string temp in sp1.getWrongInfo())
                     wrongInfo.Add(temp);
             }
@@ -1671,7 +1671,7 @@ namespace Excel.Questions
         /// This is the property callback for point 1.1. It reports whether opening produced any
         /// error. It ignores doc and reads only the shared error list.
         /// </summary>
-        private void jd(ref SpreadsheetDocument doc, ref JObject values)
+        private void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
         {
             if (openDocErrors.Any())
             {

@@ -77,7 +77,7 @@ namespace Excel.Questions
 
         #region JArray型变量
         /// <summary>
-        /// Collects the messages from opening the candidate and reference files. jf reads this
+        /// Collects the messages from opening the candidate and reference files. CheckFileOpened reads this
         /// list, so the 1.1 result depends on what has been added here before scoring starts.
         /// </summary>
         JArray openDocErrors = new JArray();
@@ -109,7 +109,7 @@ namespace Excel.Questions
             #region 打开文档
 
             // Errors from opening the candidate's file are kept. They surface as "OpenDocErrors"
-            // and also make jf report false for point 1.1.
+            // and also make CheckFileOpened report false for point 1.1.
             foreach (String error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
@@ -137,7 +137,7 @@ namespace Excel.Questions
                 }
 
                 // The reference file is opened only after the candidate's file succeeds. Its open
-                // errors join the same list that jf inspects.
+                // errors join the same list that CheckFileOpened inspects.
                 foreach (String error in Common.OpenDoc(answer_file_path, answer_file, ref answer_doc))
                 {
                     openDocErrors.Add(error);
@@ -151,11 +151,11 @@ namespace Excel.Questions
                     // only that point's data entry and score and leaves later points running.
                     try
                     {
-                        // jf ignores the document it is given. Both the candidate side and the
+                        // CheckFileOpened ignores the document it is given. Both the candidate side and the
                         // answer side get the same "File" flag from openDocErrors, so with Equal
                         // this point passes only when the flags agree.
                         score = new ScorePoint("1.1",
-                            CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, jf, CheckPrs.CheckMode.Equal));
+                            CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileOpened, CheckPrs.CheckMode.Equal));
 
                         score.setDescription("文档“Excel素材.xlsx”应另存为“Excel.xlsx”");
                         score.setSolution("");
@@ -1738,7 +1738,7 @@ namespace Excel.Questions
         /// This serves as the extractor for point 1.1. It ignores doc and writes only "File", true
         /// when no open error has been recorded so far and false otherwise.
         /// </summary>
-        private void jf(ref SpreadsheetDocument doc, ref JObject values)
+        private void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
         {
             // Any open error counts, including one from the reference file, although the reference
             // has already opened by the time this runs.

@@ -56,7 +56,7 @@ namespace Excel.Questions
         /// </summary>
         public JObject Check(string user_file_path, string source_file_path, string answer_file_path)
         {
-            // Open failures are collected rather than thrown, and jk later reads this list.
+            // Open failures are collected rather than thrown, and CheckFileOpened later reads this list.
             foreach (string error in Common.OpenDoc(user_file_path, user_file, ref user_doc))
             {
                 openDocErrors.Add(error);
@@ -77,9 +77,9 @@ namespace Excel.Questions
 
                     try
                     {
-                        // Passes the method jk as the value extractor. It is applied to both
+                        // Passes the method CheckFileOpened as the value extractor. It is applied to both
                         // documents, and the extracted objects are compared.
-                        ScorePoint sp = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, jk, CheckPrs.CheckMode.Equal));
+                        ScorePoint sp = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileOpened, CheckPrs.CheckMode.Equal));
                         sp.setDescription("应存在“滨海市2015年春高二物理统考情况分析.xlsx”文件");
                         sp.setSolution("");
                         sp.setTotalScore(1);
@@ -880,7 +880,7 @@ namespace Excel.Questions
         /// value from it. The list is filled before either workbook is checked, so its state at
         /// that moment decides the value.
         /// </summary>
-        private void jk(ref SpreadsheetDocument doc, ref JObject values)
+        private void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
         {
             if (openDocErrors.Any())
             {

@@ -37,7 +37,7 @@ namespace Excel.Questions
         /// </summary>
         private JArray data = new JArray();
         /// <summary>
-        /// Messages from Common.OpenDoc for all three files go here. jm reads this array, so point
+        /// Messages from Common.OpenDoc for all three files go here. CheckFileOpened reads this array, so point
         /// 1.1 depends on it having been filled before it runs.
         /// </summary>
         private JArray openDocErrors = new JArray();
@@ -66,7 +66,7 @@ namespace Excel.Questions
 
         /// <summary>
         /// Points run in a fixed order that has consequences. Point 1.1 has to follow both open
-        /// calls, because jm looks at openDocErrors. The source workbook is opened only for point
+        /// calls, because CheckFileOpened looks at openDocErrors. The source workbook is opened only for point
         /// 3.6.2 and closed straight after it. Each point sits in its own try block, so a thrown
         /// exception only drops that point and the rest still run. If the user document fails to
         /// open, no points run at all, and the result has just Score 0 and Count 0.
@@ -92,11 +92,11 @@ namespace Excel.Questions
                 {
                     try
                     {
-                        // jm marks File as true only when openDocErrors is empty. By this point
+                        // CheckFileOpened marks File as true only when openDocErrors is empty. By this point
                         // that array holds the errors from opening both the user and answer files.
                         // Those are the only opens that have happened so far, because the source
                         // file is opened later.
-                        var t = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, jm));
+                        var t = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileOpened));
                         t.setDescription("应存在“Excel.xlsx”文件");
                         t.setSolution("");
                         t.setTotalScore(0.2);
@@ -554,7 +554,7 @@ namespace Excel.Questions
                     }
                     // The source workbook is opened only here, because 3.6.2 compares column
                     // widths against the untouched starting file and not against the answer. Its
-                    // open errors are added after jm has already run, so they do not affect point
+                    // open errors are added after CheckFileOpened has already run, so they do not affect point
                     // 1.1.
                     foreach (string i in Common.OpenDoc(source_file_path, source_file, ref source_doc))
                     {
@@ -2119,7 +2119,7 @@ namespace Excel.Questions
         /// openDocErrors array, so they write the same File value, and point 1.1 is decided by
         /// comparing against the answer's copy of it.
         /// </summary>
-        private void jm(ref SpreadsheetDocument doc, ref JObject values)
+        private void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
         {
             if (openDocErrors.Any())
             {

@@ -36,7 +36,7 @@ namespace Excel.Questions
         /// </summary>
         JArray result = new JArray();
         /// <summary>
-        /// Messages from opening the two documents. The js callback reads this array, so every open
+        /// Messages from opening the two documents. The CheckFileOpened callback reads this array, so every open
         /// error has to be recorded before checkpoint 1.1 runs.
         /// </summary>
         JArray openDocErrors = new JArray();
@@ -136,9 +136,9 @@ namespace Excel.Questions
                     总评分点，states同一index里为并列关系，不同index为或关系，在这种情况下，check-result为一个index满足条件则为true
                     均为PASS时才为PASS，否则显示第一个False的状态的详细信息
                     */
-                        ScorePoint sp_1_1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref this.user_doc, ref this.answer_doc, js, CheckPrs.CheckMode.Equal));
-                        // The comparison for this point comes from js. Both documents get "File"
-                        // set the same way, because js looks only at openDocErrors and not at the
+                        ScorePoint sp_1_1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref this.user_doc, ref this.answer_doc, CheckFileOpened, CheckPrs.CheckMode.Equal));
+                        // The comparison for this point comes from CheckFileOpened. Both documents get "File"
+                        // set the same way, because CheckFileOpened looks only at openDocErrors and not at the
                         // document it is given.
                         sp_1_1.setDescription(@"应将“WPS表格素材.xlsx”另存为“WPS表格.xlsx”");
                         sp_1_1.setSolution(@"");
@@ -1557,7 +1557,7 @@ namespace Excel.Questions
         /// Extractor for checkpoint 1.1. It sets "File" from whether any open error has been
         /// recorded. The same value goes to both documents, because the doc argument is not read.
         /// </summary>
-        private void js(ref SpreadsheetDocument doc,ref JObject values)
+        private void CheckFileOpened(ref SpreadsheetDocument doc,ref JObject values)
         {
             // Open errors from either file make "File" false. In practice this callback runs only
             // after both files have opened.

@@ -73,9 +73,9 @@ namespace Excel.Questions
                     // run.
                     try
                     {
-                        // jt is passed as the property collector, so this point depends only on
+                        // CheckFileOpened is passed as the property collector, so this point depends only on
                         // whether opening the files reported errors.
-                        ScorePoint sp1_1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,jt));
+                        ScorePoint sp1_1 = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc,CheckFileOpened));
                         sp1_1.setDescription("“WPS表格素材.xlsx”应另存为“WPS表格.xlsx”");
                         sp1_1.setSolution("");
                         sp1_1.setTotalScore(0.5);                      
@@ -1996,7 +1996,7 @@ namespace Excel.Questions
         /// So it is true only when neither of the first two opens reported an error. The same flag
         /// is computed for both documents, so 1.1 passes exactly when the open produced no errors.
         /// </summary>
-        private void jt(ref SpreadsheetDocument doc, ref JObject values)
+        private void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
         {
             if (openDocErrors.Any())
             {

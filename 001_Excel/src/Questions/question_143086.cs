@@ -30,7 +30,7 @@ namespace Excel.Questions
 		private JObject results = new JObject();
 		private JArray data = new JArray();
 		/// <summary>
-		/// Shared by both OpenDoc calls and read later by jw. Its contents therefore decide the
+		/// Shared by both OpenDoc calls and read later by CheckFileOpened. Its contents therefore decide the
 		/// "File" flag of point 1.1.
 		/// </summary>
 		private JArray openDocErrors = new JArray();
@@ -86,9 +86,9 @@ namespace Excel.Questions
                     //评分点1.1
                     try
                     {				
-                        // jw passes a method group with the same delegate shape as the lambdas
+                        // CheckFileOpened passes a method group with the same delegate shape as the lambdas
                         // used by the other points.
-                        ScorePoint tempScPt = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, jw, CheckPrs.CheckMode.Equal));													
+                        ScorePoint tempScPt = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileOpened, CheckPrs.CheckMode.Equal));													
                                                                                     
                         tempScPt.setDescription("应将“WPS表格素材,xlsx”另存为“WPS表格,xlsx”");
                         tempScPt.setSolution("");
@@ -1090,7 +1090,7 @@ namespace Excel.Questions
         /// the score comes from how ScorePoint treats a true or false flag. This reads the shared
         /// openDocErrors field, so it must run after both OpenDoc calls.
         /// </summary>
-        void jw(ref SpreadsheetDocument doc, ref JObject values)
+        void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
         {
             if(openDocErrors.Any())
             {

@@ -70,7 +70,7 @@ namespace Excel.Questions
 
 			#region 任务一
 			SharedStrings totalWords = new SharedStrings();
-			// Each opening error goes into openDocErrors. jx reads that list later, so a failed
+			// Each opening error goes into openDocErrors. CheckFileOpened reads that list later, so a failed
 			// open also affects point 1.1.
 			foreach (var err in Common.OpenDoc(user_file_path, user_file, ref user_doc))
 			{
@@ -88,11 +88,11 @@ namespace Excel.Questions
                 {
                     try
                     {
-                        // The custom check runs jx once on each document and compares the two sets
-                        // of values with Equal. jx reads only openDocErrors and ignores its doc
+                        // The custom check runs CheckFileOpened once on each document and compares the two sets
+                        // of values with Equal. CheckFileOpened reads only openDocErrors and ignores its doc
                         // argument, so both sides get the same "File" flag. In the shown flow this
                         // point depends only on whether any open error was recorded before it ran.
-                        ScorePoint score = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, jx, CheckPrs.CheckMode.Equal));
+                        ScorePoint score = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileOpened, CheckPrs.CheckMode.Equal));
                         score.setDescription("“WPS表格素材.xlsx”应另存为“WPS表格.xlsx”");
                         score.setSolution("");
                         score.setTotalScore(0.5);
@@ -947,7 +947,7 @@ namespace Excel.Questions
 		/// has been recorded, and to true otherwise. It does not look at doc, so the candidate and
 		/// answer sides always get the same value.
 		/// </summary>
-		private void jx(ref SpreadsheetDocument doc, ref JObject values)
+		private void CheckFileOpened(ref SpreadsheetDocument doc, ref JObject values)
 		{
 			if (openDocErrors.Any())
 			{
