@@ -51,7 +51,7 @@ namespace Excel.Questions
             List<string> openDocError = Common.OpenDoc(user_file_path, user_file, ref this.user_doc);
             foreach (string error in openDocError)
             {
-                this.openDocErrors.Add((JToken)error);
+                this.openDocErrors.Add(error);
             }
             if (this.user_doc != null)
             {
@@ -60,7 +60,7 @@ namespace Excel.Questions
                 openDocError = Common.OpenDoc(answer_file_path, answer_file, ref this.answer_doc);
                 foreach (string error in openDocError)
                 {
-                    this.openDocErrors.Add((JToken)error);
+                    this.openDocErrors.Add(error);
                 }
                 // All scoring points sit inside this block. Without a reference answer, none run
                 // and data stays empty.
@@ -1085,14 +1085,14 @@ namespace Excel.Questions
                                                         // one cell changes the result for the whole point.
                                                         JObject get_result = GetPrs.GetSparklineProperties(ref doc, "分类统计", cellref);
 
-                                                        values.Add(cellref, (JToken)get_result);
+                                                        values.Add(cellref, get_result);
                                                     }
                                                     // Cell values C5:J8 are added alongside the
                                                     // sparkline properties, so the sparkline point also
                                                     // requires the data in the cells the sparklines draw
                                                     // on to match the reference.
                                                     JObject cellval_result = GetPrs.GetCellValue(ref doc, "分类统计", "C5:J8", true);
-                                                    values.Add("cellval", (JToken)cellval_result);
+                                                    values.Add("cellval", cellval_result);
                                                 }
                                                 , CheckPrs.CheckMode.Equal));
                         sp_12_3_07.setDescription("“分类统计”工作表中，C9:J9区域单元格中应插入线条颜色为红色、标记为绿色的折线图");
@@ -1303,11 +1303,11 @@ namespace Excel.Questions
                                 }
                                 if (column == 1)
                                 {
-                                    values.Add("UseColOnly", (JToken)true);
+                                    values.Add("UseColOnly", true);
                                 }
                                 else
                                 {
-                                    values.Add("UseColOnly", (JToken)false);
+                                    values.Add("UseColOnly", false);
                                 }
                             }
 
@@ -1759,10 +1759,10 @@ namespace Excel.Questions
                         this.wrongInfo.Add("评分点5.4.5异常(" + ex.Message + ")");
                     }
 
-                    ((OpenXmlPackage)answer_doc).Close();
+                    answer_doc.Close();
                     // The reference is closed and released once all points have run and before the
                     // source file is opened, so at most two packages are open at a time.
-                    this.answer_doc = (SpreadsheetDocument)null;
+                    this.answer_doc = null;
                     //题目结束点
                 }
                 // The source workbook is opened only so that an open failure is recorded in
@@ -1770,16 +1770,16 @@ namespace Excel.Questions
                 openDocError = Common.OpenDoc(source_file_path, source_file, ref this.source_doc);
                 foreach (string error in openDocError)
                 {
-                    this.openDocErrors.Add((JToken)error);
+                    this.openDocErrors.Add(error);
                 }
                 if (this.source_doc != null)
                 {
-                    ((OpenXmlPackage)source_doc).Close();
-                    this.source_doc = (SpreadsheetDocument)null;
+                    source_doc.Close();
+                    this.source_doc = null;
 
                 }
-                ((OpenXmlPackage)user_doc).Close();
-                this.user_doc = (SpreadsheetDocument)null;
+                user_doc.Close();
+                this.user_doc = null;
             }
             // The "data", "OpenDocErrors" and "WrongInfo" keys appear only when they have entries.
             // "Score", "Count" and "Style" are always present, with Count equal to the number of

@@ -89,7 +89,7 @@ namespace Excel.Questions
                     ScorePoint rp = new ScorePoint("1.1", CheckPrs.CheckCustomProperties(ref user_doc, ref answer_doc, CheckFileSaved, CheckPrs.CheckMode.Equal));
                     rp.setDescription("“WPS表格素材.xlsx”应另存为“WPS表格.xlsx”");
                     rp.setSolution("");
-                    rp.setTotalScore((double)0.5);
+                    rp.setTotalScore(0.5);
                     rp.setWrongInfoTemplet("当前不存在“WPS表格.xlsx”文件");
                     rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                     // Every point follows the same order: add the result, add its score, then copy
@@ -152,7 +152,7 @@ namespace Excel.Questions
                     }, CheckPrs.CheckMode.Equal));
                     rp.setDescription("“停车收费记录”工作表中，E2:E550和K2:M550均应设置为带货币符号(￥)的会计专用类型格式，并保留2位小数");
                     rp.setSolution("步骤1:选中E2:E550单元格，然后按住Ctrl，再选中K2: M550单元格，接着在选择范围内右击，选择“设置单元格格式”弹出对话框。步骤2:选择分类-“会计专用”，设置小数位数为2，货币符号选择￥");
-                    rp.setTotalScore((double)2);
+                    rp.setTotalScore(2);
                     rp.setWrongInfoTemplet("当前“停车收费记录”工作表“收费标准”列单元格未设置为带货币符号(¥)的会计专用类型格式，并保留两位小数");
                     rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                     // The wrong-info template is reset for every entry. Only the last entry in the
@@ -200,7 +200,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“停车收费记录”工作表中，应参考“收费标准”工作表，使用公式将收费标准金额填入“收费标准”列");
                         rp.setSolution("");
-                        rp.setTotalScore((double)3);
+                        rp.setTotalScore(3);
                         rp.setWrongInfoTemplet("当前“停车收费记录”工作表“收费标准”列未使用公式或单元格值计算错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -240,7 +240,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“停车收费记录”工作表中，应计算“停放时间”列的数值且结果的显示方式为“XX小时XX分钟”");
                         rp.setSolution(" ");
-                        rp.setTotalScore((double)3);
+                        rp.setTotalScore(3);
                         rp.setWrongInfoTemplet("当前“停车收费记录”工作表“停放时间”列计算错误，或单元格格式设置错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -260,7 +260,7 @@ namespace Excel.Questions
                         ScorePoint rp = new ScorePoint("5.1", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "停车收费记录", "K2:K20", CheckPrs.CheckMode.Equal, true));
                         rp.setDescription("“停车收费记录”工作表中，K2:K550区域单元格的数值应与参考答案一致");
                         rp.setSolution("");
-                        rp.setTotalScore((double)2);
+                        rp.setTotalScore(2);
                         rp.setWrongInfoTemplet("当前“停车收费记录”工作表，K2:K550区域单元格的数值与参考答案不一致");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -277,7 +277,7 @@ namespace Excel.Questions
                     {
                         ScorePoint rp = new ScorePoint("5.2", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "停车收费记录", "L2:L20", CheckPrs.CheckMode.Equal, true));
                         rp.setDescription("“停车收费记录”工作表中，L2:L550区域单元格的数值应与参考答案一致");
-                        rp.setTotalScore((double)2);
+                        rp.setTotalScore(2);
                         rp.setWrongInfoTemplet("当前“停车收费记录”工作表中，L2:L550区域单元格的数值与参考答案不一致");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -295,7 +295,7 @@ namespace Excel.Questions
                         ScorePoint rp = new ScorePoint("5.3", CheckPrs.CheckCellText(ref user_doc, ref answer_doc, "停车收费记录", "M2:M20", CheckPrs.CheckMode.Equal, true));
                         rp.setDescription("“停车收费记录”工作表中，M2:M550区域单元格的数值应与参考答案一致");
                         rp.setSolution("");
-                        rp.setTotalScore((double)2);
+                        rp.setTotalScore(2);
                         rp.setWrongInfoTemplet("当前“停车收费记录”工作表中，M2:M550区域单元格的数值与参考答案不一致");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -347,7 +347,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“停车收费记录”工作表的数据区域应套用“表样式中等深浅12”的表格样式，并添加汇总行");
                         rp.setSolution("步骤1:选中Al: M550单元格，点击“套用表格格式”，选择“表样式中等深浅12”, 弹出对话框。点击确定。步骤2:选中A551单元格，输入汇总行三个字，按回车，把这一行呈现的数据删除。 步骤3:选中K551单元格，点击 “ 自动求和 ”，按回车。 步骤4:然后选中K551单元格的右下角填充柄后向右拖曳到M551单元格(或者用同样的求和方式都是可以的)");
-                        rp.setTotalScore((double)1.5);
+                        rp.setTotalScore(1.5);
                         rp.setWrongInfoTemplet("当前“停车收费记录”工作表数据区域是未套用“表样式中等深浅12”表格样式");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -366,7 +366,7 @@ namespace Excel.Questions
                         ScorePoint rp = new ScorePoint("6.2", CheckPrs.CheckCellValue(ref user_doc, ref answer_doc, "停车收费记录", "K551:M551", CheckPrs.CheckMode.Equal));
                         rp.setDescription("“停车收费记录”工作表中，在汇总行将“收费金额”、“拟收费金额”和“收费差值”列进行汇总求和");
                         rp.setSolution("");
-                        rp.setTotalScore((double)2.5);
+                        rp.setTotalScore(2.5);
                         rp.setWrongInfoTemplet("当前“停车收费记录”工作表汇总行求和错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -387,7 +387,7 @@ namespace Excel.Questions
                         
                         rp.setDescription("“停车收费记录”工作表的“收费金额”列中，单次停车收费达到100元的单元格应突出显示为黄底红字格式");
                         rp.setSolution("");
-                        rp.setTotalScore((double)3);
+                        rp.setTotalScore(3);
                         rp.setWrongInfoTemplet("当前“停车收费记录”表的“收费金额”列中，未将单次停车收费达到100元的单元格突出显示为黄底红字格式或选择设置的单元格区域错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -404,7 +404,7 @@ namespace Excel.Questions
                         ScorePoint rp = new ScorePoint("8.1", CheckPrs.CheckSheetExist(ref user_doc, ref answer_doc, "数据透视分析"));
                         rp.setDescription("“WPS表格.xlsx”中，应存在一个名为“数据透视分析”的工作表");
                         rp.setSolution("");
-                        rp.setTotalScore((double)1);
+                        rp.setTotalScore(1);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”工作表");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -462,7 +462,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，应存在一个从A3单元格开始的数据透视表且表中数据能体现当前每天的收费情况");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)1);
+                        rp.setTotalScore(1);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表或该表中第1张数据透视表未位于A3单元格或该表数据源引用错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -528,7 +528,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，位于A3单元格的数据透视表的行标签应为“车型”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A3:I8单元格区域的数据透视表的行标签设置错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -581,7 +581,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，位于A3单元格的数据透视表的列标签应为“进场日期”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A3:I8单元格区域的数据透视表的列标签设置错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -638,7 +638,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，位于A3单元格的数据透视表的求和项应为“收费金额”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A3:I8单元格区域的数据透视表的求和项错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -683,7 +683,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，应存在一个从A11单元格开始的数据透视表且表中数据能体现调整收费标准后每天的收费情况");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)1);
+                        rp.setTotalScore(1);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表或该表中第2张数据透视表未位于A11单元格或该表数据源引用错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -738,7 +738,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，A11单元格的数据透视表的行标签应为“车型”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A11:I16单元格区域的数据透视表的行标签设置错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -791,7 +791,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，A11单元格的数据透视表的列标签应为“进场日期”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A11:I16单元格区域的数据透视表的列标签设置错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -842,7 +842,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，A11单元格的数据透视表的求和项应为“拟收费金额”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A11:I16单元格区域的数据透视表的求和项错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -884,7 +884,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，应存在一个从A19单元格开始的数据透视表且表中数据能体现调整收费标准后每天的收费变化情况");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)1);
+                        rp.setTotalScore(1);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表或该表中第3张数据透视表未位于A19单元格或该表数据源引用错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -939,7 +939,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，A19单元格的数据透视表的行标签应为“车型”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A19:I24单元格区域的数据透视表的行标签设置错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -991,7 +991,7 @@ namespace Excel.Questions
                         }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，A19单元格的数据透视表的列标签应为“进场日期”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A19:I24单元格区域的数据透视表的列标签设置错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());
@@ -1043,7 +1043,7 @@ namespace Excel.Questions
             }, CheckPrs.CheckMode.Equal));
                         rp.setDescription("“数据透视分析”工作表中，A19单元格的数据透视表的求和项应为“收费差值”");
                         rp.setSolution("步骤1:切换到“插入”选项卡，选择“数据透视表”弹出对话框。步骤2:将光标放在“表/区域”上，然后用鼠标去选择A1: M550单元格，点击新工作表后确定。步骤3:选中A3单元格，用鼠标将车型、进场日期、收费金额拖到相应的位置(行标签设置:车型，列标签设置:进场日期，数值设置:收费金额)。步骤4:选中A3: I8单元格复制，并粘贴到A11单元格和A19单元格。步骤5:然后先选中A11单元格，将数值修改为:拟收费金额.步骤6:再选中A19单元格，将数值修改为:收费差值.步骤7:最后双击“sheet1”工作表，将名字重命名为:数据透视分析。步骤8：选择“文件”菜单中的“保存”命令保存文件到指定文件夹。");
-                        rp.setTotalScore((double)0.5);
+                        rp.setTotalScore(0.5);
                         rp.setWrongInfoTemplet("当前未找到“数据透视分析”表，或者该表中A19:I24单元格区域的数据透视表的求和项错误");
                         rp.setMarkingMode(ScorePoint.Mode.ALL_PROPERTIES_NEED_BE_TRUE_OTHERWISE_SHOW_FIRST_FALSE_PROPERTY);
                         result.Add(rp.getResult());

@@ -185,7 +185,7 @@ namespace Excel.Questions
                                 {
                                     // Column-axis item keys get a "col" prefix. For example, the
                                     // second item of field 2 gives "col12".
-                                    values.Add("col" + strIndex.ToString() + i.ToString(), (string)str.ToString());
+                                    values.Add("col" + strIndex.ToString() + i.ToString(), str.ToString());
                                     strIndex++;
                                 }
                             }

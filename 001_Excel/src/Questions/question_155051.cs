@@ -1379,13 +1379,13 @@ namespace Excel.Questions
                 // The answer document is closed before the user document. Both fields are reset to
                 // null, so these handles are not reused after Check returns.
                 if (answer_doc != null)
-                    ((OpenXmlPackage)answer_doc).Close();
+                    answer_doc.Close();
                 answer_doc = null;
             }
             // This runs even when the answer document failed to open, so the user document is
             // always released once it was opened.
             if (user_doc != null)
-                ((OpenXmlPackage)user_doc).Close();
+                user_doc.Close();
             user_doc = null;
 
             // "data", "OpenDocErrors", "WrongInfo" and "Count" are written only when non-empty, so
