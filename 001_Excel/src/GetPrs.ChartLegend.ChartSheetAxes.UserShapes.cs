@@ -76,7 +76,7 @@ namespace Excel
             string relationshipId = theSheet.Id.ToString();
             // A sheet relationship can point at either a worksheet or a chartsheet part, so the
             // part comes back as OpenXmlPart and its type is tested before the cast.
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             // Worksheets fall through this test, so any sheet that is not a chartsheet also yields
             // an empty object.
             if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
@@ -113,7 +113,7 @@ namespace Excel
                 return jb;
             }
             string relationshipId = theSheet.Id.ToString();
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
             {
                 ChartsheetPart cs = (ChartsheetPart)sheetPart;
@@ -146,7 +146,7 @@ namespace Excel
                 return jb;
             }
             string relationshipId = theSheet.Id.ToString();
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
             {
                 ChartsheetPart cs = (ChartsheetPart)sheetPart;
@@ -184,7 +184,7 @@ namespace Excel
                 return jb;
             }
             string relationshipId = theSheet.Id.ToString();
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
             {
                 ChartsheetPart cs = (ChartsheetPart)sheetPart;
@@ -228,7 +228,7 @@ namespace Excel
                 return jb;
             }
             string relationshipId = theSheet.Id.ToString();
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             if (sheetPart != null)
             {
                 if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
@@ -272,7 +272,7 @@ namespace Excel
                 return jb;
             }
             string relationshipId = theSheet.Id.ToString();
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
             {
                 ChartsheetPart cs = (ChartsheetPart)sheetPart;
@@ -318,7 +318,7 @@ namespace Excel
                 return jb;
             }
             string relationshipId = theSheet.Id.ToString();
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
             {
                 ChartsheetPart cs = (ChartsheetPart)sheetPart;
@@ -386,7 +386,7 @@ namespace Excel
                 return jb;
             }
             string relationshipId = theSheet.Id.ToString();
-            OpenXmlPart sheetPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart sheetPart = doc.WorkbookPart.GetPartById(relationshipId);
             if (sheetPart.GetType().ToString().Contains("ChartsheetPart"))
             {
                 ChartsheetPart cs = (ChartsheetPart)sheetPart;

@@ -30,7 +30,7 @@ namespace Excel {
             if (sheet == null) return res;
 
             string relationshipId = sheet.Id.ToString();
-            OpenXmlPart openXmlPart = (OpenXmlPart)doc.WorkbookPart.GetPartById(relationshipId);
+            OpenXmlPart openXmlPart = doc.WorkbookPart.GetPartById(relationshipId);
 
             // The part type is matched by its type name, so a worksheet part falls through and
             // leaves the result empty.

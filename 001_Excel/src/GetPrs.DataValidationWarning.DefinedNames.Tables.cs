@@ -413,7 +413,7 @@ namespace Excel
             Worksheet worksheet =Common.GetWorksheet(ref doc, sheetName);
             if (worksheet != null && worksheet.WorksheetPart.DrawingsPart != null && worksheet.WorksheetPart.DrawingsPart.WorksheetDrawing != null)
             {
-                OpenXmlElement x = (DocumentFormat.OpenXml.OpenXmlElement)(worksheet.WorksheetPart.DrawingsPart.WorksheetDrawing);
+                OpenXmlElement x = worksheet.WorksheetPart.DrawingsPart.WorksheetDrawing;
                 // Only the first drawn object's properties are examined, and First() throws when
                 // there are none.
                 var drawing = x.Descendants<DocumentFormat.OpenXml.Drawing.Spreadsheet.NonVisualDrawingProperties>().First();
