@@ -321,15 +321,19 @@ namespace ZalbeTo
                     //内边框类型
                     return borders.InsideHorizontalBorder?.Val?.ToString() == value1 ? true : false;
                 }
-                // At table level only type 0 compares an edge size. Types 6 and 7 end as false
-                // here.
+                // As at cell level, side selects the edge whose size (type 6) or style (type 7) is
+                // compared.
                 if (side == 0)
                 {
                     if (borders.TopBorder != null)
                     {
-                        if (type == 0 && borders.TopBorder.Size != null)
+                        if (type == 6 && borders.TopBorder.Size != null)
                         {
                             return borders.TopBorder.Size.ToString() == value1 ? true : false;
+                        }
+                        else if (type == 7 && borders.TopBorder.Val != null)
+                        {
+                            return borders.TopBorder.Val.ToString() == value1 ? true : false;
                         }
                     }
                 }
@@ -337,9 +341,13 @@ namespace ZalbeTo
                 {
                     if (borders.BottomBorder != null)
                     {
-                        if (type == 0 && borders.BottomBorder.Size != null)
+                        if (type == 6 && borders.BottomBorder.Size != null)
                         {
                             return borders.BottomBorder.Size.ToString() == value1 ? true : false;
+                        }
+                        else if (type == 7 && borders.BottomBorder.Val != null)
+                        {
+                            return borders.BottomBorder.Val.ToString() == value1 ? true : false;
                         }
                     }
                 }
@@ -347,9 +355,13 @@ namespace ZalbeTo
                 {
                     if (borders.LeftBorder != null)
                     {
-                        if (type == 0 && borders.LeftBorder.Size != null)
+                        if (type == 6 && borders.LeftBorder.Size != null)
                         {
                             return borders.LeftBorder.Size.ToString() == value1 ? true : false;
+                        }
+                        else if (type == 7 && borders.LeftBorder.Val != null)
+                        {
+                            return borders.LeftBorder.Val.ToString() == value1 ? true : false;
                         }
                     }
                 }
@@ -357,9 +369,13 @@ namespace ZalbeTo
                 {
                     if (borders.RightBorder != null)
                     {
-                        if (type == 0 && borders.RightBorder.Size != null)
+                        if (type == 6 && borders.RightBorder.Size != null)
                         {
                             return borders.RightBorder.Size.ToString() == value1 ? true : false;
+                        }
+                        else if (type == 7 && borders.RightBorder.Val != null)
+                        {
+                            return borders.RightBorder.Val.ToString() == value1 ? true : false;
                         }
                     }
                 }

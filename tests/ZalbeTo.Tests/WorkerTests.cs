@@ -157,6 +157,22 @@ namespace ZalbeTo.Tests
         }
 
         [Fact]
+        public void Word_CellBorder_ComparesTheTableEdgeWhenTheCellHasNone()
+        {
+            using (var doc = WordprocessingDocument.Create(dir + "a.docx", WordprocessingDocumentType.Document))
+            {
+                doc.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Table(
+                    new W.TableProperties(new W.TableBorders(new W.TopBorder { Val = W.BorderValues.Single, Size = 12 })),
+                    new W.TableRow(new W.TableCell(new W.Paragraph())))));
+            }
+            string rules = Rules("a.docx",
+                "{\"key\":\"cellBorder\",\"score\":1,\"wrongInfo\":\"上边框尺寸错误\",\"tableOrder\":1,\"rowOrder\":1,\"colOrder\":1,\"side\":0,\"type\":6,\"value1\":\"12\"}," +
+                "{\"key\":\"cellBorder\",\"score\":2,\"wrongInfo\":\"上边框类型错误\",\"tableOrder\":1,\"rowOrder\":1,\"colOrder\":1,\"side\":0,\"type\":7,\"value1\":\"single\"}");
+
+            Assert.Equal("{\"score\":3.0,\"wrongInfo\":[]}", new Worker().DoWork(0, rules, dir));
+        }
+
+        [Fact]
         public void FileThatIsNotAPackage_IsReportedAndLaterFilesAreGraded()
         {
             using (var doc = WordprocessingDocument.Create(dir + "b.docx", WordprocessingDocumentType.Document))
