@@ -343,8 +343,7 @@ namespace ZalbeTo
 
         /// <summary>
         /// Looks up the style by display name; if names repeat, the last match wins. If nothing
-        /// matches, an empty Style is used, so most types return false; types 0 and 4 instead
-        /// dereference a null element.
+        /// matches, an empty Style is used, so most types return false.
         /// </summary>
         private bool CheckStyleChange(string style, int type, string value1 = "", string value2 = "", string value3 = "", string value4 = "", string value5 = "")
         {
@@ -378,11 +377,11 @@ namespace ZalbeTo
                         rf = myStyle.Descendants<RunFonts>().FirstOrDefault();
                     }
                 }
-                if (value1 != "" && rf.EastAsia != value1)
+                if (value1 != "" && rf?.EastAsia != value1)
                 {
                     return false;
                 }
-                if (value2 != "" && rf.Ascii != value2)
+                if (value2 != "" && rf?.Ascii != value2)
                 {
                     return false;
                 }
@@ -431,18 +430,18 @@ namespace ZalbeTo
                 Shading s = myStyle.Descendants<Shading>().FirstOrDefault();
                 // When value1, value2 and value3 are all empty, this returns true even if no
                 // shading exists.
-                if (value1 != "" && s.Fill != value1)
+                if (value1 != "" && s?.Fill != value1)
                 {
                     return false;
                 }
                 if (value2 != "")
                 {
-                    if (s.ThemeFill == null || s.ThemeFill.ToString() != value2)
+                    if (s?.ThemeFill == null || s.ThemeFill.ToString() != value2)
                     {
                         return false;
                     }
                 }
-                if (value3 != "" && s.ThemeFillShade != value3)
+                if (value3 != "" && s?.ThemeFillShade != value3)
                 {
                     return false;
                 }

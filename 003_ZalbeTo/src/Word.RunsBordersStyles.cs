@@ -282,17 +282,18 @@ namespace ZalbeTo
 
             if(fontEastAsia != "")
             {
-                // The run and paragraph properties reached below are assumed to exist once a check
-                // is requested. A style lacking them throws here instead of returning false.
-                if (style.StyleRunProperties.RunFonts.EastAsia == null) return false;
+                // A style without its own run fonts or size fails those checks. The properties
+                // reached further below are assumed to exist once a check is requested; a style
+                // lacking them throws instead of returning false.
+                if (style.StyleRunProperties?.RunFonts?.EastAsia == null) return false;
                 if (style.StyleRunProperties.RunFonts.EastAsia.ToString() != fontEastAsia) return false;
             }
             if (fontAscii != "")
             {
-                if (style.StyleRunProperties.RunFonts.Ascii == null) return false;
+                if (style.StyleRunProperties?.RunFonts?.Ascii == null) return false;
                 if (style.StyleRunProperties.RunFonts.Ascii.ToString() != fontAscii) return false;
             }
-            if (fontSize != "" && style.StyleRunProperties.FontSize.Val.ToString() != fontSize) return false;
+            if (fontSize != "" && style.StyleRunProperties?.FontSize?.Val?.ToString() != fontSize) return false;
             if (fontEffect != "")
             {
                 // Any one of these effect elements is enough; fontEffect's value itself is never

@@ -197,7 +197,7 @@ namespace ZalbeTo
                 //检查左缩进  
                 if (leftIndentation != "")
                 {
-                    if (para.Descendants<Indentation>().Count() == 0)
+                    if (para.Descendants<Indentation>().Count() == 0 || para.Descendants<Indentation>().First().Left == null)
                     {
                         return false;
                     }
@@ -211,7 +211,7 @@ namespace ZalbeTo
                 //检查右缩进
                 if (rightIndentation != "")
                 {
-                    if (para.Descendants<Indentation>().Count() == 0)
+                    if (para.Descendants<Indentation>().Count() == 0 || para.Descendants<Indentation>().First().Right == null)
                     {
                         return false;
                     }
@@ -260,7 +260,7 @@ namespace ZalbeTo
                     }
                     // BeforeLines is in hundredths of a line and is compared as raw text, e.g.
                     // "50" for half a line.
-                    if (para.Descendants<SpacingBetweenLines>().First().BeforeLines.ToString() != spacingBeforeLines)
+                    if (para.Descendants<SpacingBetweenLines>().First().BeforeLines?.ToString() != spacingBeforeLines)
                     {
                         return false;
                     }
@@ -274,7 +274,7 @@ namespace ZalbeTo
                     }
                     // AfterLines uses the same hundredths-of-a-line text comparison as
                     // BeforeLines.
-                    if (para.Descendants<SpacingBetweenLines>().First().AfterLines.ToString() != spacingAfterLines)
+                    if (para.Descendants<SpacingBetweenLines>().First().AfterLines?.ToString() != spacingAfterLines)
                     {
                         return false;
                     }

@@ -172,6 +172,34 @@ namespace ZalbeTo.Tests
             Assert.Equal("{\"score\":3.0,\"wrongInfo\":[]}", new Worker().DoWork(0, rules, dir));
         }
 
+        // A rule with an empty wrongInfo adds no line when its check fails, but a check that throws adds an empty one.
+        [Theory]
+        [InlineData("\"key\":\"checkStylesByParagraphText\",\"paragraphText\":\"标题\",\"leftIndentation\":\"0.5\"")]
+        [InlineData("\"key\":\"checkStylesByParagraphText\",\"paragraphText\":\"标题\",\"rightIndentation\":\"0.5\"")]
+        [InlineData("\"key\":\"checkStylesByParagraphText\",\"paragraphText\":\"标题\",\"spacingBeforeLines\":\"50\"")]
+        [InlineData("\"key\":\"checkStylesByParagraphText\",\"paragraphText\":\"标题\",\"spacingAfterLines\":\"50\"")]
+        [InlineData("\"key\":\"styleChange\",\"style\":\"heading 2\",\"type\":0,\"value1\":\"黑体\"")]
+        [InlineData("\"key\":\"styleChange\",\"style\":\"heading 2\",\"type\":4,\"value1\":\"FFFF00\"")]
+        [InlineData("\"key\":\"checkStylesByName\",\"styleName\":\"heading 2\",\"fontSize\":\"28\"")]
+        [InlineData("\"key\":\"checkStylesByName\",\"styleName\":\"heading 2\",\"fontEastAsia\":\"黑体\"")]
+        public void Word_ValueThatTheParagraphOrStyleLeavesUnset_FailsTheCheck(string rule)
+        {
+            // Heading 2 sets neither fonts, size nor shading, nor does Normal it is based on; the paragraph sets
+            // only a line spacing and a first-line indent.
+            using (var doc = WordprocessingDocument.Create(dir + "a.docx", WordprocessingDocumentType.Document))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new W.Styles(
+                    new W.Style(new W.StyleName { Val = "Normal" }) { Type = W.StyleValues.Paragraph, StyleId = "a" },
+                    new W.Style(new W.StyleName { Val = "heading 2" }, new W.BasedOn { Val = "a" }) { Type = W.StyleValues.Paragraph, StyleId = "2" });
+                main.Document = new W.Document(new W.Body(new W.Paragraph(
+                    new W.ParagraphProperties(new W.ParagraphStyleId { Val = "2" }, new W.SpacingBetweenLines { Line = "360" }, new W.Indentation { FirstLine = "480" }),
+                    new W.Run(new W.Text("标题")))));
+            }
+
+            Assert.Equal("{\"score\":0.0,\"wrongInfo\":[]}", new Worker().DoWork(0, Rules("a.docx", "{\"score\":1,\"wrongInfo\":\"\"," + rule + "}"), dir));
+        }
+
         [Fact]
         public void FileThatIsNotAPackage_IsReportedAndLaterFilesAreGraded()
         {
