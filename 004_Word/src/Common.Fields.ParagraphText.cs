@@ -130,7 +130,7 @@ namespace Word
                         field_codes += run.Instruction;
                     }
                 }
-                if (el.LocalName.Equals("r"))
+                if (el.LocalName.Equals("r") && el.GetType().FullName.Equals("DocumentFormat.OpenXml.Wordprocessing.Run"))
                 {
                     var run = (Run)el;
 

@@ -8,6 +8,7 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using Wp = DocumentFormat.OpenXml.Drawing.Wordprocessing;
+using M = DocumentFormat.OpenXml.Math;
 
 namespace Word.Tests
 {
@@ -111,6 +112,15 @@ namespace Word.Tests
             return new SectionProperties(
                 new HeaderReference { Type = HeaderFooterValues.Default, Id = main.GetIdOfPart(header) },
                 new FooterReference { Type = HeaderFooterValues.Default, Id = main.GetIdOfPart(footer) });
+        }
+
+        [Fact]
+        public void GetParagraphFieldCodes_PassesOverTheRunsOfAnEquation()
+        {
+            var p = new Paragraph(new M.OfficeMath(new M.Run(new M.Text("x"))), new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }),
+                new Run(new FieldCode(" MERGEFIELD 性别 ")), new Run(new FieldChar { FieldCharType = FieldCharValues.End }));
+
+            Assert.Equal(" MERGEFIELD 性别 ", Common.GetParagraphFieldCodes(p));
         }
 
         [Fact]
