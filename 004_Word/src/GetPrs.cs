@@ -364,10 +364,11 @@ namespace Word
         {
             JObject pageCountInfo = new JObject();
             Body body = doc.MainDocumentPart.Document.Body;
-            // Counts rendered page breaks plus every w:br, whatever its type, plus one for the
-            // first page. Example: 2 rendered breaks and 1 break give 4. The result follows the
-            // last rendering and the break markup, not a fresh layout.
-            int totalPage = body.Descendants<LastRenderedPageBreak>().Count() + body.Descendants<Break>().Count() + 1;
+            // Counts the rendered page breaks or, when there are more, the manual page breaks,
+            // plus one for the first page. Word also marks a manual page break as rendered, so
+            // the two are not added. The result follows the last rendering and the break markup,
+            // not a fresh layout.
+            int totalPage = Math.Max(body.Descendants<LastRenderedPageBreak>().Count(), body.Descendants<Break>().Count(b => b.Type != null && b.Type.Value == BreakValues.Page)) + 1;
             pageCountInfo.Add("pageCounts", totalPage);
             return pageCountInfo;
         }

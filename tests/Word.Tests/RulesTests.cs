@@ -124,6 +124,19 @@ namespace Word.Tests
         }
 
         [Fact]
+        public void GetPageCounts_CountsAManualPageBreakOnceAndNoLineBreak()
+        {
+            // Word marks the page that a manual page break starts with a rendered page break too.
+            using (var doc = WordprocessingDocument.Create(root + "pages.docx", WordprocessingDocumentType.Document))
+            {
+                doc.AddMainDocumentPart().Document = new Document(new Body(new Paragraph(new Run(new Text("一"), new Break(), new Text("二"), new Break { Type = BreakValues.Page })),
+                    new Paragraph(new Run(new LastRenderedPageBreak(), new Text("三")))));
+                var d = doc;
+                Assert.Equal(2, (int)GetPrs.GetPageCounts(ref d)["pageCounts"]);
+            }
+        }
+
+        [Fact]
         public void CheckTableRowData_FailsAnEmptyCellAgainstAnsweredText()
         {
             // 141421 3.2.x and 139730 read table rows this way: an empty cell is not the answer's text.
