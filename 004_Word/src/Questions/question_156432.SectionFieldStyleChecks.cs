@@ -394,12 +394,12 @@ namespace Word.Questions
                 JObject props = GetPrs.GetStyleProperties(ref doc, "heading 2", new List<string>() { "spacing_afterLines", "spacing_afterAutospacing" }, true);
                 if (props["spacing_afterLines"] != null)
                 {
-                    values.Add("spacing_afterLines", "0");
+                    values.Add("spacing_afterLines", props["spacing_afterLines"]);
                     return;
                 }
                 if (props["spacing_afterAutospacing"] != null)
                 {
-                    values.Add("spacing_afterLines", props["spacing_afterLines"]);
+                    values.Add("spacing_afterLines", "0");
                 }
             }
 
