@@ -199,9 +199,9 @@ namespace Word.Questions
                     {
                         foreach (Shape shape in shapes)
                         {
-                            // Every shape whose text contains the key is scored, so one key can
-                            // produce several numbered results, and a shape that contains two keys
-                            // is scored once for each.
+                            // Only the first shape whose text contains the key is scored, so one
+                            // key produces at most one numbered result, and a shape that contains
+                            // two keys is scored once for each.
                             if (shape.InnerText.ToString().Contains(p.Key.ToString()))
                             {
                                 // First() throws when the shape properties hold no Extents, and
@@ -222,6 +222,7 @@ namespace Word.Questions
                                     values.Add(i.ToString(), false);
 
                                 i++;
+                                break;
                             }
                         }
                     }
