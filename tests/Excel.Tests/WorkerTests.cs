@@ -5,6 +5,8 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using A = DocumentFormat.OpenXml.Drawing;
+using C = DocumentFormat.OpenXml.Drawing.Charts;
 
 namespace Excel.Tests
 {
@@ -123,6 +125,37 @@ namespace Excel.Tests
             File.SetLastWriteTime(user + "ET.xlsx", DateTime.Now.AddMinutes(1)); // 143452 skips a file never saved after it was made
             JObject reply = JObject.Parse(new Worker().Score(2004, 143452, user, source, answer));
             Assert.Contains(reply["data"], point => (string)point["id"] == "5.1.2" && (double)point["user_score"] == 0.4);
+        }
+
+        // 141388 2.4 asks for a sheet background picture, 142555 5.2.3 for a texture fill of the chart.
+        [Theory]
+        [InlineData(141388, "行政区划代码", "2.4")]
+        [InlineData(142555, "销售情况统计", "5.2.3")]
+        public void Score_LosesThePointOfAMissingBackgroundPictureOrTextureFill(int id, string sheet, string point)
+        {
+            foreach (string dir in new[] { answer, user })
+            {
+                Workbooks.Write(dir + "Excel.xlsx", Workbooks.Sheet(sheet, "A1", "名称"));
+                using (var doc = SpreadsheetDocument.Open(dir + "Excel.xlsx", true))
+                {
+                    var part = doc.WorkbookPart.WorksheetParts.First();
+                    part.Worksheet.InsertAt(new SheetProperties(new TabColor { Rgb = "FF7030A0" }), 0);
+                    var chart = part.AddNewPart<DrawingsPart>().AddNewPart<ChartPart>();
+                    chart.ChartSpace = new C.ChartSpace(new C.Chart(new C.PlotArea(new C.ValueAxis(new C.AxisPosition { Val = C.AxisPositionValues.Left },
+                        new C.DisplayUnits(new C.BuiltInUnit { Val = C.BuiltInUnitValues.Thousands })))));
+                    if (dir == user) continue;
+                    chart.ChartSpace.Append(new C.ShapeProperties(new A.BlipFill(new A.Blip(), new A.Tile())));
+                    var png = new MemoryStream();
+                    new System.Drawing.Bitmap(8, 8).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    png.Position = 0;
+                    var picture = part.AddImagePart(ImagePartType.Png);
+                    picture.FeedData(png);
+                    part.Worksheet.Append(new Picture { Id = part.GetIdOfPart(picture) });
+                }
+            }
+
+            JObject reply = JObject.Parse(new Worker().Score(2004, id, user, source, answer));
+            Assert.Contains(reply["data"], p => (string)p["id"] == point && (double)p["user_score"] == 0);
         }
 
         [Fact]

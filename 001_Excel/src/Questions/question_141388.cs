@@ -107,8 +107,7 @@ namespace Excel.Questions
                     }
                     try
                     {
-                        // The trailing 1 is passed through to CheckTabColor unchanged. Points 2.3
-                        // and 2.4 make the same call, so each scores on the same outcome.
+                        // The trailing 1 is passed through to CheckTabColor unchanged.
                         ScorePoint score_point_2_3 = new ScorePoint("2.3", CheckPrs.CheckTabColor(ref user_doc, ref answer_doc, "行政区划代码", 1, CheckPrs.CheckMode.Equal));
                         score_point_2_3.setDescription("将考生文件夹下的工作簿“行政区划代码对照表.xlsx”中的工作表“Sheet1”复制到工作表“名单”的左侧，并重命名为“行政区划代码”、且工作表标签颜色设为标准紫色；以考生文件夹下的图片“map.jpg”作为该工作表的背景，不显示网格线。");
                         score_point_2_3.setSolution("步骤1：点击“文件”按钮，在下拉列表中选择“打开”，在弹出的对话框中，找到考生文件夹下的“行政区划代码对照表.xlsx”，点击“打开”。选中工作表名“Sheet1”，单击鼠标右键，在下拉列表中，选择“移动或复制”。弹出“移动或复制工作表”对话框，勾选“建立副本”，在“将选定工作表移至工作簿”下拉列表中选择“Excel.xlsx”，选中“名单”，点击“确定”。步骤2：关闭打开的“行政区划代码对照表.xlsx”工作簿，在“Excel.xlsx”工作簿中，选中“Sheet1”，单击鼠标右键，在下拉列表中，点击“重命名”，将其名称修改为“行政区划代码”。再次单击鼠标右键，在下拉列表中，选择“工作表标签颜色”中的“标准，紫色”。");
@@ -126,7 +125,7 @@ namespace Excel.Questions
                     }
                     try
                     {
-                        ScorePoint score_point_2_4 = new ScorePoint("2.4", CheckPrs.CheckTabColor(ref user_doc, ref answer_doc, "行政区划代码", 1, CheckPrs.CheckMode.Equal));
+                        ScorePoint score_point_2_4 = new ScorePoint("2.4", CheckPrs.CheckTabImage(ref user_doc, ref answer_doc, "行政区划代码", CheckPrs.CheckMode.Equal));
                         score_point_2_4.setDescription("将考生文件夹下的工作簿“行政区划代码对照表.xlsx”中的工作表“Sheet1”复制到工作表“名单”的左侧，并重命名为“行政区划代码”、且工作表标签颜色设为标准紫色；以考生文件夹下的图片“map.jpg”作为该工作表的背景，不显示网格线。");
                         score_point_2_4.setSolution("步骤3：在“行政区划代码”工作表中，切换到“页面布局”选项卡，单击“页面设置”组中的“背景”按钮。在考生文件夹中，选择“map.jpg”，点击“插入”。取消勾选“工作选项”组中网格线的“查看”。");
                         score_point_2_4.setTotalScore(0.5);

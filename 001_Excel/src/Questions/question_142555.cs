@@ -1058,9 +1058,8 @@ namespace Excel.Questions
                                     }
                                 }
                             }
-                            // The return value is discarded, so the texture fill named in the
-                            // description has no effect on this point's result.
-                            GetPrs.GetChartShapeProperties(ref doc, "销售情况统计");
+                            // The chart area's texture (picture) fill is compared with the answer's.
+                            values.Merge(GetPrs.GetChartShapeProperties(ref doc, "销售情况统计", true));
                         }));
                         t.setDescription("“销售情况统计”工作表中图表的刻度单位标签“千”的文字方向应参照示例图进行修改，并设置“绿色大理石”的纹理填充");
                         t.setSolution("");
