@@ -32,11 +32,11 @@ namespace Excel
                 ConditionalFormatting conditionalFormatting = worksheet.Elements<ConditionalFormatting>().Where(c => Common.isInRangess(c.SequenceOfReferences.ToString(), sqref)).FirstOrDefault();
 
                 // With isContain false, the range match from the line above is discarded and
-                // replaced by a plain substring test on the reference list, so "A1" also matches
-                // "A10" or "BA1".
+                // replaced by a substring test on the reference list that must not cut into a
+                // longer cell name, so "A1" matches "A1:A24" but not "A10" or "BA1".
                 if(!isContain)
                 {
-                    conditionalFormatting = worksheet.Elements<ConditionalFormatting>().Where(c => (c.SequenceOfReferences.ToString()).Contains(sqref)).FirstOrDefault();
+                    conditionalFormatting = worksheet.Elements<ConditionalFormatting>().Where(c => System.Text.RegularExpressions.Regex.IsMatch(c.SequenceOfReferences.ToString(), "(?<![A-Z0-9])" + System.Text.RegularExpressions.Regex.Escape(sqref) + "(?![0-9])")).FirstOrDefault();
                 }
 
                 if (conditionalFormatting != null)

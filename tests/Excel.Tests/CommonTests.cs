@@ -75,6 +75,8 @@ namespace Excel.Tests
             Assert.Equal("cellIs", typeOf("A5"));
             Assert.Equal("expression", typeOf("$D$10:$D$20"));
             Assert.Null(typeOf("A20:A30"));
+            // Without the range test the reference text must not run on into a longer cell name.
+            Assert.Null(GetPrs.GetCellConditionalFormattingRuleExtras(ref doc, "表", "D9", false, false, false)["type"]);
         }
 
         [Fact]
