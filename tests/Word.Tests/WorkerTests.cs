@@ -253,6 +253,19 @@ namespace Word.Tests
         }
 
         [Fact]
+        public void Score_143498_CoverFontMustDifferFromTheSourceFont()
+        {
+            Func<RunProperties, Body> make = rPr => new Body(new[] { "学校名称", "毕业论文", "题目" }.Select(t => new Paragraph(new Run(rPr.CloneNode(true), new Text(t)))));
+            string source = Dir("source"), size = Dir("size"), font = Dir("font");
+            Write(source, "Word.docx", make(new RunProperties()));
+            Write(size, "Word.docx", make(new RunProperties(new FontSize { Val = "44" })));
+            Write(font, "Word.docx", make(new RunProperties(new RunFonts { EastAsia = "黑体" }, new FontSize { Val = "44" })));
+
+            Assert.Equal("WRONG", (string)Point(JObject.Parse(new Worker().Score(2004, 143498, size, source, font)), "3.3")?["status"]);
+            Assert.Equal("CORRECT", (string)Point(JObject.Parse(new Worker().Score(2004, 143498, font, source, font)), "3.3")?["status"]);
+        }
+
+        [Fact]
         public void Availability_KnowsQuestionIdsOnly()
         {
             var worker = new Worker();

@@ -122,7 +122,7 @@ namespace Word.Questions
                             paras.Add("学校名称", 1);
                             paras.Add("毕业论文", 1);
                             paras.Add("题目", 1);
-                            ScorePoint p = new ScorePoint("3.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, paras, new List<string>() { }, match_mode: Common.MatchMode.Text, mode: CheckPrs.Mode.NOT_EQUAL));
+                            ScorePoint p = new ScorePoint("3.3", CheckPrs.CheckParagraphsStyleProperties(ref user_doc, ref source_doc, paras, new List<string>() { "rFonts_eastAsia" }, match_mode: Common.MatchMode.Text, mode: CheckPrs.Mode.NOT_EQUAL));
                             p.setDescription("Word.docx封面文本“学校名称”到论文标题的字体不能是默认字体");
                             p.setSolution("");
                             p.setTotalScore(0.5);
