@@ -53,10 +53,11 @@ namespace Word.Tests
         }
 
         /// <summary>
-        /// Writes a document with the given body (and optional styles and numbering) as the file
-        /// <paramref name="name"/> in <paramref name="dir"/>, with a write time that reads as edited.
+        /// Writes a document with the given body (and optional styles, numbering and further parts)
+        /// as the file <paramref name="name"/> in <paramref name="dir"/>, with a write time that
+        /// reads as edited.
         /// </summary>
-        static void Write(string dir, string name, Body body, Styles styles = null, Numbering numbering = null)
+        static void Write(string dir, string name, Body body, Styles styles = null, Numbering numbering = null, Action<MainDocumentPart> parts = null)
         {
             string path = Path.Combine(dir, name);
             using (var doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
@@ -67,6 +68,7 @@ namespace Word.Tests
                 {
                     main.AddNewPart<NumberingDefinitionsPart>().Numbering = numbering;
                 }
+                parts?.Invoke(main);
                 main.Document = new Document(body);
             }
             File.SetLastWriteTime(path, DateTime.Now.AddMinutes(2));
@@ -263,6 +265,29 @@ namespace Word.Tests
 
             Assert.Equal("WRONG", (string)Point(JObject.Parse(new Worker().Score(2004, 143498, size, source, font)), "3.3")?["status"]);
             Assert.Equal("CORRECT", (string)Point(JObject.Parse(new Worker().Score(2004, 143498, font, source, font)), "3.3")?["status"]);
+        }
+
+        [Fact]
+        public void Score_155045_HeaderDateMustBeToday()
+        {
+            // Word stores the picked date with a time part.
+            Action<string, DateTime> write = (dir, date) =>
+            {
+                var sectPr = new SectionProperties();
+                Write(dir, "WORD.docx", new Body(Text("正文"), sectPr), parts: main =>
+                {
+                    var header = main.AddNewPart<HeaderPart>();
+                    header.Header = new Header(new Table(new TableRow(new SdtCell(new SdtProperties(new SdtAlias { Val = "日期" }, new SdtContentDate { FullDate = date }),
+                        new SdtContentCell(new TableCell(Text(date.ToString("yyyy-MM-dd"))))))), Text(""));
+                    sectPr.Append(new HeaderReference { Type = HeaderFooterValues.Default, Id = main.GetIdOfPart(header) });
+                });
+            };
+            string today = Dir("today"), old = Dir("old");
+            write(today, DateTime.Today);
+            write(old, new DateTime(2000, 1, 2));
+
+            Assert.Equal("CORRECT", (string)Point(JObject.Parse(new Worker().Score(2004, 155045, today, Dir("source"), today)), "3.9")?["status"]);
+            Assert.Equal("WRONG", (string)Point(JObject.Parse(new Worker().Score(2004, 155045, old, Dir("source"), today)), "3.9")?["status"]);
         }
 
         [Fact]

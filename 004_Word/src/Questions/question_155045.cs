@@ -1171,7 +1171,7 @@ namespace Word.Questions
         /// Date check for scoring point 3.9, passed to CheckCustomProperties as a delegate. It
         /// reads user_doc directly and ignores the answer document, so "today" is the only
         /// reference. It adds "date"=false when there is no default header or no header table. It
-        /// adds nothing when the table has no "日期" content control, and it adds true only when that
+        /// adds nothing when the table has no "日期" content control, and otherwise adds whether that
         /// control's fullDate begins with today's date.
         /// </summary>
         private void pt(ref JObject values)
@@ -1207,10 +1207,7 @@ namespace Word.Questions
             }
             // String.StartsWith here is culture-sensitive. Because the value only contains digits
             // and hyphens, that does not change the result.
-            if (control.Element("date").Value("fullDate").Equals(today))
-            {
-                values.Add("date", true);
-            }
+            values.Add("date", control.Element("date").Value("fullDate").StartsWith(today));
         }
     }
 }
