@@ -291,6 +291,40 @@ namespace Word.Tests
         }
 
         [Fact]
+        public void Score_155604_PageNumberFieldSmallCapsAndSideCellMargins()
+        {
+            // The answer puts "第{PAGE}页" in a footer text box, the user in a footer paragraph. Small
+            // caps on shows every letter as a capital, off only the capitals; 7.1.5 reads the left
+            // and right cell margins.
+            string field = "<w:r><w:t>第</w:t></w:r><w:r><w:fldChar w:fldCharType='begin'/></w:r><w:r><w:instrText> PAGE </w:instrText></w:r>" +
+                "<w:r><w:fldChar w:fldCharType='separate'/></w:r><w:r><w:t>1</w:t></w:r><w:r><w:fldChar w:fldCharType='end'/></w:r><w:r><w:t>页</w:t></w:r>";
+            Action<string, bool, short> write = (dir, isAnswer, sides) =>
+            {
+                var sectPr = new SectionProperties();
+                Write(dir, "wps.docx", new Body(isAnswer ? new Paragraph(new Run(new Text("ABC")), new Run(new Text("D")))
+                        : new Paragraph(new Run(new RunProperties(new SmallCaps()), new Text("abc")), new Run(new RunProperties(new SmallCaps { Val = false }), new Text("De"))),
+                    new Table(new TableProperties(new TableCellMarginDefault(new TopMargin { Width = "57", Type = TableWidthUnitValues.Dxa },
+                        new TableCellLeftMargin { Width = sides, Type = TableWidthValues.Dxa }, new BottomMargin { Width = "57", Type = TableWidthUnitValues.Dxa },
+                        new TableCellRightMargin { Width = sides, Type = TableWidthValues.Dxa })), new TableRow(new TableCell(Text("格")))), sectPr), parts: main =>
+                {
+                    var footer = main.AddNewPart<FooterPart>();
+                    footer.Footer = new Footer("<w:ftr xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main' xmlns:v='urn:schemas-microsoft-com:vml'><w:p>" +
+                        (isAnswer ? "<w:r><w:pict><v:shape><v:textbox><w:txbxContent><w:p>" + field + "</w:p></w:txbxContent></v:textbox></v:shape></w:pict></w:r>" : field) + "</w:p></w:ftr>");
+                    sectPr.Append(new FooterReference { Type = HeaderFooterValues.Default, Id = main.GetIdOfPart(footer) });
+                });
+            };
+            string answer = Dir("answer"), user = Dir("user");
+            write(answer, true, 283);
+            write(user, false, 108);
+
+            JObject result = JObject.Parse(new Worker().Score(2004, 155604, user, Dir("source"), answer));
+
+            Assert.Equal("CORRECT", (string)Point(result, "2.2")?["status"]);
+            Assert.Equal("CORRECT", (string)Point(result, "3.2")?["status"]);
+            Assert.Equal("WRONG", (string)Point(result, "7.1.5")?["status"]);
+        }
+
+        [Fact]
         public void Availability_KnowsQuestionIdsOnly()
         {
             var worker = new Worker();

@@ -283,10 +283,9 @@ namespace Word.Questions
                                Footer footer = Common.GetFooter(ref doc, -1, "default");
                                if (footer != null)
                                {
-                                   // FirstOrDefault can return null when the footer has no VML
-                                   // shape. The InnerText access would then throw, and the catch
-                                   // records it as an exception message instead of a score.
-                                   DocumentFormat.OpenXml.Vml.Shape shape1 = footer.Descendants<DocumentFormat.OpenXml.Vml.Shape>().FirstOrDefault();
+                                   // When the footer has no VML shape, the page number sits in
+                                   // the footer's own paragraphs, so the footer's text is read.
+                                   OpenXmlElement shape1 = footer.Descendants<DocumentFormat.OpenXml.Vml.Shape>().FirstOrDefault() ?? (OpenXmlElement)footer;
                                    if (shape1.InnerText != null)
                                    {
                                        // The MERGEFORMAT switch is stripped before matching. The
@@ -372,15 +371,13 @@ namespace Word.Questions
                                    Regex regex = new Regex("[a-zA-Z]");
                                    if (regex.IsMatch(run.InnerText))
                                    {
-                                       // A run with SmallCaps whose Val prints as "0" counts every
-                                       // Latin letter. A run with SmallCaps set any other way
-                                       // counts nothing. A run without SmallCaps counts only
+                                       // A run with SmallCaps on (a bare element or a true Val)
+                                       // counts every Latin letter. Any other run counts only
                                        // uppercase letters. The total must equal the answer's
                                        // total.
-                                       if (run.Descendants<SmallCaps>().Any())
+                                       if (run.Descendants<SmallCaps>().Any() && (run.Descendants<SmallCaps>().FirstOrDefault().Val?.Value ?? true))
                                        {
-                                           if (run.Descendants<SmallCaps>().FirstOrDefault().Val.ToString() == "0")
-                                               num1 += regex.Matches(run.InnerText).Count;
+                                           num1 += regex.Matches(run.InnerText).Count;
                                        }
                                        else
                                        {
@@ -1598,7 +1595,7 @@ namespace Word.Questions
                         ScorePoint scorePoint = new ScorePoint(
                            id: "7.1.5",
                            data: CheckPrs.CheckTableProperties(ref user_doc, ref answer_doc, 1,
-                               new List<string> { "tblCellMar_top_w", "tblCellMar_bottom_w" }, CheckPrs.Mode.EQUAL, true));
+                               new List<string> { "tblCellMar_left_w", "tblCellMar_right_w" }, CheckPrs.Mode.EQUAL, true));
                         scorePoint.setDescription("WPS.docx中，表格的单元格边距左、右均应为0.5厘米");
                         scorePoint.setSolution("");
                         scorePoint.setTotalScore(0.5);
