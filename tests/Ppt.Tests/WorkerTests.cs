@@ -127,6 +127,35 @@ namespace Ppt.Tests
             Assert.Equal(0.0, mark(user));
         }
 
+        // 154691 point 6.2: the title slide (slide 1) of PPT.pptx must have no slide number; slides 2-11 have one.
+        [Fact]
+        public void NumberedTitleSlideLosesPoint62()
+        {
+            Func<string, bool, string> deck = (folder, numbered) =>
+            {
+                string dir = Path.Combine(root, folder) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(dir);
+                using (var doc = Decks.Create(dir + "PPT.pptx"))
+                {
+                    for (int i = 1; i <= 11; i++)
+                    {
+                        var slide = Decks.AddSlide(doc);
+                        Decks.AddShape(slide, "标题 1", "Slide " + i, "title");
+                        if (i > 1 || numbered)
+                            Decks.AddShape(slide, "灯片编号占位符 3", i.ToString(), "sldNum");
+                    }
+                }
+                File.SetLastWriteTime(dir + "PPT.pptx", DateTime.Now.AddHours(1));
+                return dir;
+            };
+            string answer = deck("answer", false);
+            var worker = new Worker();
+            Func<string, double> mark = folder => (double)JObject.Parse(worker.Score(2004, 154691, folder, root, answer))["data"]
+                .Single(d => (string)d["id"] == "6.2")["user_score"];
+            Assert.Equal(0.3, mark(answer));
+            Assert.Equal(0.0, mark(deck("user", true)));
+        }
+
         [Fact]
         public void AvailabilityOfKnownAndUnknownId()
         {

@@ -877,8 +877,8 @@ namespace Ppt.Questions
 						var prs = new JObject();
 						// Any value other than "False" is collapsed to true, so only the presence
 						// of a slide-number field is compared, not its text. Keys lose "_sp", so
-						// "2_sp" becomes "2".
-						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 }, "", "sldNum", null, shapeOrder: 1, new List<string>() { "1_sp", "2_sp" }))
+						// "1_sp" becomes "1".
+						foreach (var kv in GetPrs.GetShapeProperties(ref doc, new List<int>() { 1 }, "", "sldNum", null, shapeOrder: 1, new List<string>() { "1_sp" }))
 						{
 							if (kv.Value.ToString() != "False")
 							{
