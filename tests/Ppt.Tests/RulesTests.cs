@@ -93,19 +93,19 @@ namespace Ppt.Tests
 
         private const string PNs = "xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"";
 
-        // A chart frame on a new slide whose one series is the given c:ser body inside the given chart type.
-        private static void AddChart(PresentationDocument doc, string chartType, string series)
+        // A chart frame (6000000 EMU wide, from x) on a new slide whose one series is the given c:ser body inside the given chart type.
+        internal static void AddChart(PresentationDocument doc, string chartType, string series, int x = 0)
         {
             var slide = Decks.AddSlide(doc);
             var chart = slide.AddNewPart<ChartPart>();
             chart.ChartSpace = new C.ChartSpace("<c:chartSpace xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\"><c:chart><c:plotArea><c:layout/><c:" + chartType
                 + "><c:ser><c:idx val=\"0\"/><c:order val=\"0\"/>" + series + "</c:ser><c:axId val=\"1\"/><c:axId val=\"2\"/></c:" + chartType + "></c:plotArea></c:chart></c:chartSpace>");
             slide.Slide.CommonSlideData.ShapeTree.Append(new P.GraphicFrame("<p:graphicFrame " + PNs + "><p:nvGraphicFramePr><p:cNvPr id=\"9\" name=\"图表 8\"/><p:cNvGraphicFramePr/><p:nvPr/></p:nvGraphicFramePr>"
-                + "<p:xfrm><a:off x=\"0\" y=\"0\"/><a:ext cx=\"6000000\" cy=\"4000000\"/></p:xfrm><a:graphic><a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/chart\">"
+                + "<p:xfrm><a:off x=\"" + x + "\" y=\"0\"/><a:ext cx=\"6000000\" cy=\"4000000\"/></p:xfrm><a:graphic><a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/chart\">"
                 + "<c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"" + slide.GetIdOfPart(chart) + "\"/></a:graphicData></a:graphic></p:graphicFrame>"));
         }
 
-        private static string Points(string tag, params string[] values)
+        internal static string Points(string tag, params string[] values)
         {
             return "<c:" + tag + "><c:numRef><c:f>Sheet1!$A$2</c:f><c:numCache><c:ptCount val=\"" + values.Length + "\"/>"
                 + string.Concat(values.Select((v, i) => "<c:pt idx=\"" + i + "\"><c:v>" + v + "</c:v></c:pt>")) + "</c:numCache></c:numRef></c:" + tag + ">";

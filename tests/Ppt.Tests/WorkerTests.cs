@@ -156,6 +156,30 @@ namespace Ppt.Tests
             Assert.Equal(0.0, mark(deck("user", true)));
         }
 
+        // 139738 point 7.5.4 compares the data of the chart on slide 6 of PPT.pptx, here one that spans the slide's middle.
+        [Fact]
+        public void ChartDataOfSlide6DecidesPoint754()
+        {
+            Func<string, string, string> deck = (folder, y) =>
+            {
+                string dir = Path.Combine(root, folder) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(dir);
+                using (var doc = Decks.Create(dir + "PPT.pptx"))
+                {
+                    for (int i = 1; i <= 5; i++)
+                        Decks.AddShape(Decks.AddSlide(doc), "标题 1", "Slide " + i, "title");
+                    RulesTests.AddChart(doc, "scatterChart", RulesTests.Points("xVal", "1", "2") + RulesTests.Points("yVal", y, "6"), 3000000);
+                }
+                return dir;
+            };
+            string answer = deck("answer", "5");
+            var worker = new Worker();
+            Func<string, double> mark = folder => (double)JObject.Parse(worker.Score(2004, 139738, folder, root, answer))["data"]
+                .Single(d => (string)d["id"] == "7.5.4")["user_score"];
+            Assert.Equal(0.4, mark(answer));
+            Assert.Equal(0.0, mark(deck("user", "9")));
+        }
+
         [Fact]
         public void AvailabilityOfKnownAndUnknownId()
         {

@@ -1222,7 +1222,7 @@ namespace Ppt.Questions
                     try
                     {
                         ScorePoint SP2_1 = new ScorePoint("7.5.4",
-                            CheckPrs.CheckChartData(ref user_doc, ref answer_doc, 6, -360000, -360000, 6096000, 7218000, 1, "", 0));
+                            CheckPrs.CheckChartData(ref user_doc, ref answer_doc, 6, -360000, -360000, 12552000, 7218000, 1, "", 0));
                         SP2_1.setDescription("PPT.pptx中，第6张幻灯片中图表的数据点的动画开始方式应为“从右向左依次出现”");
                         SP2_1.setSolution("");
                         SP2_1.setTotalScore(0.4);
