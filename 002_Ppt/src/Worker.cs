@@ -154,9 +154,11 @@ namespace Ppt
                 }
                 catch(Exception ex)
                 {
-                    // On failure the caller receives a bare message string instead of JSON, so
-                    // callers must tell the two apart.
-                    return ex.Message;
+                    // The grader's own exception is the inner one; its message is returned under
+                    // "WrongInfo", as the warning below is.
+                    JObject error = new JObject();
+                    error.Add("WrongInfo", new JArray((ex.InnerException ?? ex).Message));
+                    return JsonConvert.SerializeObject(error);
                 }
                 
             }
