@@ -103,11 +103,11 @@ namespace Excel
                     return JsonConvert.SerializeObject(obj);
                 }catch(Exception e)
                 {
-                    // Failures come back as the bare exception message rather than JSON, so
-                    // callers cannot tell an error apart from a result by format alone. With
-                    // reflection, that message is usually the wrapper's, not the inner
-                    // exception's.
-                    return e.Message;
+                    // The grader's own exception is the inner one; its message is returned under
+                    // "WrongInfo", as the unsupported-question reply below is.
+                    JObject error = new JObject();
+                    error.Add("WrongInfo", new JArray((e.InnerException ?? e).Message));
+                    return JsonConvert.SerializeObject(error);
                 }
             }
             else

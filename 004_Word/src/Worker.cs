@@ -72,7 +72,7 @@ namespace Word
                 catch (Exception e)
                 {
                     JObject returnObj = new JObject();
-                    JArray jErrorT = new JArray() { e.Message };
+                    JArray jErrorT = new JArray() { (e.InnerException ?? e).Message };
                     returnObj.Add("WrongInfo", jErrorT);
                     return JsonConvert.SerializeObject(returnObj);
                 }

@@ -165,6 +165,8 @@ namespace Excel.Tests
             Assert.Equal("available", worker.Availability(2004, 154601));
             Assert.Equal("unavailable", worker.Availability(2004, 999999));
             Assert.Equal("该题暂不支持评分！", (string)JObject.Parse(worker.Score(2004, 999999, "/", "/", "/"))["WrongInfo"][0]);
+            // 143673 has no Check: the failure still answers JSON.
+            Assert.Equal("Object reference not set to an instance of an object", (string)JObject.Parse(worker.Score(2004, 143673, "/", "/", "/"))["WrongInfo"][0]);
         }
 
         [Fact]
