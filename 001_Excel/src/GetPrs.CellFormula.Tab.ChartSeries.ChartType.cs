@@ -163,24 +163,22 @@ namespace Excel
 			JArray refFormulas
 			)
 		{
-			// Produces the formulas expected for each cell by rewriting the row of every reference
-			// in each given formula to the target cell's row, e.g. "B1-A1" for "C4" gives "B4-A4".
+			// Produces the formulas expected for each cell by shifting the row of every relative
+			// reference in each given formula (written for the range's first cell) by the target
+			// cell's offset from that cell, e.g. "B1-A2" in "C1:C5" gives "B4-A5" for "C4".
 			var retObj = new JObject();
 			var referenceList = Common.GetCellReferences(reference);
 			foreach (var rangeStr in referenceList)
 			{
+				var firstCell = referenceList.First();
+				var rowOffset = int.Parse(rangeStr.Substring(rangeStr.TrimEnd("0123456789".ToCharArray()).Length))
+					- int.Parse(firstCell.Substring(firstCell.TrimEnd("0123456789".ToCharArray()).Length));
 				var arrayFormula = new JArray();
 				foreach (var formula in refFormulas)
 				{
 					var needReplaceFormula = formula.ToString();
 					var needReplacelist = Common.GetCellReferenceOfFormula(needReplaceFormula);
-					foreach (var blockA1 in needReplacelist)
-					{
-						// As in GetCellFormula, the first character is treated as the column, so
-						// only single-letter column references are rewritten correctly.
-						var needReplace = blockA1.Replace(blockA1.Substring(1), rangeStr.Substring(1));
-						needReplaceFormula = needReplaceFormula.Replace(blockA1, needReplace);
-					}
+					needReplaceFormula = ShiftReferenceRows(needReplaceFormula, needReplacelist, rowOffset);
 					arrayFormula.Add(needReplaceFormula);
 				}
 

@@ -152,6 +152,15 @@ namespace Excel.Tests
         }
 
         [Fact]
+        public void CheckCellFormula_MovesEachAcceptedReferenceByTheRowOffset_NotIntoALongerReference()
+        {
+            Func<uint, string, Row> cell = (row, f) => new Row(new Cell { CellReference = "C" + row, CellFormula = new CellFormula(f) }) { RowIndex = row };
+            var doc = Book("Excel.xlsx", (wb, ws) => ws.GetFirstChild<SheetData>().Append(cell(2, "A2+A3+A20"), cell(3, "A3+A4+A21")), Workbooks.Sheet("表"));
+
+            Assert.Equal("True True", Values((JObject)CheckPrs.CheckCellFormula(ref doc, "表", "C2:C3", new JArray("A2+A3+A20"))["result"]));
+        }
+
+        [Fact]
         public void GetSheetDataValidation_TakesTheRuleOfTheNamedCells_NotOfALongerCellName()
         {
             Func<string, DataValidationValues, DataValidation> dv = (sqref, type) => new DataValidation(new Formula1("1")) { Type = type, SequenceOfReferences = new ListValue<StringValue> { InnerText = sqref } };
